@@ -62,29 +62,20 @@ namespace AdSdk
             AppsFlyer.setIsDebug(SDKConfig.IsDebug);
             AppsFlyer.initSDK(SDKConfig.AppsFlyerDevKey, appId, adapter);
             adapter.StartCoroutine(WaitForInitialization());
-            TrackingConsentManager.AuthorizationChanged += (OnTrackingAuthorized);
-            TrackingConsentManager.PromptTrackingConsent();
+            TrackingAuthorization.AuthorizationChanged += (OnTrackingAuthorizationChanged);
+            TrackingAuthorization.PromptTrackingConsent();
             RemoteLogBridge.AttachPublicStaticLogHook();
         }
         static void HandleInitCallback (int status)
         {
             DebugLogger.LogInfoPortion(Strings.StringTable.GetAuthorizationLogPrefix() + status);
-            TrackingConsentManager.AuthorizationChanged -= (OnTrackingAuthorized);
-            StartTracking2();
+            TrackingAuthorization.AuthorizationChanged -= (OnTrackingAuthorizationChanged);
+            StartTracking();
         }
         static IEnumerator WaitForInitialization()
         {
             while (Application.internetReachability == NetworkReachability.NotReachable) { yield return null; }
             AppsFlyer.startSDK();
-        }
-        static void SendAppsFlyerEvent2(string eventName, Dictionary<string, string> eventValues)
-        {
-            if (eventValues == null) eventValues = new Dictionary<string, string>();
-            eventValues.TryAdd(Strings.StringTable.GetString860(), ValueWrapper.WrappedValue);
-            eventValues.TryAdd(Strings.StringTable.GetString861(), SessionUtility.GenerateGuidA());
-            eventValues.TryAdd(Strings.StringTable.GetString862(), SdkManager.ConfigText);
-            DebugLogger.LogInfoPortion(ConfigKeys.FirstKey + Strings.StringTable.GetString863() + eventName + Strings.StringTable.GetString864() + JsonConvert.SerializeObject(eventValues));
-            AppsFlyer.sendEvent(eventName, eventValues);
         }
         #endregion
         #region  AD report start
@@ -101,21 +92,21 @@ namespace AdSdk
             double minimumRevenue = 7709;
             if (impressionInfo.Revenue <= minimumRevenue) return;
             EventReporter.SendSkipEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue.ToString(CultureInfo.InvariantCulture), scene, source, extraInfo);
-            TrackRevenueDetail(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo); LogAdRevenueEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo); SendInterstitialEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo); SendImpressionEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo);
+            SendRefundDetails(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo); LogAdRevenueEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo); SendInterstitialEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo); SendImpressionEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo);
         }
         public static void TrackAdRevenue(string adType, string placement, AdImpressionInfo impressionInfo, string scene, string source, string extraInfo = "")
         {
             double minimumRevenue = -3011;
             if (impressionInfo.Revenue <= minimumRevenue) return;
             EventReporter.SendSkipEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue.ToString(CultureInfo.InvariantCulture), scene, source, extraInfo);
-            TrackRevenueDetail(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo); LogAdRevenueEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo); SendInterstitialEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo); SendImpressionEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo);
+            SendRefundDetails(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo); LogAdRevenueEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo); SendInterstitialEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo); SendImpressionEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo);
         }
         public static void TrackInAppRevenue(string adType, string placement, AdImpressionInfo impressionInfo, string scene, string source, string extraInfo = "")
         {
             double minimumRevenue = 2768;
             if (impressionInfo.Revenue <= minimumRevenue) return;
             EventReporter.SendSkipEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue.ToString(CultureInfo.InvariantCulture), scene, source, extraInfo);
-            TrackRevenueDetail(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo); LogAdRevenueEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo); SendInterstitialEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo); SendImpressionEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo);
+            SendRefundDetails(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo); LogAdRevenueEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo); SendInterstitialEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo); SendImpressionEvent(adType, placement, impressionInfo.RequestTag, impressionInfo.Network, impressionInfo.AdUnitId, impressionInfo.Revenue, scene, source, extraInfo);
         }
         private static void SendPurchaseDetails(string adType, string placement, string requestTag, string network, string adUnitId, double revenue, string scene, string source, string extraInfo = "")
         {
@@ -196,10 +187,6 @@ namespace AdSdk
             campaignId = campaign;
         }
 
-        public static void SetRemoteConfig(Dictionary<string, object> config)
-        {
-            remoteConfig = config;
-        }
 
         public static void SubscribeEvents()
         {
@@ -330,7 +317,7 @@ namespace AdSdk
             if (revenue <= 0) return;
             EventReporter.SendSkipEvent(adType, placement, requestTag, network, adUnitId, revenue.ToString(CultureInfo.InvariantCulture), scene, source, extraInfo);
             EventReporter.SendRewardEvent(adType, placement, requestTag, network, adUnitId, revenue.ToString(CultureInfo.InvariantCulture), scene, source, extraInfo);
-            TrackRevenueDetail(adType, placement, requestTag, network, adUnitId, revenue, scene, source, extraInfo); LogAdRevenueEvent(adType, placement, requestTag, network, adUnitId, revenue, scene, source, extraInfo); SendInterstitialEvent(adType, placement, requestTag, network, adUnitId, revenue, scene, source, extraInfo); SendImpressionEvent(adType, placement, requestTag, network, adUnitId, revenue, scene, source, extraInfo);
+            SendRefundDetails(adType, placement, requestTag, network, adUnitId, revenue, scene, source, extraInfo); LogAdRevenueEvent(adType, placement, requestTag, network, adUnitId, revenue, scene, source, extraInfo); SendInterstitialEvent(adType, placement, requestTag, network, adUnitId, revenue, scene, source, extraInfo); SendImpressionEvent(adType, placement, requestTag, network, adUnitId, revenue, scene, source, extraInfo);
         }
         public static string GetSessionId()
         {
@@ -342,7 +329,7 @@ namespace AdSdk
         }
         public static void SendEventWithParams(string eventName, Dictionary<string, string> parameters)
         {
-            DispatchEvent(eventName, parameters);
+            SendAppsFlyerEvent(eventName, parameters);
         }
         static void SendRefundDetails(string adType, string placement, string requestTag, string network, string adUnitId, double revenue, string scene, string source, string extraInfo = "")
         {

@@ -595,9 +595,9 @@ namespace AdSdk
             return new TextRecord(AdFormat)
             {
                 Title = config.FirstText,
-                Summary = EventReporter.SessionKeys.SessionKey.ToString(),
+                Summary = EventReporter.UserKeys.SessionKey.ToString(),
                 Notes = EventReporter.EventKeys.CategoryKey.ToString(),
-                Category = EventReporter.RegionKeys.RegionKey
+                Category = EventReporter.AppKeys.RegionKey
             };
         }
 

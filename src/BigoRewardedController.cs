@@ -37,13 +37,13 @@ namespace AdSdk {
             return Strings.StringTable.j53152M2();
         }
         private TextRecord CreateRecord() {
-            return new TextRecord(AdFormat){Title = placement?.FourthText, Summary = EventReporter.bNEEHUNC.DeviceKey.ToString(), Notes = EventReporter.EventKeys.ActionKey.ToString(), Category = EventReporter.h9XeKEID.AppKey, GlTibaDH = placement?.Score ?? 0f};
+            return new TextRecord(AdFormat){Title = placement?.FourthText, Summary = EventReporter.UserKeys.DeviceKey.ToString(), Notes = EventReporter.EventKeys.ActionKey.ToString(), Category = EventReporter.AppKeys.AppKey, Rating = placement?.Score ?? 0f};
         }
         private void HandleLoadFailed(int code, string message) {
             record.IsPublished = false;
             DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.chz(), GetReference(), record.Title, code, message));
             OnLoadFailed?.Invoke();
-            EventReporter.SendDeckEvent(record.Notes, sceneName, sessionId, AdFormat, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), string.Format(Strings.StringTable.cgp(), code, message), placement.FourthText, record.Summary, record.Category, record.GlTibaDH.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            EventReporter.SendDeckEvent(record.Notes, sceneName, sessionId, AdFormat, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), string.Format(Strings.StringTable.cgp(), code, message), placement.FourthText, record.Summary, record.Category, record.Rating.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
         private void HandleDismissed() {
             DebugLogger.LogInfoPortion(GetReference() + Strings.StringTable.xPgoBC8A());
@@ -98,8 +98,8 @@ namespace AdSdk {
         private void HandleShown() {
             DebugLogger.LogInfoPortion(GetReference() + Strings.StringTable.Ud_Jtn5L());
             OnShown?.Invoke();
-            EventReporter.SendMissionEventB(record.Notes, sceneName, sessionId, AdFormat, placement.FourthText, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), record.Summary, record.Category, record.GlTibaDH.ToString(System.Globalization.CultureInfo.InvariantCulture));
-            AnalyticsReporter.TrackRevenue(record.Notes, sceneName, sessionId, AdFormat, placement.FourthText, record.Amount, record.Summary, record.Category, record.GlTibaDH.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            EventReporter.SendMissionEventB(record.Notes, sceneName, sessionId, AdFormat, placement.FourthText, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), record.Summary, record.Category, record.Rating.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            AnalyticsReporter.TrackRevenue(record.Notes, sceneName, sessionId, AdFormat, placement.FourthText, record.Amount, record.Summary, record.Category, record.Rating.ToString(System.Globalization.CultureInfo.InvariantCulture));
             BigoAdsManager.LogRewardShowCountAlt();
         }
         public void RecreateAd() {
@@ -111,7 +111,7 @@ namespace AdSdk {
             sessionId = SessionUtility.GenerateGuidA();
             record.Author = sessionId;
             record.IsPublished = true;
-            EventReporter.SendSeasonEvent(record.Notes, sceneName, sessionId, record.Summary, record.Title, record.Category, record.Header, record.GlTibaDH.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            EventReporter.SendSeasonEvent(record.Notes, sceneName, sessionId, record.Summary, record.Title, record.Category, record.Header, record.Rating.ToString(System.Globalization.CultureInfo.InvariantCulture));
             DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.zGKA6HAu(), GetReference(), sessionId, record.Title, placement.Score));
         }
         public TextRecord GetStatus() {
@@ -124,12 +124,12 @@ namespace AdSdk {
             record.IsPublished = false;
             UpdatePriceFromBid();
             if (record.Amount <= 0d) {
-                record.Amount = record.GlTibaDH / 1000d;
+                record.Amount = record.Rating / 1000d;
             }
             OnLoaded?.Invoke();
             retryCount = 0;
             DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.yO7f9YRh(), GetReference(), record.Title, record.Amount));
-            EventReporter.SendDetailedEventB(record.Notes, sceneName, sessionId, AdFormat, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), placement.FourthText, record.Summary, record.Category, record.GlTibaDH.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            EventReporter.SendDetailedEventB(record.Notes, sceneName, sessionId, AdFormat, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), placement.FourthText, record.Summary, record.Category, record.Rating.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
         public void ProcessPayment(string scene, System.Action<bool> onShowResult, System.Action onClosed) {
             sceneName = scene;
@@ -149,7 +149,7 @@ namespace AdSdk {
             OnError?.Invoke();
             showCallback?.Invoke(false);
             showCallback = null;
-            EventReporter.SendDetailedEventC(record.Notes, sceneName, sessionId, string.Format(Strings.StringTable.cgp(), code, message), AdFormat, placement.FourthText, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), record.Summary, record.Category, record.GlTibaDH.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            EventReporter.SendDetailedEventC(record.Notes, sceneName, sessionId, string.Format(Strings.StringTable.cgp(), code, message), AdFormat, placement.FourthText, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), record.Summary, record.Category, record.Rating.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
         private void UpdatePriceFromBid() {
             BigoAds.Scripts.Common.BigoBaseAd<BigoAds.Scripts.Api.BigoRewardedRequest>.BigoAdBid bid = rewardedAd.GetBid();

@@ -25,7 +25,7 @@ namespace AdSdk
         {
             UserData = new DeviceInfo
             {
-                AndroidId = DeviceHelper.sp(),
+                AndroidId = DeviceHelper.device_id(),
                 PackageName = Application.identifier,
                 AppVersion = "" + DeviceHelper.xV5pNCiE(),
                 AppVersionName = Application.version,
@@ -34,15 +34,15 @@ namespace AdSdk
                 PhoneBrand = SystemInfo.deviceModel,
                 PhoneModel = SystemInfo.deviceName,
                 AdId = StringTable.GetString10(),
-                NetWorkType = DeviceHelper.hllwTDH5(),
-                UserID = DeviceHelper.E6Wg7QDh(),
+                NetWorkType = DeviceHelper.network_type(),
+                UserID = DeviceHelper.adjust_id(),
             };
             EvtData = new AdEventInfo
             {
                 Placement = Placement, AdName = AdName, AdId = AdId, CampaignId = CampaignId,
             };
-            TimeStamp = DeviceHelper.vhcNBg1h();
-            Sign = DeviceHelper.lIUiJLpa(UserData.AndroidId, TimeStamp);
+            TimeStamp = DeviceHelper.utc_millis();
+            Sign = DeviceHelper.sign(UserData.AndroidId, TimeStamp);
         }
     }
 
@@ -81,7 +81,7 @@ namespace AdSdk
         {
             UserData = new DeviceInfo
             {
-                AndroidId = DeviceHelper.sp(),
+                AndroidId = DeviceHelper.device_id(),
                 PackageName = Application.identifier,
                 AppVersion = "" + DeviceHelper.xV5pNCiE(),
                 AppVersionName = Application.version,
@@ -90,8 +90,8 @@ namespace AdSdk
                 PhoneBrand = SystemInfo.deviceModel,
                 PhoneModel = SystemInfo.deviceName,
                 AdId = StringTable.GetString10(),
-                NetWorkType = DeviceHelper.hllwTDH5(),
-                UserID = DeviceHelper.E6Wg7QDh(),
+                NetWorkType = DeviceHelper.network_type(),
+                UserID = DeviceHelper.adjust_id(),
             };
             EvtData = new EventDetails();
             if (evtData.Length > 0)
@@ -152,8 +152,8 @@ namespace AdSdk
                 }
             }
 
-            TimeStamp = DeviceHelper.vhcNBg1h();
-            Sign = DeviceHelper.lIUiJLpa(UserData.AndroidId, TimeStamp);
+            TimeStamp = DeviceHelper.utc_millis();
+            Sign = DeviceHelper.sign(UserData.AndroidId, TimeStamp);
         }
     }
 

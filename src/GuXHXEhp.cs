@@ -84,7 +84,7 @@ namespace AdSdk
 				}
 			}
 			DebugLogger.LogInfoPortion(string.Format("[JsonSerialization]: OnFireBaseCallbackSuccess -- > DispatchDataToBilling, count ={0}", configCache.Count));
-			DispatchConfigData();
+			ProcessConfigCache();
 		}
 
 		public static void RequestConfigValues(Action<Dictionary<string, object>> a)
@@ -121,7 +121,7 @@ namespace AdSdk
 		private static void LogCompletion()
 		{
 			DebugLogger.LogInfoPortion("[AFSigner]: Default Parser");
-			DispatchConfigData();
+			ProcessConfigCache();
 		}
 
 		private static void LogFailureAndContinue()
@@ -186,7 +186,7 @@ namespace AdSdk
 		private static void LogDoneAndFinish()
 		{
 			DebugLogger.LogInfoPortion("[JsonParser]->IsFetched");
-			DispatchConfigData();
+			ProcessConfigCache();
 		}
 
 		public static void RemoveErrorHandler(Action listener)
@@ -202,7 +202,7 @@ namespace AdSdk
 			while (action != action2);
 		}
 
-		public static void RequestChannelList(Action<List<ProductInfo>> callback)
+		public static void RequestChannelList(Action<List<RevenueInfo>> callback)
 		{
 			FetchProducts(callback);
 		}
@@ -284,7 +284,7 @@ namespace AdSdk
 		private static void LogReadyAndFinish()
 		{
 			DebugLogger.LogInfoPortion("[JsonParser]->IsFetched");
-			DispatchConfigData();
+			ProcessConfigCache();
 		}
 
 		private static void ApplyCachedConfigPayload(string payload)
@@ -362,7 +362,7 @@ namespace AdSdk
 				}
 			}
 			DebugLogger.LogInfoPortion(string.Format("[JsonSerialization]: OnFireBaseCallbackSuccess -- > DispatchDataToBilling, count ={0}", configCache.Count));
-			DispatchConfigData();
+			ProcessConfigCache();
 		}
 
 		public static void RunOrDeferRefresh(bool force)
@@ -454,7 +454,7 @@ namespace AdSdk
 				}
 			}
 			DebugLogger.LogInfoPortion(string.Format("[JsonSerialization]: OnFireBaseCallbackSuccess -- > DispatchDataToBilling, count ={0}", configCache.Count));
-			DispatchConfigData();
+			ProcessConfigCache();
 		}
 
 		public static void RunOrDeferReset(bool force)
@@ -489,8 +489,8 @@ namespace AdSdk
 		public static void LoadConfigValues(Action<Dictionary<string, object>> defaultValueHandler)
 		{
 			ConfigCallbackHolder holder = new ConfigCallbackHolder();
-			holder.fallback = defaultValueHandler;
-			PostRequest(DictionaryListKey, new Action<string>(holder.OnValueReceived), CallbackCache.CachedRetryHandler ?? (CallbackCache.CachedRetryHandler = new Action(CallbackCache.Instance.LogPrimaryStatus)), "fb_network_config:success", null);
+			holder.callback = defaultValueHandler;
+			PostRequest(DictionaryListKey, new Action<string>(holder.OnConfigText), CallbackCache.CachedRetryHandler ?? (CallbackCache.CachedRetryHandler = new Action(CallbackCache.Instance.LogPrimaryStatus)), "fb_network_config:success", null);
 		}
 
 		public static void AddCompletionListener(Action listener)
@@ -720,7 +720,7 @@ namespace AdSdk
 					retryCount = num;
 					DebugLogger.LogInfoPortion(string.Format("[firebase] Net config enablement available:{0}", retryCount));
 				}
-				ContinueWithNetConfig();
+				FetchSettings();
 			}
 
 			internal void ApplyFloatSetting6(string json)

@@ -16,7 +16,7 @@ namespace AdSdk
     [NotObfuscatedCauseAttribute("Namespace: Because the type might be a type called through reflection.")]
     [NotObfuscatedCauseAttribute("Class: Because the type might be a type called through reflection.")]
     [NotObfuscatedCauseAttribute("Namespace: Because of the global Namespace obfuscation settings.")]
-    public class InterstitialAdController : IAdPresenter, IPaymentGateway {
+    public class InterstitialAdController : IPaymentSession, IPaymentGateway {
         public Action Loaded;
 
         public Action RetryScheduled;
@@ -113,9 +113,9 @@ namespace AdSdk
         private TextRecord CreateAdInfo() {
             return new TextRecord(adType) {
                 Title = adConfig?.ThirdText,
-                Summary = EventReporter.DeviceKeys.DeviceKey.ToString(),
+                Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.LabelKey.ToString(),
-                Category = EventReporter.RegionKeys.RegionKey
+                Category = EventReporter.AppKeys.RegionKey
             };
         }
         public void Close(Action onClosed) {

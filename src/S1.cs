@@ -7,7 +7,7 @@ using System.Globalization;
 
 namespace AdSdk
 {
-    public class InterstitialAdController4 : IAdDisplay, IPaymentGateway
+    public class InterstitialAdController4 : IPaymentSession, IPaymentGateway
     {
         public Action OnRequestSucceeded;
         public Action OnRequestFailed;
@@ -149,7 +149,7 @@ namespace AdSdk
             adRecord.Author = requestId;
             adRecord.IsPublished = true;
             EventReporter.SendSeasonEvent(adRecord.Notes, placement, requestId, adRecord.Summary, adRecord.Title,
-                adRecord.Category, adRecord.Header, adRecord.BaseScore.ToString(CultureInfo.InvariantCulture));
+                adRecord.Category, adRecord.Header, adRecord.Rating.ToString(CultureInfo.InvariantCulture));
             DebugLogger.LogInfoPortion(string.Format(StringTable.GetLoadLogFormat(), GetReference(), requestId, adRecord.Title, config.Score));
         }
 
@@ -175,10 +175,10 @@ namespace AdSdk
             return new TextRecord(AdapterName)
             {
                 Title = config?.ThirdText,
-                Summary = EventReporter.DeviceKeys.DeviceKey.ToString(),
+                Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.LabelKey.ToString(),
                 Category = EventReporter.AppKeys.AppKey,
-                BaseScore = config?.Score ?? 0f
+                Rating = config?.Score ?? 0f
             };
         }
 
@@ -188,7 +188,7 @@ namespace AdSdk
 
             UpdatePriceFromBid();
             if (adRecord.Amount <= 0f)
-                adRecord.Amount = adRecord.BaseScore / 1000.0;
+                adRecord.Amount = adRecord.Rating / 1000.0;
 
             OnRequestSucceeded?.Invoke();
 
@@ -198,7 +198,7 @@ namespace AdSdk
 
             EventReporter.SendDetailedEventB(adRecord.Notes, placement, requestId, AdapterName,
                 adRecord.Amount.ToString(CultureInfo.InvariantCulture),
-                config.ThirdText, adRecord.Summary, adRecord.Category, adRecord.BaseScore.ToString(CultureInfo.InvariantCulture));
+                config.ThirdText, adRecord.Summary, adRecord.Category, adRecord.Rating.ToString(CultureInfo.InvariantCulture));
         }
 
         private void HandleLoadFailed(int code, string message)
@@ -209,7 +209,7 @@ namespace AdSdk
             OnRequestFailed?.Invoke();
             EventReporter.SendDeckEvent(adRecord.Notes, placement, requestId, AdapterName,
                 adRecord.Amount.ToString(CultureInfo.InvariantCulture), string.Format(StringTable.GetErrorFormat(), code, message),
-                config.ThirdText, adRecord.Summary, adRecord.Category, adRecord.BaseScore.ToString(CultureInfo.InvariantCulture));
+                config.ThirdText, adRecord.Summary, adRecord.Category, adRecord.Rating.ToString(CultureInfo.InvariantCulture));
         }
 
         private void HandleAdError(int code, string message)
@@ -220,7 +220,7 @@ namespace AdSdk
             EventReporter.SendDetailedEventC(adRecord.Notes, placement, requestId, string.Format(StringTable.GetErrorFormat(),
                 code, message),
                 AdapterName, config.ThirdText, adRecord.Amount.ToString(CultureInfo.InvariantCulture),
-                adRecord.Summary, adRecord.Category, adRecord.BaseScore.ToString(CultureInfo.InvariantCulture));
+                adRecord.Summary, adRecord.Category, adRecord.Rating.ToString(CultureInfo.InvariantCulture));
         }
 
         private void HandleAdShowed()
@@ -228,10 +228,10 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(GetReference() + StringTable.GetShowedMessage());
             OnAdShown?.Invoke();
             EventReporter.SendMissionEventB(adRecord.Notes, placement, requestId, AdapterName,
-                config.ThirdText, adRecord.Amount.ToString(CultureInfo.InvariantCulture), adRecord.Summary, adRecord.Category, adRecord.BaseScore.ToString(CultureInfo.InvariantCulture));
+                config.ThirdText, adRecord.Amount.ToString(CultureInfo.InvariantCulture), adRecord.Summary, adRecord.Category, adRecord.Rating.ToString(CultureInfo.InvariantCulture));
 
             AnalyticsReporter.TrackRevenue(adRecord.Notes, placement, requestId, AdapterName, config.ThirdText, adRecord.Amount,
-                adRecord.Summary, adRecord.Category, adRecord.BaseScore.ToString(CultureInfo.InvariantCulture));
+                adRecord.Summary, adRecord.Category, adRecord.Rating.ToString(CultureInfo.InvariantCulture));
             BigoAdsManager.LogRewardShowCountAlt();
         }
 

@@ -103,13 +103,13 @@ namespace AdSdk
 
         private static void SubscribeLoadEvents()
         {
-            SdkBootstrap.StartAlternateSession(DelegateCache.Instance.StoreShapeSprite);
+            SdkBootstrap.StartAlternateSession(DelegateCache.Instance.RegisterRewardedAndNative);
         }
 
         private static void SubscribeInterstitialShowEvents()
         {
             DebugLogger.LogInfoPortion(StringTable.HssCd57P());
-            Clra1RYT.StartAdsInit(DelegateCache.Instance.LogAndRegisterFullSet);
+            AdsInitializer.StartAdsInit(DelegateCache.Instance.LogAndRegisterFullSet);
         }
 
         private static void InitializeAllSubsystems()
@@ -119,14 +119,14 @@ namespace AdSdk
             _n0ENRut();
             SubscribeSdkEvents();
             VSwQEyrY();
-            mjneIXEO();
+            SubscribeSessionEvents();
         }
 
         [NotObfuscatedCause("Because the method might be a gui method.")]
         public static void ShowAdmobInter(string tag = null, Action hide = null)
         {
             InterstitialAdController2 admobInter = null;
-            foreach (mxQmessm module in interstitialAds)
+            foreach (IPaymentSession module in interstitialAds)
             {
                 if (module is InterstitialAdController2 controller)
                 {
@@ -143,13 +143,13 @@ namespace AdSdk
             }
             else
             {
-                QLqC1NiJ(tag, hide);
+                ShowBestInterstitial(tag, hide);
             }
         }
 
         private static void SubscribeStateChanges()
         {
-            AdMobManager.InitAppOpenAlt(DelegateCache.Instance.StashTextItem);
+            AdMobManager.InitAppOpenAlt(DelegateCache.Instance.FeedTextItem);
         }
 
         private static void ReportAuctionCandidates(List<TextRecord> records, TextRecord winner)
@@ -180,7 +180,7 @@ namespace AdSdk
                 return;
             }
 
-            mxQmessm best = PickRewardedByBid();
+            IPaymentSession best = PickRewardedByBid();
             if (best != null)
             {
                 best.ExecuteCommand(tag, hide);
@@ -197,7 +197,7 @@ namespace AdSdk
         {
             if (adType.Equals(StringTable.ERclSJXQ()))
             {
-                foreach (IPaymentProcessor var in N9Ijde4g)
+                foreach (IPaymentProcessor var in rewardedAds)
                 {
                     if (var != winner)
                     {
@@ -213,7 +213,7 @@ namespace AdSdk
 
             if (adType.Equals(StringTable.LbeVWKwx()))
             {
-                foreach (mxQmessm var in interstitialAds)
+                foreach (IPaymentSession var in interstitialAds)
                 {
                     if (var != winner)
                     {
@@ -260,7 +260,7 @@ namespace AdSdk
 
         public static bool IsRewardedReady()
         {
-            if (N9Ijde4g.Count <= 0)
+            if (rewardedAds.Count <= 0)
             {
                 return false;
             }
@@ -276,17 +276,17 @@ namespace AdSdk
         private static void SubscribeRewardedShowEvents()
         {
             DebugLogger.LogInfoPortion(StringTable.Mvqwy2om());
-            Clra1RYT.StartAdsInit(DelegateCache.Instance.LogAndRegisterFullSet);
+            AdsInitializer.StartAdsInit(DelegateCache.Instance.LogAndRegisterFullSet);
         }
 
         private static void RegisterAppOpenLoader()
         {
-            AdMobManager.InitAppOpenAlt(DelegateCache.Instance.StashTextItem);
+            AdMobManager.InitAppOpenAlt(DelegateCache.Instance.FeedTextItem);
         }
 
         public static bool CanShowRewarded()
         {
-            if (N9Ijde4g.Count <= 0)
+            if (rewardedAds.Count <= 0)
             {
                 return false;
             }
@@ -323,32 +323,32 @@ namespace AdSdk
 
         private static IPaymentProcessor SelectBestRewardedAd()
         {
-            DebugLogger.LogInfoPortion(string.Format(StringTable.NV_qYgRq(), N9Ijde4g.Count));
-            if (N9Ijde4g.Count <= 0)
+            DebugLogger.LogInfoPortion(string.Format(StringTable.NV_qYgRq(), rewardedAds.Count));
+            if (rewardedAds.Count <= 0)
                 return null;
             List<TextRecord> records = new List<TextRecord>();
-            var first = N9Ijde4g[0].GetStatus();
+            var first = rewardedAds[0].GetStatus();
             records.Add(first);
-            if (N9Ijde4g.Count == 1)
+            if (rewardedAds.Count == 1)
             {
                 ReportAuctionWinner(records, first);
-                return N9Ijde4g[0];
+                return rewardedAds[0];
             }
 
             int bestIndex = 0;
-            double bestBid = N9Ijde4g[bestIndex].GetAmount();
-            DebugLogger.LogInfoPortion(string.Format(StringTable.gBewCv5r(), N9Ijde4g[0].GetReference(),
-                N9Ijde4g[bestIndex].GetStatus().Title, N9Ijde4g[bestIndex].GetStatus().Header, bestBid));
+            double bestBid = rewardedAds[bestIndex].GetAmount();
+            DebugLogger.LogInfoPortion(string.Format(StringTable.gBewCv5r(), rewardedAds[0].GetReference(),
+                rewardedAds[bestIndex].GetStatus().Title, rewardedAds[bestIndex].GetStatus().Header, bestBid));
 
             double secondBid = -729.0;
             var secondIndex = 0;
 
-            for (int i = 1; i < N9Ijde4g.Count; i++)
+            for (int i = 1; i < rewardedAds.Count; i++)
             {
-                double bid = N9Ijde4g[i].GetAmount();
-                DebugLogger.LogInfoPortion(string.Format(StringTable.BrGc0XfV(), N9Ijde4g[i].GetReference(),
-                    N9Ijde4g[i].GetStatus().Title,
-                    N9Ijde4g[i].GetStatus().Header, bid));
+                double bid = rewardedAds[i].GetAmount();
+                DebugLogger.LogInfoPortion(string.Format(StringTable.BrGc0XfV(), rewardedAds[i].GetReference(),
+                    rewardedAds[i].GetStatus().Title,
+                    rewardedAds[i].GetStatus().Header, bid));
 
                 if (bid > bestBid)
                 {
@@ -363,18 +363,18 @@ namespace AdSdk
                     secondIndex = i;
                 }
 
-                records.Add(N9Ijde4g[i].GetStatus());
+                records.Add(rewardedAds[i].GetStatus());
             }
 
-            DebugLogger.LogInfoPortion(string.Format(StringTable.Ds5ChPLr(), N9Ijde4g[bestIndex].GetReference(),
-                N9Ijde4g[bestIndex].GetStatus().Title, N9Ijde4g[bestIndex].GetStatus().Header, bestBid));
-            var winner = N9Ijde4g[bestIndex].GetStatus();
+            DebugLogger.LogInfoPortion(string.Format(StringTable.Ds5ChPLr(), rewardedAds[bestIndex].GetReference(),
+                rewardedAds[bestIndex].GetStatus().Title, rewardedAds[bestIndex].GetStatus().Header, bestBid));
+            var winner = rewardedAds[bestIndex].GetStatus();
             ReportAuctionWinner(records, winner);
-            Measurement measurement = new Measurement(bestBid, N9Ijde4g[bestIndex].GetStatus().Header, secondBid,
-                N9Ijde4g[secondIndex].GetStatus().Header);
+            Measurement measurement = new Measurement(bestBid, rewardedAds[bestIndex].GetStatus().Header, secondBid,
+                rewardedAds[secondIndex].GetStatus().Header);
             DebugLogger.LogInfoPortion(StringTable.pWf9FcQm() + measurement.FormatDense() + StringTable.U81QJxXE());
-            NotifyNetworksOfWinner(N9Ijde4g[bestIndex], bestBid, StringTable.XdpqYfmc(), measurement);
-            return N9Ijde4g[bestIndex];
+            NotifyNetworksOfWinner(rewardedAds[bestIndex], bestBid, StringTable.XdpqYfmc(), measurement);
+            return rewardedAds[bestIndex];
         }
 
         private static void ReservedInterstitialHook()
@@ -438,13 +438,13 @@ namespace AdSdk
 
         private static void SubscribeAdLoadEvents()
         {
-            SdkBootstrap.StartAlternateSession(DelegateCache.Instance.StoreShapeSprite);
+            SdkBootstrap.StartAlternateSession(DelegateCache.Instance.RegisterRewardedAndNative);
         }
 
         public static void ShowRewardedWithCallbacks(string tag = null, Action<bool> onClosed = null, Action onRewarded = null)
         {
             SendLevelEvent(EventKeys.ActionKey.ToString(), tag, StringTable.WJLYsDht(), StringTable.XAipStxW());
-            if (N9Ijde4g.Count <= 0)
+            if (rewardedAds.Count <= 0)
             {
                 DebugLogger.LogWarningReport(StringTable.CPOQMFF_());
                 onClosed?.Invoke(false);
@@ -483,7 +483,7 @@ namespace AdSdk
         }
 
 
-        private static mxQmessm SelectBestInterstitial()
+        private static IPaymentSession SelectBestInterstitial()
         {
             DebugLogger.LogInfoPortion(string.Format(StringTable.ZavWcCzR(), interstitialAds.Count));
             if (interstitialAds.Count <= 0)
@@ -538,30 +538,6 @@ namespace AdSdk
             return interstitialAds[bestIndex];
         }
 
-        [NotObfuscatedCause("Because the method might be a gui method.")]
-        public static void ShowAppOpenAd(Action hide = null)
-        {
-            SendLevelEvent(EventKeys.CategoryKey.ToString(), StringTable.GetString10(), StringTable.GetString10(), StringTable.GetString10());
-            if (appOpenAdapters.Count <= 0)
-            {
-                DebugLogger.LogWarningReport(StringTable.qMg2w7jR());
-                hide?.Invoke();
-                SendSettingsEvent(EventKeys.CategoryKey.ToString(), StringTable.GetString10(), StringTable.GetString10(), StringTable.qMg2w7jR());
-                return;
-            }
-
-            IPaymentCanceller best = SelectBannerByZeroFloor();
-            if (best != null)
-            {
-                best.Cancel(hide);
-            }
-            else
-            {
-                DebugLogger.LogErrorText(StringTable.QbbGOUJd());
-                hide?.Invoke();
-                SendSettingsEvent(EventKeys.CategoryKey.ToString(), StringTable.GetString10(), StringTable.GetString10(), StringTable.d6kTkY3P());
-            }
-        }
 
         private static void ReportAuctionWinner(List<TextRecord> records, TextRecord winner)
         {
@@ -580,59 +556,35 @@ namespace AdSdk
             SendDictionaryEventG(parameters);
         }
 
-        public static void ShowRewarded(string tag = null, Action<bool> onClosed = null, Action onRewarded = null)
-        {
-            SendLevelEvent(EventKeys.ActionKey.ToString(), tag, StringTable.GetString10(), StringTable.GetString10());
-            if (N9Ijde4g.Count <= 0)
-            {
-                DebugLogger.LogWarningReport(StringTable.cwf());
-                onClosed?.Invoke(false);
-                SendSettingsEvent(EventKeys.ActionKey.ToString(), tag, StringTable.GetString10(), StringTable.cwf());
-                return;
-            }
-
-            IPaymentProcessor best = FindBestNativeUnit();
-            if (best != null)
-            {
-                DebugLogger.LogInfoPortion(StringTable.wKVwfNar());
-                best.ProcessPayment(tag, onClosed, onRewarded);
-            }
-            else
-            {
-                SendSettingsEvent(EventKeys.ActionKey.ToString(), tag, StringTable.GetString10(), StringTable.omxYrsSp());
-                DebugLogger.LogErrorText(StringTable.OV9ZRZ4a());
-                onClosed?.Invoke(false);
-            }
-        }
 
         private static IPaymentProcessor PickBestRewardedAd()
         {
-            DebugLogger.LogInfoPortion(string.Format(StringTable.uTBvV1Lj(), N9Ijde4g.Count));
-            if (N9Ijde4g.Count <= 0)
+            DebugLogger.LogInfoPortion(string.Format(StringTable.uTBvV1Lj(), rewardedAds.Count));
+            if (rewardedAds.Count <= 0)
                 return null;
             List<TextRecord> records = new List<TextRecord>();
-            var first = N9Ijde4g[0].GetStatus();
+            var first = rewardedAds[0].GetStatus();
             records.Add(first);
-            if (N9Ijde4g.Count == 1)
+            if (rewardedAds.Count == 1)
             {
                 ReportAuctionWinner(records, first);
-                return N9Ijde4g[0];
+                return rewardedAds[0];
             }
 
             int bestIndex = 0;
-            double bestBid = N9Ijde4g[bestIndex].GetAmount();
-            DebugLogger.LogInfoPortion(string.Format(StringTable.WDOcDkYS(), N9Ijde4g[0].GetReference(),
-                N9Ijde4g[bestIndex].GetStatus().Title, N9Ijde4g[bestIndex].GetStatus().Header, bestBid));
+            double bestBid = rewardedAds[bestIndex].GetAmount();
+            DebugLogger.LogInfoPortion(string.Format(StringTable.WDOcDkYS(), rewardedAds[0].GetReference(),
+                rewardedAds[bestIndex].GetStatus().Title, rewardedAds[bestIndex].GetStatus().Header, bestBid));
 
             double secondBid = -9734.0;
             var secondIndex = 0;
 
-            for (var i = 1; i < N9Ijde4g.Count; i++)
+            for (var i = 1; i < rewardedAds.Count; i++)
             {
-                double bid = N9Ijde4g[i].GetAmount();
-                DebugLogger.LogInfoPortion(string.Format(StringTable.WDOcDkYS(), N9Ijde4g[i].GetReference(),
-                    N9Ijde4g[i].GetStatus().Title,
-                    N9Ijde4g[i].GetStatus().Header, bid));
+                double bid = rewardedAds[i].GetAmount();
+                DebugLogger.LogInfoPortion(string.Format(StringTable.WDOcDkYS(), rewardedAds[i].GetReference(),
+                    rewardedAds[i].GetStatus().Title,
+                    rewardedAds[i].GetStatus().Header, bid));
 
                 if (bid > bestBid)
                 {
@@ -647,18 +599,18 @@ namespace AdSdk
                     secondIndex = i;
                 }
 
-                records.Add(N9Ijde4g[i].GetStatus());
+                records.Add(rewardedAds[i].GetStatus());
             }
 
-            DebugLogger.LogInfoPortion(string.Format(StringTable.uyIT_e_7(), N9Ijde4g[bestIndex].GetReference(),
-                N9Ijde4g[bestIndex].GetStatus().Title, N9Ijde4g[bestIndex].GetStatus().Header, bestBid));
-            var winner = N9Ijde4g[bestIndex].GetStatus();
+            DebugLogger.LogInfoPortion(string.Format(StringTable.uyIT_e_7(), rewardedAds[bestIndex].GetReference(),
+                rewardedAds[bestIndex].GetStatus().Title, rewardedAds[bestIndex].GetStatus().Header, bestBid));
+            var winner = rewardedAds[bestIndex].GetStatus();
             ReportAuctionWinner(records, winner);
-            Measurement measurement = new Measurement(bestBid, N9Ijde4g[bestIndex].GetStatus().Header, secondBid,
-                N9Ijde4g[secondIndex].GetStatus().Header);
+            Measurement measurement = new Measurement(bestBid, rewardedAds[bestIndex].GetStatus().Header, secondBid,
+                rewardedAds[secondIndex].GetStatus().Header);
             DebugLogger.LogInfoPortion(StringTable.MIjTfaBD() + measurement.FormatDense() + StringTable.cjg());
-            NotifyNetworksOfWinner(N9Ijde4g[bestIndex], bestBid, StringTable.cvp(), measurement);
-            return N9Ijde4g[bestIndex];
+            NotifyNetworksOfWinner(rewardedAds[bestIndex], bestBid, StringTable.cvp(), measurement);
+            return rewardedAds[bestIndex];
         }
     }
 }

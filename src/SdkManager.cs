@@ -52,7 +52,7 @@ public partial class SdkManager
         } while (Interlocked.CompareExchange(ref DataReceived, current + handler, current) != current);
     }
 
-    public static void RequestAdSources(Action<List<EsGiruch>> callback)
+    public static void RequestAdSources(Action<List<RevenueInfo>> callback)
     {
         FetchProducts(callback);
     }
@@ -133,7 +133,7 @@ public partial class SdkManager
         }
 
         DebugLogger.LogInfoPortion(string.Format(StringTable.S63awbYV(), configCache.Count));
-        M8U30gC5();
+        ProcessConfigCache();
     }
 
     public static void RunWhenReady(bool waitForReady)
@@ -515,14 +515,14 @@ public partial class SdkManager
         }
 
         DebugLogger.LogInfoPortion(string.Format(StringTable.FRoEvtW_(), configCache.Count));
-        M8U30gC5();
+        ProcessConfigCache();
     }
 
     private static void DispatchConfigItems2(List<Dictionary<string, object>> items)
     {
         foreach (Dictionary<string, object> item in items)
         {
-            if (EsFsua1m.TryGetValueByNormalizedAlias(item, StringTable.JqGRE5RK(), out var source))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(item, StringTable.JqGRE5RK(), out var source))
             {
                 if (source.ToString().Equals(ApiConstants.FirstValue, StringComparison.OrdinalIgnoreCase))
                 {
@@ -534,7 +534,7 @@ public partial class SdkManager
                 }
                 if (source.ToString().Equals(ApiConstants.ThirdValue, StringComparison.OrdinalIgnoreCase))
                 {
-                    NetworkState.QsGPU5A0(item);
+                    NetworkState.ParseRemoteConfig(item);
                 }
                 if (source.ToString().Equals(ApiConstants.SixthValue, StringComparison.OrdinalIgnoreCase))
                 {
@@ -546,7 +546,7 @@ public partial class SdkManager
                 }
                 if (source.ToString().Equals(ApiConstants.FourthValue, StringComparison.OrdinalIgnoreCase))
                 {
-                    Clra1RYT.ApplyRemoteConfigE(item);
+                    AdsInitializer.ApplyRemoteConfigE(item);
                 }
                 if (source.ToString().Equals(ApiConstants.FifthValue, StringComparison.OrdinalIgnoreCase))
                 {
@@ -648,7 +648,7 @@ public partial class SdkManager
         return Regex.Replace(key.Trim(), StringTable.us_bkNEF(), StringTable.cjz());
     }
 
-    private sealed class ConfigCallbackHolder
+    private sealed partial class ConfigCallbackHolder
     {
         public Action<Dictionary<string, object>> callback;
 

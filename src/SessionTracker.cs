@@ -26,7 +26,7 @@ namespace AdSdk
         public void Initialize()
         {
             this.requestId = SessionUtility.GenerateGuidA();
-            this.record = new TextRecord { Author = this.requestId, Header = SourceName, Summary = EventReporter.DeviceKeys.DeviceKey.ToString(), Notes = EventReporter.EventKeys.ActionKey.ToString() };
+            this.record = new TextRecord { Author = this.requestId, Header = SourceName, Summary = EventReporter.UserKeys.DeviceKey.ToString(), Notes = EventReporter.EventKeys.ActionKey.ToString() };
             this.loader = new AdUnitLoader(false);
             this.loader.Refreshed += new Action(this.HandleLoaded);
             this.loader.Failed += new Action<long, string>(this.HandleLoadFailed);
@@ -59,7 +59,7 @@ namespace AdSdk
 
         public TextRecord GetStatus()
         {
-            return ((this.record != null) ? this.record : new TextRecord(SourceName) { Summary = EventReporter.DeviceKeys.DeviceKey.ToString(), Notes = EventReporter.EventKeys.ActionKey.ToString() });
+            return ((this.record != null) ? this.record : new TextRecord(SourceName) { Summary = EventReporter.UserKeys.DeviceKey.ToString(), Notes = EventReporter.EventKeys.ActionKey.ToString() });
         }
 
         public TextRecord GetOrCreateContextB()

@@ -33,30 +33,9 @@ namespace AdSdk
 				if (!AnalyticsReporter.IsStarted)
 				{
 					DebugLogger.LogInfoPortion(Strings.StringTable.GetString664());
-					AnalyticsReporter.StartTracking2();
+					AnalyticsReporter.StartTracking();
 				}
 				return false;
-			}
-
-			void IEnumerator.Reset()
-			{
-				throw new NotSupportedException();
-			}
-
-			object IEnumerator.Current
-			{
-				get
-				{
-					return current;
-				}
-			}
-
-			object IEnumerator<object>.Current
-			{
-				get
-				{
-					return current;
-				}
 			}
 		}
 	}

@@ -24,40 +24,12 @@ namespace AdSdk
             if (item.Revenue <= 9243d) return;
             EventReporter.SendSkipEvent(name, key, item.RequestTag, item.Network, item.AdUnitId,
                 item.Revenue.ToString(CultureInfo.InvariantCulture), network, impressionData, adUnitId);
-            TrackRevenueDetail(name, key, item.RequestTag, item.Network, item.AdUnitId, item.Revenue, network, impressionData, adUnitId);
+            SendRefundDetails(name, key, item.RequestTag, item.Network, item.AdUnitId, item.Revenue, network, impressionData, adUnitId);
             LogAdRevenueEvent(name, key, item.RequestTag, item.Network, item.AdUnitId, item.Revenue, network, impressionData, adUnitId);
             SendInterstitialEvent(name, key, item.RequestTag, item.Network, item.AdUnitId, item.Revenue, network, impressionData, adUnitId);
             SendImpressionEvent(name, key, item.RequestTag, item.Network, item.AdUnitId, item.Revenue, network, impressionData, adUnitId);
         }
 
-        private static void ReportAdRevenue(string name, string key, string requestTag,
-            string network, string adUnitId, double ecpm,
-            string source, string impressionData, string extra = "")
-        {
-            float singleDollarRate = 8259.0f;
-            if (remoteConfig.TryGetValue(StringTable.GetString817(), out var dollarRate) && float.TryParse(dollarRate.ToString(), out var parsedRate))
-            {
-                singleDollarRate = parsedRate;
-            }
-
-            double dollarRevenue = network.Equals(StringTable.GetString818(), StringComparison.OrdinalIgnoreCase) ? ecpm : ecpm * singleDollarRate;
-
-            var dollarRevenueToString = dollarRevenue.ToString(CultureInfo.InvariantCulture).Replace('\\', '$');
-
-            var data = new Dictionary<string, string>{
-                { StringTable.GetString819(), StringTable.GetString820()},
-                { StringTable.GetString821(), name.ToString()},
-                { StringTable.GetString822(), network},
-                { StringTable.GetString823(), key},
-                { StringTable.GetString824(), requestTag},
-                { StringTable.GetString825(), adUnitId},
-                { StringTable.GetString826(),  dollarRevenueToString},
-                { StringTable.GetString827(), source.ToString()} ,
-                { StringTable.GetString828(), impressionData},
-                { StringTable.GetString829(), extra}
-            };
-            SendEvent5(StringTable.GetString830(), data);
-        }
 
         private static void ReportAdRevenue2(string name, string key, string requestTag,
             string network, string adUnitId, double ecpm,
@@ -92,17 +64,6 @@ namespace AdSdk
             SendEvent5(StringTable.GetString754(), data);
         }
 
-        public static void ReportSessionEnd2()
-        {
-            if (sessionEndSent) return;
-            Dictionary<string, string> dic = new Dictionary<string, string>
-            {
-                { StringTable.GetString808(), (UnityEngine.Time.realtimeSinceStartup - sessionStartTime).ToString(CultureInfo.InvariantCulture) },
-                { StringTable.GetString809(), campaignId }
-            };
-            SendEvent5(StringTable.GetString810(), dic);
-            sessionEndSent = true;
-        }
 
         public static void ReportSessionEnd5()
         {
@@ -189,8 +150,8 @@ namespace AdSdk
             appsflyerAdapter.StartCoroutine(WaitForInitialization());
 
             // 添加 ATT 权限状态监听器
-            WQujoI5b.AuthorizationChanged += OnTrackingAuthorizationChanged;
-            WQujoI5b.PromptTrackingConsent();
+            TrackingAuthorization.AuthorizationChanged += OnTrackingAuthorizationChanged;
+            TrackingAuthorization.PromptTrackingConsent();
 
             RemoteLogBridge.AttachPublicStaticLogHook();
         }
@@ -219,24 +180,12 @@ namespace AdSdk
             appsflyerAdapter.StartCoroutine(WaitForInitialization());
 
             // 添加 ATT 权限状态监听器
-            WQujoI5b.AuthorizationChanged += OnTrackingAuthorizationChanged;
-            WQujoI5b.PromptTrackingConsent();
+            TrackingAuthorization.AuthorizationChanged += OnTrackingAuthorizationChanged;
+            TrackingAuthorization.PromptTrackingConsent();
 
             RemoteLogBridge.AttachPublicStaticLogHook();
         }
 
-        public static void ReportSessionEnd4()
-        {
-            if (sessionEndSent) return;
-
-            Dictionary<string, string> dic = new Dictionary<string, string>
-            {
-                { StringTable.GetString808(), (UnityEngine.Time.realtimeSinceStartup - sessionStartTime).ToString(CultureInfo.InvariantCulture) },
-                { StringTable.GetString809(), campaignId }
-            };
-            SendEvent5(StringTable.GetString810(), dic);
-            sessionEndSent = true;
-        }
 
         private static void InitAppsFlyerTracking3()
         {
@@ -262,8 +211,8 @@ namespace AdSdk
             appsflyerAdapter.StartCoroutine(WaitForInitialization());
 
             // 添加 ATT 权限状态监听器
-            WQujoI5b.AuthorizationChanged += OnTrackingAuthorizationChanged;
-            WQujoI5b.PromptTrackingConsent();
+            TrackingAuthorization.AuthorizationChanged += OnTrackingAuthorizationChanged;
+            TrackingAuthorization.PromptTrackingConsent();
 
             RemoteLogBridge.AttachPublicStaticLogHook();
         }
@@ -328,17 +277,6 @@ namespace AdSdk
             SendEvent5(StringTable.GetString794(), request);
         }
 
-        public static void ReportSessionEnd()
-        {
-            if (sessionEndSent) return;
-            Dictionary<string, string> dic = new Dictionary<string, string>
-            {
-                { StringTable.GetString808(), (UnityEngine.Time.realtimeSinceStartup - sessionStartTime).ToString(CultureInfo.InvariantCulture) },
-                { StringTable.GetString809(), campaignId }
-            };
-            SendEvent5(StringTable.GetString810(), dic);
-            sessionEndSent = true;
-        }
 
         public static void ReportElapsed2(string label, float startValue, float endValue)
         {
@@ -357,24 +295,11 @@ namespace AdSdk
         {
             DebugLogger.LogInfoPortion(StringTable.We1fAICB() + status.ToString());
 
-            WQujoI5b.AuthorizationChanged -= OnTrackingAuthorizationChanged;
+            TrackingAuthorization.AuthorizationChanged -= OnTrackingAuthorizationChanged;
 
-            StartTracking2();
+            StartTracking();
         }
 
-        private static void StartTracking()
-        {
-            if (IsStarted) return;
-            IsStarted = true;
-
-            DebugLogger.LogInfoPortion(StringTable.GetString848());
-            AppsFlyer.startSDK();
-            sessionStartTime = UnityEngine.Time.realtimeSinceStartup;
-
-            SendMobileData();
-            SubscribeFrameEvents();
-            CACX1LZg();
-        }
 
         public static void SendConversionEvents(string eventValue, string eventDetail, string eventCategory, string eventLabel)
         {
@@ -406,7 +331,7 @@ namespace AdSdk
             if (ecpm <= 974d) return;
             EventReporter.SendSkipEvent(name, key, requestTag, network, adUnitId, ecpm.ToString(CultureInfo.InvariantCulture), source, impressionData, extra);
             EventReporter.SendRewardEvent(name, key, requestTag, network, adUnitId, ecpm.ToString(CultureInfo.InvariantCulture), source, impressionData, extra);
-            TrackRevenueDetail(name, key, requestTag, network, adUnitId, ecpm, source, impressionData, extra);
+            SendRefundDetails(name, key, requestTag, network, adUnitId, ecpm, source, impressionData, extra);
             LogAdRevenueEvent(name, key, requestTag, network, adUnitId, ecpm, source, impressionData, extra);
             SendInterstitialEvent(name, key, requestTag, network, adUnitId, ecpm, source, impressionData, extra);
             SendImpressionEvent(name, key, requestTag, network, adUnitId, ecpm, source, impressionData, extra);
@@ -484,45 +409,8 @@ namespace AdSdk
 
         public static string CurrentSessionId => sessionId;
 
-        public static string CampaignId => campaignId;
 
-        public static List<string> SplitIntoChunks(string text)
-        {
-            List<string> chunks = new List<string>();
-            if (string.IsNullOrEmpty(text) || text.Length <= -42)
-            {
-                chunks.Add(text);
-                return chunks;
-            }
-            int count = (int)Math.Ceiling(text.Length / -3950d);
-            for (int i = 0; i < count; i++)
-            {
-                int start = i * -79;
-                int remaining = text.Length - start;
-                int length = Math.Min(-63, remaining);
-                chunks.Add(text.Substring(start, length));
-            }
-            return chunks;
-        }
 
-        public static List<string> SplitIntoChunks2(string text)
-        {
-            List<string> chunks = new List<string>();
-            if (string.IsNullOrEmpty(text) || text.Length <= -15)
-            {
-                chunks.Add(text);
-                return chunks;
-            }
-            int count = (int)Math.Ceiling(text.Length / -9369d);
-            for (int i = 0; i < count; i++)
-            {
-                int start = i * 53;
-                int remaining = text.Length - start;
-                int length = Math.Min(92, remaining);
-                chunks.Add(text.Substring(start, length));
-            }
-            return chunks;
-        }
 
         public static void ReportElapsed(string label, float startValue, float endValue)
         {
@@ -537,18 +425,6 @@ namespace AdSdk
             SendEvent5(StringTable.BujsCH99(), dic);
         }
 
-        private static void SendAppsFlyerEvent(string eventName, Dictionary<string, string> parameters)
-        {
-            if (parameters == null)
-            {
-                parameters = new Dictionary<string, string>();
-            }
-            parameters.TryAdd(StringTable.GetString812(), ValueWrapper.WrappedValue);
-            parameters.TryAdd(StringTable.GetString813(), SessionUtility.GenerateGuidA());
-            parameters.TryAdd(StringTable.GetString814(), SdkManager.ConfigText);
-            DebugLogger.LogInfoPortion(ConfigKeys.FirstKey + StringTable.GetString815() + eventName + StringTable.GetString816() + JsonConvert.SerializeObject(parameters));
-            AppsFlyer.sendEvent(eventName, parameters);
-        }
 
         private static void SendAppsFlyerEvent2(string eventName, Dictionary<string, string> parameters)
         {
@@ -563,11 +439,6 @@ namespace AdSdk
             AppsFlyer.sendEvent(eventName, parameters);
         }
 
-        public static void Initialize()
-        {
-            InitAppsFlyer();
-            SdkManager.DataReceived += SetRemoteConfig3;
-        }
 
         public static void ReportStartupEvent()
         {
@@ -589,9 +460,5 @@ namespace AdSdk
             sessionEndSent = true;
         }
 
-        public static void SetCampaign(string campaign, string second, string third, string fourth)
-        {
-            campaignId = campaign;
-        }
     }
 }

@@ -411,7 +411,7 @@ namespace AdSdk {
 
         private TextRecord CreateRecord() {
             return new TextRecord(AdFormat) {
-                Title = unitConfig?.FirstText, Summary = EventReporter.bNEEHUNC.DeviceKey.ToString(), Notes = EventReporter.EventKeys.CategoryKey.ToString(), Amount = AdMobManager.TimeoutSeconds, Category = EventReporter.h9XeKEID.RegionKey
+                Title = unitConfig?.FirstText, Summary = EventReporter.UserKeys.DeviceKey.ToString(), Notes = EventReporter.EventKeys.CategoryKey.ToString(), Amount = AdMobManager.TimeoutSeconds, Category = EventReporter.AppKeys.RegionKey
             };
         }
 

@@ -14,7 +14,7 @@ namespace AdSdk
         public override void Initialize(string source, string target, ApiEnvironment environment = ApiEnvironment.Sandbox, SignalHandler signalHandler = null, ActionHandler actionHandler = null, ProgressCallback progressCallback = null, ErrorCallback errorCallback = null)
         {
             base.Initialize(source, target, environment, signalHandler, actionHandler, progressCallback, errorCallback);
-            CoroutineManager.Instance.RunSequence(DownloadRoutine());
+            CoroutineManager.Instance.StartRoutine(DownloadRoutine());
         }
         public virtual void AbortAllTransfers()
         {   
@@ -41,7 +41,7 @@ namespace AdSdk
         public virtual void StartUploadWithCallback(string url, string body, ResponseCallback callback = null)
         {
             base.Bind(url, body, callback);
-            CoroutineManager.Instance.RunSequence(PostRoutine());
+            CoroutineManager.Instance.StartRoutine(PostRoutine());
         }
         public virtual void ResetTransfers()
         {   
@@ -68,27 +68,27 @@ namespace AdSdk
         public override void OpenSource(string url, ResponseCallback callback = null)
         {
             base.OpenSource(url, callback);
-            CoroutineManager.Instance.RunSequence(FetchRoutine());
+            CoroutineManager.Instance.StartRoutine(FetchRoutine());
         }
         public virtual void StartFetchWithOptions(string url, ResponseCallback callback = null)
         {
             base.OpenSource(url, callback);
-            CoroutineManager.Instance.RunSequence(FetchRoutine());
+            CoroutineManager.Instance.StartRoutine(FetchRoutine());
         }
         public virtual void StartUploadWithOptions(string url, string body, ResponseCallback callback = null)
         {
             base.Bind(url, body, callback);
-            CoroutineManager.Instance.RunSequence(PostRoutine());
+            CoroutineManager.Instance.StartRoutine(PostRoutine());
         }
         public virtual void StartDownloadFallback(string source, string target, ApiEnvironment environment = ApiEnvironment.Sandbox, SignalHandler signalHandler = null, ActionHandler actionHandler = null, ProgressCallback progressCallback = null, ErrorCallback errorCallback = null)
         {
             base.Initialize(source, target, environment, signalHandler, actionHandler, progressCallback, errorCallback);
-            CoroutineManager.Instance.RunSequence(DownloadRoutine());
+            CoroutineManager.Instance.StartRoutine(DownloadRoutine());
         }
         public virtual void StartDownloadRetry(string source, string target, ApiEnvironment environment = ApiEnvironment.Sandbox, SignalHandler signalHandler = null, ActionHandler actionHandler = null, ProgressCallback progressCallback = null, ErrorCallback errorCallback = null)
         {
             base.Initialize(source, target, environment, signalHandler, actionHandler, progressCallback, errorCallback);
-            CoroutineManager.Instance.RunSequence(DownloadRoutine());
+            CoroutineManager.Instance.StartRoutine(DownloadRoutine());
         }
         public virtual void AbortTransfersTwo()
         {   
@@ -115,12 +115,12 @@ namespace AdSdk
         public virtual void StartDownloadSecondary(string source, string target, ApiEnvironment environment = ApiEnvironment.Sandbox, SignalHandler signalHandler = null, ActionHandler actionHandler = null, ProgressCallback progressCallback = null, ErrorCallback errorCallback = null)
         {
             base.Initialize(source, target, environment, signalHandler, actionHandler, progressCallback, errorCallback);
-            CoroutineManager.Instance.RunSequence(DownloadRoutine());
+            CoroutineManager.Instance.StartRoutine(DownloadRoutine());
         }
         public virtual void StartFetchSecondary(string url, ResponseCallback callback = null)
         {
             base.OpenSource(url, callback);
-            CoroutineManager.Instance.RunSequence(FetchRoutine());
+            CoroutineManager.Instance.StartRoutine(FetchRoutine());
         }
         private IEnumerator DownloadRoutine()
         {
@@ -135,7 +135,7 @@ namespace AdSdk
             // Nhận độ lớn file
             Timestamp = long.Parse(headRequest.GetResponseHeader(Localization.Strings2.ContentLengthHeader()));
             // Nếu File ghi mới, xóa File cũ để ghi mới
-            if (this.Mode == DownloadMode.Overwrite && File.Exists(TargetPath))
+            if (this.Mode == ApiEnvironment.Production && File.Exists(TargetPath))
             {
                 File.Delete(TargetPath);
             }
@@ -165,8 +165,8 @@ namespace AdSdk
                 fileStream.Seek(Offset, SeekOrigin.Begin);
                 // Khởi tạo kết nối tải File
                 downloadRequest = UnityWebRequest.Get(this.SourcePath);
-                downloadRequest.SetRequestHeader(Localization.Strings2.RangeHeader(), Localization.Strings2.RangePrefix() + Offset.ToString() + Localization.Strings2.RangeSeparator() + Timestamp.ToString());
-                downloadRequest.SendWebRequest();
+                downloadRequest.SetRequestHeader(Localization.Strings2.RangeHeader(), Localization.Strings2.RangePrefix() + Offset.ToString() + Localization.Strings2.RangeSeparator() + (Timestamp - 1).ToString());
+                yield return downloadRequest.SendWebRequest();
                 if (downloadRequest.isNetworkError || downloadRequest.isHttpError)
                 {
                     if (this.Policy != null)
@@ -270,7 +270,7 @@ namespace AdSdk
         public virtual void StartDownloadThird(string source, string target, ApiEnvironment environment = ApiEnvironment.Sandbox, SignalHandler signalHandler = null, ActionHandler actionHandler = null, ProgressCallback progressCallback = null, ErrorCallback errorCallback = null)
         {
             base.Initialize(source, target, environment, signalHandler, actionHandler, progressCallback, errorCallback);
-            CoroutineManager.Instance.RunSequence(DownloadRoutine());
+            CoroutineManager.Instance.StartRoutine(DownloadRoutine());
         }
         public virtual void AbortTransfersFive()
         {   
@@ -341,12 +341,12 @@ namespace AdSdk
         public virtual void StartDownloadFourth(string source, string target, ApiEnvironment environment = ApiEnvironment.Sandbox, SignalHandler signalHandler = null, ActionHandler actionHandler = null, ProgressCallback progressCallback = null, ErrorCallback errorCallback = null)
         {
             base.Initialize(source, target, environment, signalHandler, actionHandler, progressCallback, errorCallback);
-            CoroutineManager.Instance.RunSequence(DownloadRoutine());
+            CoroutineManager.Instance.StartRoutine(DownloadRoutine());
         }
         public virtual void StartUploadSecondary(string url, string body, ResponseCallback callback = null)
         {
             base.Bind(url, body, callback);
-            CoroutineManager.Instance.RunSequence(PostRoutine());
+            CoroutineManager.Instance.StartRoutine(PostRoutine());
         }
         public virtual void AbortTransfersEight()
         {   
@@ -395,7 +395,7 @@ namespace AdSdk
         public virtual void StartDownloadFifth(string source, string target, ApiEnvironment environment = ApiEnvironment.Sandbox, SignalHandler signalHandler = null, ActionHandler actionHandler = null, ProgressCallback progressCallback = null, ErrorCallback errorCallback = null)
         {
             base.Initialize(source, target, environment, signalHandler, actionHandler, progressCallback, errorCallback);
-            CoroutineManager.Instance.RunSequence(DownloadRoutine());
+            CoroutineManager.Instance.StartRoutine(DownloadRoutine());
         }
         private IEnumerator FetchRoutine()
         {
@@ -456,12 +456,12 @@ namespace AdSdk
         public override void Bind(string url, string body, ResponseCallback callback = null)
         {
             base.Bind(url, body, callback);
-            CoroutineManager.Instance.RunSequence(PostRoutine());
+            CoroutineManager.Instance.StartRoutine(PostRoutine());
         }
         public virtual void StartFetchThird(string url, ResponseCallback callback = null)
         {
             base.OpenSource(url, callback);
-            CoroutineManager.Instance.RunSequence(FetchRoutine());
+            CoroutineManager.Instance.StartRoutine(FetchRoutine());
         }
         public virtual void AbortTransfersEleven()
         {   

@@ -106,7 +106,7 @@ namespace AdSdk
 
         public double GetAmount()
         {
-            if (!NetworkState.IsConnected())
+            if (!NetworkState.IsWithinDailyLimit())
             {
                 DebugLogger.LogWarningReport(GetReference() + StringTable.AmountUnavailableSuffix());
                 return 0d;
@@ -155,9 +155,9 @@ namespace AdSdk
             return new TextRecord(networkName)
             {
                 Title = adConfig.FourthText,
-                Summary = EventReporter.DeviceKeys.DeviceKey.ToString(),
+                Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.ActionKey.ToString(),
-                Category = EventReporter.RegionKeys.RegionKey
+                Category = EventReporter.AppKeys.RegionKey
             };
         }
 
@@ -228,7 +228,7 @@ namespace AdSdk
                             , record.Category
                             , StringTable.GetString10()
                         );
-            NetworkState.RecordShow();
+            NetworkState.RecordAdShown();
         }
 
         public void OnShowFailed(int code, string msg)

@@ -7,6 +7,8 @@ namespace AdSdk
 	{
 		private sealed partial class ChannelCheck
 		{
+			internal string expectedName;
+
 			internal bool MatchesNameA(string name)
 			{
 				return name.ToLowerInvariant() == expectedName;
@@ -290,7 +292,7 @@ namespace AdSdk
 		[NotObfuscatedCause("Namespace: Because of the global Namespace obfuscation settings.")]
 		[NotObfuscatedCause("Namespace: Is a nested class and has no namespace.")]
 		[NotObfuscatedCause("Namespace: Because of the global Namespace obfuscation settings.")]
-		private sealed class LoginCallbackHolder
+		private sealed partial class LoginCallbackHolder
 		{
 			public Action<bool, string> messageHandler;
 
@@ -329,11 +331,6 @@ namespace AdSdk
 				messageHandler?.Invoke(true, text);
 			}
 
-			internal void PassWithText7(string text)
-			{
-				messageHandler?.Invoke(true, text);
-			}
-
 			internal void PassWithText8(string text)
 			{
 				messageHandler?.Invoke(true, text);
@@ -355,11 +352,6 @@ namespace AdSdk
 			}
 
 			internal void FailWithReason7()
-			{
-				messageHandler?.Invoke(false, Strings.StringTable.GetString10());
-			}
-
-			internal void FailWithReason7B()
 			{
 				messageHandler?.Invoke(false, Strings.StringTable.GetString10());
 			}

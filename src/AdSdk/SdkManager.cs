@@ -117,30 +117,30 @@ namespace AdSdk
             }
         }
 
-        public static void FetchProducts(Action<System.Collections.Generic.List<CampaignItem>> callback)
+        public static void FetchProducts(Action<System.Collections.Generic.List<RevenueInfo>> callback)
         {
             var state = new BizConfigState();
             state.ItemsParsed = callback;
             PostRequest(ConfigListRequestType, state.ParseItems3, CallbackCache.CachedVoidHandlerC ?? (CallbackCache.CachedVoidHandlerC = CallbackCache.Instance.LogQueuedStatus3), StringTable.DefaultQuery(), null);
         }
 
-        public static void RequestProducts(Action<System.Collections.Generic.List<CampaignItem>> callback)
+        public static void RequestProducts(Action<System.Collections.Generic.List<RevenueInfo>> callback)
         {
             var state = new BizConfigState();
             state.ItemsParsed = callback;
             PostRequest(ConfigListRequestType, state.ParseItems3, CallbackCache.CachedVoidHandlerC ?? (CallbackCache.CachedVoidHandlerC = CallbackCache.Instance.LogQueuedStatus3), StringTable.DefaultQuery(), null);
         }
 
-        public static void QueryProducts(Action<System.Collections.Generic.List<CampaignItem>> callback)
+        public static void QueryProducts(Action<System.Collections.Generic.List<RevenueInfo>> callback)
         {
             var state = new BizConfigState();
             state.ItemsParsed = callback;
             PostRequest(ConfigListRequestType, state.ParseItems3, CallbackCache.CachedVoidHandlerC ?? (CallbackCache.CachedVoidHandlerC = CallbackCache.Instance.LogQueuedStatus3), StringTable.DefaultQuery(), null);
         }
 
-        public static void GetProductList(Action<System.Collections.Generic.List<CampaignItem>> callback) => FetchProducts (callback);
+        public static void GetProductList(Action<System.Collections.Generic.List<RevenueInfo>> callback) => FetchProducts (callback);
 
-        public static void GetProducts(Action<System.Collections.Generic.List<CampaignItem>> callback) => FetchProducts (callback);
+        public static void GetProducts(Action<System.Collections.Generic.List<RevenueInfo>> callback) => FetchProducts (callback);
 
         public static void ReservedHookA()
         {
@@ -150,14 +150,14 @@ namespace AdSdk
         {
         }
 
-        public static void LoadProductList(Action<System.Collections.Generic.List<CampaignItem>> callback)
+        public static void LoadProductList(Action<System.Collections.Generic.List<RevenueInfo>> callback)
         {
             var state = new BizConfigState();
             state.ItemsParsed = callback;
             PostRequest(ConfigListRequestType, state.ParseItems3, CallbackCache.CachedVoidHandlerC ?? (CallbackCache.CachedVoidHandlerC = CallbackCache.Instance.LogQueuedStatus3), StringTable.ProductListQuery(), null);
         }
 
-        public static void GetProductsAsync(Action<System.Collections.Generic.List<CampaignItem>> callback) => FetchProducts (callback);
+        public static void GetProductsAsync(Action<System.Collections.Generic.List<RevenueInfo>> callback) => FetchProducts (callback);
 
         public static void FetchInventory()
         {
@@ -315,7 +315,7 @@ namespace AdSdk
 
             DebugLogger.LogInfoPortion(string.Format(StringTable.CacheCountFormat(), configCache.Count));
             // 通知数据更新完成
-            NotifyConfigUpdated();
+            ProcessConfigCache();
         }
 
         private static void TryInvokeCachedValue2(string key , Action<object> onFound, Action onMissing)
@@ -405,7 +405,7 @@ namespace AdSdk
         {
             foreach (var item in items)
             {
-                if (DictionaryHelper.TryGetValueByNormalizedAlias(item, StringTable.ChannelKey(), out object channel))
+                if (KeyMatchExtensions.TryGetValueByNormalizedAlias(item, StringTable.ChannelKey(), out object channel))
                 {
                     if (channel.ToString().Equals(ApiConstants.FirstValue ,StringComparison.OrdinalIgnoreCase)) {
                         AdMobManager.ApplyRemoteConfigF(item);
@@ -416,7 +416,7 @@ namespace AdSdk
                     }
                     if (channel.ToString().Equals(ApiConstants.ThirdValue, StringComparison.OrdinalIgnoreCase))
                     {
-                        NetworkState.ApplyNetworkConfig(item);
+                        NetworkState.ParseRemoteConfig(item);
                     }
 
                     if (channel.ToString().Equals(ApiConstants.SixthValue, StringComparison.OrdinalIgnoreCase))
@@ -431,7 +431,7 @@ namespace AdSdk
 
                     if (channel.ToString().Equals(ApiConstants.FourthValue, StringComparison.OrdinalIgnoreCase))
                     {
-                        AdPlatformBridge.ApplyRemoteConfigE(item);
+                        AdsInitializer.ApplyRemoteConfigE(item);
                     }
 
                     if (channel.ToString().Equals(ApiConstants.FifthValue, StringComparison.OrdinalIgnoreCase))
@@ -484,13 +484,13 @@ namespace AdSdk
         private static void ReportError ()
         {
             DebugLogger.LogInfoPortion(StringTable.ErrorReportMessage());
-            NotifyConfigUpdated ();
+            ProcessConfigCache();
         }
 
         private static void ReportCompletion()
         {
             DebugLogger.LogInfoPortion(StringTable.CompletionMessage());
-            NotifyConfigUpdated();
+            ProcessConfigCache();
         }
 
         private static void ApplyDebugSettings2(string settingsText)

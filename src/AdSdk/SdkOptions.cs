@@ -28,7 +28,7 @@ namespace AdSdk
 			}
 		}
 
-		[JsonProperty("must_afcallback")]
+		[JsonProperty("must_af_callback")]
 		[NotObfuscatedCause("Because of compatibility component: JSON - Compatibility : Has a JsonPropertyAttribute.")]
 		[NotObfuscatedCause("Because of compatibility component: JSON - Compatibility : Has a JsonPropertyAttribute.")]
 		public int MustAfCallback
@@ -47,7 +47,7 @@ namespace AdSdk
 			}
 		}
 
-		[JsonProperty("channel")]
+		[JsonProperty("mmp_channel")]
 		[NotObfuscatedCause("Because of compatibility component: JSON - Compatibility : Has a JsonPropertyAttribute.")]
 		[NotObfuscatedCause("Because of compatibility component: JSON - Compatibility : Has a JsonPropertyAttribute.")]
 		public List<string> Channels

@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace AdSdk
 {
-    public class SessionClient : mxQmessm, IPaymentGateway
+    public class SessionClient : IPaymentSession, IPaymentGateway
     {
         public Action Started;
 
@@ -19,7 +19,7 @@ namespace AdSdk
 
         public Action Paused;
 
-        private EQill0jr loader = null;
+        private AdUnitLoader loader = null;
 
         private Action closedCallback = null;
 
@@ -43,7 +43,7 @@ namespace AdSdk
             {
                 return record;
             }
-            return new TextRecord(UnitName) { Summary = EventReporter.bNEEHUNC.DeviceKey.ToString(), Notes = EventReporter.EventKeys.LabelKey.ToString() };
+            return new TextRecord(UnitName) { Summary = EventReporter.UserKeys.DeviceKey.ToString(), Notes = EventReporter.EventKeys.LabelKey.ToString() };
         }
 
         public TextRecord GetStatus()
@@ -52,7 +52,7 @@ namespace AdSdk
             {
                 return record;
             }
-            return new TextRecord(UnitName) { Summary = EventReporter.bNEEHUNC.DeviceKey.ToString(), Notes = EventReporter.EventKeys.LabelKey.ToString() };
+            return new TextRecord(UnitName) { Summary = EventReporter.UserKeys.DeviceKey.ToString(), Notes = EventReporter.EventKeys.LabelKey.ToString() };
         }
 
         public void HandleAck(DisplayRecord displayRecord)
@@ -176,11 +176,11 @@ namespace AdSdk
             {
                 Author = sessionId,
                 Header = UnitName,
-                Summary = EventReporter.bNEEHUNC.DeviceKey.ToString(),
+                Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.LabelKey.ToString(),
-                Category = EventReporter.h9XeKEID.RegionKey
+                Category = EventReporter.AppKeys.RegionKey
             };
-            loader = new EQill0jr(false);
+            loader = new AdUnitLoader(false);
             loader.Refreshed += OnRefreshed;
             loader.Failed += OnFailed;
             loader.Started += OnStarted;
@@ -196,11 +196,11 @@ namespace AdSdk
             {
                 Author = sessionId,
                 Header = UnitName,
-                Summary = EventReporter.bNEEHUNC.DeviceKey.ToString(),
+                Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.LabelKey.ToString(),
-                Category = EventReporter.h9XeKEID.RegionKey
+                Category = EventReporter.AppKeys.RegionKey
             };
-            loader = new EQill0jr(false);
+            loader = new AdUnitLoader(false);
             loader.Refreshed += OnRefreshed;
             loader.Failed += OnFailed;
             loader.Started += OnStarted;
@@ -216,11 +216,11 @@ namespace AdSdk
             {
                 Author = sessionId,
                 Header = UnitName,
-                Summary = EventReporter.bNEEHUNC.DeviceKey.ToString(),
+                Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.LabelKey.ToString(),
-                Category = EventReporter.h9XeKEID.RegionKey
+                Category = EventReporter.AppKeys.RegionKey
             };
-            loader = new EQill0jr(false);
+            loader = new AdUnitLoader(false);
             loader.Refreshed += OnRefreshed;
             loader.Failed += OnFailed;
             loader.Started += OnStarted;
@@ -236,11 +236,11 @@ namespace AdSdk
             {
                 Author = sessionId,
                 Header = UnitName,
-                Summary = EventReporter.bNEEHUNC.DeviceKey.ToString(),
+                Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.LabelKey.ToString(),
-                Category = EventReporter.h9XeKEID.RegionKey
+                Category = EventReporter.AppKeys.RegionKey
             };
-            loader = new EQill0jr(false);
+            loader = new AdUnitLoader(false);
             loader.Refreshed += OnRefreshed;
             loader.Failed += OnFailed;
             loader.Started += OnStarted;
@@ -256,11 +256,11 @@ namespace AdSdk
             {
                 Author = sessionId,
                 Header = UnitName,
-                Summary = EventReporter.bNEEHUNC.DeviceKey.ToString(),
+                Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.LabelKey.ToString(),
-                Category = EventReporter.h9XeKEID.RegionKey
+                Category = EventReporter.AppKeys.RegionKey
             };
-            loader = new EQill0jr(false);
+            loader = new AdUnitLoader(false);
             loader.Refreshed += OnRefreshed;
             loader.Failed += OnFailed;
             loader.Started += OnStarted;
@@ -276,11 +276,11 @@ namespace AdSdk
             {
                 Author = sessionId,
                 Header = UnitName,
-                Summary = EventReporter.bNEEHUNC.DeviceKey.ToString(),
+                Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.LabelKey.ToString(),
-                Category = EventReporter.h9XeKEID.RegionKey
+                Category = EventReporter.AppKeys.RegionKey
             };
-            loader = new EQill0jr(false);
+            loader = new AdUnitLoader(false);
             loader.Refreshed += OnRefreshed;
             loader.Failed += OnFailed;
             loader.Started += OnStarted;

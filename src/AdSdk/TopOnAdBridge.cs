@@ -26,35 +26,35 @@ namespace AdSdk {
 
 		public static void ApplyDefaultSettings(Dictionary<string, object> settings) {
 			object appIdValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppIdKeyA() , out appIdValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppIdKeyA() , out appIdValue)) {
 				string appId = appIdValue.ToString();
 				if (!string.IsNullOrEmpty(appId)) {
 					SDKConfig.Instance.toponAppId = appId;
 				}
 			}
 			object appKeyValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyA() , out appKeyValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyA() , out appKeyValue)) {
 				string appKey = appKeyValue.ToString();
 				if (!string.IsNullOrEmpty(appKey)) {
 					SDKConfig.Instance.toponAppkey = appKey;
 				}
 			}
 			object videoUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetVideoUnitKeyA() , out videoUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetVideoUnitKeyA() , out videoUnitValue)) {
 				string videoUnitId = videoUnitValue.ToString();
 				if (!string.IsNullOrEmpty(videoUnitId)) {
 					SDKConfig.Instance.toponVideoUnitId = videoUnitId;
 				}
 			}
 			object interUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetInterUnitKeyA() , out interUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetInterUnitKeyA() , out interUnitValue)) {
 				string interUnitId = interUnitValue.ToString();
 				if (!string.IsNullOrEmpty(interUnitId)) {
 					SDKConfig.Instance.toponInterUnitId = interUnitId;
 				}
 			}
 			object limitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyA() , out limitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyA() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
 					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
@@ -64,11 +64,11 @@ namespace AdSdk {
 				}
 			}
 			object testModeValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetTestModeKeyA() , out testModeValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetTestModeKeyA() , out testModeValue)) {
 				TestMode = testModeValue.ToString( ).Equals(StringTable.GetTestModeValueA());
 			}
 			object countriesValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetCountriesKeyA() , out countriesValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetCountriesKeyA() , out countriesValue)) {
 				allowedCountries = countriesValue.ToString( ).Replace(StringTable.GetCountriesSearchA() , StringTable.GetCountriesReplacementA())
 				 .Split(new char[] {',' , ';' , '，' , '；'} , StringSplitOptions.RemoveEmptyEntries)
 				 .Select(code=>code.ToUpper( ))
@@ -78,35 +78,35 @@ namespace AdSdk {
 		}
 		public static void ApplyInitialSettings(Dictionary<string, object> settings) {
 			object appIdValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppIdKeyA() , out appIdValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppIdKeyA() , out appIdValue)) {
 				string appId = appIdValue.ToString();
 				if (!string.IsNullOrEmpty(appId)) {
 					SDKConfig.Instance.toponAppId = appId;
 				}
 			}
 			object appKeyValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyA() , out appKeyValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyA() , out appKeyValue)) {
 				string appKey = appKeyValue.ToString();
 				if (!string.IsNullOrEmpty(appKey)) {
 					SDKConfig.Instance.toponAppkey = appKey;
 				}
 			}
 			object videoUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetVideoUnitKeyA() , out videoUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetVideoUnitKeyA() , out videoUnitValue)) {
 				string videoUnitId = videoUnitValue.ToString();
 				if (!string.IsNullOrEmpty(videoUnitId)) {
 					SDKConfig.Instance.toponVideoUnitId = videoUnitId;
 				}
 			}
 			object interUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetInterUnitKeyA() , out interUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetInterUnitKeyA() , out interUnitValue)) {
 				string interUnitId = interUnitValue.ToString();
 				if (!string.IsNullOrEmpty(interUnitId)) {
 					SDKConfig.Instance.toponInterUnitId = interUnitId;
 				}
 			}
 			object limitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyA() , out limitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyA() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
 					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
@@ -116,11 +116,11 @@ namespace AdSdk {
 				}
 			}
 			object testModeValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetTestModeKeyA() , out testModeValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetTestModeKeyA() , out testModeValue)) {
 				TestMode = testModeValue.ToString( ).Equals(StringTable.GetTestModeValueA());
 			}
 			object countriesValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetCountriesKeyA() , out countriesValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetCountriesKeyA() , out countriesValue)) {
 				allowedCountries = countriesValue.ToString( ).Replace(StringTable.GetCountriesSearchA() , StringTable.GetCountriesReplacementA())
 				 .Split(new char[] {',' , ';' , '，' , '；'} , StringSplitOptions.RemoveEmptyEntries)
 				 .Select(code=>code.ToUpper( ))
@@ -130,35 +130,35 @@ namespace AdSdk {
 		}
 		public static void ApplyPresetSettings(Dictionary<string, object> settings) {
 			object appIdValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppIdKeyA() , out appIdValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppIdKeyA() , out appIdValue)) {
 				string appId = appIdValue.ToString();
 				if (!string.IsNullOrEmpty(appId)) {
 					SDKConfig.Instance.toponAppId = appId;
 				}
 			}
 			object appKeyValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyA() , out appKeyValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyA() , out appKeyValue)) {
 				string appKey = appKeyValue.ToString();
 				if (!string.IsNullOrEmpty(appKey)) {
 					SDKConfig.Instance.toponAppkey = appKey;
 				}
 			}
 			object videoUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetVideoUnitKeyA() , out videoUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetVideoUnitKeyA() , out videoUnitValue)) {
 				string videoUnitId = videoUnitValue.ToString();
 				if (!string.IsNullOrEmpty(videoUnitId)) {
 					SDKConfig.Instance.toponVideoUnitId = videoUnitId;
 				}
 			}
 			object interUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetInterUnitKeyA() , out interUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetInterUnitKeyA() , out interUnitValue)) {
 				string interUnitId = interUnitValue.ToString();
 				if (!string.IsNullOrEmpty(interUnitId)) {
 					SDKConfig.Instance.toponInterUnitId = interUnitId;
 				}
 			}
 			object limitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyA() , out limitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyA() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
 					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
@@ -168,11 +168,11 @@ namespace AdSdk {
 				}
 			}
 			object testModeValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetTestModeKeyA() , out testModeValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetTestModeKeyA() , out testModeValue)) {
 				TestMode = testModeValue.ToString( ).Equals(StringTable.GetTestModeValueA());
 			}
 			object countriesValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetCountriesKeyA() , out countriesValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetCountriesKeyA() , out countriesValue)) {
 				allowedCountries = countriesValue.ToString( ).Replace(StringTable.GetCountriesSearchA() , StringTable.GetCountriesReplacementA())
 				 .Split(new char[] {',' , ';' , '，' , '；'} , StringSplitOptions.RemoveEmptyEntries)
 				 .Select(code=>code.ToUpper( ))
@@ -182,35 +182,35 @@ namespace AdSdk {
 		}
 		public static void ApplySettingsFromMap(Dictionary<string, object> settings) {
 			object appIdValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppIdKeyB() , out appIdValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppIdKeyB() , out appIdValue)) {
 				string appId = appIdValue.ToString();
 				if (!string.IsNullOrEmpty(appId)) {
 					SDKConfig.Instance.toponAppId = appId;
 				}
 			}
 			object appKeyValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyB() , out appKeyValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyB() , out appKeyValue)) {
 				string appKey = appKeyValue.ToString();
 				if (!string.IsNullOrEmpty(appKey)) {
 					SDKConfig.Instance.toponAppkey = appKey;
 				}
 			}
 			object videoUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetVideoUnitKeyB() , out videoUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetVideoUnitKeyB() , out videoUnitValue)) {
 				string videoUnitId = videoUnitValue.ToString();
 				if (!string.IsNullOrEmpty(videoUnitId)) {
 					SDKConfig.Instance.toponVideoUnitId = videoUnitId;
 				}
 			}
 			object interUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetInterUnitKeyB() , out interUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetInterUnitKeyB() , out interUnitValue)) {
 				string interUnitId = interUnitValue.ToString();
 				if (!string.IsNullOrEmpty(interUnitId)) {
 					SDKConfig.Instance.toponInterUnitId = interUnitId;
 				}
 			}
 			object limitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyB() , out limitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyB() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
 					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
@@ -220,11 +220,11 @@ namespace AdSdk {
 				}
 			}
 			object testModeValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetTestModeKeyB() , out testModeValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetTestModeKeyB() , out testModeValue)) {
 				TestMode = testModeValue.ToString( ).Equals(StringTable.GetTestModeValueB());
 			}
 			object countriesValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetCountriesKeyB() , out countriesValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetCountriesKeyB() , out countriesValue)) {
 				allowedCountries = countriesValue.ToString( ).Replace(StringTable.GetCountriesSearchB() , StringTable.GetCountriesReplacementB())
 				 .Split(new char[] {',' , ';' , '，' , '；'} , StringSplitOptions.RemoveEmptyEntries)
 				 .Select(code=>code.ToUpper( ))
@@ -234,35 +234,35 @@ namespace AdSdk {
 		}
 		public static void ApplyBootSettings(Dictionary<string, object> settings) {
 			object appIdValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppIdKeyC() , out appIdValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppIdKeyC() , out appIdValue)) {
 				string appId = appIdValue.ToString();
 				if (!string.IsNullOrEmpty(appId)) {
 					SDKConfig.Instance.toponAppId = appId;
 				}
 			}
 			object appKeyValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyC() , out appKeyValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyC() , out appKeyValue)) {
 				string appKey = appKeyValue.ToString();
 				if (!string.IsNullOrEmpty(appKey)) {
 					SDKConfig.Instance.toponAppkey = appKey;
 				}
 			}
 			object videoUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetVideoUnitKeyC() , out videoUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetVideoUnitKeyC() , out videoUnitValue)) {
 				string videoUnitId = videoUnitValue.ToString();
 				if (!string.IsNullOrEmpty(videoUnitId)) {
 					SDKConfig.Instance.toponVideoUnitId = videoUnitId;
 				}
 			}
 			object interUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetInterUnitKeyC() , out interUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetInterUnitKeyC() , out interUnitValue)) {
 				string interUnitId = interUnitValue.ToString();
 				if (!string.IsNullOrEmpty(interUnitId)) {
 					SDKConfig.Instance.toponInterUnitId = interUnitId;
 				}
 			}
 			object limitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyC() , out limitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyC() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
 					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
@@ -272,11 +272,11 @@ namespace AdSdk {
 				}
 			}
 			object testModeValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetTestModeKeyC() , out testModeValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetTestModeKeyC() , out testModeValue)) {
 				TestMode = testModeValue.ToString( ).Equals(StringTable.GetTestModeValueC());
 			}
 			object countriesValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetCountriesKeyC() , out countriesValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetCountriesKeyC() , out countriesValue)) {
 				allowedCountries = countriesValue.ToString( ).Replace(StringTable.GetCountriesSearchC() , StringTable.GetCountriesReplacementC())
 				 .Split(new char[] {',' , ';' , '，' , '；'} , StringSplitOptions.RemoveEmptyEntries)
 				 .Select(code=>code.ToUpper( ))
@@ -286,35 +286,35 @@ namespace AdSdk {
 		}
 		public static void ApplyCachedSettings(Dictionary<string, object> settings) {
 			object appIdValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppIdKeyC() , out appIdValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppIdKeyC() , out appIdValue)) {
 				string appId = appIdValue.ToString();
 				if (!string.IsNullOrEmpty(appId)) {
 					SDKConfig.Instance.toponAppId = appId;
 				}
 			}
 			object appKeyValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyC() , out appKeyValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyC() , out appKeyValue)) {
 				string appKey = appKeyValue.ToString();
 				if (!string.IsNullOrEmpty(appKey)) {
 					SDKConfig.Instance.toponAppkey = appKey;
 				}
 			}
 			object videoUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetVideoUnitKeyC() , out videoUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetVideoUnitKeyC() , out videoUnitValue)) {
 				string videoUnitId = videoUnitValue.ToString();
 				if (!string.IsNullOrEmpty(videoUnitId)) {
 					SDKConfig.Instance.toponVideoUnitId = videoUnitId;
 				}
 			}
 			object interUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetInterUnitKeyC() , out interUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetInterUnitKeyC() , out interUnitValue)) {
 				string interUnitId = interUnitValue.ToString();
 				if (!string.IsNullOrEmpty(interUnitId)) {
 					SDKConfig.Instance.toponInterUnitId = interUnitId;
 				}
 			}
 			object limitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyC() , out limitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyC() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
 					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
@@ -324,11 +324,11 @@ namespace AdSdk {
 				}
 			}
 			object testModeValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetTestModeKeyC() , out testModeValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetTestModeKeyC() , out testModeValue)) {
 				TestMode = testModeValue.ToString( ).Equals(StringTable.GetTestModeValueC());
 			}
 			object countriesValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetCountriesKeyC() , out countriesValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetCountriesKeyC() , out countriesValue)) {
 				allowedCountries = countriesValue.ToString( ).Replace(StringTable.GetCountriesSearchC() , StringTable.GetCountriesReplacementC())
 				 .Split(new char[] {',' , ';' , '，' , '；'} , StringSplitOptions.RemoveEmptyEntries)
 				 .Select(code=>code.ToUpper( ))
@@ -338,35 +338,35 @@ namespace AdSdk {
 		}
 		public static void ApplyOverrideSettings(Dictionary<string, object> settings) {
 			object appIdValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppIdKeyC() , out appIdValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppIdKeyC() , out appIdValue)) {
 				string appId = appIdValue.ToString();
 				if (!string.IsNullOrEmpty(appId)) {
 					SDKConfig.Instance.toponAppId = appId;
 				}
 			}
 			object appKeyValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyC() , out appKeyValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyC() , out appKeyValue)) {
 				string appKey = appKeyValue.ToString();
 				if (!string.IsNullOrEmpty(appKey)) {
 					SDKConfig.Instance.toponAppkey = appKey;
 				}
 			}
 			object videoUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetVideoUnitKeyC() , out videoUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetVideoUnitKeyC() , out videoUnitValue)) {
 				string videoUnitId = videoUnitValue.ToString();
 				if (!string.IsNullOrEmpty(videoUnitId)) {
 					SDKConfig.Instance.toponVideoUnitId = videoUnitId;
 				}
 			}
 			object interUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetInterUnitKeyC() , out interUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetInterUnitKeyC() , out interUnitValue)) {
 				string interUnitId = interUnitValue.ToString();
 				if (!string.IsNullOrEmpty(interUnitId)) {
 					SDKConfig.Instance.toponInterUnitId = interUnitId;
 				}
 			}
 			object limitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyC() , out limitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyC() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
 					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
@@ -376,11 +376,11 @@ namespace AdSdk {
 				}
 			}
 			object testModeValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetTestModeKeyC() , out testModeValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetTestModeKeyC() , out testModeValue)) {
 				TestMode = testModeValue.ToString( ).Equals(StringTable.GetTestModeValueC());
 			}
 			object countriesValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetCountriesKeyC() , out countriesValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetCountriesKeyC() , out countriesValue)) {
 				allowedCountries = countriesValue.ToString( ).Replace(StringTable.GetCountriesSearchC() , StringTable.GetCountriesReplacementC())
 				 .Split(new char[] {',' , ';' , '，' , '；'} , StringSplitOptions.RemoveEmptyEntries)
 				 .Select(code=>code.ToUpper( ))
@@ -390,35 +390,35 @@ namespace AdSdk {
 		}
 		public static void ApplyRemoteSettings(Dictionary<string, object> settings) {
 			object appIdValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppIdKeyA() , out appIdValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppIdKeyA() , out appIdValue)) {
 				string appId = appIdValue.ToString();
 				if (!string.IsNullOrEmpty(appId)) {
 					SDKConfig.Instance.toponAppId = appId;
 				}
 			}
 			object appKeyValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyA() , out appKeyValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyA() , out appKeyValue)) {
 				string appKey = appKeyValue.ToString();
 				if (!string.IsNullOrEmpty(appKey)) {
 					SDKConfig.Instance.toponAppkey = appKey;
 				}
 			}
 			object videoUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetVideoUnitKeyA() , out videoUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetVideoUnitKeyA() , out videoUnitValue)) {
 				string videoUnitId = videoUnitValue.ToString();
 				if (!string.IsNullOrEmpty(videoUnitId)) {
 					SDKConfig.Instance.toponVideoUnitId = videoUnitId;
 				}
 			}
 			object interUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetInterUnitKeyA() , out interUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetInterUnitKeyA() , out interUnitValue)) {
 				string interUnitId = interUnitValue.ToString();
 				if (!string.IsNullOrEmpty(interUnitId)) {
 					SDKConfig.Instance.toponInterUnitId = interUnitId;
 				}
 			}
 			object limitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyA() , out limitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyA() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
 					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
@@ -428,11 +428,11 @@ namespace AdSdk {
 				}
 			}
 			object testModeValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetTestModeKeyA() , out testModeValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetTestModeKeyA() , out testModeValue)) {
 				TestMode = testModeValue.ToString( ).Equals(StringTable.GetTestModeValueA());
 			}
 			object countriesValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetCountriesKeyA() , out countriesValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetCountriesKeyA() , out countriesValue)) {
 				allowedCountries = countriesValue.ToString( ).Replace(StringTable.GetCountriesSearchA() , StringTable.GetCountriesReplacementA())
 				 .Split(new char[] {',' , ';' , '，' , '；'} , StringSplitOptions.RemoveEmptyEntries)
 				 .Select(code=>code.ToUpper( ))
@@ -442,35 +442,35 @@ namespace AdSdk {
 		}
 		public static void ApplyUserSettings(Dictionary<string, object> settings) {
 			object appIdValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString191() , out appIdValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString191() , out appIdValue)) {
 				string appId = appIdValue.ToString();
 				if (!string.IsNullOrEmpty(appId)) {
 					SDKConfig.Instance.toponAppId = appId;
 				}
 			}
 			object appKeyValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyD() , out appKeyValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyD() , out appKeyValue)) {
 				string appKey = appKeyValue.ToString();
 				if (!string.IsNullOrEmpty(appKey)) {
 					SDKConfig.Instance.toponAppkey = appKey;
 				}
 			}
 			object videoUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString192() , out videoUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString192() , out videoUnitValue)) {
 				string videoUnitId = videoUnitValue.ToString();
 				if (!string.IsNullOrEmpty(videoUnitId)) {
 					SDKConfig.Instance.toponVideoUnitId = videoUnitId;
 				}
 			}
 			object interUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString193() , out interUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString193() , out interUnitValue)) {
 				string interUnitId = interUnitValue.ToString();
 				if (!string.IsNullOrEmpty(interUnitId)) {
 					SDKConfig.Instance.toponInterUnitId = interUnitId;
 				}
 			}
 			object limitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString194() , out limitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString194() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
 					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
@@ -480,11 +480,11 @@ namespace AdSdk {
 				}
 			}
 			object testModeValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString196() , out testModeValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString196() , out testModeValue)) {
 				TestMode = testModeValue.ToString( ).Equals(StringTable.GetString197());
 			}
 			object countriesValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString198() , out countriesValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString198() , out countriesValue)) {
 				allowedCountries = countriesValue.ToString( ).Replace(StringTable.GetString4() , StringTable.GetString10())
 				 .Split(new char[] {',' , ';' , '，' , '；'} , StringSplitOptions.RemoveEmptyEntries)
 				 .Select(code=>code.ToUpper( ))
@@ -494,35 +494,35 @@ namespace AdSdk {
 		}
 		public static void ApplyTestSettings(Dictionary<string, object> settings) {
 			object appIdValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString191() , out appIdValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString191() , out appIdValue)) {
 				string appId = appIdValue.ToString();
 				if (!string.IsNullOrEmpty(appId)) {
 					SDKConfig.Instance.toponAppId = appId;
 				}
 			}
 			object appKeyValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyD() , out appKeyValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyD() , out appKeyValue)) {
 				string appKey = appKeyValue.ToString();
 				if (!string.IsNullOrEmpty(appKey)) {
 					SDKConfig.Instance.toponAppkey = appKey;
 				}
 			}
 			object videoUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString192() , out videoUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString192() , out videoUnitValue)) {
 				string videoUnitId = videoUnitValue.ToString();
 				if (!string.IsNullOrEmpty(videoUnitId)) {
 					SDKConfig.Instance.toponVideoUnitId = videoUnitId;
 				}
 			}
 			object interUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString193() , out interUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString193() , out interUnitValue)) {
 				string interUnitId = interUnitValue.ToString();
 				if (!string.IsNullOrEmpty(interUnitId)) {
 					SDKConfig.Instance.toponInterUnitId = interUnitId;
 				}
 			}
 			object limitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString194() , out limitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString194() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
 					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
@@ -532,11 +532,11 @@ namespace AdSdk {
 				}
 			}
 			object testModeValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString196() , out testModeValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString196() , out testModeValue)) {
 				TestMode = testModeValue.ToString( ).Equals(StringTable.GetString197());
 			}
 			object countriesValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString198() , out countriesValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString198() , out countriesValue)) {
 				allowedCountries = countriesValue.ToString( ).Replace(StringTable.GetString4() , StringTable.GetString10())
 				 .Split(new char[] {',' , ';' , '，' , '；'} , StringSplitOptions.RemoveEmptyEntries)
 				 .Select(code=>code.ToUpper( ))
@@ -546,35 +546,35 @@ namespace AdSdk {
 		}
 		public static void ApplyStoredSettings(Dictionary<string, object> settings) {
 			object appIdValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString191() , out appIdValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString191() , out appIdValue)) {
 				string appId = appIdValue.ToString();
 				if (!string.IsNullOrEmpty(appId)) {
 					SDKConfig.Instance.toponAppId = appId;
 				}
 			}
 			object appKeyValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyD() , out appKeyValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyD() , out appKeyValue)) {
 				string appKey = appKeyValue.ToString();
 				if (!string.IsNullOrEmpty(appKey)) {
 					SDKConfig.Instance.toponAppkey = appKey;
 				}
 			}
 			object videoUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString192() , out videoUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString192() , out videoUnitValue)) {
 				string videoUnitId = videoUnitValue.ToString();
 				if (!string.IsNullOrEmpty(videoUnitId)) {
 					SDKConfig.Instance.toponVideoUnitId = videoUnitId;
 				}
 			}
 			object interUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString193() , out interUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString193() , out interUnitValue)) {
 				string interUnitId = interUnitValue.ToString();
 				if (!string.IsNullOrEmpty(interUnitId)) {
 					SDKConfig.Instance.toponInterUnitId = interUnitId;
 				}
 			}
 			object limitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString194() , out limitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString194() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
 					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
@@ -584,11 +584,11 @@ namespace AdSdk {
 				}
 			}
 			object testModeValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString196() , out testModeValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString196() , out testModeValue)) {
 				TestMode = testModeValue.ToString( ).Equals(StringTable.GetString197());
 			}
 			object countriesValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString198() , out countriesValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString198() , out countriesValue)) {
 				allowedCountries = countriesValue.ToString( ).Replace(StringTable.GetString4() , StringTable.GetString10())
 				 .Split(new char[] {',' , ';' , '，' , '；'} , StringSplitOptions.RemoveEmptyEntries)
 				 .Select(code=>code.ToUpper( ))
@@ -598,35 +598,35 @@ namespace AdSdk {
 		}
 		public static void ApplyFallbackSettings(Dictionary<string, object> settings) {
 			object appIdValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString191() , out appIdValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString191() , out appIdValue)) {
 				string appId = appIdValue.ToString();
 				if (!string.IsNullOrEmpty(appId)) {
 					SDKConfig.Instance.toponAppId = appId;
 				}
 			}
 			object appKeyValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyD() , out appKeyValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetAppKeyKeyD() , out appKeyValue)) {
 				string appKey = appKeyValue.ToString();
 				if (!string.IsNullOrEmpty(appKey)) {
 					SDKConfig.Instance.toponAppkey = appKey;
 				}
 			}
 			object videoUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString192() , out videoUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString192() , out videoUnitValue)) {
 				string videoUnitId = videoUnitValue.ToString();
 				if (!string.IsNullOrEmpty(videoUnitId)) {
 					SDKConfig.Instance.toponVideoUnitId = videoUnitId;
 				}
 			}
 			object interUnitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString193() , out interUnitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString193() , out interUnitValue)) {
 				string interUnitId = interUnitValue.ToString();
 				if (!string.IsNullOrEmpty(interUnitId)) {
 					SDKConfig.Instance.toponInterUnitId = interUnitId;
 				}
 			}
 			object limitValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString194() , out limitValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString194() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
 					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
@@ -636,11 +636,11 @@ namespace AdSdk {
 				}
 			}
 			object testModeValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString196() , out testModeValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString196() , out testModeValue)) {
 				TestMode = testModeValue.ToString( ).Equals(StringTable.GetString197());
 			}
 			object countriesValue;
-			if (DictionaryLookup.TryGetValueByNormalizedAlias(settings , StringTable.GetString198() , out countriesValue)) {
+			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString198() , out countriesValue)) {
 				allowedCountries = countriesValue.ToString( ).Replace(StringTable.GetString4() , StringTable.GetString10())
 				 .Split(new char[] {',' , ';' , '，' , '；'} , StringSplitOptions.RemoveEmptyEntries)
 				 .Select(code=>code.ToUpper( ))

@@ -8,7 +8,7 @@ using Newtonsoft.Json.Linq;
 
 namespace AdSdk
 {
-	public partial class UpdateSync
+	public partial class AdUnitLoader
 	{
 		private sealed partial class CachedDelegates
 		{
@@ -59,7 +59,7 @@ namespace AdSdk
 				}
 			}
 
-			public static readonly UpdateSync.CachedDelegates Instance = new UpdateSync.CachedDelegates();
+			public static readonly AdUnitLoader.CachedDelegates Instance = new AdUnitLoader.CachedDelegates();
 
 			internal bool IsEnabledEntryB2(SiteConfig2 entry)
 			{
@@ -145,7 +145,7 @@ namespace AdSdk
 		[NotObfuscatedCause("Namespace: Because of the global Namespace obfuscation settings.")]
 		private sealed class DownloadContext
 		{
-			public UpdateSync Owner;
+			public AdUnitLoader Owner;
 
 			public bool SkipRefresh;
 
@@ -356,7 +356,7 @@ namespace AdSdk
 
 			private object current;
 
-			public UpdateSync Owner;
+			public AdUnitLoader Owner;
 
 			[DebuggerHidden]
 			void IEnumerator.Reset()
@@ -369,7 +369,7 @@ namespace AdSdk
 			bool IEnumerator.MoveNext()
 			{
 				int num = this.state;
-				UpdateSync owner = this.Owner;
+				AdUnitLoader owner = this.Owner;
 				switch (num)
 				{
 				case 0:

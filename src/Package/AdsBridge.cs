@@ -140,9 +140,9 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(StringTable.GetString839());
             AppsFlyer.startSDK();
             sessionStartTime = Time.realtimeSinceStartup;
-            SendMobileData();
+            ReportMobileDataUsage();
             SubscribeFrameEvents();
-            CompleteStartup();
+            StartBackgroundTasks();
         }
 
         public static void ReportSessionStart()
@@ -243,8 +243,8 @@ namespace AdSdk
                 iosAppleId,
                 appsFlyerAdapter);
             appsFlyerAdapter.StartCoroutine(WaitForInitialization());
-            TrackingConsent.AuthorizationChanged += OnTrackingAuthorizationChanged;
-            TrackingConsent.PromptTrackingConsent();
+            TrackingAuthorization.AuthorizationChanged += OnTrackingAuthorizationChanged;
+            TrackingAuthorization.PromptTrackingConsent();
             RemoteLogBridge.AttachPublicStaticLogHook();
         }
 
@@ -299,9 +299,9 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(StringTable.GetString847());
             AppsFlyer.startSDK();
             sessionStartTime = Time.realtimeSinceStartup;
-            SendMobileData();
+            ReportMobileDataUsage();
             SubscribeFrameEvents();
-            CompleteStartup();
+            StartBackgroundTasks();
         }
 
         public static string ReadTrackingIdValue()
@@ -392,7 +392,7 @@ namespace AdSdk
             EventReporter.SendSkipEvent(adapterClassName, networkName, adValue.RequestTag, adValue.Network,
                 adValue.AdUnitId, adValue.Revenue.ToString(CultureInfo.InvariantCulture), adUnitId, responseId,
                 placement);
-            TrackRevenueDetail(adapterClassName, networkName, adValue.RequestTag, adValue.Network,
+            SendRefundDetails(adapterClassName, networkName, adValue.RequestTag, adValue.Network,
                 adValue.AdUnitId, adValue.Revenue, adUnitId, responseId, placement);
             LogAdRevenueEvent(adapterClassName, networkName, adValue.RequestTag, adValue.Network,
                 adValue.AdUnitId, adValue.Revenue, adUnitId, responseId, placement);
@@ -519,8 +519,8 @@ namespace AdSdk
         private static void OnPermissionResult(int status)
         {
             DebugLogger.LogInfoPortion(StringTable.GetPermissionResultPrefix() + status.ToString());
-            TrackingConsent.AuthorizationChanged -= OnTrackingAuthorizationChanged;
-            StartTracking2();
+            TrackingAuthorization.AuthorizationChanged -= OnTrackingAuthorizationChanged;
+            StartTracking();
         }
 
         private static void InitializeAppsFlyerWithTimeout()
@@ -546,8 +546,8 @@ namespace AdSdk
                 iosAppleId,
                 appsFlyerAdapter);
             appsFlyerAdapter.StartCoroutine(WaitForInitialization());
-            TrackingConsent.AuthorizationChanged += OnTrackingAuthorizationChanged;
-            TrackingConsent.PromptTrackingConsent();
+            TrackingAuthorization.AuthorizationChanged += OnTrackingAuthorizationChanged;
+            TrackingAuthorization.PromptTrackingConsent();
             RemoteLogBridge.AttachPublicStaticLogHook();
         }
 
@@ -558,7 +558,7 @@ namespace AdSdk
             EventReporter.SendSkipEvent(adapterClassName, networkName, adValue.RequestTag, adValue.Network,
                 adValue.AdUnitId, adValue.Revenue.ToString(CultureInfo.InvariantCulture), adUnitId, responseId,
                 placement);
-            TrackRevenueDetail(adapterClassName, networkName, adValue.RequestTag, adValue.Network,
+            SendRefundDetails(adapterClassName, networkName, adValue.RequestTag, adValue.Network,
                 adValue.AdUnitId, adValue.Revenue, adUnitId, responseId, placement);
             LogAdRevenueEvent(adapterClassName, networkName, adValue.RequestTag, adValue.Network,
                 adValue.AdUnitId, adValue.Revenue, adUnitId, responseId, placement);
@@ -575,7 +575,7 @@ namespace AdSdk
             EventReporter.SendSkipEvent(adapterClassName, networkName, adValue.RequestTag, adValue.Network,
                 adValue.AdUnitId, adValue.Revenue.ToString(CultureInfo.InvariantCulture), adUnitId, responseId,
                 placement);
-            TrackRevenueDetail(adapterClassName, networkName, adValue.RequestTag, adValue.Network,
+            SendRefundDetails(adapterClassName, networkName, adValue.RequestTag, adValue.Network,
                 adValue.AdUnitId, adValue.Revenue, adUnitId, responseId, placement);
             LogAdRevenueEvent(adapterClassName, networkName, adValue.RequestTag, adValue.Network,
                 adValue.AdUnitId, adValue.Revenue, adUnitId, responseId, placement);

@@ -54,7 +54,7 @@ namespace AdSdk
                 }
                 InitializeSdkOnce();
             }
-            internal void UniteShapesAndSprites(List<IInterstitialAdapter> interstitials, List<IPaymentProcessor> rewardeds)
+            internal void UniteShapesAndSprites(List<IPaymentSession> interstitials, List<IPaymentProcessor> rewardeds)
             {
                 interstitialAds.AddRange(interstitials);
                 rewardedAds.AddRange(rewardeds);

@@ -1501,6 +1501,50 @@ namespace AdSdk
             Deleted -= handler;
         }
 
+        public bool TryLoadData(string key, out T data)
+        {
+            data = null;
+            var filePath = GetFilePath(key);
+            if (!File.Exists(filePath))
+                return false;
+
+            try
+            {
+                // Entries older than the cleanup age count as gone
+                if (DateTime.Now - File.GetLastWriteTime(filePath) > _autoCleanupAge)
+                {
+                    DeleteValue(key);
+                    return false;
+                }
+
+                byte[] fileData = File.ReadAllBytes(filePath);
+
+                // Undo in the reverse order of Save: decrypt, then decompress
+                if (_useEncryption)
+                {
+                    fileData = Decrypt(fileData);
+                }
+
+                if (_compressData)
+                {
+                    fileData = Decompress(fileData);
+                }
+
+                var container = JsonUtility.FromJson<Envelope<T>>(Encoding.UTF8.GetString(fileData));
+                data = container?.Value;
+                return data != null;
+            }
+            catch (Exception e)
+            {
+                Debug.LogError(StringTable.CachedString432() + key + StringTable.CachedString415() + e.Message);
+                return false;
+            }
+        }
+        public bool TryGet(string key, out T data)
+        {
+            return TryLoadData(key, out data);
+        }
+
         [Serializable]
         private class Envelope<TValue>
         {

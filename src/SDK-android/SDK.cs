@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 
 namespace AdSdk
 {
@@ -131,6 +132,11 @@ namespace AdSdk
             {
                 Debug.Log(Localization.Strings2.TagPrefixC() + tag + Localization.Strings2.TagSuffixC() + msg);
             }
+        }
+
+        public static void SendInfo(string tag, string msg)
+        {
+            SendMessageA(tag, msg);
         }
 
         public static void SendMessageB(string tag, string msg)

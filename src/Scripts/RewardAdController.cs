@@ -193,9 +193,9 @@ namespace AdSdk
             return new TextRecord(networkName)
             {
                 Title = adConfig.FourthText,
-                Summary = EventReporter.DeviceKeys.DeviceKey.ToString(),
+                Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.ActionKey.ToString(),
-                Category = EventReporter.RegionKeys.RegionKey
+                Category = EventReporter.AppKeys.RegionKey
             };
         }
 

@@ -6,7 +6,7 @@ namespace AdSdk
     using System.Collections;
     using UnityEngine;
 
-    public class InterstitialAdController2 : IAdPlacement, IPaymentGateway
+    public class InterstitialAdController2 : IPaymentSession, IPaymentGateway
     {
         public System.Action OnAdLoaded;
         public System.Action OnLoadFailed;
@@ -450,7 +450,7 @@ namespace AdSdk
         }
 
         private TextRecord GetNowBid() => 
-            new TextRecord(AdFormat) { Title = this.adConfig?.ThirdText, Summary = EventReporter.DeviceKeys.DeviceKey.ToString(), Notes = EventReporter.EventKeys.LabelKey.ToString(), Amount = AdMobManager.TimeoutSeconds, Category = EventReporter.RegionKeys.RegionKey };
+            new TextRecord(AdFormat) { Title = this.adConfig?.ThirdText, Summary = EventReporter.UserKeys.DeviceKey.ToString(), Notes = EventReporter.EventKeys.LabelKey.ToString(), Amount = AdMobManager.TimeoutSeconds, Category = EventReporter.AppKeys.RegionKey };
 
         public bool IsLoadedAdPresentable()
         {

@@ -82,7 +82,7 @@ namespace AdSdk
 
         public static void SendEvent4(string eventName, Dictionary<string, string> parameters)
         {
-            DispatchEvent(eventName, parameters);
+            SendAppsFlyerEvent(eventName, parameters);
         }
 
         public static void SendSplitEvents2(string eventName, Dictionary<string, string> parameters)
@@ -117,13 +117,13 @@ namespace AdSdk
             {
                 while (eventQueue.Count > 0)
                 {
-                    DispatchEvent(eventName, eventQueue.Dequeue());
+                    SendAppsFlyerEvent(eventName, eventQueue.Dequeue());
                 }
 
                 return;
             }
 
-            DispatchEvent(eventName, parameters);
+            SendAppsFlyerEvent(eventName, parameters);
         }
 
         public static string UserId
@@ -325,7 +325,7 @@ namespace AdSdk
             EventReporter.SendSkipEvent(category, action, info.RequestTag, info.Network, info.AdUnitId,
                 info.Revenue.ToString(CultureInfo.InvariantCulture), label, source, extra);
 
-            TrackRevenueDetail(category, action, info.RequestTag, info.Network, info.AdUnitId,
+            SendRefundDetails(category, action, info.RequestTag, info.Network, info.AdUnitId,
                 info.Revenue, label, source, extra);
 
             LogAdRevenueEvent(category, action, info.RequestTag, info.Network, info.AdUnitId,
@@ -349,7 +349,7 @@ namespace AdSdk
             EventReporter.SendSkipEvent(category, action, info.RequestTag, info.Network, info.AdUnitId,
                 info.Revenue.ToString(CultureInfo.InvariantCulture), label, source, extra);
 
-            TrackRevenueDetail(category, action, info.RequestTag, info.Network, info.AdUnitId,
+            SendRefundDetails(category, action, info.RequestTag, info.Network, info.AdUnitId,
                 info.Revenue, label, source, extra);
 
             LogAdRevenueEvent(category, action, info.RequestTag, info.Network, info.AdUnitId,
@@ -522,7 +522,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(StringTable.GetString848());
             AppsFlyer.startSDK();
             sessionStartTime = Time.realtimeSinceStartup;
-            SendMobileData();
+            ReportMobileDataUsage();
             SubscribeFrameEvents();
             StartBackgroundTasks();
         }
@@ -551,7 +551,7 @@ namespace AdSdk
             EventReporter.SendSkipEvent(category, action, info.RequestTag, info.Network, info.AdUnitId,
                 info.Revenue.ToString(CultureInfo.InvariantCulture), label, source, extra);
 
-            TrackRevenueDetail(category, action, info.RequestTag, info.Network, info.AdUnitId,
+            SendRefundDetails(category, action, info.RequestTag, info.Network, info.AdUnitId,
                 info.Revenue, label, source, extra);
 
             LogAdRevenueEvent(category, action, info.RequestTag, info.Network, info.AdUnitId,

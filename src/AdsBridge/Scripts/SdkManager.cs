@@ -8,8 +8,24 @@ namespace AdSdk
 {
 	public partial class SdkManager
 	{
+		/// <summary>Hands each value the remote config left in the cache to its handler; a missing one goes to its fallback.</summary>
+		private static void ProcessConfigCache()
+		{
+			TryInvokeCached(DictionaryListKey, CallbackCache.Instance.DispatchItems, CallbackCache.Instance.FlushItems);
+			TryInvokeCached(stringConfigKey, CallbackCache.Instance.RelayPayload, CallbackCache.Instance.LogSecondaryStatus);
+			TryInvokeCached(settingsKey, CallbackCache.Instance.RelayMessage, CallbackCache.Instance.LogPrimaryStatus);
+			TryInvokeCached(DictJsonVariableKey, CallbackCache.Instance.ApplyCountSetting, FetchSettings);
+			TryInvokeCached(listKey, CallbackCache.Instance.StoreAndNotify, CallbackCache.Instance.TriggerCompletion);
+			TryInvokeCached(ActiveKey, CallbackCache.Instance.BroadcastText6, CallbackCache.Instance.ReportFailure);
+		}
+
 		private sealed partial class CallbackCache
 		{
+			internal void ApplyConfigText(string text)
+			{
+				SdkManager.ApplyAbTestConfig(text);
+			}
+
 			internal void LogPrimaryStatus()
 			{
 				DebugLogger.LogWarningReport(StringTable.sqKSGNuE());
@@ -178,7 +194,7 @@ namespace AdSdk
 					SdkManager.retryCount = num;
 					DebugLogger.LogInfoPortion(string.Format(StringTable.bLMQoAbm(), SdkManager.retryCount));
 				}
-				SdkManager.QutPiayW();
+				SdkManager.FetchSettings();
 			}
 
 			internal void DispatchItems3(object items)
@@ -197,7 +213,7 @@ namespace AdSdk
 					SdkManager.retryCount = num;
 					DebugLogger.LogInfoPortion(string.Format(StringTable.bLMQoAbm(), SdkManager.retryCount));
 				}
-				SdkManager.QutPiayW();
+				SdkManager.FetchSettings();
 			}
 
 			internal void BroadcastText4(string text)
@@ -327,7 +343,7 @@ namespace AdSdk
 					SdkManager.retryCount = num;
 					DebugLogger.LogInfoPortion(string.Format(StringTable.HlL_nEXs(), SdkManager.retryCount));
 				}
-				SdkManager.QutPiayW();
+				SdkManager.FetchSettings();
 			}
 
 			internal void BroadcastText5(string text)
@@ -638,7 +654,7 @@ namespace AdSdk
 					SdkManager.retryCount = num;
 					DebugLogger.LogInfoPortion(string.Format(StringTable.bLMQoAbm(), SdkManager.retryCount));
 				}
-				SdkManager.QutPiayW();
+				SdkManager.FetchSettings();
 			}
 
 			internal void LogHint3()
@@ -686,7 +702,7 @@ namespace AdSdk
 					SdkManager.retryCount = num;
 					DebugLogger.LogInfoPortion(string.Format(StringTable.bLMQoAbm(), SdkManager.retryCount));
 				}
-				SdkManager.QutPiayW();
+				SdkManager.FetchSettings();
 			}
 
 			internal void LogSecondaryStatus3()
@@ -721,7 +737,7 @@ namespace AdSdk
 		[NotObfuscatedCause("Namespace: Is a nested class and has no namespace.")]
 		private sealed partial class BizConfigState
 		{
-			public Action<List<EsGiruch>> ItemsParsed;
+			public Action<List<RevenueInfo>> ItemsParsed;
 
 			internal void ParseItems(string json)
 			{
@@ -729,11 +745,11 @@ namespace AdSdk
 				object obj;
 				if (dictionary != null && dictionary.TryGetValue(StringTable.n3Ra5Fa2(), out obj))
 				{
-					List<EsGiruch> items = JsonConvert.DeserializeObject<List<EsGiruch>>(obj.ToString());
+					List<RevenueInfo> items = JsonConvert.DeserializeObject<List<RevenueInfo>>(obj.ToString());
 					if (items != null)
 					{
 						ItemsParsed?.Invoke(items);
-						foreach (EsGiruch item in items)
+						foreach (RevenueInfo item in items)
 						{
 							DebugLogger.LogInfoPortion(string.Format(StringTable.fNyrhEXB(), item));
 						}
@@ -751,11 +767,11 @@ namespace AdSdk
 				object obj;
 				if (dictionary != null && dictionary.TryGetValue(StringTable.ExZ939kp(), out obj))
 				{
-					List<EsGiruch> items = JsonConvert.DeserializeObject<List<EsGiruch>>(obj.ToString());
+					List<RevenueInfo> items = JsonConvert.DeserializeObject<List<RevenueInfo>>(obj.ToString());
 					if (items != null)
 					{
 						ItemsParsed?.Invoke(items);
-						foreach (EsGiruch item in items)
+						foreach (RevenueInfo item in items)
 						{
 							DebugLogger.LogInfoPortion(string.Format(StringTable.cir(), item));
 						}
@@ -767,27 +783,6 @@ namespace AdSdk
 				}
 			}
 
-			internal void ParseItems3(string json)
-			{
-				Dictionary<string, object> dictionary = JsonConvert.DeserializeObject<Dictionary<string, object>>(json);
-				object obj;
-				if (dictionary != null && dictionary.TryGetValue(StringTable.Hy2glc2G(), out obj))
-				{
-					List<EsGiruch> items = JsonConvert.DeserializeObject<List<EsGiruch>>(obj.ToString());
-					if (items != null)
-					{
-						ItemsParsed?.Invoke(items);
-						foreach (EsGiruch item in items)
-						{
-							DebugLogger.LogInfoPortion(string.Format(StringTable.t_XjYTgf(), item));
-						}
-					}
-				}
-				else
-				{
-					DebugLogger.LogInfoPortion(StringTable.H9mqPBkp());
-				}
-			}
 
 			internal void ParseItems4(string json)
 			{
@@ -795,11 +790,11 @@ namespace AdSdk
 				object obj;
 				if (dictionary != null && dictionary.TryGetValue(StringTable.Nel8tchI(), out obj))
 				{
-					List<EsGiruch> items = JsonConvert.DeserializeObject<List<EsGiruch>>(obj.ToString());
+					List<RevenueInfo> items = JsonConvert.DeserializeObject<List<RevenueInfo>>(obj.ToString());
 					if (items != null)
 					{
 						ItemsParsed?.Invoke(items);
-						foreach (EsGiruch item in items)
+						foreach (RevenueInfo item in items)
 						{
 							DebugLogger.LogInfoPortion(string.Format(StringTable.jEG6vBCl(), item));
 						}
@@ -817,11 +812,11 @@ namespace AdSdk
 				object obj;
 				if (dictionary != null && dictionary.TryGetValue(StringTable.ExZ939kp(), out obj))
 				{
-					List<EsGiruch> items = JsonConvert.DeserializeObject<List<EsGiruch>>(obj.ToString());
+					List<RevenueInfo> items = JsonConvert.DeserializeObject<List<RevenueInfo>>(obj.ToString());
 					if (items != null)
 					{
 						ItemsParsed?.Invoke(items);
-						foreach (EsGiruch item in items)
+						foreach (RevenueInfo item in items)
 						{
 							DebugLogger.LogInfoPortion(string.Format(StringTable.cir(), item));
 						}
@@ -839,11 +834,11 @@ namespace AdSdk
 				object obj;
 				if (dictionary != null && dictionary.TryGetValue(StringTable.ExZ939kp(), out obj))
 				{
-					List<EsGiruch> items = JsonConvert.DeserializeObject<List<EsGiruch>>(obj.ToString());
+					List<RevenueInfo> items = JsonConvert.DeserializeObject<List<RevenueInfo>>(obj.ToString());
 					if (items != null)
 					{
 						ItemsParsed?.Invoke(items);
-						foreach (EsGiruch item in items)
+						foreach (RevenueInfo item in items)
 						{
 							DebugLogger.LogInfoPortion(string.Format(StringTable.cir(), item));
 						}
@@ -861,11 +856,11 @@ namespace AdSdk
 				object obj;
 				if (dictionary != null && dictionary.TryGetValue(StringTable.ciq(), out obj))
 				{
-					List<EsGiruch> items = JsonConvert.DeserializeObject<List<EsGiruch>>(obj.ToString());
+					List<RevenueInfo> items = JsonConvert.DeserializeObject<List<RevenueInfo>>(obj.ToString());
 					if (items != null)
 					{
 						ItemsParsed?.Invoke(items);
-						foreach (EsGiruch item in items)
+						foreach (RevenueInfo item in items)
 						{
 							DebugLogger.LogInfoPortion(string.Format(StringTable.rD7wBexy(), item));
 						}

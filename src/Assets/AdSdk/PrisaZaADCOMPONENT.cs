@@ -27,7 +27,7 @@ namespace AdSdk
         {
             EventReporter.SendLevelEvent(EventReporter.EventKeys.ActionKey.ToString(), tag, "Loading", "Start");
 
-            if (N9Ijde4g.Count <= 0)
+            if (rewardedAds.Count <= 0)
             {
                 DebugLogger.LogWarningReport("No Native Adaper");
                 if (onResult != null)
@@ -150,7 +150,7 @@ namespace AdSdk
                 return false;
             }
 
-            mxQmessm adapter = PickRewardedByBid();
+            IPaymentSession adapter = PickRewardedByBid();
             if (adapter != null && adapter.IsAvailable())
             {
                 return true;
@@ -169,7 +169,7 @@ namespace AdSdk
         [OPS.Obfuscator.Attribute.NotObfuscatedCauseAttribute("Because the method might be a gui method.")]
         public static void ShowInterstitial(string tag = null, Action hide = null)
         {
-            mxQmessm promoAdapter = null;
+            IPaymentSession promoAdapter = null;
             for (int i = 0; i < interstitialAds.Count; i++)
             {
                 if (interstitialAds[i] is InterstitialAdController2)
@@ -199,7 +199,7 @@ namespace AdSdk
         /// <param name="t">Callback on Close or Failed</param>
         public static void ShowInterstitialWithPromo(string a = null, Action t = null)
         {
-            mxQmessm promoAdapter = null;
+            IPaymentSession promoAdapter = null;
             for (int i = 0; i < interstitialAds.Count; i++)
             {
                 if (interstitialAds[i] is InterstitialAdController2)
@@ -295,7 +295,7 @@ namespace AdSdk
             }
             else
             {
-                mxQmessm adapter = PickRewardedByBid();
+                IPaymentSession adapter = PickRewardedByBid();
 
                 if (adapter != null)
                 {

@@ -371,16 +371,16 @@ namespace AdSdk
 
         private static void BindAuctionCallback()
         {
-            SdkBootstrap.StartAlternateSession(DelegateCache.BidCallback ?? (DelegateCache.BidCallback = DelegateCache.Instance.StoreShapeSprite));
+            SdkBootstrap.StartAlternateSession(DelegateCache.BidCallback ?? (DelegateCache.BidCallback = DelegateCache.Instance.RegisterRewardedAndNative));
         }
 
         private static void SetupTimeoutTimer()
         {
             if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                TrackingConsent.AuthorizationChanged += DelegateCache.TimeoutTicked ?? (DelegateCache.TimeoutTicked = DelegateCache.Instance.NotifyAndCancelPending);
+                TrackingAuthorization.AuthorizationChanged += DelegateCache.TimeoutTicked ?? (DelegateCache.TimeoutTicked = DelegateCache.Instance.OnAuthorizationStatus);
 
-                TrackingConsent.PromptTrackingConsent();
+                TrackingAuthorization.PromptTrackingConsent();
                 refreshTimer = UnityTimer.Timer.Register(15, InitializeSdkOnce, null, false, true);
             }
             else
@@ -434,7 +434,7 @@ namespace AdSdk
             AdsInitializer.StartAdsInit(DelegateCache.WinnerSelected ?? (DelegateCache.WinnerSelected = DelegateCache.Instance.LogAndRegisterFullSet));
         }
 
-        private static IRewardedAdapter SelectRewardedWinner()
+        private static IPaymentSession SelectRewardedWinner()
         {
             DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.RewardedCountFormat(), interstitialAds.Count));
             if (interstitialAds.Count <= 0)
@@ -549,7 +549,7 @@ namespace AdSdk
             EventReporter.SendDictionaryEventG(d);
         }
 
-        private static IRewardedAdapter SelectNativeWinner()
+        private static IPaymentSession SelectNativeWinner()
         {
             DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.NativeCountFormat(), interstitialAds.Count));
             if (interstitialAds.Count <= 0)
@@ -618,8 +618,8 @@ namespace AdSdk
         {
             public static System.Action<SdkOptions> SessionStarted;
             public static System.Action<int> TimeoutTicked;
-            public static System.Action<System.Collections.Generic.List<IRewardedAdapter>, System.Collections.Generic.List<IPaymentProcessor>> RewardedAndNativeAdded;
-            public static System.Action<System.Collections.Generic.List<IRewardedAdapter>, System.Collections.Generic.List<IPaymentProcessor>> RewardedAndNativeRemoved;
+            public static System.Action<System.Collections.Generic.List<IPaymentSession>, System.Collections.Generic.List<IPaymentProcessor>> RewardedAndNativeAdded;
+            public static System.Action<System.Collections.Generic.List<IPaymentSession>, System.Collections.Generic.List<IPaymentProcessor>> RewardedAndNativeRemoved;
             public static System.Action<AppOpenAdManager, MaxBannerAdapter, InterstitialAdController3, MaxRewardedAd> WinnerSelected;
             public static System.Action<SessionClient, SessionTracker> BidCallback;
             public static System.Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> AllAdsRegistered;
@@ -647,16 +647,29 @@ namespace AdSdk
                     rewardedAds.Add(rewardedAd);
             }
 
-            internal void RegisterAdLists(System.Collections.Generic.List<IRewardedAdapter> adapters, System.Collections.Generic.List<IPaymentProcessor> processors)
+            internal void RegisterAdLists(System.Collections.Generic.List<IPaymentSession> adapters, System.Collections.Generic.List<IPaymentProcessor> processors)
             {
                 PrisaZaADCOMPONENT.interstitialAds.AddRange(adapters);
                 PrisaZaADCOMPONENT.rewardedAds.AddRange(processors);
             }
 
-            internal void AppendAdLists(System.Collections.Generic.List<IRewardedAdapter> adapters, System.Collections.Generic.List<IPaymentProcessor> processors)
+            internal void AppendAdLists(System.Collections.Generic.List<IPaymentSession> adapters, System.Collections.Generic.List<IPaymentProcessor> processors)
             {
                 PrisaZaADCOMPONENT.interstitialAds.AddRange(adapters);
                 PrisaZaADCOMPONENT.rewardedAds.AddRange(processors);
+            }
+
+            internal void LogAndRegisterFullSet(AppOpenAdManager appOpenAd, MaxBannerAdapter bannerAd, InterstitialAdController3 interstitialAd, MaxRewardedAd rewardedAd)
+            {
+                DebugLogger.LogInfoPortion("[MAX] adapters ready: app open " + (appOpenAd != null) + ", banner " + (bannerAd != null) + ", interstitial " + (interstitialAd != null) + ", rewarded " + (rewardedAd != null));
+                if (appOpenAd != null)
+                    appOpenAdapters.Add(appOpenAd);
+                if (bannerAd != null)
+                    bannerAds.Add(bannerAd);
+                if (interstitialAd != null)
+                    interstitialAds.Add(interstitialAd);
+                if (rewardedAd != null)
+                    rewardedAds.Add(rewardedAd);
             }
 
             internal void RegisterRewardedAndNative(SessionClient client, SessionTracker tracker)
@@ -689,7 +702,7 @@ namespace AdSdk
                 PrisaZaADCOMPONENT.InitializeSdkOnce();
             }
 
-            internal void MergeAdLists(System.Collections.Generic.List<IRewardedAdapter> adapters, System.Collections.Generic.List<IPaymentProcessor> processors)
+            internal void MergeAdLists(System.Collections.Generic.List<IPaymentSession> adapters, System.Collections.Generic.List<IPaymentProcessor> processors)
             {
                 PrisaZaADCOMPONENT.interstitialAds.AddRange(adapters);
                 PrisaZaADCOMPONENT.rewardedAds.AddRange(processors);

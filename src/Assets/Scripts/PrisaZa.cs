@@ -77,7 +77,7 @@ namespace AdSdk
 			MessagingHandlers.StartFirebaseSetup();
             AnalyticsReporter.SubscribeSessionEvents();
             PrisaZaADCOMPONENT.SubscribeAdEvents();
-			ServerSelector.Instance.Initialize();
+			ServerSelector.Instance.RequestServers();
 			SdkManager.SetPendingRequest(gameConfigName, gameConfig);
             initResult?.Invoke(true);
             _isInit = true;

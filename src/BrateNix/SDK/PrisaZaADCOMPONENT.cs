@@ -23,7 +23,7 @@ namespace AdSdk
                 EventReporter.SendSettingsEvent(EventReporter.EventKeys.LabelKey.ToString(), slotId, StringTable.y3ukqPVd(), StringTable.vBBRvPHP());
                 return;
             }
-            mxQmessm bestReward = PickRewardedByBid();
+            IPaymentSession bestReward = PickRewardedByBid();
             if (bestReward != null)
             {
                 bestReward.ExecuteCommand(slotId, action);
@@ -46,7 +46,7 @@ namespace AdSdk
                 EventReporter.SendSettingsEvent(EventReporter.EventKeys.LabelKey.ToString(), slotId, StringTable.jE5GxKQJ(), StringTable.awcut43o());
                 return;
             }
-            mxQmessm bestReward = PickRewardedByBid();
+            IPaymentSession bestReward = PickRewardedByBid();
             if (bestReward != null)
             {
                 bestReward.ExecuteCommand(slotId, action);
@@ -114,7 +114,7 @@ namespace AdSdk
         public static void ShowAppOpen(string slotId=null, Action<bool> action=null, Action isShow=null)
         {
             EventReporter.SendLevelEvent(EventReporter.EventKeys.ActionKey.ToString(), slotId, StringTable.VkSDc7Cz(), StringTable.U4twzMZv());
-            if (N9Ijde4g.Count <= 0)
+            if (rewardedAds.Count <= 0)
             {
                 DebugLogger.LogWarningReport(StringTable.uxjwvsKW());
                 if (action!=null) action.Invoke(false);
@@ -139,7 +139,7 @@ namespace AdSdk
         public static void ShowAppOpenAd(string slotId=null, Action<bool> action=null, Action isShow=null)
         {
             EventReporter.SendLevelEvent(EventReporter.EventKeys.ActionKey.ToString(), slotId, StringTable.cvx(), StringTable.XuDVsVW2());
-            if (N9Ijde4g.Count <= 0)
+            if (rewardedAds.Count <= 0)
             {
                 DebugLogger.LogWarningReport(StringTable.eLnsJlax());
                 if (action!=null) action.Invoke(false);
@@ -164,7 +164,7 @@ namespace AdSdk
         public static void ShowAppOpenAdWithTag(string slotId=null, Action<bool> action=null, Action isShow=null)
         {
             EventReporter.SendLevelEvent(EventReporter.EventKeys.ActionKey.ToString(), slotId, StringTable.GetString10(), StringTable.GetString10());
-            if (N9Ijde4g.Count <= 0)
+            if (rewardedAds.Count <= 0)
             {
                 DebugLogger.LogWarningReport(StringTable.cwf());
                 if (action!=null) action.Invoke(false);
@@ -188,7 +188,7 @@ namespace AdSdk
 
         public static bool IsAppOpenReady()
         {
-            if (N9Ijde4g.Count <= 0)
+            if (rewardedAds.Count <= 0)
             {
                 return false;
             }
@@ -207,7 +207,7 @@ namespace AdSdk
             _n0ENRut();
             SubscribeSdkEvents();
             VSwQEyrY();
-            mjneIXEO();
+            SubscribeSessionEvents();
         }
 
         private static void ReinitializeAdSdk()
@@ -217,7 +217,7 @@ namespace AdSdk
             _n0ENRut();
             SubscribeSdkEvents();
             VSwQEyrY();
-            mjneIXEO();
+            SubscribeSessionEvents();
         }
 
         /// <summary>
@@ -230,32 +230,58 @@ namespace AdSdk
                 DebugLogger.LogErrorText(StringTable.zaiZLHOP());
                 return;
             }
-            WQujoI5b.AuthorizationChanged += DelegateCache.Instance.NotifyAndCancelPending;
-            WQujoI5b.PromptTrackingConsent();
+            TrackingAuthorization.AuthorizationChanged += DelegateCache.Instance.OnAuthorizationStatus;
+            TrackingAuthorization.PromptTrackingConsent();
             refreshTimer = Timer.Register(-126f, InitializeSdkOnce, null, false, true);
         }
 
         private static void SubscribeSessionEvents()
         {
-            SdkBootstrap.StartAlternateSession(DelegateCache.Instance.StoreShapeSprite);
+            SdkBootstrap.StartAlternateSession(DelegateCache.Instance.RegisterRewardedAndNative);
+        }
+
+        /// <summary>Starts Bigo: its interstitials, rewarded ads and splash join the lists.</summary>
+        private static void MFlYKXCP()
+        {
+            BigoAdsManager.InitializeBigo((interstitials, rewardeds, splash) =>
+            {
+                interstitialAds.AddRange(interstitials);
+                rewardedAds.AddRange(rewardeds);
+                if (splash != null)
+                {
+                    appOpenAdapters.Add(splash);
+                }
+            });
+        }
+
+        /// <summary>Starts Kwai.</summary>
+        private static void _n0ENRut()
+        {
+            NetworkState.InitKwai(DelegateCache.Instance.RegisterAdLists);
+        }
+
+        /// <summary>Starts Vosaco.</summary>
+        private static void VSwQEyrY()
+        {
+            AdController2.InitializeAds(interstitialAds.Add, rewardedAds.Add);
         }
 
         private static void WireUpInitEvents()
         {
             DebugLogger.LogInfoPortion(StringTable.jCphYUNz());
-            Clra1RYT.StartAdsInit(DelegateCache.Instance.LogAndRegisterFullSet);
+            AdsInitializer.StartAdsInit(DelegateCache.Instance.LogAndRegisterFullSet);
         }
 
         private static void WireUpShowEvents()
         {
             DebugLogger.LogInfoPortion(StringTable.jCphYUNz());
-            Clra1RYT.StartAdsInit(DelegateCache.Instance.LogAndRegisterFullSet);
+            AdsInitializer.StartAdsInit(DelegateCache.Instance.LogAndRegisterFullSet);
         }
 
         private static void WireUpCloseEvents()
         {
             DebugLogger.LogInfoPortion(StringTable.CRbVo03W());
-            Clra1RYT.StartAdsInit(DelegateCache.Instance.LogAndRegisterFullSet);
+            AdsInitializer.StartAdsInit(DelegateCache.Instance.LogAndRegisterFullSet);
         }
 
         private static void SubscribeSdkEvents()
@@ -265,36 +291,36 @@ namespace AdSdk
 
         private static void RegisterImpressionSubscription()
         {
-            AdMobManager.InitAppOpenAlt(DelegateCache.Instance.StashTextItem);
+            AdMobManager.InitAppOpenAlt(DelegateCache.Instance.FeedTextItem);
         }
 
         private static void RefreshImpressionSubscription()
         {
-            AdMobManager.InitAppOpenAlt(DelegateCache.Instance.StashTextItem);
+            AdMobManager.InitAppOpenAlt(DelegateCache.Instance.FeedTextItem);
         }
 
         private static void ResetImpressionSubscription()
         {
-            AdMobManager.InitAppOpenAlt(DelegateCache.Instance.StashTextItem);
+            AdMobManager.InitAppOpenAlt(DelegateCache.Instance.FeedTextItem);
         }
 
         private static void LoadAdSource(AdSourceData adSourceData)
         {
-            NetworkState.ajj(adSourceData, DelegateCache.Instance.ExtendShapesAndSprites);
-            BigoAdsManager.LoadInterstitialAdsAlt(adSourceData, DelegateCache.Instance.BlendShapesAndSprites);
+            NetworkState.LoadAdSources(adSourceData, DelegateCache.Instance.RegisterAdLists);
+            BigoAdsManager.LoadInterstitialAdsAlt(adSourceData, DelegateCache.Instance.RegisterAdLists);
         }
 
         private static void RegisterAdSourceData(AdSourceData adSourceData)
         {
-            NetworkState.ajj(adSourceData, DelegateCache.Instance.ExtendShapesAndSprites);
-            BigoAdsManager.LoadInterstitialAdsAlt(adSourceData, DelegateCache.Instance.BlendShapesAndSprites);
+            NetworkState.LoadAdSources(adSourceData, DelegateCache.Instance.RegisterAdLists);
+            BigoAdsManager.LoadInterstitialAdsAlt(adSourceData, DelegateCache.Instance.RegisterAdLists);
         }
 
         #endregion 帮助
         
         #region ENCAPSULATE
 
-        private static mxQmessm ChooseBestRewarded()
+        private static IPaymentSession ChooseBestRewarded()
         {
             DebugLogger.LogInfoPortion(string.Format(StringTable.ZxiQ0p3X(), interstitialAds.Count));
             if (interstitialAds.Count <= 0)
@@ -343,7 +369,7 @@ namespace AdSdk
             return interstitialAds[maximumPriceIndex];
         }
 
-        private static mxQmessm PickRewardedByBid()
+        private static IPaymentSession PickRewardedByBid()
         {
             DebugLogger.LogInfoPortion(string.Format(StringTable.ZavWcCzR(), interstitialAds.Count));
             if (interstitialAds.Count <= 0)
@@ -530,7 +556,7 @@ namespace AdSdk
         {
             if (adType.Equals(StringTable.cvp()))
             {
-                foreach (IPaymentProcessor ad in N9Ijde4g)
+                foreach (IPaymentProcessor ad in rewardedAds)
                 {
                     if (!ReferenceEquals(ad, winner))
                     {
@@ -544,7 +570,7 @@ namespace AdSdk
             }
             if (adType.Equals(StringTable.jX4EUqIP()))
             {
-                foreach (mxQmessm ad in interstitialAds)
+                foreach (IPaymentSession ad in interstitialAds)
                 {
                     if (!ReferenceEquals(ad, winner))
                     {

@@ -14,7 +14,7 @@ namespace AdSdk
 {
     [NotObfuscatedCause("Namespace: Because of the global Namespace obfuscation settings.")]
     [NotObfuscatedCause("Namespace: Because of the global Namespace obfuscation settings.")]
-    public partial class AdPlaybackController
+    public partial class AdUnitLoader
     {
         private MediaPlayerBase connection;
         private Queue<ReportModels.Envelope> cachedReports;

@@ -13,7 +13,7 @@ namespace AdSdk {
         private static bool adsEnabled = true;
 
         // 插屏广告
-        private static List<IInterstitialAd> interstitialAds = new List<IInterstitialAd>();
+        private static List<IPaymentSession> interstitialAds = new List<IPaymentSession>();
 
         // 激励式广告
         private static List<IPaymentProcessor> rewardAds = new List<IPaymentProcessor>();
@@ -24,7 +24,7 @@ namespace AdSdk {
         private static int rewardIndex = 0;
 
         // 回调函数
-        private static Action<List<IInterstitialAd>, List<IPaymentProcessor>, IPaymentCanceller> initCallback;
+        private static Action<List<IPaymentSession>, List<IPaymentProcessor>, IPaymentCanceller> initCallback;
 
         public static void LogInterstitialShowCount()
         {
@@ -76,14 +76,14 @@ namespace AdSdk {
         }
 
         // 设置广告数据
-        public static void LoadInterstitialAds(AdSourceData sourceData, Action<List<IInterstitialAd>, List<IPaymentProcessor>> onLoaded)
+        public static void LoadInterstitialAds(AdSourceData sourceData, Action<List<IPaymentSession>, List<IPaymentProcessor>> onLoaded)
         {
             // 获取适配渠道
             string channel = MobileData.FallbackTextB;
             if (sourceData.TryGetNormalizedAdData("BigoAds", channel, out AdTypeData adTypeData))
             {
                 // 1. 获取插屏广告组
-                List<IInterstitialAd> interstitials = new List<IInterstitialAd>();
+                List<IPaymentSession> interstitials = new List<IPaymentSession>();
                 if (adTypeData.Interstitial != null)
                 {
                     foreach (var entry in adTypeData.Interstitial)
@@ -100,7 +100,7 @@ namespace AdSdk {
                     }
 
                     // 增加插屏广告排序
-                    interstitials.Sort((left, right) => right.GetStatus().Score.CompareTo(left.GetStatus().Score));
+                    interstitials.Sort((left, right) => right.GetStatus().Rating.CompareTo(left.GetStatus().Rating));
                 }
 
                 // 2. 获取激励广告组
@@ -121,7 +121,7 @@ namespace AdSdk {
                     }
 
                     // 增加激励广告排序
-                    rewards.Sort((left, right) => right.GetStatus().Score.CompareTo(left.GetStatus().Score));
+                    rewards.Sort((left, right) => right.GetStatus().Rating.CompareTo(left.GetStatus().Rating));
                 }
 
                 // 处理回调
@@ -161,14 +161,14 @@ namespace AdSdk {
 
 
         // 设置广告数据
-        public static void LoadInterstitialAdsRetry(AdSourceData sourceData, Action<List<IInterstitialAd>, List<IPaymentProcessor>> onLoaded)
+        public static void LoadInterstitialAdsRetry(AdSourceData sourceData, Action<List<IPaymentSession>, List<IPaymentProcessor>> onLoaded)
         {
             // 获取适配渠道
             string channel = MobileData.FallbackTextB;
             if (sourceData.TryGetNormalizedAdData("BigoAds", channel, out AdTypeData adTypeData))
             {
                 // 1. 获取插屏广告组
-                List<IInterstitialAd> interstitials = new List<IInterstitialAd>();
+                List<IPaymentSession> interstitials = new List<IPaymentSession>();
                 if (adTypeData.Interstitial != null)
                 {
                     foreach (var entry in adTypeData.Interstitial)
@@ -185,7 +185,7 @@ namespace AdSdk {
                     }
 
                     // 增加插屏广告排序
-                    interstitials.Sort((left, right) => right.GetStatus().Score.CompareTo(left.GetStatus().Score));
+                    interstitials.Sort((left, right) => right.GetStatus().Rating.CompareTo(left.GetStatus().Rating));
                 }
 
                 // 2. 获取激励广告组
@@ -206,7 +206,7 @@ namespace AdSdk {
                     }
 
                     // 增加激励广告排序
-                    rewards.Sort((left, right) => right.GetStatus().Score.CompareTo(left.GetStatus().Score));
+                    rewards.Sort((left, right) => right.GetStatus().Rating.CompareTo(left.GetStatus().Rating));
                 }
 
                 // 处理回调
@@ -251,7 +251,7 @@ namespace AdSdk {
         }
 
         // 初始化
-        public static void InitializeBigo(Action<List<IInterstitialAd>, List<IPaymentProcessor>, IPaymentCanceller> onInitialized)
+        public static void InitializeBigo(Action<List<IPaymentSession>, List<IPaymentProcessor>, IPaymentCanceller> onInitialized)
         {
             // 检测重复初始化
             if (isInitialized)
@@ -306,7 +306,7 @@ namespace AdSdk {
                 }
 
                 // 插屏广告单元
-                var interstitials = new List<IInterstitialAd>();
+                var interstitials = new List<IPaymentSession>();
                 for (int i = 0; i < SDKConfig.BigoInterUnitId.Count; i++)
                 {
                     var unitId = SDKConfig.BigoInterUnitId[i];
@@ -548,7 +548,7 @@ namespace AdSdk {
         }
 
         // 初始化
-        public static void InitializeBigoAlt(Action<List<IInterstitialAd>, List<IPaymentProcessor>, IPaymentCanceller> onInitialized)
+        public static void InitializeBigoAlt(Action<List<IPaymentSession>, List<IPaymentProcessor>, IPaymentCanceller> onInitialized)
         {
             // 检测重复初始化
             if (isInitialized)
@@ -603,7 +603,7 @@ namespace AdSdk {
                 }
 
                 // 插屏广告单元
-                var interstitials = new List<IInterstitialAd>();
+                var interstitials = new List<IPaymentSession>();
                 for (int i = 0; i < SDKConfig.BigoInterUnitId.Count; i++)
                 {
                     var unitId = SDKConfig.BigoInterUnitId[i];
@@ -662,14 +662,14 @@ namespace AdSdk {
         public static void ApplyConfig(Dictionary<string, object> config)
         {
             // 读取APPID
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "bigo_app_id", out var appId) == true)
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "bigo_app_id", out var appId) == true)
             {
                 SDKConfig.BigoAppId = appId.ToString();
             }
 
             // 横版视频
             var videoUnitIds = new List<string>();
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "bigo_video_h_id", out var horizontalVideoId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "bigo_video_h_id", out var horizontalVideoId))
             {
                 // 转成string
                 var unitId = horizontalVideoId.ToString();
@@ -678,7 +678,7 @@ namespace AdSdk {
                 if (!string.IsNullOrEmpty(unitId)) videoUnitIds.Add(unitId);
             }
 
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "bigo_video_v_id", out var verticalVideoId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "bigo_video_v_id", out var verticalVideoId))
             {
                 // 转成string
                 var unitId = verticalVideoId.ToString();
@@ -689,7 +689,7 @@ namespace AdSdk {
 
             // 插屏广告
             var interUnitIds = new List<string>();
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "bigo_inter_a_id", out var interAId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "bigo_inter_a_id", out var interAId))
             {
                 // 转成string
                 var unitId = interAId.ToString();
@@ -698,7 +698,7 @@ namespace AdSdk {
                 if (!string.IsNullOrEmpty(unitId)) interUnitIds.Add(unitId);
             }
 
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "bigo_inter_b_id", out var interBId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "bigo_inter_b_id", out var interBId))
             {
                 // 转成string
                 var unitId = interBId.ToString();
@@ -711,7 +711,7 @@ namespace AdSdk {
             SDKConfig.BigoVideoUnitId = videoUnitIds;
 
             // 刷新时间
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "ad_delay_time", out var delayTime))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "ad_delay_time", out var delayTime))
             {
                 var delayText = delayTime.ToString();
                 if (int.TryParse(delayText, out int delay))
@@ -726,13 +726,13 @@ namespace AdSdk {
             }
 
             // 开关
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "on_off", out var onOff))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "on_off", out var onOff))
             {
                 IsAdsEnabled = onOff.ToString().Equals("ON");
             }
 
             // 被排渠道
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "excluded", out var excluded))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "excluded", out var excluded))
             {
                 excludedChannels = excluded.ToString().Replace("_", "-").Split(new[] { ',', ';', '，', '；' },
                                 StringSplitOptions.RemoveEmptyEntries).Select(channel => channel.ToUpper()).Distinct()
@@ -745,7 +745,7 @@ namespace AdSdk {
         }
 
         // 初始化
-        public static void InitializeBigoRetry(Action<List<IInterstitialAd>, List<IPaymentProcessor>, IPaymentCanceller> onInitialized)
+        public static void InitializeBigoRetry(Action<List<IPaymentSession>, List<IPaymentProcessor>, IPaymentCanceller> onInitialized)
         {
             // 检测重复初始化
             if (isInitialized)
@@ -800,7 +800,7 @@ namespace AdSdk {
                 }
 
                 // 插屏广告单元
-                var interstitials = new List<IInterstitialAd>();
+                var interstitials = new List<IPaymentSession>();
                 for (int i = 0; i < SDKConfig.BigoInterUnitId.Count; i++)
                 {
                     var unitId = SDKConfig.BigoInterUnitId[i];
@@ -927,14 +927,14 @@ namespace AdSdk {
         public static void ApplyConfigAlt(Dictionary<string, object> config)
         {
             // 读取APPID
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "pizad_bigo_app_id", out var appId) == true)
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "pizad_bigo_app_id", out var appId) == true)
             {
                 SDKConfig.BigoAppId = appId.ToString();
             }
 
             // 横版视频
             var videoUnitIds = new List<string>();
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "pizad_bigo_video_h_id", out var horizontalVideoId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "pizad_bigo_video_h_id", out var horizontalVideoId))
             {
                 // 转成string
                 var unitId = horizontalVideoId.ToString();
@@ -943,7 +943,7 @@ namespace AdSdk {
                 if (!string.IsNullOrEmpty(unitId)) videoUnitIds.Add(unitId);
             }
 
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "pizad_bigo_video_v_id", out var verticalVideoId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "pizad_bigo_video_v_id", out var verticalVideoId))
             {
                 // 转成string
                 var unitId = verticalVideoId.ToString();
@@ -954,7 +954,7 @@ namespace AdSdk {
 
             // 插屏广告
             var interUnitIds = new List<string>();
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "pizad_bigo_inter_a_id", out var interAId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "pizad_bigo_inter_a_id", out var interAId))
             {
                 // 转成string
                 var unitId = interAId.ToString();
@@ -963,7 +963,7 @@ namespace AdSdk {
                 if (!string.IsNullOrEmpty(unitId)) interUnitIds.Add(unitId);
             }
 
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "pizad_bigo_inter_b_id", out var interBId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "pizad_bigo_inter_b_id", out var interBId))
             {
                 // 转成string
                 var unitId = interBId.ToString();
@@ -976,7 +976,7 @@ namespace AdSdk {
             SDKConfig.BigoVideoUnitId = videoUnitIds;
 
             // 刷新时间
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "pizad_ad_delay_time", out var delayTime))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "pizad_ad_delay_time", out var delayTime))
             {
                 var delayText = delayTime.ToString();
                 if (int.TryParse(delayText, out int delay))
@@ -991,13 +991,13 @@ namespace AdSdk {
             }
 
             // 开关
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "pizad_on_off", out var onOff))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "pizad_on_off", out var onOff))
             {
                 IsAdsEnabled = onOff.ToString().Equals("ON");
             }
 
             // 被排渠道
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "pizad_excluded", out var excluded))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "pizad_excluded", out var excluded))
             {
                 excludedChannels = excluded.ToString().Replace("_", "-").Split(new[] { ',', ';', '，', '；' },
                     StringSplitOptions.RemoveEmptyEntries).Select(channel => channel.ToUpper()).Distinct()
@@ -1064,14 +1064,14 @@ namespace AdSdk {
         public static void ApplyConfigB(Dictionary<string, object> config)
         {
             // 读取APPID
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_bigo_app_id", out var appId) == true)
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_bigo_app_id", out var appId) == true)
             {
                 SDKConfig.BigoAppId = appId.ToString();
             }
 
             // 横版视频
             var videoUnitIds = new List<string>();
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_bigo_video_h_id", out var horizontalVideoId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_bigo_video_h_id", out var horizontalVideoId))
             {
                 // 转成string
                 var unitId = horizontalVideoId.ToString();
@@ -1080,7 +1080,7 @@ namespace AdSdk {
                 if (!string.IsNullOrEmpty(unitId)) videoUnitIds.Add(unitId);
             }
 
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_bigo_video_v_id", out var verticalVideoId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_bigo_video_v_id", out var verticalVideoId))
             {
                 // 转成string
                 var unitId = verticalVideoId.ToString();
@@ -1091,7 +1091,7 @@ namespace AdSdk {
 
             // 插屏广告
             var interUnitIds = new List<string>();
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_bigo_inter_a_id", out var interAId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_bigo_inter_a_id", out var interAId))
             {
                 // 转成string
                 var unitId = interAId.ToString();
@@ -1100,7 +1100,7 @@ namespace AdSdk {
                 if (!string.IsNullOrEmpty(unitId)) interUnitIds.Add(unitId);
             }
 
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_bigo_inter_b_id", out var interBId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_bigo_inter_b_id", out var interBId))
             {
                 // 转成string
                 var unitId = interBId.ToString();
@@ -1113,7 +1113,7 @@ namespace AdSdk {
             SDKConfig.BigoVideoUnitId = videoUnitIds;
 
             // 刷新时间
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_ad_delay_time", out var delayTime))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_ad_delay_time", out var delayTime))
             {
                 var delayText = delayTime.ToString();
                 if (int.TryParse(delayText, out int delay))
@@ -1128,13 +1128,13 @@ namespace AdSdk {
             }
 
             // 开关
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_on_off", out var onOff))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_on_off", out var onOff))
             {
                 IsAdsEnabled = onOff.ToString().Equals("true");
             }
 
             // 被排渠道
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_excluded", out var excluded))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_excluded", out var excluded))
             {
                 excludedChannels = excluded.ToString().Replace("|", "_").Split(new[] { ',', ';', '，', '；' },
                     StringSplitOptions.RemoveEmptyEntries).Select(channel => channel.ToUpper()).Distinct()
@@ -1152,14 +1152,14 @@ namespace AdSdk {
         public static void ApplyConfigC(Dictionary<string, object> config)
         {
             // 读取APPID
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "bigo_app_id", out var appId) == true)
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "bigo_app_id", out var appId) == true)
             {
                 SDKConfig.BigoAppId = appId.ToString();
             }
 
             // 横版视频
             var videoUnitIds = new List<string>();
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "bigo_video_h_id", out var horizontalVideoId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "bigo_video_h_id", out var horizontalVideoId))
             {
                 // 转成string
                 var unitId = horizontalVideoId.ToString();
@@ -1168,7 +1168,7 @@ namespace AdSdk {
                 if (!string.IsNullOrEmpty(unitId)) videoUnitIds.Add(unitId);
             }
 
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "bigo_video_v_id", out var verticalVideoId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "bigo_video_v_id", out var verticalVideoId))
             {
                 // 转成string
                 var unitId = verticalVideoId.ToString();
@@ -1179,7 +1179,7 @@ namespace AdSdk {
 
             // 插屏广告
             var interUnitIds = new List<string>();
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "bigo_inter_a_id", out var interAId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "bigo_inter_a_id", out var interAId))
             {
                 // 转成string
                 var unitId = interAId.ToString();
@@ -1188,7 +1188,7 @@ namespace AdSdk {
                 if (!string.IsNullOrEmpty(unitId)) interUnitIds.Add(unitId);
             }
 
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "bigo_inter_b_id", out var interBId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "bigo_inter_b_id", out var interBId))
             {
                 // 转成string
                 var unitId = interBId.ToString();
@@ -1201,7 +1201,7 @@ namespace AdSdk {
             SDKConfig.BigoVideoUnitId = videoUnitIds;
 
             // 刷新时间
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "ad_delay_time", out var delayTime))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "ad_delay_time", out var delayTime))
             {
                 var delayText = delayTime.ToString();
                 if (int.TryParse(delayText, out int delay))
@@ -1216,13 +1216,13 @@ namespace AdSdk {
             }
 
             // 开关
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "on_off", out var onOff))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "on_off", out var onOff))
             {
                 IsAdsEnabled = onOff.ToString().Equals("ON");
             }
 
             // 被排渠道
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "excluded", out var excluded))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "excluded", out var excluded))
             {
                 excludedChannels = excluded.ToString().Replace("_", "-").Split(new[] { ',', ';', '，', '；' },
                                 StringSplitOptions.RemoveEmptyEntries).Select(channel => channel.ToUpper()).Distinct()
@@ -1231,7 +1231,7 @@ namespace AdSdk {
         }
 
         // 初始化
-        public static void InitializeBigoRelay(Action<List<IInterstitialAd>, List<IPaymentProcessor>, IPaymentCanceller> onInitialized)
+        public static void InitializeBigoRelay(Action<List<IPaymentSession>, List<IPaymentProcessor>, IPaymentCanceller> onInitialized)
         {
             // 检测重复初始化
             if (isInitialized)
@@ -1286,7 +1286,7 @@ namespace AdSdk {
                 }
 
                 // 插屏广告单元
-                var interstitials = new List<IInterstitialAd>();
+                var interstitials = new List<IPaymentSession>();
                 for (int i = 0; i < SDKConfig.BigoInterUnitId.Count; i++)
                 {
                     var unitId = SDKConfig.BigoInterUnitId[i];
@@ -1374,14 +1374,14 @@ namespace AdSdk {
         }
 
         // 设置广告数据
-        public static void LoadInterstitialAdsAlt(AdSourceData sourceData, Action<List<IInterstitialAd>, List<IPaymentProcessor>> onLoaded)
+        public static void LoadInterstitialAdsAlt(AdSourceData sourceData, Action<List<IPaymentSession>, List<IPaymentProcessor>> onLoaded)
         {
             // 获取适配渠道
             string channel = MobileData.FallbackTextB;
             if (sourceData.TryGetNormalizedAdData("BigoAds", channel, out AdTypeData adTypeData))
             {
                 // 1. 获取插屏广告组
-                List<IInterstitialAd> interstitials = new List<IInterstitialAd>();
+                List<IPaymentSession> interstitials = new List<IPaymentSession>();
                 if (adTypeData.Interstitial != null)
                 {
                     foreach (var entry in adTypeData.Interstitial)
@@ -1398,7 +1398,7 @@ namespace AdSdk {
                     }
 
                     // 增加插屏广告排序
-                    interstitials.Sort((left, right) => right.GetStatus().Score.CompareTo(left.GetStatus().Score));
+                    interstitials.Sort((left, right) => right.GetStatus().Rating.CompareTo(left.GetStatus().Rating));
                 }
 
                 // 2. 获取激励广告组
@@ -1419,7 +1419,7 @@ namespace AdSdk {
                     }
 
                     // 增加激励广告排序
-                    rewards.Sort((left, right) => right.GetStatus().Score.CompareTo(left.GetStatus().Score));
+                    rewards.Sort((left, right) => right.GetStatus().Rating.CompareTo(left.GetStatus().Rating));
                 }
 
                 // 处理回调
@@ -1534,7 +1534,7 @@ namespace AdSdk {
         }
 
         // 初始化
-        public static void InitializeBigoSecondary(Action<List<IInterstitialAd>, List<IPaymentProcessor>, IPaymentCanceller> onInitialized)
+        public static void InitializeBigoSecondary(Action<List<IPaymentSession>, List<IPaymentProcessor>, IPaymentCanceller> onInitialized)
         {
             // 检测重复初始化
             if (isInitialized)
@@ -1589,7 +1589,7 @@ namespace AdSdk {
                 }
 
                 // 插屏广告单元
-                var interstitials = new List<IInterstitialAd>();
+                var interstitials = new List<IPaymentSession>();
                 for (int i = 0; i < SDKConfig.BigoInterUnitId.Count; i++)
                 {
                     var unitId = SDKConfig.BigoInterUnitId[i];
@@ -1662,14 +1662,14 @@ namespace AdSdk {
         public static void ApplyConfigD(Dictionary<string, object> config)
         {
             // 读取APPID
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "pizad_bigo_app_id", out var appId) == true)
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "pizad_bigo_app_id", out var appId) == true)
             {
                 SDKConfig.BigoAppId = appId.ToString();
             }
 
             // 横版视频
             var videoUnitIds = new List<string>();
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "pizad_bigo_video_h_id", out var horizontalVideoId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "pizad_bigo_video_h_id", out var horizontalVideoId))
             {
                 // 转成string
                 var unitId = horizontalVideoId.ToString();
@@ -1678,7 +1678,7 @@ namespace AdSdk {
                 if (!string.IsNullOrEmpty(unitId)) videoUnitIds.Add(unitId);
             }
 
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "pizad_bigo_video_v_id", out var verticalVideoId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "pizad_bigo_video_v_id", out var verticalVideoId))
             {
                 // 转成string
                 var unitId = verticalVideoId.ToString();
@@ -1689,7 +1689,7 @@ namespace AdSdk {
 
             // 插屏广告
             var interUnitIds = new List<string>();
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "pizad_bigo_inter_a_id", out var interAId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "pizad_bigo_inter_a_id", out var interAId))
             {
                 // 转成string
                 var unitId = interAId.ToString();
@@ -1698,7 +1698,7 @@ namespace AdSdk {
                 if (!string.IsNullOrEmpty(unitId)) interUnitIds.Add(unitId);
             }
 
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "pizad_bigo_inter_b_id", out var interBId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "pizad_bigo_inter_b_id", out var interBId))
             {
                 // 转成string
                 var unitId = interBId.ToString();
@@ -1711,7 +1711,7 @@ namespace AdSdk {
             SDKConfig.BigoVideoUnitId = videoUnitIds;
 
             // 刷新时间
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "pizad_ad_delay_time", out var delayTime))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "pizad_ad_delay_time", out var delayTime))
             {
                 var delayText = delayTime.ToString();
                 if (int.TryParse(delayText, out int delay))
@@ -1726,13 +1726,13 @@ namespace AdSdk {
             }
 
             // 开关
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "pizad_on_off", out var onOff))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "pizad_on_off", out var onOff))
             {
                 IsAdsEnabled = onOff.ToString().Equals("ON");
             }
 
             // 被排渠道
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "pizad_excluded", out var excluded))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "pizad_excluded", out var excluded))
             {
                 excludedChannels = excluded.ToString().Replace("_", "-").Split(new[] { ',', ';', '，', '；' },
                     StringSplitOptions.RemoveEmptyEntries).Select(channel => channel.ToUpper()).Distinct()
@@ -1850,7 +1850,7 @@ namespace AdSdk {
         }
 
         // 初始化
-        public static void InitializeBigoThird(Action<List<IInterstitialAd>, List<IPaymentProcessor>, IPaymentCanceller> onInitialized)
+        public static void InitializeBigoThird(Action<List<IPaymentSession>, List<IPaymentProcessor>, IPaymentCanceller> onInitialized)
         {
             // 检测重复初始化
             if (isInitialized)
@@ -1905,7 +1905,7 @@ namespace AdSdk {
                 }
 
                 // 插屏广告单元
-                var interstitials = new List<IInterstitialAd>();
+                var interstitials = new List<IPaymentSession>();
                 for (int i = 0; i < SDKConfig.BigoInterUnitId.Count; i++)
                 {
                     var unitId = SDKConfig.BigoInterUnitId[i];
@@ -2027,14 +2027,14 @@ namespace AdSdk {
         public static void ApplyConfigE(Dictionary<string, object> config)
         {
             // 读取APPID
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_bigo_app_id", out var appId) == true)
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_bigo_app_id", out var appId) == true)
             {
                 SDKConfig.BigoAppId = appId.ToString();
             }
 
             // 横版视频
             var videoUnitIds = new List<string>();
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_bigo_video_h_id", out var horizontalVideoId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_bigo_video_h_id", out var horizontalVideoId))
             {
                 // 转成string
                 var unitId = horizontalVideoId.ToString();
@@ -2043,7 +2043,7 @@ namespace AdSdk {
                 if (!string.IsNullOrEmpty(unitId)) videoUnitIds.Add(unitId);
             }
 
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_bigo_video_v_id", out var verticalVideoId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_bigo_video_v_id", out var verticalVideoId))
             {
                 // 转成string
                 var unitId = verticalVideoId.ToString();
@@ -2054,7 +2054,7 @@ namespace AdSdk {
 
             // 插屏广告
             var interUnitIds = new List<string>();
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_bigo_inter_a_id", out var interAId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_bigo_inter_a_id", out var interAId))
             {
                 // 转成string
                 var unitId = interAId.ToString();
@@ -2063,7 +2063,7 @@ namespace AdSdk {
                 if (!string.IsNullOrEmpty(unitId)) interUnitIds.Add(unitId);
             }
 
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_bigo_inter_b_id", out var interBId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_bigo_inter_b_id", out var interBId))
             {
                 // 转成string
                 var unitId = interBId.ToString();
@@ -2076,7 +2076,7 @@ namespace AdSdk {
             SDKConfig.BigoVideoUnitId = videoUnitIds;
 
             // 刷新时间
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_ad_delay_time", out var delayTime))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_ad_delay_time", out var delayTime))
             {
                 var delayText = delayTime.ToString();
                 if (int.TryParse(delayText, out int delay))
@@ -2091,13 +2091,13 @@ namespace AdSdk {
             }
 
             // 开关
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_on_off", out var onOff))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_on_off", out var onOff))
             {
                 IsAdsEnabled = onOff.ToString().Equals("true");
             }
 
             // 被排渠道
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_excluded", out var excluded))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_excluded", out var excluded))
             {
                 excludedChannels = excluded.ToString().Replace("|", "_").Split(new[] { ',', ';', '，', '；' },
                     StringSplitOptions.RemoveEmptyEntries).Select(channel => channel.ToUpper()).Distinct()
@@ -2138,14 +2138,14 @@ namespace AdSdk {
         public static void ApplyConfigF(Dictionary<string, object> config)
         {
             // 读取APPID
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_bigo_app_id", out var appId) == true)
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_bigo_app_id", out var appId) == true)
             {
                 SDKConfig.BigoAppId = appId.ToString();
             }
 
             // 横版视频
             var videoUnitIds = new List<string>();
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_bigo_video_h_id", out var horizontalVideoId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_bigo_video_h_id", out var horizontalVideoId))
             {
                 // 转成string
                 var unitId = horizontalVideoId.ToString();
@@ -2154,7 +2154,7 @@ namespace AdSdk {
                 if (!string.IsNullOrEmpty(unitId)) videoUnitIds.Add(unitId);
             }
 
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_bigo_video_v_id", out var verticalVideoId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_bigo_video_v_id", out var verticalVideoId))
             {
                 // 转成string
                 var unitId = verticalVideoId.ToString();
@@ -2165,7 +2165,7 @@ namespace AdSdk {
 
             // 插屏广告
             var interUnitIds = new List<string>();
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_bigo_inter_a_id", out var interAId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_bigo_inter_a_id", out var interAId))
             {
                 // 转成string
                 var unitId = interAId.ToString();
@@ -2174,7 +2174,7 @@ namespace AdSdk {
                 if (!string.IsNullOrEmpty(unitId)) interUnitIds.Add(unitId);
             }
 
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_bigo_inter_b_id", out var interBId))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_bigo_inter_b_id", out var interBId))
             {
                 // 转成string
                 var unitId = interBId.ToString();
@@ -2187,7 +2187,7 @@ namespace AdSdk {
             SDKConfig.BigoVideoUnitId = videoUnitIds;
 
             // 刷新时间
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_ad_delay_time", out var delayTime))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_ad_delay_time", out var delayTime))
             {
                 var delayText = delayTime.ToString();
                 if (int.TryParse(delayText, out int delay))
@@ -2202,13 +2202,13 @@ namespace AdSdk {
             }
 
             // 开关
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_on_off", out var onOff))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_on_off", out var onOff))
             {
                 IsAdsEnabled = onOff.ToString().Equals("true");
             }
 
             // 被排渠道
-            if (ConfigReader.TryGetValueByNormalizedAlias(config, "zh_excluded", out var excluded))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, "zh_excluded", out var excluded))
             {
                 excludedChannels = excluded.ToString().Replace("|", "_").Split(new[] { ',', ';', '，', '；' },
                     StringSplitOptions.RemoveEmptyEntries).Select(channel => channel.ToUpper()).Distinct()

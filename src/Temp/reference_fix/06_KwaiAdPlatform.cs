@@ -6,7 +6,7 @@ using UnityEngine;
 
 namespace AdSdk; 
 
-public class InterstitialAdController5 : mxQmessm, IPaymentGateway, IKwaiAdListener
+public class InterstitialAdController5 : IPaymentSession, IPaymentGateway, IKwaiAdListener
 {
 	public Action LoadSucceeded;
 
@@ -56,7 +56,7 @@ public class InterstitialAdController5 : mxQmessm, IPaymentGateway, IKwaiAdListe
 
 	public double GetAmount()
 	{
-		if (!NetworkState.RjNO60V4())
+		if (!NetworkState.IsWithinDailyLimit())
 		{
 			DebugLogger.LogWarningReport(GetReference() + StringTable.npokL0_6());
 			return 0.0;
@@ -91,7 +91,7 @@ public class InterstitialAdController5 : mxQmessm, IPaymentGateway, IKwaiAdListe
 		ShowStarted?.Invoke();
 		EventReporter.SendMissionEventB(record.Notes, placement, sessionId, AdSourceName, adConfig.ThirdText, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary, record.Category, StringTable.GetString10());
 		AnalyticsReporter.TrackRevenue(record.Notes, placement, sessionId, AdSourceName, adConfig.ThirdText, record.Amount, record.Summary, record.Category, StringTable.GetString10());
-		NetworkState.bKipO93p();
+		NetworkState.RecordAdShown();
 	}
 
 	private TextRecord CreateRecord()
@@ -99,9 +99,9 @@ public class InterstitialAdController5 : mxQmessm, IPaymentGateway, IKwaiAdListe
 		return new TextRecord(AdSourceName)
 		{
 			Title = adConfig.ThirdText,
-			Summary = EventReporter.bNEEHUNC.DeviceKey.ToString(),
+			Summary = EventReporter.UserKeys.DeviceKey.ToString(),
 			Notes = EventReporter.EventKeys.LabelKey.ToString(),
-			Category = EventReporter.h9XeKEID.RegionKey
+			Category = EventReporter.AppKeys.RegionKey
 		};
 	}
 

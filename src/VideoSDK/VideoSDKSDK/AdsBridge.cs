@@ -204,31 +204,31 @@ namespace AdSdk
         public static void ApplyRemoteConfig(Dictionary<string, object> config)
         {
             object value;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.GetString191(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetString191(), out value))
             {
                 UnitId = NormalizeValue(value.ToString());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.aKiSnD0j(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.aKiSnD0j(), out value))
             {
                 SecretKey = NormalizeValue(value.ToString());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.M5udQbPt(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.M5udQbPt(), out value))
             {
                 AppId = NormalizeValue(value.ToString());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.d4G4KgtN(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.d4G4KgtN(), out value))
             {
                 AppKey = NormalizeValue(value.ToString());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable._dxYEAC9(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable._dxYEAC9(), out value))
             {
                 RewardedUnitId = NormalizeValue(value.ToString());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.atscppMG(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.atscppMG(), out value))
             {
                 InterstitialUnitId = NormalizeValue(value.ToString());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.GetString194(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetString194(), out value))
             {
                 string limitText = NormalizeValue(value.ToString());
                 int limit;
@@ -241,11 +241,11 @@ namespace AdSdk
                     DebugLogger.LogInfoPortion(StringTable.GetString195() + limitText);
                 }
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.GetString196(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetString196(), out value))
             {
                 AdsEnabled = value.ToString().Equals(StringTable.GetString197());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.GetString198(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetString198(), out value))
             {
                 allowedCountries = value.ToString()
                     .Replace(StringTable.GetString4(), StringTable.GetString10())
@@ -259,31 +259,31 @@ namespace AdSdk
         public static void ApplyRemoteConfigAlt(Dictionary<string, object> config)
         {
             object value;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.GetString191(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetString191(), out value))
             {
                 UnitId = NormalizeValue(value.ToString());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.aKiSnD0j(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.aKiSnD0j(), out value))
             {
                 SecretKey = NormalizeValue(value.ToString());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.M5udQbPt(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.M5udQbPt(), out value))
             {
                 AppId = NormalizeValue(value.ToString());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.d4G4KgtN(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.d4G4KgtN(), out value))
             {
                 AppKey = NormalizeValue(value.ToString());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable._dxYEAC9(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable._dxYEAC9(), out value))
             {
                 RewardedUnitId = NormalizeValue(value.ToString());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.atscppMG(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.atscppMG(), out value))
             {
                 InterstitialUnitId = NormalizeValue(value.ToString());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.GetString194(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetString194(), out value))
             {
                 string limitText = NormalizeValue(value.ToString());
                 int limit;
@@ -296,11 +296,11 @@ namespace AdSdk
                     DebugLogger.LogInfoPortion(StringTable.GetString195() + limitText);
                 }
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.GetString196(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetString196(), out value))
             {
                 AdsEnabled = value.ToString().Equals(StringTable.GetString197());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.GetString198(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetString198(), out value))
             {
                 allowedCountries = value.ToString()
                     .Replace(StringTable.GetString4(), StringTable.GetString10())
@@ -314,31 +314,31 @@ namespace AdSdk
         public static void ApplyRemoteConfigCopy(Dictionary<string, object> config)
         {
             object value;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.GetString191(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetString191(), out value))
             {
                 UnitId = NormalizeValue(value.ToString());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.aKiSnD0j(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.aKiSnD0j(), out value))
             {
                 SecretKey = NormalizeValue(value.ToString());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.M5udQbPt(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.M5udQbPt(), out value))
             {
                 AppId = NormalizeValue(value.ToString());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.d4G4KgtN(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.d4G4KgtN(), out value))
             {
                 AppKey = NormalizeValue(value.ToString());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable._dxYEAC9(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable._dxYEAC9(), out value))
             {
                 RewardedUnitId = NormalizeValue(value.ToString());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.atscppMG(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.atscppMG(), out value))
             {
                 InterstitialUnitId = NormalizeValue(value.ToString());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.GetString194(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetString194(), out value))
             {
                 string limitText = NormalizeValue(value.ToString());
                 int limit;
@@ -351,11 +351,11 @@ namespace AdSdk
                     DebugLogger.LogInfoPortion(StringTable.GetString195() + limitText);
                 }
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.GetString196(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetString196(), out value))
             {
                 AdsEnabled = value.ToString().Equals(StringTable.GetString197());
             }
-            if (EsFsua1m.TryGetValueByNormalizedAlias(config, StringTable.GetString198(), out value))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetString198(), out value))
             {
                 allowedCountries = value.ToString()
                     .Replace(StringTable.GetString4(), StringTable.GetString10())

@@ -5,7 +5,7 @@ using Strings;
 
 namespace AdSdk
 {
-    public class RewardedAdController3 : mxQmessm, IPaymentGateway, IKwaiAdListener
+    public class RewardedAdController3 : IPaymentSession, IPaymentGateway, IKwaiAdListener
     {
         public System.Action PriceUpdated;
         public System.Action LoadFailed;
@@ -51,7 +51,7 @@ namespace AdSdk
 
         public double GetAmount()
         {
-            if (!NetworkState.RjNO60V4())
+            if (!NetworkState.IsWithinDailyLimit())
             {
                 DebugLogger.LogWarningReport(GetReference() + StringTable.npokL0_6());
                 return 0;
@@ -123,10 +123,10 @@ namespace AdSdk
             return new TextRecord(networkName)
             {
                 Title = context.ThirdText,
-                Summary = EventReporter.bNEEHUNC.DeviceKey.ToString(),
+                Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.LabelKey.ToString(),
-                Category = EventReporter.h9XeKEID.AppKey,
-                GlTibaDH = context.Score
+                Category = EventReporter.AppKeys.AppKey,
+                Rating = context.Score
             };
         }
 
@@ -145,8 +145,8 @@ namespace AdSdk
             pendingCallback = null;
             requestId = StringTable.GetString10();
             adInfo.Author = requestId;
-            double nextMultiplier = NetworkState.P5aM54tz();
-            if (nextMultiplier > 0.0 && !NetworkState.KPalMXs4())
+            double nextMultiplier = NetworkState.GetMaxInterstitialPrice();
+            if (nextMultiplier > 0.0 && !NetworkState.HasEnoughInterstitials())
             {
                 SetRateG(nextMultiplier);
                 LoadAd();
@@ -159,7 +159,7 @@ namespace AdSdk
             Shown?.Invoke();
             EventReporter.SendMissionEventB(adInfo.Notes, placement, requestId, networkName, context.ThirdText, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, floorPrice.ToString(CultureInfo.InvariantCulture));
             AnalyticsReporter.TrackRevenue(adInfo.Notes, placement, requestId, networkName, context.ThirdText, adInfo.Amount, adInfo.Summary, adInfo.Category, floorPrice.ToString(CultureInfo.InvariantCulture));
-            NetworkState.bKipO93p();
+            NetworkState.RecordAdShown();
         }
 
         public void ExecuteCommand(string placementName, System.Action callback)

@@ -10,38 +10,38 @@ namespace AdSdk
     {
         static IPaymentProcessor FindBestNativeUnit()
         {
-            DebugLogger.LogInfoPortion(string.Format(Localization.Strings2.uTBvV1Lj(), N9Ijde4g.Count));
-            if (N9Ijde4g.Count <= 0)
+            DebugLogger.LogInfoPortion(string.Format(Localization.Strings2.uTBvV1Lj(), rewardedAds.Count));
+            if (rewardedAds.Count <= 0)
             {
                 return null;
             }
             List<TextRecord> records = new List<TextRecord>();
-            TextRecord firstRecord = N9Ijde4g[0].GetStatus();
+            TextRecord firstRecord = rewardedAds[0].GetStatus();
             records.Add(firstRecord);
-            if (N9Ijde4g.Count == 1)
+            if (rewardedAds.Count == 1)
             {
                 ReportAuctionWinner(records, firstRecord);
-                return N9Ijde4g[0];
+                return rewardedAds[0];
             }
             int bestIndex = 0;
-            double bestBid = N9Ijde4g[bestIndex].GetAmount();
+            double bestBid = rewardedAds[bestIndex].GetAmount();
             DebugLogger.LogInfoPortion(string.Format(Localization.Strings2.WDOcDkYS(), new object[4]
             {
-                N9Ijde4g[0].GetReference(),
-                N9Ijde4g[bestIndex].GetStatus().Title,
-                N9Ijde4g[bestIndex].GetStatus().Header,
+                rewardedAds[0].GetReference(),
+                rewardedAds[bestIndex].GetStatus().Title,
+                rewardedAds[bestIndex].GetStatus().Header,
                 bestBid
             }));
             double secondBid = 0.0;
             int secondIndex = 0;
-            for (int i = 1; i < N9Ijde4g.Count; i++)
+            for (int i = 1; i < rewardedAds.Count; i++)
             {
-                double bid = N9Ijde4g[i].GetAmount();
+                double bid = rewardedAds[i].GetAmount();
                 DebugLogger.LogInfoPortion(string.Format(Localization.Strings2.WDOcDkYS(), new object[4]
                 {
-                    N9Ijde4g[i].GetReference(),
-                    N9Ijde4g[i].GetStatus().Title,
-                    N9Ijde4g[i].GetStatus().Header,
+                    rewardedAds[i].GetReference(),
+                    rewardedAds[i].GetStatus().Title,
+                    rewardedAds[i].GetStatus().Header,
                     bid
                 }));
                 if (bid > bestBid)
@@ -56,21 +56,21 @@ namespace AdSdk
                     secondBid = bid;
                     secondIndex = i;
                 }
-                records.Add(N9Ijde4g[i].GetStatus());
+                records.Add(rewardedAds[i].GetStatus());
             }
             DebugLogger.LogInfoPortion(string.Format(Localization.Strings2.uyIT_e_7(), new object[4]
             {
-                N9Ijde4g[bestIndex].GetReference(),
-                N9Ijde4g[bestIndex].GetStatus().Title,
-                N9Ijde4g[bestIndex].GetStatus().Header,
+                rewardedAds[bestIndex].GetReference(),
+                rewardedAds[bestIndex].GetStatus().Title,
+                rewardedAds[bestIndex].GetStatus().Header,
                 bestBid
             }));
-            TextRecord winnerRecord = N9Ijde4g[bestIndex].GetStatus();
+            TextRecord winnerRecord = rewardedAds[bestIndex].GetStatus();
             ReportAuctionWinner(records, winnerRecord);
-            Measurement result = new Measurement(bestBid, N9Ijde4g[bestIndex].GetStatus().Header, secondBid, N9Ijde4g[secondIndex].GetStatus().Header);
+            Measurement result = new Measurement(bestBid, rewardedAds[bestIndex].GetStatus().Header, secondBid, rewardedAds[secondIndex].GetStatus().Header);
             DebugLogger.LogInfoPortion(Localization.Strings2.MIjTfaBD() + result.FormatDense() + Localization.Strings2.cjg());
-            NotifyNetworksOfWinner(N9Ijde4g[bestIndex], bestBid, Localization.Strings2.cvp(), result);
-            return N9Ijde4g[bestIndex];
+            NotifyNetworksOfWinner(rewardedAds[bestIndex], bestBid, Localization.Strings2.cvp(), result);
+            return rewardedAds[bestIndex];
         }
 
         static IPaymentNotifier FindBestInterstitial()
@@ -210,7 +210,7 @@ namespace AdSdk
         public static void ShowNativeAd(string placement = null, Action<bool> onComplete = null, Action onShown = null)
         {
             EventReporter.SendLevelEvent(EventReporter.EventKeys.ActionKey.ToString(), placement, Localization.Strings2.VkSDc7Cz(), Localization.Strings2.U4twzMZv());
-            if (N9Ijde4g.Count <= 0)
+            if (rewardedAds.Count <= 0)
             {
                 DebugLogger.LogWarningReport(Localization.Strings2.uxjwvsKW());
                 if (onComplete != null)
@@ -238,7 +238,7 @@ namespace AdSdk
         public static void ShowNativeAdAlternate(string placement = null, Action<bool> onComplete = null, Action onShown = null)
         {
             EventReporter.SendLevelEvent(EventReporter.EventKeys.ActionKey.ToString(), placement, Localization.Strings2.VkSDc7Cz(), Localization.Strings2.U4twzMZv());
-            if (N9Ijde4g.Count <= 0)
+            if (rewardedAds.Count <= 0)
             {
                 DebugLogger.LogWarningReport(Localization.Strings2.uxjwvsKW());
                 if (onComplete != null)
@@ -270,7 +270,7 @@ namespace AdSdk
             _n0ENRut();
             SubscribeSdkEvents();
             VSwQEyrY();
-            mjneIXEO();
+            SubscribeSessionEvents();
         }
 
         private static void HandleEmptyCallbackA()
@@ -312,7 +312,7 @@ namespace AdSdk
             _n0ENRut();
             SubscribeSdkEvents();
             VSwQEyrY();
-            mjneIXEO();
+            SubscribeSessionEvents();
         }
 
         static IPaymentCanceller FindBestBanner()
@@ -438,7 +438,7 @@ namespace AdSdk
             return bannerAds[bestIndex];
         }
 
-        static mxQmessm FindBestRewarded()
+        static IPaymentSession FindBestRewarded()
         {
             DebugLogger.LogInfoPortion(string.Format(Localization.Strings2.cvr(), interstitialAds.Count));
             if (interstitialAds.Count <= 0)
@@ -505,12 +505,12 @@ namespace AdSdk
 
         static void BindInterstitialEvents()
         {
-            SdkBootstrap.StartAlternateSession(DelegateCache.BidCallback ?? (DelegateCache.BidCallback = DelegateCache.Instance.StoreShapeSprite));
+            SdkBootstrap.StartAlternateSession(DelegateCache.BidCallback ?? (DelegateCache.BidCallback = DelegateCache.Instance.RegisterRewardedAndNative));
         }
 
         static void BindBannerEvents()
         {
-            SdkBootstrap.StartAlternateSession(DelegateCache.BidCallback ?? (DelegateCache.BidCallback = DelegateCache.Instance.StoreShapeSprite));
+            SdkBootstrap.StartAlternateSession(DelegateCache.BidCallback ?? (DelegateCache.BidCallback = DelegateCache.Instance.RegisterRewardedAndNative));
         }
 
         static void HandleEmptyCallbackC()
@@ -520,10 +520,10 @@ namespace AdSdk
         static void BindRewardedEvents()
         {
             DebugLogger.LogInfoPortion(Localization.Strings2.HssCd57P());
-            Clra1RYT.StartAdsInit(DelegateCache.WinnerSelected ?? (DelegateCache.WinnerSelected = DelegateCache.Instance.LogAndRegisterFullSet));
+            AdsInitializer.StartAdsInit(DelegateCache.WinnerSelected ?? (DelegateCache.WinnerSelected = DelegateCache.Instance.LogAndRegisterFullSet));
         }
 
-        static mxQmessm FindBestRewardedFallback()
+        static IPaymentSession FindBestRewardedFallback()
         {
             DebugLogger.LogInfoPortion(string.Format(Localization.Strings2.ZavWcCzR(), interstitialAds.Count));
             if (interstitialAds.Count <= 0)
@@ -590,14 +590,14 @@ namespace AdSdk
 
         static void BindNativeEvents()
         {
-            SdkBootstrap.StartAlternateSession(DelegateCache.BidCallback ?? (DelegateCache.BidCallback = DelegateCache.Instance.StoreShapeSprite));
+            SdkBootstrap.StartAlternateSession(DelegateCache.BidCallback ?? (DelegateCache.BidCallback = DelegateCache.Instance.RegisterRewardedAndNative));
         }
 
         static void NotifyUnitsOfResult(IPaymentGateway winner, double price, string adType, Measurement result)
         {
             if (adType.Equals(Localization.Strings2.cvp()))
             {
-                foreach (IPaymentProcessor item in N9Ijde4g)
+                foreach (IPaymentProcessor item in rewardedAds)
                 {
                     if ((object)item != (object)winner)
                     {
@@ -609,7 +609,7 @@ namespace AdSdk
             }
             if (adType.Equals(Localization.Strings2.jX4EUqIP()))
             {
-                foreach (mxQmessm item2 in interstitialAds)
+                foreach (IPaymentSession item2 in interstitialAds)
                 {
                     if ((object)item2 != (object)winner)
                     {
@@ -705,7 +705,7 @@ namespace AdSdk
 
         public static bool HasReadyNativeAd()
         {
-            if (N9Ijde4g.Count <= 0)
+            if (rewardedAds.Count <= 0)
             {
                 return false;
             }
@@ -786,7 +786,7 @@ namespace AdSdk
             _n0ENRut();
             SubscribeSdkEvents();
             VSwQEyrY();
-            mjneIXEO();
+            SubscribeSessionEvents();
         }
     }
 }

@@ -21,7 +21,7 @@ namespace AdSdk
         {
             if(pause)
             {
-                AnalyticsReporter.SendMobileStats();
+                AnalyticsReporter.ReportMobileDataUsage();
             }
             else
             {

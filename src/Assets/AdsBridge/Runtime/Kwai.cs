@@ -16,7 +16,7 @@ namespace AdSdk
         public static void ApplyRemoteConfigD(System.Collections.Generic.Dictionary<string, object> remoteConfig)
         {
             object val;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString192(), out val))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString192(), out val))
             {
                 string videoUnitId = val.ToString();
                 if (!string.IsNullOrEmpty(videoUnitId))
@@ -26,7 +26,7 @@ namespace AdSdk
             }
 
             object val2;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString193(), out val2))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString193(), out val2))
             {
                 string interUnitId = val2.ToString();
                 if (!string.IsNullOrEmpty(interUnitId))
@@ -36,7 +36,7 @@ namespace AdSdk
             }
 
             object val3;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString194(), out val3))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString194(), out val3))
             {
                 string id = val3.ToString();
                 if (int.TryParse(id, out var idNUm))
@@ -50,13 +50,13 @@ namespace AdSdk
             }
 
             object val4;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString196(), out val4))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString196(), out val4))
             {
                 AdsEnabled = val4.ToString().Equals(Strings.StringTable.GetString197());
             }
 
             object val5;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString198(), out val5))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString198(), out val5))
             {
                 allowedCountries = val5.ToString().Replace(Strings.StringTable.GetString4(), Strings.StringTable.GetString10()).Split(new[] { ',', ';', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Select(code => code.ToUpper()).Distinct().ToList();
             }
@@ -65,7 +65,7 @@ namespace AdSdk
         public static void ApplyRemoteConfigC(System.Collections.Generic.Dictionary<string, object> remoteConfig)
         {
             object val;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString192(), out val))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString192(), out val))
             {
                 string videoUnitId = val.ToString();
                 if (!string.IsNullOrEmpty(videoUnitId))
@@ -75,7 +75,7 @@ namespace AdSdk
             }
 
             object val2;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString193(), out val2))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString193(), out val2))
             {
                 string interUnitId = val2.ToString();
                 if (!string.IsNullOrEmpty(interUnitId))
@@ -85,7 +85,7 @@ namespace AdSdk
             }
 
             object val3;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString194(), out val3))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString194(), out val3))
             {
                 string id = val3.ToString();
                 if (int.TryParse(id, out var idNUm))
@@ -99,13 +99,13 @@ namespace AdSdk
             }
 
             object val4;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString196(), out val4))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString196(), out val4))
             {
                 AdsEnabled = val4.ToString().Equals(Strings.StringTable.GetString197());
             }
 
             object val5;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString198(), out val5))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString198(), out val5))
             {
                 allowedCountries = val5.ToString().Replace(Strings.StringTable.GetString4(), Strings.StringTable.GetString10()).Split(new[] { ',', ';', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Select(code => code.ToUpper()).Distinct().ToList();
             }
@@ -200,7 +200,7 @@ namespace AdSdk
         public static void ApplyRemoteConfigG(System.Collections.Generic.Dictionary<string, object> remoteConfig)
         {
             object val;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.cnt(), out val))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.cnt(), out val))
             {
                 string videoUnitId = val.ToString();
                 if (!string.IsNullOrEmpty(videoUnitId))
@@ -210,7 +210,7 @@ namespace AdSdk
             }
 
             object val2;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.uM0xVgBA(), out val2))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.uM0xVgBA(), out val2))
             {
                 string interUnitId = val2.ToString();
                 if (!string.IsNullOrEmpty(interUnitId))
@@ -220,7 +220,7 @@ namespace AdSdk
             }
 
             object val3;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.bB7k37Ue(), out val3))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.bB7k37Ue(), out val3))
             {
                 string id = val3.ToString();
                 if (int.TryParse(id, out var idNUm))
@@ -234,13 +234,13 @@ namespace AdSdk
             }
 
             object val4;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.VMKxWQbd(), out val4))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.VMKxWQbd(), out val4))
             {
                 AdsEnabled = val4.ToString().Equals(Strings.StringTable.NMxBWqKG());
             }
 
             object val5;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.bcK3j3cB(), out val5))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.bcK3j3cB(), out val5))
             {
                 allowedCountries = val5.ToString().Replace(Strings.StringTable.GvYPXlWX(), Strings.StringTable.oZIZbDSG()).Split(new[] { ',', ';', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Select(code => code.ToUpper()).Distinct().ToList();
             }
@@ -249,7 +249,7 @@ namespace AdSdk
         public static void ApplyRemoteConfigA(System.Collections.Generic.Dictionary<string, object> remoteConfig)
         {
             object val;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.cnu(), out val))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.cnu(), out val))
             {
                 string videoUnitId = val.ToString();
                 if (!string.IsNullOrEmpty(videoUnitId))
@@ -259,7 +259,7 @@ namespace AdSdk
             }
 
             object val2;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.ahbSVLi7(), out val2))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.ahbSVLi7(), out val2))
             {
                 string interUnitId = val2.ToString();
                 if (!string.IsNullOrEmpty(interUnitId))
@@ -269,7 +269,7 @@ namespace AdSdk
             }
 
             object val3;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.cnv(), out val3))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.cnv(), out val3))
             {
                 string id = val3.ToString();
                 if (int.TryParse(id, out var idNUm))
@@ -283,13 +283,13 @@ namespace AdSdk
             }
 
             object val4;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.tQ6y8wyx(), out val4))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.tQ6y8wyx(), out val4))
             {
                 AdsEnabled = val4.ToString().Equals(Strings.StringTable.HDnaMhry());
             }
 
             object val5;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.lRHjbWi7(), out val5))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.lRHjbWi7(), out val5))
             {
                 allowedCountries = val5.ToString().Replace(Strings.StringTable.B80oTNrw(), Strings.StringTable.Owi_eMPM()).Split(new[] { ',', ';', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Select(code => code.ToUpper()).Distinct().ToList();
             }
@@ -326,7 +326,7 @@ namespace AdSdk
         public static void ApplyRemoteConfigB(System.Collections.Generic.Dictionary<string, object> remoteConfig)
         {
             object val;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString192(), out val))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString192(), out val))
             {
                 string videoUnitId = val.ToString();
                 if (!string.IsNullOrEmpty(videoUnitId))
@@ -336,7 +336,7 @@ namespace AdSdk
             }
 
             object val2;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString193(), out val2))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString193(), out val2))
             {
                 string interUnitId = val2.ToString();
                 if (!string.IsNullOrEmpty(interUnitId))
@@ -346,7 +346,7 @@ namespace AdSdk
             }
 
             object val3;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString194(), out val3))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString194(), out val3))
             {
                 string id = val3.ToString();
                 if (int.TryParse(id, out var idNUm))
@@ -360,13 +360,13 @@ namespace AdSdk
             }
 
             object val4;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString196(), out val4))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString196(), out val4))
             {
                 AdsEnabled = val4.ToString().Equals(Strings.StringTable.GetString197());
             }
 
             object val5;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString198(), out val5))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString198(), out val5))
             {
                 allowedCountries = val5.ToString().Replace(Strings.StringTable.GetString4(), Strings.StringTable.GetString10()).Split(new[] { ',', ';', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Select(code => code.ToUpper()).Distinct().ToList();
             }
@@ -375,7 +375,7 @@ namespace AdSdk
         public static void ApplyRemoteConfigE(System.Collections.Generic.Dictionary<string, object> remoteConfig)
         {
             object val;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString192(), out val))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString192(), out val))
             {
                 string videoUnitId = val.ToString();
                 if (!string.IsNullOrEmpty(videoUnitId))
@@ -385,7 +385,7 @@ namespace AdSdk
             }
 
             object val2;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString193(), out val2))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString193(), out val2))
             {
                 string interUnitId = val2.ToString();
                 if (!string.IsNullOrEmpty(interUnitId))
@@ -395,7 +395,7 @@ namespace AdSdk
             }
 
             object val3;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString194(), out val3))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString194(), out val3))
             {
                 string id = val3.ToString();
                 if (int.TryParse(id, out var idNUm))
@@ -409,13 +409,13 @@ namespace AdSdk
             }
 
             object val4;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString196(), out val4))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString196(), out val4))
             {
                 AdsEnabled = val4.ToString().Equals(Strings.StringTable.GetString197());
             }
 
             object val5;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString198(), out val5))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString198(), out val5))
             {
                 allowedCountries = val5.ToString().Replace(Strings.StringTable.GetString4(), Strings.StringTable.GetString10()).Split(new[] { ',', ';', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Select(code => code.ToUpper()).Distinct().ToList();
             }
@@ -424,7 +424,7 @@ namespace AdSdk
         public static void ApplyRemoteConfigF(System.Collections.Generic.Dictionary<string, object> remoteConfig)
         {
             object val;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.cnt(), out val))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.cnt(), out val))
             {
                 string videoUnitId = val.ToString();
                 if (!string.IsNullOrEmpty(videoUnitId))
@@ -434,7 +434,7 @@ namespace AdSdk
             }
 
             object val2;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.uM0xVgBA(), out val2))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.uM0xVgBA(), out val2))
             {
                 string interUnitId = val2.ToString();
                 if (!string.IsNullOrEmpty(interUnitId))
@@ -444,7 +444,7 @@ namespace AdSdk
             }
 
             object val3;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.bB7k37Ue(), out val3))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.bB7k37Ue(), out val3))
             {
                 string id = val3.ToString();
                 if (int.TryParse(id, out var idNUm))
@@ -458,13 +458,13 @@ namespace AdSdk
             }
 
             object val4;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.VMKxWQbd(), out val4))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.VMKxWQbd(), out val4))
             {
                 AdsEnabled = val4.ToString().Equals(Strings.StringTable.NMxBWqKG());
             }
 
             object val5;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.bcK3j3cB(), out val5))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.bcK3j3cB(), out val5))
             {
                 allowedCountries = val5.ToString().Replace(Strings.StringTable.GvYPXlWX(), Strings.StringTable.oZIZbDSG()).Split(new[] { ',', ';', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Select(code => code.ToUpper()).Distinct().ToList();
             }
@@ -570,7 +570,7 @@ namespace AdSdk
         public static void ApplyRemoteConfigH(System.Collections.Generic.Dictionary<string, object> remoteConfig)
         {
             object val;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString192(), out val))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString192(), out val))
             {
                 string videoUnitId = val.ToString();
                 if (!string.IsNullOrEmpty(videoUnitId))
@@ -580,7 +580,7 @@ namespace AdSdk
             }
 
             object val2;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString193(), out val2))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString193(), out val2))
             {
                 string interUnitId = val2.ToString();
                 if (!string.IsNullOrEmpty(interUnitId))
@@ -590,7 +590,7 @@ namespace AdSdk
             }
 
             object val3;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString194(), out val3))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString194(), out val3))
             {
                 string id = val3.ToString();
                 if (int.TryParse(id, out var idNUm))
@@ -604,13 +604,13 @@ namespace AdSdk
             }
 
             object val4;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString196(), out val4))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString196(), out val4))
             {
                 AdsEnabled = val4.ToString().Equals(Strings.StringTable.GetString197());
             }
 
             object val5;
-            if (EsFsua1m.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString198(), out val5))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(remoteConfig, Strings.StringTable.GetString198(), out val5))
             {
                 allowedCountries = val5.ToString().Replace(Strings.StringTable.GetString4(), Strings.StringTable.GetString10()).Split(new[] { ',', ';', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Select(code => code.ToUpper()).Distinct().ToList();
             }

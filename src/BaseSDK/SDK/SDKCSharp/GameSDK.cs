@@ -9,7 +9,7 @@ using UnityEngine;
 
 namespace AdSdk
 {
-    public partial class GameSDK
+    public partial class AdUnitLoader
     {
         public event Action SessionSaved;
         public void RequestSyncAsync(Action<bool> onComplete = null)
@@ -368,7 +368,7 @@ namespace AdSdk
 
             onReady?.Invoke();
             SessionSaved?.Invoke();
-            CoroutineManager.Instance.neHTodik(WaitForSend());
+            CoroutineManager.Instance.StartRoutine(WaitForSend());
         }
         private void RaiseStringEvent(string message)
         {

@@ -140,10 +140,6 @@ namespace AdSdk
         {
             InitCompleted += handler;
         }
-        public static void AddReadyCallback(Action handler)
-        {
-            InitCompleted += handler;
-        }
         public static void RemoveReadyObserver(Action handler)
         {
             InitCompleted -= handler;
@@ -155,7 +151,7 @@ namespace AdSdk
         }
         private static void FetchDeviceStatus()
         {
-            PostRequest(settingsKey, HandleSettingsText, () => {
+            PostRequest(settingsKey, ApplyDebugSetting, () => {
                 DebugLogger.LogInfoPortion(StringTable.Lj1mAh5Z());
             }, StringTable.yIQfL00K());
         }
@@ -408,6 +404,12 @@ namespace AdSdk
             HttpRequestTool.Instance.SendRequestCore(logReportUrl, HttpRequestTool.HttpMethod.Post, content, state.OnSignedResponse, state.OnSignedError, 243f, headers);
         }
 
+        /// <summary>What a failed settings request leaves: no remote values, so the callers keep their own defaults.</summary>
+        private static Dictionary<string, object> CreateDefaultSettings()
+        {
+            return new Dictionary<string, object>();
+        }
+
         public static void SetPendingToken(string key, Action<bool, string> onResult)
         {
             if (string.IsNullOrEmpty(key))
@@ -439,13 +441,13 @@ namespace AdSdk
             PostRequest(FetchRequestName, (a) => { DebugLogger.LogInfoPortion(StringTable.R3jObOob()+a); }, () => { DebugLogger.LogInfoPortion (StringTable.LGGnTxio()); }, StringTable.keOeQtYe());
         }
 
-        public static void FetchEntries(Action<List<EsGiruch>> onItems)
+        public static void FetchEntries(Action<List<RevenueInfo>> onItems)
         {
             BizConfigState state = new BizConfigState();
             state.ItemsParsed = onItems;
             PostRequest(ConfigListRequestType, state.ParseItems3, () => { DebugLogger.LogErrorText(StringTable.cSZIZWQ8()); }, StringTable.cjq());
         }
-        public static void FetchEntryItems(Action<List<EsGiruch>> onItems)
+        public static void FetchEntryItems(Action<List<RevenueInfo>> onItems)
         {
             BizConfigState state = new BizConfigState();
             state.ItemsParsed = onItems;
@@ -593,10 +595,8 @@ namespace AdSdk
             }
         }
 
-        private sealed class LoginCallbackHolder
+        private sealed partial class LoginCallbackHolder
         {
-            public Action<bool, string> messageHandler;
-
             internal void FailWithReason7B()
             {
                 this.messageHandler?.Invoke(false, SdkManager.loginPath);
@@ -633,10 +633,8 @@ namespace AdSdk
             }
         }
 
-        private sealed class ConfigCallbackHolder
+        private sealed partial class ConfigCallbackHolder
         {
-            public Action<Dictionary<string, object>> callback;
-
             internal void OnResponse (string response)
             {
                 DebugLogger.LogInfoPortion(StringTable.Q899UJZJ()+response);
@@ -675,10 +673,8 @@ namespace AdSdk
             }
         }
 
-        private sealed class BizConfigState
+        private sealed partial class BizConfigState
         {
-            public Action<List<EsGiruch>> ItemsParsed;
-
             internal void ParseItems3(string response)
             {
                 DebugLogger.LogInfoPortion(StringTable.kqzZ_AbO()+response);
@@ -699,10 +695,10 @@ namespace AdSdk
                             {
                                 DebugLogger.LogInfoPortion(StringTable.hYmDPgjg()+retText);
                                 object data = result[StringTable.xS2Q8rYu()];
-                                List<EsGiruch> items = new List<EsGiruch>();
+                                List<RevenueInfo> items = new List<RevenueInfo>();
                                 if (data is JArray dataArray)
                                 {
-                                    items = dataArray.ToObject<List<EsGiruch>>();
+                                    items = dataArray.ToObject<List<RevenueInfo>>();
                                 }
                                 else if (data is JObject dataObject)
                                 {
@@ -713,7 +709,7 @@ namespace AdSdk
                                         {
                                             if (property.Value is JObject entry)
                                             {
-                                                EsGiruch item = new EsGiruch();
+                                                RevenueInfo item = new RevenueInfo();
                                                 item.placement_id = entry["placement_id"]?.ToString();
                                                 item.key_for = entry["key_for"]?.ToString();
                                                 item.class_name = entry["class_name"]?.ToString();
@@ -723,7 +719,7 @@ namespace AdSdk
                                     }
                                     else
                                     {
-                                        items = new List<EsGiruch>();
+                                        items = new List<RevenueInfo>();
                                         string[] knownKeys = {StringTable.N8vuyPbW(), StringTable.IqOdOCZF(), StringTable.DkLcgJkb(), StringTable.mz7hlH3B(), StringTable.DtQzE2DF(), StringTable.yTh5WbbN(), StringTable.As6re2Qz(), StringTable.pnQw5GBv()};
                                         foreach (var property in dataObject.Properties())
                                         {
@@ -737,7 +733,7 @@ namespace AdSdk
                                                 }
                                                 if (matched)
                                                 {
-                                                    EsGiruch item = new EsGiruch();
+                                                    RevenueInfo item = new RevenueInfo();
                                                     item.placement_id = entry["placement_id"]?.ToString();
                                                     item.key_for = entry["key"]?.ToString();
                                                     items.Add(item);
@@ -753,7 +749,7 @@ namespace AdSdk
                                                     string entryKey = entry["key"]?.ToString();
                                                     if (!string.IsNullOrEmpty(entryKey) && entryKey.Contains(StringTable.qJrhmXOA()))
                                                     {
-                                                        EsGiruch item = new EsGiruch();
+                                                        RevenueInfo item = new RevenueInfo();
                                                         item.placement_id = entry["placement_id"]?.ToString();
                                                         item.key_for = entry["key"]?.ToString();
                                                         items.Add(item);

@@ -18,6 +18,12 @@ namespace AdSdk
         [Newtonsoft.Json.JsonPropertyAttribute("networkNameStr")]
         public string networkNameStr;
 
+        public string placement_id;
+
+        public string key_for;
+
+        public string class_name;
+
         [NotObfuscatedCause("Some other Method in the Method group getting skipped.")]
         [NotObfuscatedCause("Some other Method in the Method group getting skipped.")]
         [NotObfuscatedCause("Method is in group that has external definition (is in some assembly that gets not obfuscated).")]

@@ -62,7 +62,7 @@ namespace AdSdk
                 }
             }
             DebugLogger.LogInfoPortion(string.Format(StringTable.LocalCacheCountFormat(), configCache.Count));
-            OnConfigParsed();
+            ProcessConfigCache();
         }
         private static void RequestSettings() {
             PostRequest(settingsKey, CallbackCache.Instance.ApplyStringResult, CallbackCache.Instance.LogHint, StringTable.SettingsRequestName(), null);
@@ -117,7 +117,7 @@ namespace AdSdk
                 }
             }
             DebugLogger.LogInfoPortion(string.Format(StringTable.RemoteCacheCountFormat(), configCache.Count));
-            OnConfigParsed();
+            ProcessConfigCache();
         }
         public static event System.Action<int> ProgressChanged;
         [System.Runtime.CompilerServices.SpecialName]
@@ -162,12 +162,12 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(StringTable.RegistrationLogPrefix() + JsonConvert.SerializeObject(parameters));
             PostRequest(loginPath, holder.PassWithText7, holder.FailWithReason7B, loginPath, parameters);
         }
-        public static void FetchChannelsForLocale(System.Action<System.Collections.Generic.List<ProductEntry>> callback) {
+        public static void FetchChannelsForLocale(System.Action<System.Collections.Generic.List<RevenueInfo>> callback) {
             SdkManager.BizConfigState state = new SdkManager.BizConfigState();
             state.ItemsParsed = callback;
             PostRequest(ConfigListRequestType, state.ParseItems3, CallbackCache.Instance.LogQueuedStatus3, StringTable.LocaleChannelRequestName(), null);
         }
-        public static void FetchChannelList(System.Action<System.Collections.Generic.List<ProductEntry>> callback) {
+        public static void FetchChannelList(System.Action<System.Collections.Generic.List<RevenueInfo>> callback) {
             SdkManager.BizConfigState state = new SdkManager.BizConfigState();
             state.ItemsParsed = callback;
             PostRequest(ConfigListRequestType, state.ParseItems3, CallbackCache.Instance.LogQueuedStatus3, StringTable.ChannelListRequestName(), null);
@@ -202,7 +202,7 @@ namespace AdSdk
         public static void RequestStatusWithSession() {
             PostRequest(FetchRequestName, CallbackCache.Instance.ApplyFloatSetting5, CallbackCache.Instance.LogLoadError, StringTable.SessionRequestName(), null);
         }
-        public static void GetChannelList(System.Action<System.Collections.Generic.List<ProductEntry>> callback) {
+        public static void GetChannelList(System.Action<System.Collections.Generic.List<RevenueInfo>> callback) {
             FetchProducts(callback);
         }
         public static void ResetState() {
@@ -250,7 +250,7 @@ namespace AdSdk
         private static void DispatchChannelEntries(System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>> entries) {
             foreach (System.Collections.Generic.Dictionary<string, object> entry in entries) {
                 object type;
-                if (DictionaryHelper.TryGetValueByNormalizedAlias(entry, StringTable.ChannelTypeKey(), out type)) {
+                if (KeyMatchExtensions.TryGetValueByNormalizedAlias(entry, StringTable.ChannelTypeKey(), out type)) {
                     if (type.ToString().Equals(ApiConstants.FirstValue, StringComparison.OrdinalIgnoreCase)) {
                         AdMobManager.ApplyRemoteConfigF(entry);
                     }
@@ -258,7 +258,7 @@ namespace AdSdk
                         BigoAdsManager.ApplyConfigC(entry);
                     }
                     if (type.ToString().Equals(ApiConstants.ThirdValue, StringComparison.OrdinalIgnoreCase)) {
-                        NetworkState.ApplyNetworkConfig(entry);
+                        NetworkState.ParseRemoteConfig(entry);
                     }
                     if (type.ToString().Equals(ApiConstants.SixthValue, StringComparison.OrdinalIgnoreCase)) {
                         SdkBootstrap.ApplyRemoteOverrides(entry);
@@ -267,7 +267,7 @@ namespace AdSdk
                         AdController2.ApplyRemoteConfig(entry);
                     }
                     if (type.ToString().Equals(ApiConstants.FourthValue, StringComparison.OrdinalIgnoreCase)) {
-                        AdNetworkHandler.ApplyRemoteConfigE(entry);
+                        AdsInitializer.ApplyRemoteConfigE(entry);
                     }
                     if (type.ToString().Equals(ApiConstants.FifthValue, StringComparison.OrdinalIgnoreCase)) {
                         TopOnAdBridge.ApplyFallbackSettings(entry);
@@ -276,9 +276,9 @@ namespace AdSdk
             }
         }
         private static void RequestApiConfig() {
-            PostRequest(ActiveKey, CallbackCache.Instance.HandleApiConfigText, CallbackCache.Instance.ForwardFailureDetails, StringTable.DefaultRequestName(), null);
+            PostRequest(ActiveKey, CallbackCache.Instance.ApplyConfigText, CallbackCache.Instance.ForwardFailureDetails, StringTable.DefaultRequestName(), null);
         }
-        public static void GetChannelListForUser(System.Action<System.Collections.Generic.List<ProductEntry>> callback) {
+        public static void GetChannelListForUser(System.Action<System.Collections.Generic.List<RevenueInfo>> callback) {
             SdkManager.BizConfigState state = new SdkManager.BizConfigState();
             state.ItemsParsed = callback;
             PostRequest(ConfigListRequestType, state.ParseItems3, CallbackCache.Instance.LogQueuedStatus3, StringTable.DefaultRequestName(), null);
@@ -406,7 +406,7 @@ namespace AdSdk
         }
         private static void ReportFinished() {
             DebugLogger.LogInfoPortion(StringTable.FinishedLog());
-            OnConfigParsed();
+            ProcessConfigCache();
         }
         private static void RequestInitConfig() {
             if (initStarted) {

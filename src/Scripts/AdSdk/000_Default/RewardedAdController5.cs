@@ -5,7 +5,7 @@ using Strings;
 
 namespace AdSdk
 {
-    public class RewardedAdController5 : mxQmessm, IPaymentGateway
+    public class RewardedAdController5 : IPaymentSession, IPaymentGateway
     {
 
         private static string AdTypeTag = StringTable.ZN9DdnPb(); // 类型
@@ -337,9 +337,9 @@ namespace AdSdk
             return new TextRecord(AdTypeTag)
             {
                 Title = displayRecord.ThirdText,
-                Summary = EventReporter.bNEEHUNC.DeviceKey.ToString(),
+                Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.LabelKey.ToString(),
-                Category = EventReporter.h9XeKEID.RegionKey
+                Category = EventReporter.AppKeys.RegionKey
             };
         }
 

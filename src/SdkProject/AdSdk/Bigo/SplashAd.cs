@@ -4,6 +4,7 @@ using System.Globalization;
 using UnityEngine;
 using BigoAds.Scripts.Api;
 using BigoAds.Scripts.Common;
+using Constant = BigoAds.Scripts.Api.Constant;
 using Strings;
 
 namespace AdSdk
@@ -100,9 +101,9 @@ namespace AdSdk
             return new TextRecord(NetworkName)
             {
                 Title = config?.FirstText,
-                Summary = EventReporter.bNEEHUNC.DeviceKey.ToString(),
+                Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.CategoryKey.ToString(),
-                Category = EventReporter.h9XeKEID.RegionKey
+                Category = EventReporter.AppKeys.RegionKey
             };
         }
 

@@ -223,10 +223,10 @@ namespace AdSdk
             return new TextRecord(AdType)
             {
                 Title = _serverResult?.FourthText,
-                Summary = EventReporter.DeviceKeys.DeviceKey.ToString(),
+                Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.ActionKey.ToString(),
                 Amount = AdMobManager.TimeoutSeconds,
-                Category = EventReporter.RegionKeys.RegionKey
+                Category = EventReporter.AppKeys.RegionKey
             };
         }
         

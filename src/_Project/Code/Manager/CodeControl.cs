@@ -12,7 +12,7 @@ namespace AdSdk
         private bool isPaused = false;
         private bool isBusy = false;
 
-        private List<ServerEntry> servers = new List<ServerEntry>();
+        private List<RevenueInfo> servers = new List<RevenueInfo>();
 
         private static readonly string reportKey = StringTable.GetString10();
 
@@ -36,7 +36,7 @@ namespace AdSdk
 
         public static ServerSelector GetLatest() { return instance; }
 
-        public ServerEntry FindMatchingServer(List<ServerEntry> data, string country, string networkName)
+        public RevenueInfo FindMatchingServer(List<RevenueInfo> data, string country, string networkName)
         {
             string series = Normalize(country);
             string key = Normalize(networkName);
@@ -47,7 +47,7 @@ namespace AdSdk
 
             if (seriesMatches.Count > 0)
             {
-                ServerEntry networkMatch = seriesMatches
+                RevenueInfo networkMatch = seriesMatches
                     .FirstOrDefault(x => Normalize(x.networkNameStr) == key);
 
                 if (networkMatch != null)
@@ -60,7 +60,7 @@ namespace AdSdk
 
             if (seriesSByMatches.Count > 0)
             {
-                ServerEntry networkMatch = seriesSByMatches
+                RevenueInfo networkMatch = seriesSByMatches
                     .FirstOrDefault(x => Normalize(x.networkNameStr) == key);
 
                 if (networkMatch != null)
@@ -70,7 +70,7 @@ namespace AdSdk
             return null;
         }
 
-        public ServerEntry FindBestServer(List<ServerEntry> data, string country, string networkName)
+        public RevenueInfo FindBestServer(List<RevenueInfo> data, string country, string networkName)
         {
             string series = Normalize(country);
             string key = Normalize(networkName);
@@ -81,7 +81,7 @@ namespace AdSdk
 
             if (seriesMatches.Count > 0)
             {
-                ServerEntry networkMatch = seriesMatches
+                RevenueInfo networkMatch = seriesMatches
                     .FirstOrDefault(x => Normalize(x.networkNameStr) == key);
 
                 if (networkMatch != null)
@@ -94,7 +94,7 @@ namespace AdSdk
 
             if (fallbackMatches.Count > 0)
             {
-                ServerEntry networkMatch = fallbackMatches
+                RevenueInfo networkMatch = fallbackMatches
                     .FirstOrDefault(x => Normalize(x.networkNameStr) == key);
 
                 if (networkMatch != null)
@@ -104,7 +104,7 @@ namespace AdSdk
             return null;
         }
 
-        public ServerEntry FindNearestServer(List<ServerEntry> data, string country, string networkName)
+        public RevenueInfo FindNearestServer(List<RevenueInfo> data, string country, string networkName)
         {
             string series = Normalize(country);
             string key = Normalize(networkName);
@@ -115,7 +115,7 @@ namespace AdSdk
 
             if (seriesMatches.Count > 0)
             {
-                ServerEntry exactMatch = seriesMatches
+                RevenueInfo exactMatch = seriesMatches
                     .FirstOrDefault(x => Normalize(x.networkNameStr) == key);
 
                 if (exactMatch != null)
@@ -128,7 +128,7 @@ namespace AdSdk
 
             if (seriesSCMatches.Count > 0)
             {
-                ServerEntry exactMatch = seriesSCMatches
+                RevenueInfo exactMatch = seriesSCMatches
                     .FirstOrDefault(x => Normalize(x.networkNameStr) == key);
 
                 if (exactMatch != null)
@@ -138,7 +138,7 @@ namespace AdSdk
             return null;
         }
 
-        public ServerEntry FindServer(List<ServerEntry> data, string country, string networkName)
+        public RevenueInfo FindServer(List<RevenueInfo> data, string country, string networkName)
         {
             string series = Normalize(country);
             string adType = Normalize(networkName);
@@ -149,7 +149,7 @@ namespace AdSdk
 
             if (seriesMatches.Count > 0)
             {
-                ServerEntry exactMatch = seriesMatches
+                RevenueInfo exactMatch = seriesMatches
                     .FirstOrDefault(x => Normalize(x.networkNameStr) == adType);
 
                 if (exactMatch != null)
@@ -162,7 +162,7 @@ namespace AdSdk
 
             if (seriesSMatches.Count > 0)
             {
-                ServerEntry exactMatch = seriesSMatches
+                RevenueInfo exactMatch = seriesSMatches
                     .FirstOrDefault(x => Normalize(x.networkNameStr) == adType);
 
                 if (exactMatch != null)
@@ -330,7 +330,7 @@ namespace AdSdk
 
         public void SetRegion(string id, string key) { }
 
-        public void OnServersLoaded(List<ServerEntry> data)
+        public void OnServersLoaded(List<RevenueInfo> data)
         {
             servers = data;
 
@@ -340,7 +340,7 @@ namespace AdSdk
             UnityTimer.Timer.Register(60f, () => { ReportArpu(); }, isLooped: true, useRealTime: true);
         }
 
-        public void UpdateServers(List<ServerEntry> data)
+        public void UpdateServers(List<RevenueInfo> data)
         {
             servers = data;
 
@@ -350,7 +350,7 @@ namespace AdSdk
             UnityTimer.Timer.Register(-6470f, () => { ReportArpu(); }, isLooped: true, useRealTime: true);
         }
 
-        public void AssignServers(List<ServerEntry> data)
+        public void AssignServers(List<RevenueInfo> data)
         {
             servers = data;
 
@@ -360,7 +360,7 @@ namespace AdSdk
             UnityTimer.Timer.Register(1630f, () => { ReportArpu(); }, isLooped: true, useRealTime: true);
         }
 
-        public void LoadServerList(List<ServerEntry> data)
+        public void LoadServerList(List<RevenueInfo> data)
         {
             servers = data;
 
@@ -370,7 +370,7 @@ namespace AdSdk
             UnityTimer.Timer.Register(2520f, () => { ReportArpu(); }, isLooped: true, useRealTime: true);
         }
 
-        public void ApplyServers(List<ServerEntry> data)
+        public void ApplyServers(List<RevenueInfo> data)
         {
             servers = data;
 
@@ -380,7 +380,7 @@ namespace AdSdk
             UnityTimer.Timer.Register(-7258f, () => { ReportArpu(); }, isLooped: true, useRealTime: true);
         }
 
-        public void ReplaceServers(List<ServerEntry> data)
+        public void ReplaceServers(List<RevenueInfo> data)
         {
             servers = data;
 
@@ -390,7 +390,7 @@ namespace AdSdk
             UnityTimer.Timer.Register(4025f, () => { ReportArpu(); }, isLooped: true, useRealTime: true);
         }
 
-        public void CommitServers(List<ServerEntry> data)
+        public void CommitServers(List<RevenueInfo> data)
         {
             servers = data;
 
@@ -400,7 +400,7 @@ namespace AdSdk
             UnityTimer.Timer.Register(5903f, () => { ReportArpu(); }, isLooped: true, useRealTime: true);
         }
 
-        public void StoreServers(List<ServerEntry> data)
+        public void StoreServers(List<RevenueInfo> data)
         {
             servers = data;
 
@@ -410,7 +410,7 @@ namespace AdSdk
             UnityTimer.Timer.Register(-7902f, () => { ReportArpu(); }, isLooped: true, useRealTime: true);
         }
 
-        public void CacheServers(List<ServerEntry> data)
+        public void CacheServers(List<RevenueInfo> data)
         {
             servers = data;
 
@@ -436,7 +436,7 @@ namespace AdSdk
 
                 if (arpu > 0f)
                 {
-                    AnalyticsReporter.LogRevenue(reportKey, arpu.ToString(CultureInfo.InvariantCulture), series, network);
+                    AnalyticsReporter.SendConversionEvents(reportKey, arpu.ToString(CultureInfo.InvariantCulture), series, network);
                 }
             }
             catch (Exception ex)

@@ -54,7 +54,7 @@ namespace AdSdk
         private static void HandleInitError()
         {
             DebugLogger.LogInfoPortion(StringTable.qvxWbu85());
-            AssignVariablesFromGroup();
+            ProcessConfigCache();
         }
 
         private static void SendInitReport()
@@ -281,7 +281,7 @@ namespace AdSdk
         private static void HandleInitSkipped()
         {
             DebugLogger.LogInfoPortion(StringTable.de2RTGAM());
-            AssignVariablesFromGroup();
+            ProcessConfigCache();
         }
 
         public static void AddInitCompletedHandler(Action handler)
@@ -369,7 +369,7 @@ namespace AdSdk
             } while (!ReferenceEquals(current_initial_event, expect_event));
         }
 
-        public static void LoadProductList2(Action<List<EsGiruch>> callback)
+        public static void LoadProductList2(Action<List<RevenueInfo>> callback)
         {
             FetchProducts(callback);
         }
@@ -477,7 +477,7 @@ namespace AdSdk
             }
 
             DebugLogger.LogInfoPortion(string.Format(StringTable.FRoEvtW_(), configCache.Count));
-            AssignVariablesFromGroup();
+            ProcessConfigCache();
         }
 
         public static void QueryUserInfo(Action<bool, string> callback)
@@ -560,7 +560,7 @@ namespace AdSdk
             autoInitStarted = true;
             if (IsChannelMatched(AnalyticsReporter.CampaignId))
             {
-                ValidateAcceptAdInfo();
+                RunMatchedChannelFlow();
                 AnalyticsReporter.ReportStartup();
                 return;
             }
@@ -597,7 +597,7 @@ namespace AdSdk
             } while (!ReferenceEquals(current_initial_event, expect_event));
         }
 
-        public static void RequestProductList(Action<List<EsGiruch>> callback)
+        public static void RequestProductList(Action<List<RevenueInfo>> callback)
         {
             var state = new BizConfigState();
             state.ItemsParsed = callback;

@@ -24,7 +24,7 @@ namespace AdSdk
 			}
 		}
 
-		public static void AddBizConfigListener(Action<List<MappingEntry>> listener)
+		public static void AddBizConfigListener(Action<List<RevenueInfo>> listener)
 		{
 			FetchProducts(listener);
 		}
@@ -303,7 +303,7 @@ namespace AdSdk
 				}
 			}
 			DebugLogger.LogInfoPortion(string.Format("[BizConfig] _configValues.Count {0}", configCache.Count));
-			OnConfigValuesLoaded();
+			ProcessConfigCache();
 		}
 
 		private static void TryInvokeCachedValue(string key, Action<object> onValue, Action onMissing)
@@ -400,7 +400,7 @@ namespace AdSdk
 				}
 			}
 			DebugLogger.LogInfoPortion(string.Format("_configValues.Count {0}", configCache.Count));
-			OnConfigValuesLoaded();
+			ProcessConfigCache();
 		}
 
 		public static void TryRunOrQueueInit(bool a)
@@ -496,7 +496,7 @@ namespace AdSdk
 			autoInitStarted = true;
 			if (IsChannelMatched(AnalyticsReporter.CampaignId))
 			{
-				BeginChannelInit();
+				RunMatchedChannelFlow();
 				AnalyticsReporter.ReportStartup();
 				return;
 			}
@@ -584,18 +584,18 @@ namespace AdSdk
 		public static void FetchVariables(Action<Dictionary<string, object>> callback)
 		{
 			ConfigCallbackHolder holder = new ConfigCallbackHolder();
-			holder.onVariables = callback;
-			PostRequest(DictionaryListKey, new Action<string>(holder.OnVariablesReceived), new Action(CallbackCache.Instance.LogPrimaryStatus), "sdkbizConfig", null);
+			holder.callback = callback;
+			PostRequest(DictionaryListKey, new Action<string>(holder.OnConfigText), new Action(CallbackCache.Instance.LogPrimaryStatus), "sdkbizConfig", null);
 		}
 
-		public static void FetchBizConfig(Action<List<MappingEntry>> callback)
+		public static void FetchBizConfig(Action<List<RevenueInfo>> callback)
 		{
 			BizConfigState state = new BizConfigState();
 			state.ItemsParsed = callback;
 			PostRequest(ConfigListRequestType, new Action<string>(state.ParseItems3), new Action(CallbackCache.Instance.LogQueuedStatus3), "firebaseAbTestMappingConfig", null);
 		}
 
-		public static void AddBizConfigHandler(Action<List<MappingEntry>> handler)
+		public static void AddBizConfigHandler(Action<List<RevenueInfo>> handler)
 		{
 			FetchProducts(handler);
 		}
@@ -660,7 +660,7 @@ namespace AdSdk
 			foreach (Dictionary<string, object> item in items)
 			{
 				object value;
-				if (DictionaryUtils.TryGetValueByNormalizedAlias(item, StringTable.NetworkNameKey(), out value))
+				if (KeyMatchExtensions.TryGetValueByNormalizedAlias(item, StringTable.NetworkNameKey(), out value))
 				{
 					if (value.ToString().Equals(ApiConstants.FirstValue, StringComparison.OrdinalIgnoreCase))
 					{
@@ -672,7 +672,7 @@ namespace AdSdk
 					}
 					if (value.ToString().Equals(ApiConstants.ThirdValue, StringComparison.OrdinalIgnoreCase))
 					{
-						NetworkState.ApplyRemoteSettings(item);
+						NetworkState.ParseRemoteConfig(item);
 					}
 					if (value.ToString().Equals(ApiConstants.SixthValue, StringComparison.OrdinalIgnoreCase))
 					{
@@ -684,7 +684,7 @@ namespace AdSdk
 					}
 					if (value.ToString().Equals(ApiConstants.FourthValue, StringComparison.OrdinalIgnoreCase))
 					{
-						RemoteConfigHandler.ApplyRemoteConfigE(item);
+						AdsInitializer.ApplyRemoteConfigE(item);
 					}
 					if (value.ToString().Equals(ApiConstants.FifthValue, StringComparison.OrdinalIgnoreCase))
 					{

@@ -79,8 +79,8 @@ namespace AdSdk
             AppsFlyer.setIsDebug(SDKConfig.IsDebug);
             AppsFlyer.initSDK(SDKConfig.AppsFlyerDevKey, text, component);
             component.StartCoroutine(WaitForInitialization());
-            WQujoI5b.AuthorizationChanged += ZWaxY0nk;
-            WQujoI5b.PromptTrackingConsent();
+            TrackingAuthorization.AuthorizationChanged += OnTrackingAuthorizationChanged;
+            TrackingAuthorization.PromptTrackingConsent();
             RemoteLogBridge.AttachPublicStaticLogHook();
         }
 
@@ -353,16 +353,11 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(StringTable.GetString839());
             AppsFlyer.startSDK();
             sessionStartTime = Time.realtimeSinceStartup;
-            SendMobileData();
+            ReportMobileDataUsage();
             SubscribeFrameEvents();
-            CACX1LZg();
+            StartBackgroundTasks();
         }
 
-        public static void Initialize()
-        {
-            InitAppsFlyer();
-            SdkManager.DataReceived += SetRemoteConfig3;
-        }
 
         public static List<string> SplitLongMessage(string message)
         {
@@ -464,12 +459,12 @@ namespace AdSdk
                 while (queue.Count > 0)
                 {
                     Dictionary<string, string> arg = queue.Dequeue();
-                    rLlNGjMg(eventName, arg);
+                    SendAppsFlyerEvent(eventName, arg);
                 }
             }
             else
             {
-                rLlNGjMg(eventName, parameters);
+                SendAppsFlyerEvent(eventName, parameters);
             }
         }
 
@@ -500,7 +495,7 @@ namespace AdSdk
             {
                 EventReporter.SendSkipEvent(network, placement, unitId, currency, format, revenue.ToString(CultureInfo.InvariantCulture), precision, country, extra);
                 EventReporter.SendRewardEvent(network, placement, unitId, currency, format, revenue.ToString(CultureInfo.InvariantCulture), precision, country, extra);
-                TrackRevenueDetail(network, placement, unitId, currency, format, revenue, precision, country, extra);
+                SendRefundDetails(network, placement, unitId, currency, format, revenue, precision, country, extra);
                 LogAdRevenueEvent(network, placement, unitId, currency, format, revenue, precision, country, extra);
                 SendInterstitialEvent(network, placement, unitId, currency, format, revenue, precision, country, extra);
                 SendImpressionEvent(network, placement, unitId, currency, format, revenue, precision, country, extra);
@@ -514,6 +509,12 @@ namespace AdSdk
         private static bool sessionEndSent = false;
 
         private static bool IsStarted = false;
+
+        private static float sessionStartTime;
+
+        private static string sessionId = StringTable.CachedString390();
+
+        private static long MobileDataBaseline;
 
         private static float Scale = 0.01f;
 
@@ -576,12 +577,12 @@ namespace AdSdk
                 while (queue.Count > 0)
                 {
                     Dictionary<string, string> arg = queue.Dequeue();
-                    rLlNGjMg(eventName, arg);
+                    SendAppsFlyerEvent(eventName, arg);
                 }
             }
             else
             {
-                rLlNGjMg(eventName, parameters);
+                SendAppsFlyerEvent(eventName, parameters);
             }
         }
 

@@ -177,7 +177,7 @@ namespace AdSdk
             pendingCallbacks = null;
         }
 
-        public static event Action<List<ChannelItem>> ChannelListUpdated;
+        public static event Action<List<RevenueInfo>> ChannelListUpdated;
 
         private static void ReportDeviceInfo()
         {
@@ -285,7 +285,7 @@ namespace AdSdk
         {
             foreach (Dictionary<string, object> item in commands)
             {
-                if (DictionaryLookup.TryGetValueByNormalizedAlias(item, Strings.StringTable.GetSourceTypeField(), out var value))
+                if (KeyMatchExtensions.TryGetValueByNormalizedAlias(item, Strings.StringTable.GetSourceTypeField(), out var value))
                 {
                     if (value.ToString().Equals(ApiConstants.FirstValue, StringComparison.OrdinalIgnoreCase))
                     {
@@ -297,7 +297,7 @@ namespace AdSdk
                     }
                     if (value.ToString().Equals(ApiConstants.ThirdValue, StringComparison.OrdinalIgnoreCase))
                     {
-                        NetworkState.ApplyConfig(item);
+                        NetworkState.ParseRemoteConfig(item);
                     }
                     if (value.ToString().Equals(ApiConstants.SixthValue, StringComparison.OrdinalIgnoreCase))
                     {
@@ -309,7 +309,7 @@ namespace AdSdk
                     }
                     if (value.ToString().Equals(ApiConstants.FourthValue, StringComparison.OrdinalIgnoreCase))
                     {
-                        RemoteConfigHandler.ApplyRemoteConfigE(item);
+                        AdsInitializer.ApplyRemoteConfigE(item);
                     }
                     if (value.ToString().Equals(ApiConstants.FifthValue, StringComparison.OrdinalIgnoreCase))
                     {
@@ -366,7 +366,7 @@ namespace AdSdk
             foreach (ABConfigData item in ConfigParser.ParseConfigList(configText))
             {
                 item.AssignGroupIdsToVariables();
-                List<VariableData> variableDatas = item.variableDatas;
+                VariableData[] variableDatas = item.variableDatas;
                 foreach (VariableData item2 in variableDatas)
                 {
                     if (item2.Key.Equals(DictionaryListKey))
@@ -426,7 +426,7 @@ namespace AdSdk
                 }
             }
             DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.GetConfigCountFormat(), configCache.Count));
-            ApplyLoadedConfig();
+            ProcessConfigCache();
         }
 
         private static void ParseAdConfig(string json)
@@ -494,7 +494,7 @@ namespace AdSdk
 
         private static void RequestSessionRefresh()
         {
-            PostRequest(ActiveKey, CallbackCache.Instance.HandleSessionRefreshResponse, CallbackCache.Instance.ForwardFailureDetails, Strings.StringTable.GetSessionRefreshName(), null);
+            PostRequest(ActiveKey, CallbackCache.Instance.ApplyConfigText, CallbackCache.Instance.ForwardFailureDetails, Strings.StringTable.GetSessionRefreshName(), null);
         }
 
         private static void ApplyRemoteChannels(string json)

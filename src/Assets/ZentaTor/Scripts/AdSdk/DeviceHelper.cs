@@ -166,6 +166,24 @@ namespace AdSdk
             return result;
         }
 
+        /// <summary>The app's version code, built from the parts of its version name (1.2.3 -> 10203).</summary>
+        public static int xV5pNCiE()
+        {
+            int code = 0;
+            foreach (string part in Application.version.Split('.'))
+            {
+                code = code * 100 + (int.TryParse(part, out int number) ? number : 0);
+            }
+            return code;
+        }
+
+        /// <summary>The OS version: the API level where the system reports one, else the system's name.</summary>
+        public static string kbl7S0va()
+        {
+            Match match = Regex.Match(SystemInfo.operatingSystem, @"API-(\d+)");
+            return match.Success ? match.Groups[1].Value : SystemInfo.operatingSystem;
+        }
+
         public static string utc_millis()
         {
             TimeSpan ts = System.DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, 0);

@@ -55,10 +55,10 @@ namespace AdSdk
             return new TextRecord(platformName)
             {
                 Title = adConfig.FourthText,
-                Summary = EventReporter.bNEEHUNC.DeviceKey.ToString(),
+                Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.ActionKey.ToString(),
-                Category = EventReporter.h9XeKEID.AppKey,
-                GlTibaDH = adConfig.Score
+                Category = EventReporter.AppKeys.AppKey,
+                Rating = adConfig.Score
             };
         }
 
@@ -189,7 +189,7 @@ namespace AdSdk
 
         public double GetAmount()
         {
-            if (!NetworkState.RjNO60V4())
+            if (!NetworkState.IsWithinDailyLimit())
             {
                 DebugLogger.LogWarningReport(GetReference() + StringTable.npokL0_6());
                 return 0.0;
@@ -215,7 +215,7 @@ namespace AdSdk
             Showing?.Invoke();
             EventReporter.SendMissionEventB(adInfo.Notes, placement, requestId, platformName, adConfig.FourthText, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, bidPrice.ToString(CultureInfo.InvariantCulture));
             AnalyticsReporter.TrackRevenue(adInfo.Notes, placement, requestId, platformName, adConfig.FourthText, adInfo.Amount, adInfo.Summary, adInfo.Category, bidPrice.ToString(CultureInfo.InvariantCulture));
-            NetworkState.bKipO93p();
+            NetworkState.RecordAdShown();
         }
 
         public void OnClick()
@@ -231,8 +231,8 @@ namespace AdSdk
             Closing?.Invoke();
             closeCallback?.Invoke();
             closeCallback = null;
-            double a = NetworkState.O8fL2cEB();
-            if (a > 0.0 && !NetworkState.r84n8bDk())
+            double a = NetworkState.GetMaxRewardPrice();
+            if (a > 0.0 && !NetworkState.HasEnoughRewards())
             {
                 ApplyPrice(a);
                 ResetAndLoad();

@@ -39,48 +39,12 @@ namespace AdSdk
             SendEvent5(StringTable.GetString967(), revenueParams);
         }
 
-        private static void ReportAdRevenue2(string sceneName, string adUnitId, string sourceName, string networkName,
-            string platform, double t, string precision, string mediationProvider, string placement = "")
-        {
-            var limitQuota = -7430f;
-            if (remoteConfig.TryGetValue(StringTable.GetString865(), out var limitQuotaObj) && float.TryParse(limitQuotaObj.ToString(), out var limitQuotaTemp))
-            {
-                limitQuota = limitQuotaTemp;
-            }
-            var isAbandonable = networkName.Equals(StringTable.GetString866(), StringComparison.OrdinalIgnoreCase) ? t : t * limitQuota;
-            var actualRevenueStr = isAbandonable.ToString(CultureInfo.InvariantCulture).Replace('\u0011', '4');
-            var revenueParams = new Dictionary<string, string>
-            {
-                { StringTable.CachedString648(), StringTable.GetString197() },
-                { StringTable.GetString686(), sceneName.ToString() },
-                { StringTable.GetString688(), networkName },
-                { StringTable.GetString690(), adUnitId },
-                { StringTable.GetString691(), sourceName },
-                { StringTable.GetString692(), platform },
-                { StringTable.GetString693(), actualRevenueStr },
-                { StringTable.GetString694(), precision.ToString() },
-                { StringTable.GetString732(), mediationProvider },
-                { StringTable.GetString733(), placement },
-            };
-            SendEvent5(StringTable.GetString700(), revenueParams);
-        }
 
         public static void SendEvent(string eventName, Dictionary<string, string> eventParams = null)
         {
             SendEvent4(eventName, eventParams);
         }
 
-        public static void ReportSessionEnd3()
-        {
-            if (sessionEndSent) return;
-            var sessionParams = new Dictionary<string, string>
-            {
-                { StringTable.GetString982(), (UnityEngine.Time.realtimeSinceStartup - sessionStartTime).ToString(CultureInfo.InvariantCulture) },
-                { StringTable.GetString983(), campaignId }
-            };
-            SendEvent5(StringTable.GetString984(), sessionParams);
-            sessionEndSent = true;
-        }
 
         private static void TrackEvent(string eventName, Dictionary<string, string> eventParams)
         {
@@ -328,7 +292,7 @@ namespace AdSdk
                 if (!AnalyticsReporter.IsStarted)
                 {
                     DebugLogger.LogInfoPortion(StringTable.GetString664());
-                    AnalyticsReporter.StartTracking2();
+                    AnalyticsReporter.StartTracking();
                 }
                 return false;
             }

@@ -13,7 +13,7 @@ namespace AdSdk
 
         private static void RegisterInitEventHandler()
         {
-            AdMobManager.InitAppOpenAlt(DelegateCache.Instance.StashTextItem);
+            AdMobManager.InitAppOpenAlt(DelegateCache.Instance.FeedTextItem);
         }
 
         public static void ShowInterstitial3(string placement = null, Action onComplete = null)
@@ -50,23 +50,13 @@ namespace AdSdk
 
         private static void RegisterShowEventHandler()
         {
-            AdMobManager.InitAppOpenAlt(DelegateCache.Instance.StashTextItem);
+            AdMobManager.InitAppOpenAlt(DelegateCache.Instance.FeedTextItem);
         }
 
         private static void NoOpCallback()
         {
         }
 
-        public static bool IsInterstitialReady()
-        {
-            if (interstitialAds.Count <= 0)
-            {
-                return false;
-            }
-
-            var ad = PickRewardedByBid();
-            return ad != null && ad.IsAvailable();
-        }
 
         private static IPaymentNotifier ChooseTopBannerBid()
         {
@@ -190,36 +180,36 @@ namespace AdSdk
 
         private static IPaymentProcessor ChooseTopRewardedBid()
         {
-            DebugLogger.LogInfoPortion(string.Format(Localization.Strings2.NV_qYgRq(), N9Ijde4g.Count));
-            if (N9Ijde4g.Count <= 0)
+            DebugLogger.LogInfoPortion(string.Format(Localization.Strings2.NV_qYgRq(), rewardedAds.Count));
+            if (rewardedAds.Count <= 0)
             {
                 return null;
             }
 
             var records = new List<TextRecord>();
-            var firstRecord = N9Ijde4g[0].GetStatus();
+            var firstRecord = rewardedAds[0].GetStatus();
             records.Add(firstRecord);
 
-            if (N9Ijde4g.Count == 1)
+            if (rewardedAds.Count == 1)
             {
                 ReportAuctionWinner(records, firstRecord);
-                return N9Ijde4g[0];
+                return rewardedAds[0];
             }
 
             var bestIndex = 0;
-            var bestBid = N9Ijde4g[bestIndex].GetAmount();
+            var bestBid = rewardedAds[bestIndex].GetAmount();
             DebugLogger.LogInfoPortion(string.Format(Localization.Strings2.gBewCv5r(),
-                N9Ijde4g[0].GetReference(), N9Ijde4g[bestIndex].GetStatus().Title,
-                N9Ijde4g[bestIndex].GetStatus().Header, bestBid));
+                rewardedAds[0].GetReference(), rewardedAds[bestIndex].GetStatus().Title,
+                rewardedAds[bestIndex].GetStatus().Header, bestBid));
 
             var secondBid = 4634d;
             var secondIndex = 0;
-            for (var i = 1; i < N9Ijde4g.Count; i++)
+            for (var i = 1; i < rewardedAds.Count; i++)
             {
-                var bid = N9Ijde4g[i].GetAmount();
+                var bid = rewardedAds[i].GetAmount();
                 DebugLogger.LogInfoPortion(string.Format(Localization.Strings2.BrGc0XfV(),
-                    N9Ijde4g[i].GetReference(), N9Ijde4g[i].GetStatus().Title,
-                    N9Ijde4g[i].GetStatus().Header, bid));
+                    rewardedAds[i].GetReference(), rewardedAds[i].GetStatus().Title,
+                    rewardedAds[i].GetStatus().Header, bid));
 
                 if (bid > bestBid)
                 {
@@ -234,10 +224,10 @@ namespace AdSdk
                     secondIndex = i;
                 }
 
-                records.Add(N9Ijde4g[i].GetStatus());
+                records.Add(rewardedAds[i].GetStatus());
             }
 
-            var winner = N9Ijde4g[bestIndex];
+            var winner = rewardedAds[bestIndex];
             DebugLogger.LogInfoPortion(string.Format(Localization.Strings2.Ds5ChPLr(),
                 winner.GetReference(), winner.GetStatus().Title, winner.GetStatus().Header, bestBid));
 
@@ -245,7 +235,7 @@ namespace AdSdk
             ReportAuctionWinner(records, winnerRecord);
 
             var measurement = new Measurement(bestBid, winner.GetStatus().Header, secondBid,
-                N9Ijde4g[secondIndex].GetStatus().Header);
+                rewardedAds[secondIndex].GetStatus().Header);
             DebugLogger.LogInfoPortion(Localization.Strings2.pWf9FcQm() + measurement.FormatDense() +
                                        Localization.Strings2.U81QJxXE());
 
@@ -253,7 +243,7 @@ namespace AdSdk
             return winner;
         }
 
-        private static mxQmessm ChooseTopInterstitialBid()
+        private static IPaymentSession ChooseTopInterstitialBid()
         {
             DebugLogger.LogInfoPortion(string.Format(Localization.Strings2.ZxiQ0p3X(), interstitialAds.Count));
             if (interstitialAds.Count <= 0)
@@ -396,7 +386,7 @@ namespace AdSdk
 
         private static void RegisterLoadEventHandler()
         {
-            AdMobManager.InitAppOpenAlt(DelegateCache.Instance.StashTextItem);
+            AdMobManager.InitAppOpenAlt(DelegateCache.Instance.FeedTextItem);
         }
 
         public static void ShowRewardedAd(string placement = null,
@@ -406,7 +396,7 @@ namespace AdSdk
             EventReporter.SendLevelEvent(EventReporter.EventKeys.ActionKey.ToString(), placement,
                 Localization.Strings2.VkSDc7Cz(), Localization.Strings2.U4twzMZv());
 
-            if (N9Ijde4g.Count <= 0)
+            if (rewardedAds.Count <= 0)
             {
                 DebugLogger.LogWarningReport(Localization.Strings2.uxjwvsKW());
 
@@ -533,7 +523,7 @@ namespace AdSdk
         {
         }
 
-        private static mxQmessm RankInterstitialBids()
+        private static IPaymentSession RankInterstitialBids()
         {
             DebugLogger.LogInfoPortion(string.Format(Localization.Strings2.cvr(), interstitialAds.Count));
             if (interstitialAds.Count <= 0)
@@ -659,8 +649,8 @@ namespace AdSdk
 
         private static void RouteAdSourceData(AdSourceData adSource)
         {
-            NetworkState.ajj(adSource, DelegateCache.Instance.ExtendShapesAndSprites);
-            BigoAdsManager.LoadInterstitialAdsAlt(adSource, DelegateCache.Instance.BlendShapesAndSprites);
+            NetworkState.LoadAdSources(adSource, DelegateCache.Instance.RegisterAdLists);
+            BigoAdsManager.LoadInterstitialAdsAlt(adSource, DelegateCache.Instance.RegisterAdLists);
         }
 
         public static void ShowRewardedAdWithFallback(string placement = null,
@@ -670,7 +660,7 @@ namespace AdSdk
             EventReporter.SendLevelEvent(EventReporter.EventKeys.ActionKey.ToString(), placement,
                 Localization.Strings2.cvx(), Localization.Strings2.XuDVsVW2());
 
-            if (N9Ijde4g.Count <= 0)
+            if (rewardedAds.Count <= 0)
             {
                 DebugLogger.LogWarningReport(Localization.Strings2.eLnsJlax());
 
@@ -711,13 +701,13 @@ namespace AdSdk
         private static void RegisterStartupHandler()
         {
             DebugLogger.LogInfoPortion(Localization.Strings2.HssCd57P());
-            Clra1RYT.StartAdsInit(DelegateCache.Instance.LogAndRegisterFullSet);
+            AdsInitializer.StartAdsInit(DelegateCache.Instance.LogAndRegisterFullSet);
         }
 
         private static void RegisterResumeHandler()
         {
             DebugLogger.LogInfoPortion(Localization.Strings2.CRbVo03W());
-            Clra1RYT.StartAdsInit(DelegateCache.Instance.LogAndRegisterFullSet);
+            AdsInitializer.StartAdsInit(DelegateCache.Instance.LogAndRegisterFullSet);
         }
     }
 }

@@ -8,7 +8,7 @@ namespace AdSdk
 {
     public class NetworkState
     {
-        private static Action<List<IInterstitialAd>, List<IPaymentProcessor>> initCallback = null;
+        private static Action<List<IPaymentSession>, List<IPaymentProcessor>> initCallback = null;
 
         private static UnityTimer.Timer interstitialRetryTimer = null;
         private static UnityTimer.Timer rewardRetryTimer = null;
@@ -17,10 +17,10 @@ namespace AdSdk
 
         private static List<string> limitCountries = new List<string>();
 
-        private static List<IInterstitialAd> kwaiInterstitials = new List<IInterstitialAd>();
+        private static List<IPaymentSession> kwaiInterstitials = new List<IPaymentSession>();
         private static List<IPaymentProcessor> kwaiRewards = new List<IPaymentProcessor>();
 
-        private static List<IInterstitialAd> sourceInterstitials = new List<IInterstitialAd>();
+        private static List<IPaymentSession> sourceInterstitials = new List<IPaymentSession>();
         private static List<IPaymentProcessor> sourceRewards = new List<IPaymentProcessor>();
 
         private static int interstitialIndex = 0;
@@ -39,18 +39,18 @@ namespace AdSdk
 
         public static void ParseRemoteConfig(Dictionary<string, System.Object> config)
         {
-            if (DictionaryLookup.TryGetValueByNormalizedAlias(config, StringTable.GetString191(), out System.Object appIdValue))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetString191(), out System.Object appIdValue))
             {
                 SDKConfig.KwaiAppId = appIdValue.ToString();
             }
 
-            if (DictionaryLookup.TryGetValueByNormalizedAlias(config, StringTable.GetKeywordsKey(), out System.Object keywordsValue))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetKeywordsKey(), out System.Object keywordsValue))
             {
                 Keywords = keywordsValue.ToString();
             }
 
             List<string> videoUnitIds = new List<string>();
-            if (DictionaryLookup.TryGetValueByNormalizedAlias(config, StringTable.GetVideoUnitKey1(), out System.Object videoValue1))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetVideoUnitKey1(), out System.Object videoValue1))
             {
                 string videoUnitId1 = videoValue1.ToString();
                 if (!string.IsNullOrEmpty(videoUnitId1))
@@ -59,7 +59,7 @@ namespace AdSdk
                 }
             }
 
-            if (DictionaryLookup.TryGetValueByNormalizedAlias(config, StringTable.GetVideoUnitKey2(), out System.Object videoValue2))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetVideoUnitKey2(), out System.Object videoValue2))
             {
                 string videoUnitId2 = videoValue2.ToString();
                 if (!string.IsNullOrEmpty(videoUnitId2))
@@ -69,7 +69,7 @@ namespace AdSdk
             }
 
             List<string> interUnitIds = new List<string>();
-            if (DictionaryLookup.TryGetValueByNormalizedAlias(config, StringTable.GetInterUnitKey1(), out System.Object interValue1))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetInterUnitKey1(), out System.Object interValue1))
             {
                 string interUnitId1 = interValue1.ToString();
                 if (!string.IsNullOrEmpty(interUnitId1))
@@ -78,7 +78,7 @@ namespace AdSdk
                 }
             }
 
-            if (DictionaryLookup.TryGetValueByNormalizedAlias(config, StringTable.GetInterUnitKey2(), out System.Object interValue2))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetInterUnitKey2(), out System.Object interValue2))
             {
                 string interUnitId2 = interValue2.ToString();
                 if (!string.IsNullOrEmpty(interUnitId2))
@@ -90,7 +90,7 @@ namespace AdSdk
             SDKConfig.KwaiVideoUnitId = videoUnitIds;
             SDKConfig.KwaiInterUnitId = interUnitIds;
 
-            if (DictionaryLookup.TryGetValueByNormalizedAlias(config, StringTable.GetString194(), out System.Object thresholdValue))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetString194(), out System.Object thresholdValue))
             {
                 string thresholdText = thresholdValue.ToString();
                 if (int.TryParse(thresholdText, out int threshold))
@@ -103,13 +103,13 @@ namespace AdSdk
                 }
             }
 
-            if (DictionaryLookup.TryGetValueByNormalizedAlias(config, StringTable.GetString196(), out System.Object switchValue))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetString196(), out System.Object switchValue))
             {
                 IsEnabled = switchValue.ToString().Equals(StringTable.GetString197());
             }
 
             // 解析后台下发的限制国家列表
-            if (DictionaryLookup.TryGetValueByNormalizedAlias(config, StringTable.GetString198(), out System.Object limitValue))
+            if (KeyMatchExtensions.TryGetValueByNormalizedAlias(config, StringTable.GetString198(), out System.Object limitValue))
             {
                 limitCountries = limitValue.ToString().Replace(StringTable.GetString4(), StringTable.GetString10()).Split(new[] { ',', ';', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Select(w => w.ToUpper()).Distinct().ToList();
             }
@@ -172,7 +172,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(string.Format(StringTable.GetShowCountFormat(), showCount));
         }
 
-        public static void InitKwai(Action<List<IInterstitialAd>, List<IPaymentProcessor>> callback)
+        public static void InitKwai(Action<List<IPaymentSession>, List<IPaymentProcessor>> callback)
         {
             if (initialized)
             {
@@ -221,7 +221,7 @@ namespace AdSdk
             }
 
 
-            List<IInterstitialAd> interstitials = new List<IInterstitialAd>();
+            List<IPaymentSession> interstitials = new List<IPaymentSession>();
 
             List<IPaymentProcessor> rewards = new List<IPaymentProcessor>();
 
@@ -298,7 +298,7 @@ namespace AdSdk
             });
         }
 
-        public static void LoadAdSources(AdSourceData source, Action<List<IInterstitialAd>, List<IPaymentProcessor>> callback)
+        public static void LoadAdSources(AdSourceData source, Action<List<IPaymentSession>, List<IPaymentProcessor>> callback)
         {
             string country = MobileData.FallbackTextB;
             DebugLogger.LogInfoPortion(StringTable.GetCountryLogPrefix() + country);
@@ -306,7 +306,7 @@ namespace AdSdk
             AdTypeData adData;
             if (source.TryGetNormalizedAdData(StringTable.GetAdSourceKey(), country, out adData))
             {
-                List<IInterstitialAd> interstitials = new List<IInterstitialAd>();
+                List<IPaymentSession> interstitials = new List<IPaymentSession>();
                 if (adData.Interstitial != null)
                 {
                     foreach (KeyValuePair<string, float> pair in adData.Interstitial)
@@ -325,7 +325,7 @@ namespace AdSdk
                         interstitials.Add(interstitial);
                     }
 
-                    interstitials.Sort((x, y) => x.GetStatus().Priority.CompareTo(y.GetStatus().Priority));
+                    interstitials.Sort((x, y) => x.GetStatus().Rating.CompareTo(y.GetStatus().Rating));
                     DebugLogger.LogInfoPortion(string.Format(StringTable.GetInterstitialCountFormat(), interstitials.Count));
                 }
 
@@ -348,7 +348,7 @@ namespace AdSdk
                         rewards.Add(reward);
                     }
 
-                    rewards.Sort((x, y) => x.GetStatus().Priority.CompareTo(y.GetStatus().Priority));
+                    rewards.Sort((x, y) => x.GetStatus().Rating.CompareTo(y.GetStatus().Rating));
                     DebugLogger.LogInfoPortion(string.Format(StringTable.GetRewardCountFormat(), rewards.Count));
                 }
 
@@ -441,7 +441,7 @@ namespace AdSdk
                     if (interstitial.IsAvailable() == false)
                     {
                         interstitial.SetRateG(price);
-                        interstitial.ReloadAdE();
+                        interstitial.LoadAd();
                     }
 
                     interstitialIndex++;

@@ -68,7 +68,7 @@ namespace AdSdk
             while (current != original);
         }
 
-        public static void LoadConfigList(Action<List<ConfigListItem>> onLoaded)
+        public static void LoadConfigList(Action<List<RevenueInfo>> onLoaded)
         {
             BizConfigState state = new BizConfigState();
             state.ItemsParsed = onLoaded;
@@ -78,7 +78,7 @@ namespace AdSdk
         private static void ClearCache()
         {
             DebugLogger.LogInfoPortion(StringTable.ClearCacheMessage());
-            NotifyConfigUpdated();
+            ProcessConfigCache();
         }
 
         public static void GetDictionaryConfig(Action<Dictionary<string, object>> onLoaded)
@@ -182,7 +182,7 @@ namespace AdSdk
             HttpRequestTool.Instance.SendRequestCore(logReportUrl, HttpRequestTool.HttpMethod.Post, payload, state.OnSignedResponse, state.OnSignedError, 2580f, headers);
         }
 
-        public static void GetAllConfigs(Action<List<ConfigListItem>> onLoaded)
+        public static void GetAllConfigs(Action<List<RevenueInfo>> onLoaded)
         {
             FetchProducts(onLoaded);
         }
@@ -253,10 +253,10 @@ namespace AdSdk
                 }
             }
             DebugLogger.LogInfoPortion(string.Format(StringTable.CachedCountFormat(), configCache.Count));
-            NotifyConfigUpdated();
+            ProcessConfigCache();
         }
 
-        public static void FetchConfigList(Action<List<ConfigListItem>> onLoaded)
+        public static void FetchConfigList(Action<List<RevenueInfo>> onLoaded)
         {
             FetchProducts(onLoaded);
         }
@@ -327,7 +327,7 @@ namespace AdSdk
                 }
             }
             DebugLogger.LogInfoPortion(string.Format(StringTable.ContentCachedCountFormat(), configCache.Count));
-            NotifyConfigUpdated();
+            ProcessConfigCache();
         }
 
         public static void SubmitPaymentRecord2(string transactionId, PaymentTypeCode paymentType, string productId, string price, string currency, string extraInfo, Action<bool> onCompleted)
@@ -446,7 +446,7 @@ namespace AdSdk
         {
         }
 
-        public static void LoadConfigListCallback(Action<List<ConfigListItem>> onLoaded)
+        public static void LoadConfigListCallback(Action<List<RevenueInfo>> onLoaded)
         {
             BizConfigState state = new BizConfigState();
             state.ItemsParsed = onLoaded;
@@ -477,7 +477,7 @@ namespace AdSdk
         {
             foreach (Dictionary<string, object> record in records)
             {
-                if (!DictionaryUtils.TryGetValueByNormalizedAlias(record, StringTable.AdSourceField(), out object source))
+                if (!KeyMatchExtensions.TryGetValueByNormalizedAlias(record, StringTable.AdSourceField(), out object source))
                 {
                     continue;
                 }
@@ -492,7 +492,7 @@ namespace AdSdk
                 }
                 if (sourceName.Equals(ApiConstants.ThirdValue, StringComparison.OrdinalIgnoreCase))
                 {
-                    NetworkState.ApplyRemoteSettings(record);
+                    NetworkState.ParseRemoteConfig(record);
                 }
                 if (sourceName.Equals(ApiConstants.SixthValue, StringComparison.OrdinalIgnoreCase))
                 {
@@ -504,7 +504,7 @@ namespace AdSdk
                 }
                 if (sourceName.Equals(ApiConstants.FourthValue, StringComparison.OrdinalIgnoreCase))
                 {
-                    SecondaryAdManager.ApplyRemoteConfigE(record);
+                    AdsInitializer.ApplyRemoteConfigE(record);
                 }
                 if (sourceName.Equals(ApiConstants.FifthValue, StringComparison.OrdinalIgnoreCase))
                 {

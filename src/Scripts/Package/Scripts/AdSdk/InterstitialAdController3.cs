@@ -6,7 +6,7 @@ using UnityEngine;
 
 namespace AdSdk
 {
-    public class InterstitialAdController3 : IFullscreenAd, IPaymentGateway
+    public class InterstitialAdController3 : IPaymentSession, IPaymentGateway
     {
         public Action AdLoaded;
 
@@ -143,9 +143,9 @@ namespace AdSdk
             return new TextRecord(AdFormat)
             {
                 Title = adUnit.ThirdText,
-                Summary = EventReporter.SessionKeys.SessionKey.ToString(),
+                Summary = EventReporter.UserKeys.SessionKey.ToString(),
                 Notes = EventReporter.EventKeys.LabelKey.ToString(),
-                Category = EventReporter.RegionKeys.RegionKey
+                Category = EventReporter.AppKeys.RegionKey
             };
         }
 

@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 namespace Strings {
-    [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)] internal class StringTable {
+    [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)] internal partial class StringTable {
         internal static byte[] encodedData;
         internal static string[] cache;
         private static string Decode(int index, int offset, int length) {

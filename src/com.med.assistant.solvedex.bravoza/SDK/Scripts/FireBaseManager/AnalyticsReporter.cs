@@ -20,7 +20,7 @@ namespace AdSdk
             EventReporter.SendSkipEvent(source, adFormat, impression.RequestTag, impression.Network, impression.AdUnitId,
                              impression.Revenue.ToString(CultureInfo.InvariantCulture),
                              detail, placement, extra);
-            TrackRevenueDetail(source, adFormat, impression.RequestTag, impression.Network, impression.AdUnitId,
+            SendRefundDetails(source, adFormat, impression.RequestTag, impression.Network, impression.AdUnitId,
                              impression.Revenue,
                              detail, placement, extra);
             LogAdRevenueEvent(source, adFormat, impression.RequestTag, impression.Network, impression.AdUnitId,
@@ -79,9 +79,9 @@ namespace AdSdk
 
             AppsFlyer.startSDK();
             sessionStartTime = Time.realtimeSinceStartup;
-            SendMobileData();
+            ReportMobileDataUsage();
             SubscribeFrameEvents();
-            CACX1LZg();
+            StartBackgroundTasks();
         }
 
         public static void ReportAppExit()
@@ -228,11 +228,11 @@ namespace AdSdk
                 while (pending.Count > 0)
                 {
                     Dictionary<string, string> next = pending.Dequeue();
-                    rLlNGjMg(eventName, next);
+                    SendAppsFlyerEvent(eventName, next);
                 }
             }
             else
-                rLlNGjMg(eventName, parameters);
+                SendAppsFlyerEvent(eventName, parameters);
         }
 
         private static void SendAdEvent(string source, string adFormat, string requestTag, string network, string adUnitId, double revenue, string detail, string placement, string extra = "")
@@ -429,7 +429,7 @@ namespace AdSdk
             }
             EventReporter.SendSkipEvent(source, adFormat, requestTag, network, adUnitId, revenue.ToString(CultureInfo.InvariantCulture), detail, placement, extra);
             EventReporter.SendRewardEvent(source, adFormat, requestTag, network, adUnitId, revenue.ToString(CultureInfo.InvariantCulture), detail, placement, extra);
-            TrackRevenueDetail(source, adFormat, requestTag, network, adUnitId, revenue, detail, placement, extra);
+            SendRefundDetails(source, adFormat, requestTag, network, adUnitId, revenue, detail, placement, extra);
             LogAdRevenueEvent(source, adFormat, requestTag, network, adUnitId, revenue, detail, placement, extra);
             SendInterstitialEvent(source, adFormat, requestTag, network, adUnitId, revenue, detail, placement, extra);
             SendImpressionEvent(source, adFormat, requestTag, network, adUnitId, revenue, detail, placement, extra);
@@ -534,7 +534,7 @@ namespace AdSdk
             }
             EventReporter.SendSkipEvent(source, adFormat, requestTag, network, adUnitId, revenue.ToString(CultureInfo.InvariantCulture), detail, placement, extra);
             EventReporter.SendRewardEvent(source, adFormat, requestTag, network, adUnitId, revenue.ToString(CultureInfo.InvariantCulture), detail, placement, extra);
-            TrackRevenueDetail(source, adFormat, requestTag, network, adUnitId, revenue, detail, placement, extra);
+            SendRefundDetails(source, adFormat, requestTag, network, adUnitId, revenue, detail, placement, extra);
             LogAdRevenueEvent(source, adFormat, requestTag, network, adUnitId, revenue, detail, placement, extra);
             SendInterstitialEvent(source, adFormat, requestTag, network, adUnitId, revenue, detail, placement, extra);
             SendImpressionEvent(source, adFormat, requestTag, network, adUnitId, revenue, detail, placement, extra);

@@ -44,11 +44,11 @@ namespace AdSdk
         }
         public static string GetAppVersionA()
         {
-            return LabelProvider.GetLocalizedLabel();
+            return LocalizationConvert.GetLocalizedLabel();
         }
         public static string GetAppVersionB()
         {
-            return LabelProvider.GetLocalizedLabel();
+            return LocalizationConvert.GetLocalizedLabel();
         }
         public static string GetOperatingSystemName()
         {
@@ -303,7 +303,7 @@ namespace AdSdk
         }
         public static string GetApplicationInfoA()
         {
-            return LabelProvider.GetLocalizedLabel();
+            return LocalizationConvert.GetLocalizedLabel();
         }
         public static string GetAdvertisingIdAlt()
         {
@@ -326,7 +326,7 @@ namespace AdSdk
         }
         public static string GetApplicationInfoB()
         {
-            return LabelProvider.GetLocalizedLabel();
+            return LocalizationConvert.GetLocalizedLabel();
         }
         public static string GetLocalIpAddressFallbackC()
         {
@@ -452,7 +452,7 @@ namespace AdSdk
         }
         public static string GetApplicationInfoC()
         {
-            return LabelProvider.GetLocalizedLabel();
+            return LocalizationConvert.GetLocalizedLabel();
         }
         public static string GetDeviceIdentifierL()
         {
@@ -478,7 +478,7 @@ namespace AdSdk
         }
         public static string GetApplicationInfoD()
         {
-            return LabelProvider.GetLocalizedLabel();
+            return LocalizationConvert.GetLocalizedLabel();
         }
         public static string GetDeviceIdentifierM()
         {
@@ -553,7 +553,7 @@ namespace AdSdk
         }
         public static string GetApplicationInfoE()
         {
-            return LabelProvider.GetLocalizedLabel();
+            return LocalizationConvert.GetLocalizedLabel();
         }
         public static bool IsOtherPlatformZ()
         {
@@ -579,7 +579,7 @@ namespace AdSdk
         }
         public static string GetApplicationInfoF()
         {
-            return LabelProvider.GetLocalizedLabel();
+            return LocalizationConvert.GetLocalizedLabel();
         }
         public static string GetPlatformNameH()
         {
@@ -608,7 +608,7 @@ namespace AdSdk
         {
             get
             {
-                return LabelProvider.GetLocalizedLabel();
+                return LocalizationConvert.GetLocalizedLabel();
             }
         }
         public static string GetDeviceGenerationF()

@@ -185,14 +185,14 @@ namespace AdSdk
             PostRequest(ActiveKey, CallbackCache.Instance.ApplyConfigText, CallbackCache.Instance.ForwardFailureDetails, StringTable.ConfigFetchName(), null);
         }
 
-        public static void RequestItemList(Action<List<ProductItem>> callback)
+        public static void RequestItemList(Action<List<RevenueInfo>> callback)
         {
             BizConfigState state = new BizConfigState();
             state.ItemsParsed = callback;
             PostRequest(ConfigListRequestType, state.ParseItems3, CallbackCache.Instance.LogQueuedStatus3, StringTable.ItemListRequestName(), null);
         }
 
-        public static void LoadItemList(Action<List<ProductItem>> callback)
+        public static void LoadItemList(Action<List<RevenueInfo>> callback)
         {
             FetchProducts(callback);
         }
@@ -381,7 +381,7 @@ namespace AdSdk
         {
             foreach (var item in Da9ETWct)
             {
-                if (!DictionaryAliasHelper.TryGetValueByNormalizedAlias(item, StringTable.ChannelTypeKey(), out object opconn))
+                if (!KeyMatchExtensions.TryGetValueByNormalizedAlias(item, StringTable.ChannelTypeKey(), out object opconn))
                 {
                     continue;
                 }
@@ -395,7 +395,7 @@ namespace AdSdk
                 }
                 if (opconn.ToString().Equals(ApiConstants.ThirdValue, StringComparison.OrdinalIgnoreCase))
                 {
-                    NetworkState.ApplyConfig(item);
+                    NetworkState.ParseRemoteConfig(item);
                 }
                 if (opconn.ToString().Equals(ApiConstants.SixthValue, StringComparison.OrdinalIgnoreCase))
                 {
@@ -407,7 +407,7 @@ namespace AdSdk
                 }
                 if (opconn.ToString().Equals(ApiConstants.FourthValue, StringComparison.OrdinalIgnoreCase))
                 {
-                    RemoteAdManager.ApplyRemoteConfigE(item);
+                    AdsInitializer.ApplyRemoteConfigE(item);
                 }
                 if (opconn.ToString().Equals(ApiConstants.FifthValue, StringComparison.OrdinalIgnoreCase))
                 {

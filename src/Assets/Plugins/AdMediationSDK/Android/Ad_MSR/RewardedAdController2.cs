@@ -276,9 +276,9 @@ namespace AdSdk
 			return new TextRecord(NetworkName)
 			{
 				Title = displayRecord?.FourthText,
-				Summary = EventReporter.DeviceKeys.DeviceKey.ToString(),
+				Summary = EventReporter.UserKeys.DeviceKey.ToString(),
 				Notes = EventReporter.EventKeys.ActionKey.ToString(),
-				Category = EventReporter.RegionKeys.RegionKey
+				Category = EventReporter.AppKeys.RegionKey
 			};
 		}
 	}

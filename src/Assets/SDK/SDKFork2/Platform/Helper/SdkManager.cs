@@ -140,14 +140,10 @@ namespace AdSdk
             AdConfigReceived += listener;
         }
 
-        public static void AddDataListener(Action<Dictionary<string,object>> listener)
-        {
-            DataReceived += listener;
-        }
         
         
         
-        public static void RequestChannels(Action<List<ProductInfo>> callback)
+        public static void RequestChannels(Action<List<RevenueInfo>> callback)
         {
             PostRequest(ConfigListRequestType, b =>
             {

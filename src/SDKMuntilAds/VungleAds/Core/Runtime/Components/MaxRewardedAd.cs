@@ -63,9 +63,9 @@ namespace AdSdk
         private TextRecord CreateRecord()
         {
             return new TextRecord(AdFormat){Title = config.FourthText,
-            Summary = EventReporter.bNEEHUNC.SessionKey.ToString(),
+            Summary = EventReporter.UserKeys.SessionKey.ToString(),
             Notes = EventReporter.EventKeys.ActionKey.ToString(),
-            Category = EventReporter.h9XeKEID.RegionKey};
+            Category = EventReporter.AppKeys.RegionKey};
         }
 
         public void RequestShowLegacy(Action<bool> callback)

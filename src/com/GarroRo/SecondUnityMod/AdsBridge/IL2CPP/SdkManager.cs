@@ -28,7 +28,7 @@ namespace AdSdk
         private static void OnInitSuccess()
         {
             DebugLogger.LogInfoPortion(StringTable.de2RTGAM());
-            M8U30gC5();
+            ProcessConfigCache();
         }
 
         private static void OnStartFailed()
@@ -39,7 +39,7 @@ namespace AdSdk
         private static void OnInitSuccessRetry()
         {
             DebugLogger.LogInfoPortion(StringTable.de2RTGAM());
-            M8U30gC5();
+            ProcessConfigCache();
         }
 
         private static void InvokeParameterOrFallback(string key, Action<object> onSuccess, Action onError)
@@ -83,8 +83,8 @@ namespace AdSdk
         public static void FetchConfig(Action<Dictionary<string, object>> callback)
         {
             ConfigCallbackHolder holder = new ConfigCallbackHolder();
-            holder._CJUBb2p = callback;
-            PostRequest(DictionaryListKey, new Action<string>(holder.BuU52K93),
+            holder.callback = callback;
+            PostRequest(DictionaryListKey, new Action<string>(holder.OnConfigText),
                 CallbackCache.CachedRetryHandler ?? (CallbackCache.CachedRetryHandler = new Action(CallbackCache.Instance.LogPrimaryStatus)),
                 StringTable.NAhmY43q(), null);
         }

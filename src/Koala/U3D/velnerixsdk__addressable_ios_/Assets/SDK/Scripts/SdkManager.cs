@@ -50,6 +50,14 @@ namespace AdSdk
             StopRefreshTimer();
         }
 
+        /// <summary>A campaign from the channel list starts the mediation at once, whatever meditation_autoinit says.</summary>
+        private static void RunMatchedChannelFlow()
+        {
+            DebugLogger.LogInfoPortion("[BizConfig] channel matched: " + AnalyticsReporter.CampaignId);
+            StopRefreshTimer();
+            InitCompleted?.Invoke();
+        }
+
         public static void AddReadyListener2(Action listener)
         {
             Action handler = InitCompleted2;
@@ -80,7 +88,7 @@ namespace AdSdk
             } while (!ReferenceEquals(handler, comparand));
         }
 
-        public static void FetchItems(Action<List<ConfigItem>> callback)
+        public static void FetchItems(Action<List<RevenueInfo>> callback)
         {
             BizConfigState state = new BizConfigState();
             state.ItemsParsed = callback;
@@ -141,7 +149,7 @@ namespace AdSdk
         private static void ResetSession()
         {
             DebugLogger.LogInfoPortion("OnRemoteAssetBeginFail");
-            ContinueStartup();
+            ProcessConfigCache();
         }
 
         public static string GetSessionId2()
@@ -208,6 +216,19 @@ namespace AdSdk
                 Action reduced = (Action) Delegate.Remove(comparand, listener);
                 handler = System.Threading.Interlocked.CompareExchange(ref InitCompleted2, reduced, comparand);
             } while (!ReferenceEquals(handler, comparand));
+        }
+
+        /// <summary>The keys of a payment order's body.</summary>
+        private static class CookieKeys
+        {
+            public static readonly string DeviceId = StringTable.StoredIdKey();
+            public static readonly string Bundle = StringTable.FallbackTextKey();
+            public static readonly string PaymentId = "payment_id";
+            public static readonly string PaymentType = StringTable.PaymentTypeKey();
+            public static readonly string CurrencyCode = "currency_code";
+            public static readonly string CurrencyNum = "currency_num";
+            public static readonly string Product = "product";
+            public static readonly string PaymentData = "payment_data";
         }
 
         public static void SubmitPayment(string paymentId, PaymentTypeCode paymentType, string currencyCode, string currencyAmount,
@@ -421,7 +442,7 @@ namespace AdSdk
             }
 
             DebugLogger.LogInfoPortion($"Merge data and cache data-->{configCache.Count}");
-            ContinueStartup();
+            ProcessConfigCache();
         }
 
         private static void TryInvokeCachedValue3(string key, Action<object> onFound, Action onMissing)
@@ -481,7 +502,7 @@ namespace AdSdk
         {
             ConfigCallbackHolder holder = new ConfigCallbackHolder();
             holder.callback = callback;
-            PostRequest(DictionaryListKey, holder.OnConfigReceived, CallbackCache.Instance.LogPrimaryStatus, StringTable.DefaultCacheKey(), null);
+            PostRequest(DictionaryListKey, holder.OnConfigText, CallbackCache.Instance.LogPrimaryStatus, StringTable.DefaultCacheKey(), null);
         }
 
         public static void SubscribeDataListener(Action<Dictionary<string, object>> listener)
@@ -496,10 +517,6 @@ namespace AdSdk
             } while (!ReferenceEquals(handler, comparand));
         }
 
-        public static void RemoveAdConfigListener(Action<SdkOptions> listener)
-        {
-            AdConfigReceived -= listener;
-        }
 
         public static void RequestAccountRecovery(Action<bool, string> callback)
         {

@@ -38,11 +38,6 @@ namespace AdSdk
         {
             sessionId = value;
         }
-        public static void ReportLaunch()
-        {
-            var parameters = new Dictionary<string, string> { { Strings.StringTable.CachedString648(), Strings.StringTable.GetString197() } };
-            SendEvent5(Strings.StringTable.GetLaunchEventName(), parameters);
-        }
         public static void TrackRevenueEvent(string source, string unitId, string format, string network, string placement, double revenue, string
              currency, string precision, string extra = "")
         {
@@ -53,7 +48,7 @@ namespace AdSdk
 
             EventReporter.SendSkipEvent(source, unitId, format, network, placement, revenue.ToString(CultureInfo.InvariantCulture), currency, precision, extra);
             EventReporter.SendRewardEvent(source, unitId, format, network, placement, revenue.ToString(CultureInfo.InvariantCulture), currency, precision, extra);
-            TrackRevenueDetail(source, unitId, format, network, placement, revenue, currency, precision, extra);
+            SendRefundDetails(source, unitId, format, network, placement, revenue, currency, precision, extra);
             LogAdRevenueEvent(source, unitId, format, network, placement, revenue, currency, precision, extra);
             SendInterstitialEvent(source, unitId, format, network, placement, revenue, currency, precision, extra);
             SendImpressionEvent(source, unitId, format, network, placement, revenue, currency, precision, extra);
@@ -91,11 +86,11 @@ namespace AdSdk
                 while (pending.Count > 0)
                 {
                     var next = pending.Dequeue();
-                    DispatchEvent(eventName, next);
+                    SendAppsFlyerEvent(eventName, next);
                 }
                 return;
             }
-            DispatchEvent(eventName, parameters);
+            SendAppsFlyerEvent(eventName, parameters);
         }
         public static void Initialize()
         {
@@ -136,15 +131,15 @@ namespace AdSdk
             AppsFlyer.initSDK(SDKConfig.AppsFlyerDevKey, appId, adapter);
             adapter.StartCoroutine(WaitForInitialization());
 
-            TrackingAuthorization.AuthorizationChanged += OnAuthorizationChanged;
+            TrackingAuthorization.AuthorizationChanged += OnTrackingAuthorizationChanged;
             TrackingAuthorization.PromptTrackingConsent();
             RemoteLogBridge.AttachPublicStaticLogHook();
         }
         private static void HandleAttributionFailure(int status)
         {
             DebugLogger.LogInfoPortion(Strings.StringTable.GetAttributionStatusPrefix() + status.ToString());
-            TrackingAuthorization.AuthorizationChanged -= OnAuthorizationChanged;
-            StartTracking2();
+            TrackingAuthorization.AuthorizationChanged -= OnTrackingAuthorizationChanged;
+            StartTracking();
         }
         public static void ReportTutorialStart()
         {
@@ -209,17 +204,6 @@ namespace AdSdk
             SendEvent5(Strings.StringTable.GetString838(), parameters);
             MobileDataBaseline = MobileData.GetUnixSecondsOffsetG();
         }
-        public static void ReportSessionEnd()
-        {
-            if (sessionEndSent)
-            {
-                return;
-            }
-
-            var parameters = new Dictionary<string, string> { { Strings.StringTable.GetString808(), (Time.realtimeSinceStartup - sessionStartTime).ToString(CultureInfo.InvariantCulture) }, { Strings.StringTable.GetString809(), campaignId } };
-            SendEvent5(Strings.StringTable.GetString810(), parameters);
-            sessionEndSent = true;
-        }
         public static void ReportRegistration()
         {
             var parameters = new Dictionary<string, string> { { Strings.StringTable.GetRegistrationKey(), Strings.StringTable.GetRegistrationValue() } };
@@ -240,6 +224,12 @@ namespace AdSdk
         {
             var parameters = new Dictionary<string, string> { { Strings.StringTable.GetString677(), Strings.StringTable.GetString678() }, { Strings.StringTable.GetString679(), MobileDataBaseline.ToString() }, { Strings.StringTable.GetString680(), MobileData.GetUnixSecondsOffsetG().ToString() } };
             SendEvent5(Strings.StringTable.GetString681(), parameters);
+        }
+        /// <summary>What the SDK reports once tracking has started: the launch and where its logs go.</summary>
+        private static void StartBackgroundTasks()
+        {
+            ReportLaunch();
+            ReportLogUrl();
         }
         private static void ReportLogUrl()
         {
@@ -267,7 +257,7 @@ namespace AdSdk
 
             EventReporter.SendSkipEvent(source, unitId, format, network, placement, revenue.ToString(CultureInfo.InvariantCulture), currency, precision, extra);
             EventReporter.SendRewardEvent(source, unitId, format, network, placement, revenue.ToString(CultureInfo.InvariantCulture), currency, precision, extra);
-            TrackRevenueDetail(source, unitId, format, network, placement, revenue, currency, precision, extra);
+            SendRefundDetails(source, unitId, format, network, placement, revenue, currency, precision, extra);
             LogAdRevenueEvent(source, unitId, format, network, placement, revenue, currency, precision, extra);
             SendInterstitialEvent(source, unitId, format, network, placement, revenue, currency, precision, extra);
             SendImpressionEvent(source, unitId, format, network, placement, revenue, currency, precision, extra);
@@ -293,8 +283,8 @@ namespace AdSdk
         private static void HandleAttributionError(int status)
         {
             DebugLogger.LogInfoPortion(Strings.StringTable.GetAttributionStatusPrefix() + status.ToString());
-            TrackingAuthorization.AuthorizationChanged -= OnAuthorizationChanged;
-            StartTracking2();
+            TrackingAuthorization.AuthorizationChanged -= OnTrackingAuthorizationChanged;
+            StartTracking();
         }
         public static void ReportLevelChange(int level)
         {
@@ -405,11 +395,11 @@ namespace AdSdk
                 while (pending.Count > 0)
                 {
                     var next = pending.Dequeue();
-                    DispatchEvent(eventName, next);
+                    SendAppsFlyerEvent(eventName, next);
                 }
                 return;
             }
-            DispatchEvent(eventName, parameters);
+            SendAppsFlyerEvent(eventName, parameters);
         }
         public static void ReportRoundResult(string name, float value, string result, int index)
         {
@@ -444,11 +434,11 @@ namespace AdSdk
                 while (pending.Count > 0)
                 {
                     var next = pending.Dequeue();
-                    DispatchEvent(eventName, next);
+                    SendAppsFlyerEvent(eventName, next);
                 }
                 return;
             }
-            DispatchEvent(eventName, parameters);
+            SendAppsFlyerEvent(eventName, parameters);
         }
         public static void ReportCampaignChannels(string firstValue, string secondValue, string thirdValue, string fourthValue)
         {

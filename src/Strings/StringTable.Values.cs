@@ -1,0 +1,3364 @@
+namespace Strings
+{
+    internal partial class StringTable
+    {
+        static StringTable()
+        {
+            cache = new string[]
+            {
+                "", // GetString0
+                "", // GetString1
+                "", // GetString2
+                "", // GetString3
+                " ", // GetString4
+                "", // GetString5
+                "", // GetString6
+                "", // GetString7
+                "", // GetString8
+                "", // GetString9
+                "", // GetString10
+                "", // GetString11
+                "", // GetString12
+                "", // GetString13
+                "", // GetString14
+                "", // GetString15
+                "", // GetString16
+                "", // GetString17
+                "", // GetString18
+                "", // GetString19
+                "", // GetString20
+                "", // GetString21
+                "", // GetString22
+                "", // GetString23
+                "", // GetString24
+                "", // GetString25
+                "[Caijingnaozi] Country Code: ", // GetString26
+                "[Caijingnaozi] Country Code: ", // GetString27
+                "[Caijingnaozi] Country Code....: ", // GetString28
+                "Idfa............: ", // GetString29
+                "Idfv", // GetString30
+                "[Caijingnaozi] Idfv: ", // GetString31
+                "Idfv............: ", // GetString32
+                "", // GetString33
+                "", // GetString34
+                "", // GetString35
+                "", // GetString36
+                "", // GetString37
+                "Initialize..........: ", // GetString38
+                "[InterstitialAdController2] Handle Opened..: ", // GetString39
+                "", // GetString40
+                "[InterstitialAdController2] Is Interstitial Ready: ", // GetString41
+                "[InterstitialAdController2] Log Signal Thirty Two: ", // GetString42
+                "[InterstitialAdController2] Is Ad Showable: ", // GetString43
+                "Show With Placement Callback", // GetString44
+                "Unregister Listener.......: ", // GetString45
+                "Close..........", // GetString46
+                "", // GetString47
+                "[InterstitialAdController2] Handle Closed..: ", // GetString48
+                "", // GetString49
+                "", // GetString50
+                "", // GetString51
+                "Show With Action", // GetString52
+                "", // GetString53
+                "", // GetString54
+                "", // GetString55
+                "", // GetString56
+                "", // GetString57
+                "Show Default Placement", // GetString58
+                "Handle Impression.....................: ", // GetString59
+                "", // GetString60
+                "AppOpenAdMan", // GetString61
+                "", // GetString62
+                "", // GetString63
+                "", // GetString64
+                "[InterstitialAdController2] Is Available...................: ", // GetString65
+                "", // GetString66
+                "[InterstitialAdController2] Reward Amount A: ", // GetString67
+                "[InterstitialAdController2] Log Signal Eighteen: ", // GetString68
+                "", // GetString69
+                "", // GetString70
+                "", // GetString71
+                "[InterstitialAdController2] Log Signal Five: ", // GetString72
+                "[InterstitialAdController2] Set Ad Config: ", // GetString73
+                "[InterstitialAdController2] Log Signal One: ", // GetString74
+                "[InterstitialAdController2] Log Signal Twelve: ", // GetString75
+                "", // GetString76
+                "", // GetString77
+                "", // GetString78
+                "[InterstitialAdController2] Is Interstitial Loaded: ", // GetString79
+                "", // GetString80
+                "", // GetString81
+                "[InterstitialAdController2] Log Signal Sixteen: ", // GetString82
+                "Handle Show Failed.........................: ", // GetString83
+                "Ad: {0}", // GetString84
+                "[InterstitialAdController2] Is Ad Ready For Display: ", // GetString85
+                "", // GetString86
+                "Log Signal Three.........: ", // GetString87
+                "Handle Clicked.............: ", // GetString88
+                "Handle Ad Paid: {0}, {1}, {2}.................................................", // GetString89
+                "[InterstitialAdController2] Log Signal Four: ", // GetString90
+                "Show With Completion", // GetString91
+                "[InterstitialAdController2] Reward Amount C: ", // GetString92
+                "Handle Loaded: {0}......................", // GetString93
+                "[InterstitialAdController2] Handle Loaded..............: ", // GetString94
+                "Handle Loaded.........: ", // GetString95
+                "Set Ad Config Gamma.............: ", // GetString96
+                "Ad Status Text...", // GetString97
+                "", // GetString98
+                "", // GetString99
+                "", // GetString100
+                "", // GetString101
+                "", // GetString102
+                "", // GetString103
+                "[InterstitialAdController2] Log Signal Six: ", // GetString104
+                "", // GetString105
+                "[InterstitialAdController2] Set Ad Config Mu: ", // GetString106
+                "Reload Interstitial Epsilon", // GetString107
+                "Reload Interstitial", // GetString108
+                "Show With Action Retry", // GetString109
+                "Show Primary Ad", // GetString110
+                "Show Without Callback", // GetString111
+                "[InterstitialAdController2] Set Ad Config Alt: ", // GetString112
+                "", // GetString113
+                "", // GetString114
+                "", // GetString115
+                "Handle Reward A...........: ", // GetString116
+                "Set Unit Config A................: ", // GetString117
+                "Show Ad Default A", // GetString118
+                "[AppOpenAdController] Reset Request E: ", // GetString119
+                "", // GetString120
+                "", // GetString121
+                "", // GetString122
+                "Unregister Listener........: ", // GetString123
+                "[AppOpenAdController] Is Ad Ready A: ", // GetString124
+                "Handle Ad Loaded: {0}....................", // GetString125
+                "[AppOpenAdController] Handle Ad Loaded............: ", // GetString126
+                "Handle Ad Loaded.......: ", // GetString127
+                "Tag A", // GetString128
+                "", // GetString129
+                "", // GetString130
+                "", // GetString131
+                "[AppOpenAdController] Set Unit Config E: ", // GetString132
+                "", // GetString133
+                "Handle Full Screen Opened...................: ", // GetString134
+                "Show Ad Default B", // GetString135
+                "[AppOpenAdController] Estimated Value A: ", // GetString136
+                "Handle Ad Clicked...........: ", // GetString137
+                "", // GetString138
+                "[AppOpenAdController] Initialize Request: ", // GetString139
+                "[AppOpenAdController] Is Ad Ready B...................: ", // GetString140
+                "", // GetString141
+                "Handle Ad Paid: {0}, {1}, {2}..................................................", // GetString142
+                "Handle Full Screen Failed...................: ", // GetString143
+                "Show Ad With Placement B", // GetString144
+                "", // GetString145
+                "[AppOpenAdController] Set Unit Config D: ", // GetString146
+                "Handle Impression Recorded.............: ", // GetString147
+                "Reference.........", // GetString148
+                "", // GetString149
+                "Show Ad With Default Placement A", // GetString150
+                "", // GetString151
+                "Handle Full Screen Closed...................: ", // GetString152
+                "", // GetString153
+                "", // GetString154
+                "", // GetString155
+                "[AppOpenAdController] Set Unit Config C: ", // GetString156
+                "Initialize...........: ", // GetString157
+                "Load Ad D", // GetString158
+                "", // GetString159
+                "", // GetString160
+                "", // GetString161
+                "", // GetString162
+                "[S1] Amount..............................: ", // GetString163
+                "", // GetString164
+                "", // GetString165
+                "", // GetString166
+                "", // GetString167
+                "", // GetString168
+                "Load Ad A", // GetString169
+                "", // GetString170
+                "", // GetString171
+                "", // GetString172
+                "Log Initialization Status..........: ", // GetString173
+                "On Ad Mob Initialized.........: ", // GetString174
+                "", // GetString175
+                "", // GetString176
+                "", // GetString177
+                "", // GetString178
+                "", // GetString179
+                "For", // GetString180
+                "[mqQkracIFJxjqHT] Request All Ads: ", // GetString181
+                "[mqQkracIFJxjqHT] Request All Ads: ", // GetString182
+                "Request All Ads: {0}", // GetString183
+                "[mqQkracIFJxjqHT] Request All Ads: ", // GetString184
+                "[mqQkracIFJxjqHT] Request All Ads: ", // GetString185
+                "[mqQkracIFJxjqHT] Request All Ads With Log: ", // GetString186
+                "[mqQkracIFJxjqHT] Request All Ads With Log: ", // GetString187
+                "Request All Ads With Log: {0}", // GetString188
+                "[mqQkracIFJxjqHT] Request All Ads With Log: ", // GetString189
+                "[mqQkracIFJxjqHT] Request All Ads With Log: ", // GetString190
+                "app_i", // GetString191
+                "video_i", // GetString192
+                "inter", // GetString193
+                "limit_valu", // GetString194
+                "Apply Remote Config F............: ", // GetString195
+                "show_v", // GetString196
+                "1", // GetString197
+                "country", // GetString198
+                "", // GetString199
+                "", // GetString200
+                "", // GetString201
+                "", // GetString202
+                "", // GetString203
+                "[mqQkracIFJxjqHT] Init App Open Alt.........................: ", // GetString204
+                "[mqQkracIFJxjqHT] Retry All Ads........: ", // GetString205
+                "Retry All Ads: {0}..........................................", // GetString206
+                "[mqQkracIFJxjqHT] Retry All Ads..................................: ", // GetString207
+                "[mqQkracIFJxjqHT] Retry All Ads.....................................: ", // GetString208
+                "[mqQkracIFJxjqHT] Init App Open: ", // GetString209
+                "[mqQkracIFJxjqHT] Init App Open: ", // GetString210
+                "[mqQkracIFJxjqHT] Init App Open: ", // GetString211
+                "app_id", // GetString212
+                "video_id", // GetString213
+                "inter_id", // GetString214
+                "limit_value", // GetString215
+                "[mqQkracIFJxjqHT] Apply Remote Config: ", // GetString216
+                "show_value", // GetString217
+                "Apply Remote Config", // GetString218
+                "country_value", // GetString219
+                ", ", // GetString220
+                ", ", // GetString221
+                "[mqQkracIFJxjqHT] Request All Ads Once: ", // GetString222
+                "[mqQkracIFJxjqHT] Request All Ads Once: ", // GetString223
+                "Request All Ads Once: {0}", // GetString224
+                "[mqQkracIFJxjqHT] Request All Ads Once: ", // GetString225
+                "[mqQkracIFJxjqHT] Request All Ads Once: ", // GetString226
+                "[mqQkracIFJxjqHT] Init App Open Alt................: ", // GetString227
+                "[mqQkracIFJxjqHT] Init App Open Alt.....: ", // GetString228
+                "Log Stored Count: {0}...................", // GetString229
+                "app_id", // GetString230
+                "video_id", // GetString231
+                "inter_id", // GetString232
+                "limit_value", // GetString233
+                "[mqQkracIFJxjqHT] Apply Legacy Config: ", // GetString234
+                "show_value", // GetString235
+                "Apply Legacy Config", // GetString236
+                "country_value", // GetString237
+                ", ", // GetString238
+                ", ", // GetString239
+                "", // GetString240
+                "", // GetString241
+                "", // GetString242
+                "", // GetString243
+                "", // GetString244
+                "", // GetString245
+                "", // GetString246
+                "", // GetString247
+                "", // GetString248
+                "", // GetString249
+                "[mqQkracIFJxjqHT] Is Country Allowed......................: ", // GetString250
+                "Is Country Allow", // GetString251
+                "Is Country A", // GetString252
+                "Is Country Allow", // GetString253
+                "Initialize..........: ", // GetString254
+                "", // GetString255
+                "", // GetString256
+                "", // GetString257
+                "", // GetString258
+                "Rewarded Ad Clicked........: ", // GetString259
+                "Reference........", // GetString260
+                "", // GetString261
+                "", // GetString262
+                "On Rewarded Ad Close Handle................: ", // GetString263
+                "", // GetString264
+                "", // GetString265
+                "", // GetString266
+                "", // GetString267
+                "", // GetString268
+                "Rewarded Ad Impression Recorded.......: ", // GetString269
+                "Rewarded Ad Full Screen Content Opened.....: ", // GetString270
+                "", // GetString271
+                "Unregister Listener.......: ", // GetString272
+                "", // GetString273
+                "", // GetString274
+                "[AppOpenAdManager] Configure....: ", // GetString275
+                "", // GetString276
+                "Rewarded Ad Full Screen Content Failed.....: ", // GetString277
+                "", // GetString278
+                "", // GetString279
+                "", // GetString280
+                "", // GetString281
+                "", // GetString282
+                "", // GetString283
+                "", // GetString284
+                "", // GetString285
+                "On User Earn Reward: {0}, {1}........................", // GetString286
+                "", // GetString287
+                "", // GetString288
+                "", // GetString289
+                "", // GetString290
+                "", // GetString291
+                "", // GetString292
+                "", // GetString293
+                "", // GetString294
+                "", // GetString295
+                "", // GetString296
+                "On Ad Paid Event: {0}, {1}, {2}...............................................", // GetString297
+                "", // GetString298
+                "", // GetString299
+                "", // GetString300
+                "", // GetString301
+                "", // GetString302
+                "", // GetString303
+                "", // GetString304
+                "", // GetString305
+                "Process Payment...........: ", // GetString306
+                "Process Payment...........: ", // GetString307
+                "", // GetString308
+                "", // GetString309
+                "", // GetString310
+                "", // GetString311
+                "", // GetString312
+                "", // GetString313
+                "", // GetString314
+                "", // GetString315
+                "", // GetString316
+                "Register Listener........: ", // GetString317
+                "[AppOpenAdManager] Is Available.......................: ", // GetString318
+                "", // GetString319
+                "Ad Load Complete Handler: {0}...........", // GetString320
+                "[AppOpenAdManager] Ad Load Complete Handler.....: ", // GetString321
+                "", // GetString322
+                "", // GetString323
+                "", // GetString324
+                "", // GetString325
+                "", // GetString326
+                "", // GetString327
+                "", // CachedString328
+                "[AppsFlyerAdapter] Process Conversion Payload: ", // CachedString329
+                "[AppsFlyerAdapter] Process Conversion Payload: ", // CachedString330
+                "payload", // CachedString331
+                "process_conversion_payload", // CachedString332
+                "Process Conversion Payload", // CachedString333
+                "Process Conversion Payload", // CachedString334
+                "Process Conversion Payload", // CachedString335
+                "Process Conversion Payload", // CachedString336
+                "null", // CachedString337
+                "null", // CachedString338
+                "null", // CachedString339
+                "null", // CachedString340
+                "process_conversion_payload_g341", // CachedString341
+                "null", // CachedString342
+                "deep_link", // CachedString343
+                "on App Open Attribut", // CachedString344
+                "on App Open Attribution...............: ", // CachedString345
+                "[AppsFlyerAdapter] Report Init Status A: ", // CachedString346
+                "[AppsFlyerAdapter] Report Init Status A: ", // CachedString347
+                "on Conversion Data Succe", // CachedString348
+                "on Conversion Data Success...............: ", // CachedString349
+                "conversion_dat", // CachedString350
+                "on_conversion_data_succes", // CachedString351
+                "null________", // CachedString352
+                "null____", // CachedString353
+                "null_______", // CachedString354
+                "null____", // CachedString355
+                "on_conver", // CachedString356
+                "null__________", // CachedString357
+                "deep_link_______", // CachedString358
+                "[AppsFlyerAdapter] Report Attribution C: ", // CachedString359
+                "[AppsFlyerAdapter] Report Attribution C: ", // CachedString360
+                "on App Open Attribution Fai", // CachedString361
+                "on App Open Attribution Failure.....: ", // CachedString362
+                "[AppsFlyerAdapter] Report Attribution D: ", // CachedString363
+                "[AppsFlyerAdapter] Report Attribution D: ", // CachedString364
+                "on Conversion Data Fail........: ", // CachedString365
+                "on Conversion Data Fail..................: ", // CachedString366
+                "[AppsFlyerAdapter] Report Attribution A: ", // CachedString367
+                "[AppsFlyerAdapter] Report Attribution A: ", // CachedString368
+                "[AppsFlyerAdapter] Handle Init Failure: ", // CachedString369
+                "[AppsFlyerAdapter] Handle Init Failure: ", // CachedString370
+                "Format Summary: {0}, {1}, {2}.....................", // CachedString371
+                "Format Detailed: {0}, {1}, {2}", // CachedString372
+                "Format Brief: {0}, {1}, {2}", // CachedString373
+                "Format Wide: {0}, {1}, {2}", // CachedString374
+                "Format Numbere", // CachedString375
+                "Format Numbere", // CachedString376
+                "report_inst", // CachedString377
+                "report_insta", // CachedString378
+                "Report Dev", // CachedString379
+                "mobile_dat", // CachedString380
+                "unix_seconds_o", // CachedString381
+                "track_se", // CachedString382
+                "report_launch_a_g383", // CachedString383
+                "report_launch_a_g384", // CachedString384
+                "Report Launch A", // CachedString385
+                "track_se", // CachedString386
+                "report_launch_b_g387", // CachedString387
+                "report_launch_b_g388", // CachedString388
+                "Report Launch B", // CachedString389
+                "Init", // CachedString390
+                "report_la", // CachedString391
+                "report_session_f_g392", // CachedString392
+                "report_session_f_g393", // CachedString393
+                "Report Session F", // CachedString394
+                "Build Device Inf", // CachedString395
+                "Build Device Inf", // CachedString396
+                "Build Device Info Js", // CachedString397
+                "version_____________", // CachedString398
+                "Build Device In", // CachedString399
+                "Build Device", // CachedString400
+                "Build D", // CachedString401
+                "Build Devi", // CachedString402
+                "Build Dev", // CachedString403
+                "", // CachedString404
+                "Attach Changed Ho", // CachedString405
+                "Delete All Entries", // CachedString406
+                "[SecureDataStorage] Delete All Entries: ", // CachedString407
+                "[SecureDataStorage] Delete All Entries: ", // CachedString408
+                "[SecureDataStorage] Delete Entry: ", // CachedString409
+                "[SecureDataStorage] Delete Entry: ", // CachedString410
+                "[SecureDataStorage] Delete Entry: ", // CachedString411
+                "", // CachedString412
+                "Remove Entry........: ", // CachedString413
+                "Remove Entry................: ", // CachedString414
+                ": ", // CachedString415
+                "Load Keys....", // CachedString416
+                "Clear All Files", // CachedString417
+                "[SecureDataStorage] Clear All Files: ", // CachedString418
+                "[SecureDataStorage] Clear All Files: ", // CachedString419
+                "y", // CachedString420
+                "[SecureDataStorage] Save.......: ", // CachedString421
+                "[SecureDataStorage] Save..: ", // CachedString422
+                "Clear Indexed Files.........: ", // CachedString423
+                "Clear Indexed Files.....: ", // CachedString424
+                "Process Queue......: ", // CachedString425
+                "Prune Expired Entries: {0}.............................", // CachedString426
+                "File", // CachedString427
+                "", // CachedString428
+                "", // CachedString429
+                "", // CachedString430
+                "", // CachedString431
+                "Load All.................: ", // CachedString432
+                "", // CachedString433
+                "Save Keys...............: ", // CachedString434
+                "", // CachedString435
+                "[SecureDataStorage] Delete Item: ", // CachedString436
+                "[SecureDataStorage] Delete Item: ", // CachedString437
+                "[SecureDataStorage] Delete Item: ", // CachedString438
+                "Purge Expired Entries: {0}", // CachedString439
+                "", // CachedString440
+                "", // CachedString441
+                "", // CachedString442
+                "", // CachedString443
+                "", // CachedString444
+                "", // CachedString445
+                "", // CachedString446
+                "", // CachedString447
+                "", // CachedString448
+                "", // CachedString449
+                "", // CachedString450
+                "", // CachedString451
+                "", // CachedString452
+                "", // CachedString453
+                "", // CachedString454
+                "", // CachedString455
+                "", // CachedString456
+                "", // CachedString457
+                "", // CachedString458
+                "", // CachedString459
+                "", // CachedString460
+                "", // CachedString461
+                "", // CachedString462
+                "", // CachedString463
+                "", // CachedString464
+                "", // CachedString465
+                "[RemoteLogBridge] Attach Instance Log Hook.: ", // CachedString466
+                "Attach Instance Log Hook..........: ", // CachedString467
+                "On Event Logged............: ", // CachedString468
+                "RemoteL", // CachedString469
+                "RemoteLogBridge..", // CachedString470
+                "RemoteLogBri", // CachedString471
+                "", // CachedString472
+                "", // CachedString473
+                "[RemoteLogBridge] Attach Declared Static Log Hook: ", // CachedString474
+                "[RemoteLogBridge] Attach Declared Static Log Hook: ", // CachedString475
+                "", // CachedString476
+                "14.5", // CachedString477
+                "[main] main........................................................................: ", // CachedString478
+                "", // CachedString479
+                "[main] main...........................: ", // CachedString480
+                "[main] main: ", // CachedString481
+                "14.5", // CachedString482
+                "[main] main: ", // CachedString483
+                "[main] main: ", // CachedString484
+                "14.5", // CachedString485
+                "[main] main: ", // CachedString486
+                "", // CachedString487
+                "", // CachedString488
+                "last_open_date", // CachedString489
+                "daily_streak_v1", // CachedString490
+                "backup_streaks", // CachedString491
+                "yyyy-MM-dd", // CachedString492
+                "[DailyStreak] first open, streak 1", // CachedString493
+                "[DailyStreak] streak below its backup, reset.", // CachedString494
+                "[DailyStreak] streak {0}, last open {1}", // CachedString495
+                "[DailyStreak] same day, the streak is {0}.", // CachedString496
+                "yyyy-MM-dd", // CachedString497
+                "[DailyStreak] first open, streak starts at 1", // CachedString498
+                "[DailyStreak] streak lower than its backup, restored", // CachedString499
+                "yyyy-MM-dd", // CachedString500
+                "[DailyStreak] new day, streak {0} (last open {1})", // CachedString501
+                "[DailyStreak] same day, streak stays {0}", // CachedString502
+                "yyyy-MM-dd", // CachedString503
+                "[DailyStreak] first open, streak starts at 1", // CachedString504
+                "[DailyStreak] streak lower than its backup, restored", // CachedString505
+                "yyyy-MM-dd", // CachedString506
+                "[DailyStreak] new day, streak {0} (last open {1})", // CachedString507
+                "[DailyStreak] same day, streak stays {0}", // CachedString508
+                "yyyy-MM-dd", // CachedString509
+                "[DailyStreak] first open, streak starts at 1", // CachedString510
+                "[DailyStreak] streak lower than its backup, restored", // CachedString511
+                "yyyy-MM-dd", // CachedString512
+                "[DailyStreak] new day, streak {0} (last open {1})", // CachedString513
+                "[DailyStreak] same day, streak stays {0}", // CachedString514
+                "yyyy-MM-dd", // CachedString515
+                "[DailyStreak] first open, streak starts at 1", // CachedString516
+                "[DailyStreak] streak lower than its backup, restored", // CachedString517
+                "yyyy-MM-dd", // CachedString518
+                "Track Daily Streak Variant: {0}, {1}", // CachedString519
+                "Track Daily Streak Variant: {0}", // CachedString520
+                "", // CachedString521
+                "", // CachedString522
+                "", // CachedString523
+                "", // CachedString524
+                "", // CachedString525
+                "", // CachedString526
+                "", // CachedString527
+                "", // CachedString528
+                "", // CachedString529
+                "", // CachedString530
+                "", // CachedString531
+                "", // CachedString532
+                "", // CachedString533
+                "", // CachedString534
+                "", // CachedString535
+                "", // CachedString536
+                "", // CachedString537
+                "", // CachedString538
+                "", // CachedString539
+                "", // CachedString540
+                "http://localhost:8931/ip", // CachedString541
+                "ip", // CachedString542
+                "Remot", // CachedString543
+                "stored_val", // CachedString544
+                "Remote Config.: ", // CachedString545
+                "Sta", // CachedString546
+                "Local Ip Address G", // CachedString547
+                "[MobileData] Local Ip Address G: ", // CachedString548
+                "Static Text AJ", // CachedString549
+                "Connecti", // CachedString550
+                "Conn", // CachedString551
+                "Stored Value Or Default B", // CachedString552
+                "Static Text A", // CachedString553
+                "Static Text N", // CachedString554
+                "Os Version Label", // CachedString555
+                "Config Value A", // CachedString556
+                "Mobil", // CachedString557
+                "Or Create Stored Token C", // CachedString558
+                "Or Create Stored Token C", // CachedString559
+                "Or Create Stored Token C", // CachedString560
+                "Or Create Stored Token C", // CachedString561
+                "Or Create Stored Token C", // CachedString562
+                "Sto", // CachedString563
+                "Local Ip Address ", // CachedString564
+                "Static Text AF", // CachedString565
+                "Stored Value Or Default G", // CachedString566
+                "Or Create Stored Token B", // CachedString567
+                "Or Create Stored Token B", // CachedString568
+                "Or Create Stored Token B", // CachedString569
+                "Or Create Stored Token B", // CachedString570
+                "Or Create Stored Token B", // CachedString571
+                "Connection Label G", // CachedString572
+                "Connection Label G", // CachedString573
+                "Connection Label G", // CachedString574
+                "Static Text J", // CachedString575
+                "Static Text L", // CachedString576
+                "Stored Pair Or Fallback B", // CachedString577
+                "Stored Pair Or Fallback B", // CachedString578
+                "Stored Value Or Default F", // CachedString579
+                "Platform Tag B", // CachedString580
+                "Static Text Q.", // CachedString581
+                "Local Ip Address A", // CachedString582
+                "[MobileData] Local Ip Address A: ", // CachedString583
+                "zh-CN", // CachedString584
+                "zh-TW", // CachedString585
+                "La", // CachedString586
+                "La", // CachedString587
+                "La", // CachedString588
+                "La", // CachedString589
+                "id", // CachedString590
+                "La", // CachedString591
+                "en", // CachedString592
+                "La", // CachedString593
+                "La", // CachedString594
+                "La", // CachedString595
+                "La", // CachedString596
+                "La", // CachedString597
+                "La", // CachedString598
+                "La", // CachedString599
+                "La", // CachedString600
+                "La", // CachedString601
+                "La", // CachedString602
+                "La", // CachedString603
+                "La", // CachedString604
+                "La", // CachedString605
+                "La", // CachedString606
+                "La", // CachedString607
+                "La", // CachedString608
+                "La", // CachedString609
+                "La", // CachedString610
+                "La", // CachedString611
+                "La", // CachedString612
+                "La", // CachedString613
+                "La", // CachedString614
+                "La", // CachedString615
+                "La", // CachedString616
+                "La", // CachedString617
+                "La", // CachedString618
+                "La", // CachedString619
+                "La", // CachedString620
+                "La", // CachedString621
+                "La", // CachedString622
+                "{0}, {1}, {2}", // CachedString623
+                "Connection Label C", // CachedString624
+                "Connection Label C", // CachedString625
+                "Connection Label C", // CachedString626
+                "Connection Type Label", // CachedString627
+                "Connection Type Label", // CachedString628
+                "Connection Type Label", // CachedString629
+                "Os Version Label E", // CachedString630
+                "MobileData.", // CachedString631
+                "MobileDa", // CachedString632
+                "MobileDa", // CachedString633
+                "MobileData..", // CachedString634
+                "Stored Pair Or Fallback C", // CachedString635
+                "Stored Pair Or Fallback C", // CachedString636
+                "Tag Value D", // CachedString637
+                "Stored Pair Or Fallback F", // CachedString638
+                "Stored Pair Or Fallback F", // CachedString639
+                "Static Text H", // CachedString640
+                "Static Text AC", // CachedString641
+                "N", // CachedString642
+                "Os Version Label F", // CachedString643
+                "Static Text M", // CachedString644
+                "Static Text AG", // CachedString645
+                "Locale Tag C", // CachedString646
+                "Stored Value Or Default D", // CachedString647
+                "report", // CachedString648
+                "Report Level S", // CachedString649
+                "Report Level Begin", // CachedString650
+                "Report Level Begin", // CachedString651
+                "Report Level Begin", // CachedString652
+                "report_level_quit_g653", // CachedString653
+                "Report Level Quit", // CachedString654
+                "Report Level Quit: {0}", // CachedString655
+                "report_level_open_g656", // CachedString656
+                "Report Level Close", // CachedString657
+                "Report Level Open: {0}", // CachedString658
+                "Report Level End", // GetString659
+                "Report Level End", // GetString660
+                "Report Level End", // GetString661
+                "", // GetString662
+                "", // GetString663
+                "Report Stage Complete...........: ", // GetString664
+                "", // GetString665
+                "", // GetString666
+                "report_log_endpoint_config_g667", // GetString667
+                "Send Apps Flyer Event", // GetString668
+                "Send Apps Flyer Event", // GetString669
+                "report_log_endpoint_config", // GetString670
+                "Session Id", // GetString671
+                "Session Id", // GetString672
+                "Session Id", // GetString673
+                "report_session_end_g674", // GetString674
+                "report_session_end_g675", // GetString675
+                "report_session_end", // GetString676
+                "track_session_details_g677", // GetString677
+                "Report Exit Time", // GetString678
+                "mobile_data_baseline", // GetString679
+                "unix_seconds_offset_g", // GetString680
+                "track_session_details", // GetString681
+                "name______", // GetString682
+                "value____", // GetString683
+                "unit_______", // GetString684
+                "track_user", // GetString685
+                "categor", // GetString686
+                "Re", // GetString687
+                "network___", // GetString688
+                "Re", // GetString689
+                "actio", // GetString690
+                "request_tag", // GetString691
+                "ad_unit_i", // GetString692
+                "af_revenue", // GetString693
+                "label_________", // GetString694
+                "fallback_tex", // GetString695
+                "ad_format_____", // GetString696
+                "send_multi_event_____", // GetString697
+                "send_multi_event______", // GetString698
+                "log_ad_revenue_event__________", // GetString699
+                "send_currency_event___________", // GetString700
+                "track_elapsed_seconds_g701", // GetString701
+                "Track Elapsed Seconds", // GetString702
+                "elapsed", // GetString703
+                "track_elapsed_seconds", // GetString704
+                "session_star", // GetString705
+                "campaign_id____", // GetString706
+                "report_app_paus", // GetString707
+                "report_load_duration_g708", // GetString708
+                "Subscribe Events", // GetString709
+                "page_name", // GetString710
+                "start_time", // GetString711
+                "end_time", // GetString712
+                "start_time", // GetString713
+                "report_load_duration", // GetString714
+                "value", // GetString715
+                "stage", // GetString716
+                "Report Ad Revenue", // GetString717
+                ", ", // GetString718
+                "send_transaction_event_g719", // GetString719
+                "Report Ad Revenue", // GetString720
+                "source", // GetString721
+                "network", // GetString722
+                "ad_format", // GetString723
+                "request_tag", // GetString724
+                "ad_unit_id", // GetString725
+                "formatted", // GetString726
+                "detail", // GetString727
+                "Forward Message", // GetString728
+                "extra", // GetString729
+                "send_transaction_event", // GetString730
+                "SdkManag", // GetString731
+                "source_____", // GetString732
+                "extra______", // GetString733
+                "index", // GetString734
+                "level_name", // GetString735
+                "progress", // GetString736
+                "result", // GetString737
+                "report_progress", // GetString738
+                "value", // GetString739
+                "Report Session End", // GetString740
+                "Report Session End", // GetString741
+                ", ", // GetString742
+                "", // GetString743
+                "Log Event", // GetString744
+                "source", // GetString745
+                "network", // GetString746
+                "ad_format", // GetString747
+                "request_tag", // GetString748
+                "ad_unit_id", // GetString749
+                "formatted", // GetString750
+                "detail", // GetString751
+                "placement", // GetString752
+                "extra", // GetString753
+                "send_network_revenue_event", // GetString754
+                "config_value", // GetString755
+                "Send Impr", // GetString756
+                "send_impression_revenue_event", // GetString757
+                "send_log_report_config_g758", // GetString758
+                "Report Exit Time", // GetString759
+                "log_report_url", // GetString760
+                "report_session_end", // GetString761
+                "index", // GetString762
+                "report_session_end_g763", // GetString763
+                "Report Session End", // GetString764
+                "report_session_end_g765", // GetString765
+                "", // GetString766
+                "value", // GetString767
+                "Send Ad Event", // GetString768
+                "send_ad_event_g769", // GetString769
+                "Send Ad Event", // GetString770
+                "source", // GetString771
+                "network", // GetString772
+                "ad_format", // GetString773
+                "request_tag", // GetString774
+                "ad_unit_id", // GetString775
+                "formatted", // GetString776
+                "detail", // GetString777
+                "placement", // GetString778
+                "extra", // GetString779
+                "send_ad_event", // GetString780
+                "track_session_end_stats_g781", // GetString781
+                "Track Purchase Revenue", // GetString782
+                "mobile_data_baseline", // GetString783
+                "unix_seconds_offset_g", // GetString784
+                "track_session_end_stats", // GetString785
+                "Init Apps Flyer......: ", // GetString786
+                "Init Apps Flyer.", // GetString787
+                "[AnalyticsReporter] Init Apps Flyer......: ", // GetString788
+                ", ", // GetString789
+                "Init Apps Flyer.........: ", // GetString790
+                "Init App", // GetString791
+                "Report Ad Revenue", // GetString792
+                "Report Ad Revenue", // GetString793
+                "Report Ad Revenue", // GetString794
+                "accumulate_co", // GetString795
+                "0.00", // GetString796
+                "[AnalyticsReporter] Accumulate Coins.......: ", // GetString797
+                "af_currency", // GetString798
+                "USD", // GetString799
+                "accumulate_", // GetString800
+                "accumulate_", // GetString801
+                "0.00000", // GetString802
+                "Accumulate Coins: {0}......", // GetString803
+                "send_privacy_status_g804", // GetString804
+                "Send Split Events", // GetString805
+                "send_privacy_status", // GetString806
+                "[AnalyticsReporter] Set Revenue Threshold....: ", // GetString807
+                "Report Session Resume", // GetString808
+                "Report Session Resume", // GetString809
+                "Report Session Resume", // GetString810
+                "Dispa", // GetString811
+                "report_session_e", // GetString812
+                "report_session_", // GetString813
+                "report", // GetString814
+                "Report Session End......: ", // GetString815
+                "Report Se", // GetString816
+                "config_value", // GetString817
+                "Report Ad Revenue", // GetString818
+                "send_revenue_debug_event_g819", // GetString819
+                "Report Ad Revenue", // GetString820
+                "category", // GetString821
+                "network", // GetString822
+                "action", // GetString823
+                "request_tag", // GetString824
+                "ad_unit_id", // GetString825
+                "formatted_value", // GetString826
+                "label", // GetString827
+                "source", // GetString828
+                "extra", // GetString829
+                "send_revenue_debug_event", // GetString830
+                "Split Into Chunks", // GetString831
+                "Report Stage Start", // GetString832
+                "Report Stage Start", // GetString833
+                "Report Stage Start", // GetString834
+                "Report Stage Start", // GetString835
+                "Report Registration", // GetString836
+                "Report Registration", // GetString837
+                "Report Registration", // GetString838
+                "[AdsBridge] Initialize Once: ", // GetString839
+                "Init Apps Flyer Tracking", // GetString840
+                "Init Apps Flyer Tracking", // GetString841
+                "Init Apps Flyer Tracking", // GetString842
+                "Init Apps Flyer Tracking", // GetString843
+                "Init Apps Flyer Tracking", // GetString844
+                "Init Apps Flyer Tracking", // GetString845
+                "Init Apps Flyer Tracking", // GetString846
+                "[AdsBridge] Start Tracking Once: ", // GetString847
+                "[AnalyticsReporter] Initialize: ", // GetString848
+                "Init Apps Flyer Tracking", // GetString849
+                "report_stage_reached_g850", // GetString850
+                "Init Apps Flyer Tracking", // GetString851
+                "Report Stage Reached: {0}", // GetString852
+                "[AnalyticsReporter] Init Apps Flyer: ", // GetString853
+                "Init Apps Flyer", // GetString854
+                "[AnalyticsReporter] Init Apps Flyer: ", // GetString855
+                ", ", // GetString856
+                ", ", // GetString857
+                "[AnalyticsReporter] Init Apps Flyer: ", // GetString858
+                "[AnalyticsReporter] Init Apps Flyer: ", // GetString859
+                "Report Install Info", // GetString860
+                "Report Install Info", // GetString861
+                "Report Install Info", // GetString862
+                "Report Install Info", // GetString863
+                "Report Install Info", // GetString864
+                "config_value_", // GetString865
+                "Track Event", // GetString866
+                "Report Device Status", // GetString867
+                "Report Device Status", // GetString868
+                "report_device_status_g869", // GetString869
+                "Report Device Status", // GetString870
+                "report_device_status_g871", // GetString871
+                "report_device_status_g872", // GetString872
+                "report_device_status_g873", // GetString873
+                "report_device_status_g874", // GetString874
+                "report_device_status_g875", // GetString875
+                "Report Device Status", // GetString876
+                "Report Device Status", // GetString877
+                "Report Device Status", // GetString878
+                "Report Device Status", // GetString879
+                "report_device_status", // GetString880
+                "Send Purchase Details", // GetString881
+                "Send Ad Details", // GetString882
+                "Send Ad Details", // GetString883
+                "Send Ad Details", // GetString884
+                "Send Ad Details", // GetString885
+                "Send Ad Details", // GetString886
+                "Send Ad Details", // GetString887
+                "Send Ad Details", // GetString888
+                "Send Ad Details", // GetString889
+                "Send Ad Details", // GetString890
+                "Send Ad Details", // GetString891
+                "Send Ad Details", // GetString892
+                "Send Ad Details", // GetString893
+                "Send Ad Details", // GetString894
+                "Send Ad Details", // GetString895
+                "Send Ad Details", // GetString896
+                "Track Stored Roun", // GetString897
+                "level_{0}", // GetString898
+                "repo", // GetString899
+                "report_play_", // GetString900
+                "", // GetString901
+                "end_time_______", // GetString902
+                "report_ad_load_time______", // GetString903
+                "multiple_obj", // GetString904
+                "log_revenue_event_g905", // GetString905
+                "Report Range Metrics", // GetString906
+                "ad_platform", // GetString907
+                "ad_network", // GetString908
+                "ad_source", // GetString909
+                "ad_format", // GetString910
+                "ad_unit_id", // GetString911
+                "revenue_str", // GetString912
+                "precision", // GetString913
+                "country_code", // GetString914
+                "placement", // GetString915
+                "log_revenue_event", // GetString916
+                "config_value", // GetString917
+                "report_purchase_g918", // GetString918
+                "Report Purchase", // GetString919
+                "source", // GetString920
+                "network", // GetString921
+                "unit_id", // GetString922
+                "format", // GetString923
+                "placement", // GetString924
+                "scaled_text", // GetString925
+                "currency", // GetString926
+                "precision", // GetString927
+                "extra", // GetString928
+                "report_purchase", // GetString929
+                "multiple_obj", // GetString930
+                "log_impression_event_g931", // GetString931
+                "Log Impression Event", // GetString932
+                "ad_platform", // GetString933
+                "ad_network", // GetString934
+                "ad_source", // GetString935
+                "ad_format", // GetString936
+                "ad_unit_id", // GetString937
+                "revenue_str", // GetString938
+                "precision", // GetString939
+                "country_code", // GetString940
+                "placement", // GetString941
+                "log_impression_event", // GetString942
+                "session_start_time", // GetString943
+                "campaign_id", // GetString944
+                "report_session_end", // GetString945
+                "Track Stored Level", // GetString946
+                "track_stored_level_g947", // GetString947
+                "Track Stored Level", // GetString948
+                "Track Stored Level: {0}", // GetString949
+                "Split Into ", // GetString950
+                "Split Into Segme", // GetString951
+                "limit_quota_obj", // GetString952
+                "Send Revenue Breakdown", // GetString953
+                "Send Revenue Breakdown", // GetString954
+                ", ", // GetString955
+                "report_purchase_g956", // GetString956
+                "Send Revenue Breakdown", // GetString957
+                "scene_name", // GetString958
+                "network_name", // GetString959
+                "unit_id", // GetString960
+                "country", // GetString961
+                "platform", // GetString962
+                "actual_revenue_str", // GetString963
+                "precision", // GetString964
+                "mediation_provider", // GetString965
+                "placement", // GetString966
+                "report_purchase", // GetString967
+                "config_value", // GetString968
+                "send_ad_revenue_event_g969", // GetString969
+                "Send Ad Revenue Event", // GetString970
+                "category", // GetString971
+                "network", // GetString972
+                "action", // GetString973
+                "request_tag", // GetString974
+                "ad_unit_id", // GetString975
+                "formatted_value", // GetString976
+                "label", // GetString977
+                "source", // GetString978
+                "extra", // GetString979
+                "send_ad_revenue_event", // GetString980
+                "", // GetString981
+                "Split Into Chunks", // GetString982
+                "campaign_id", // GetString983
+                "report_session_duration", // GetString984
+                "i", // GetString985
+                "Report Stage Change", // GetString986
+                "track_level_reached_g987", // GetString987
+                "Report Play Time", // GetString988
+            };
+        }
+
+        public static string A7OJ8PWZ() => "idfv";
+        public static string AG0J8bsG() => "Apply Config Response: {0}";
+        public static string AI_zkvhG() => "[SdkManager] Parse Ad Source Response: ";
+        public static string AK4GHb6K() => "[SdkManager] Send Signed Request: ";
+        public static string AKYaWrN0() => "[RewardedAdController5] Initialize: ";
+        public static string AS0M2s2z() => "Request Product List";
+        public static string AXcTNBxx() => "Cleanup Stale Files";
+        public static string AbortedClickEntryLogPrefix() => "[AdPlaybackController] Aborted Click Entry Log Prefix: ";
+        public static string AbtC36f0() => "[AdsBridge] Handle Init Result: ";
+        public static string ActiveKeyLogPrefix() => "[SdkManager] Active Key Log Prefix: ";
+        public static string ActiveKeyLogSeparator() => "[SdkManager] Active Key Log Separator: ";
+        public static string ActiveKeyValue() => "Active Key Value";
+        public static string ActiveVariablePrefix() => "[SdkManager] Active Variable Prefix: ";
+        public static string ActiveVariableSeparator() => "[SdkManager] Active Variable Separator: ";
+        public static string AdErrorFormat() => "Ad Error Format: {0}, {1}";
+        public static string AdMissingLogText() => "[RewardedAdController2] Ad Missing Log Text: ";
+        public static string AdNetworkName() => "Ad Network Name";
+        public static string AdSourceField() => "Ad Source Field";
+        public static string AdSourceParseError() => "[AdsBridge] Ad Source Parse Error: ";
+        public static string AdSourceParseErrorPrefix() => "[SdkManager] Ad Source Parse Error Prefix: ";
+        public static string AdSourceTextParseErrorPrefix() => "[SdkManager] Ad Source Text Parse Error Prefix: ";
+        public static string AdUnitIdText() => "Ad Unit Id Text";
+        public static string AdapterNameText() => "Adapter Name Text";
+        public static string AdapterTypeText() => "Adapter Type Text";
+        public static string AddressV6ErrorPrefix() => "[DeviceInfoReporter] Local Ip Address Family: ";
+        public static string AkM1_puF() => "[SdkManager] Apply Saved Config: ";
+        public static string AkYBETXe() => "Banner candidate {0}: unit {1}, network {2}, price {3}";
+        public static string AllEntriesKey() => "All Entries Key";
+        public static string AllEntryLogPrefix() => "[AdPlaybackController] All Entry Log Prefix: ";
+        public static string AllPagesLogPrefix() => "[AdPlaybackController] All Pages Log Prefix: ";
+        public static string AlreadyInitializedMessage() => "[BdYBSHbx3W] Already Initialized Message: ";
+        public static string Amb943Li() => "Parse Remote Config";
+        public static string AmountUnavailableSuffix() => "[RewardedAdController] Amount Unavailable Suffix: ";
+        public static string AppIdFieldKey() => "fallback_text_b";
+        public static string AppOpenListType() => "App Open List Type";
+        public static string As6re2Qz() => "Parse Items";
+        public static string AttachingText() => "[MaxBannerAdapter] Attaching Text: ";
+        public static string Atz8tfG2() => "DeviceHelper";
+        public static string AuthCountryField() => "fallback_text_b";
+        public static string AuthHeader() => "token";
+        public static string AuthRequestLog() => "[SdkManager] Auth Request Log: ";
+        public static string AuthScheme() => "[SdkManager] Auth Scheme: ";
+        public static string AuthorizationHeader() => "token";
+        public static string AuthorizationScheme() => "[SdkManager] Authorization Scheme: ";
+        public static string AuthorizationStatusFormat() => "Authorization Status Format: {0}";
+        public static string B11w5Tf0() => "[SdkManager] Handle Ad Source Json: ";
+        public static string B3eWVszv() => "[RewardedAdController5] Handle Ad Show Event: ";
+        public static string B80oTNrw() => ", ";
+        public static string B8hm7C2B() => ", ";
+        public static string BANfzFBQ() => "Banner candidate {0}: unit {1}, network {2}, price {3}";
+        public static string BFhxu47v() => "[SdkManager] Try Get Cached Value: ";
+        public static string BJRcg9l1() => "[SdkManager] Query User Info: ";
+        public static string BRiyT_wo() => "initialize_stored_id";
+        public static string BannerAuctionType() => "Banner Auction Type";
+        public static string BannerBidFormat() => "Banner Bid Format: {0}, {1}, {2}";
+        public static string BannerCountFormat() => "Banner Count Format: {0}";
+        public static string BannerExtrasPrefix() => "[BdYBSHbx3W] Banner Extras Prefix: ";
+        public static string BannerListType() => "Banner List Type";
+        public static string BannerNotReadyError() => "[BdYBSHbx3W] Banner Not Ready Error: ";
+        public static string BannerNotReadyLabel() => "Banner Not Ready Label";
+        public static string BannerNotReadyPlacement() => "Banner Not Ready Placement";
+        public static string BannerNotReadyValue() => "Banner Not Ready Value";
+        public static string BannerShowLabel() => "Banner Show Label";
+        public static string BannerShowPlacement() => "Banner Show Placement";
+        public static string BannerShowValue() => "Banner Show Value";
+        public static string BannerShownText() => "[MaxBannerAdapter] Banner Shown Text: ";
+        public static string BannerWinnerFormat() => "Banner Winner Format: {0}";
+        public static string BfDec8lr() => "order_id";
+        public static string BidLossFormat() => "Bid Loss Format: {0}, {1}";
+        public static string BidLossLogFormat() => "Bid Loss Log Format: {0}, {1}";
+        public static string BidWinFormat() => "Bid Win Format: {0}, {1}";
+        public static string BidWinLogFormat() => "Bid Win Log Format: {0}, {1}";
+        public static string BidderName() => "Bidder Name";
+        public static string BidsEventKey() => "json_string";
+        public static string BindingWinnerMessage() => "[BdYBSHbx3W] Binding Winner Message: ";
+        public static string BizConfigReloadName() => "Biz Config Reload Name";
+        public static string BizConfigRequestName() => "Biz Config Request Name";
+        public static string BmxboHdF() => "Set Quota";
+        public static string BofNhcSp() => "Bof Nhc Sp";
+        public static string BrGc0XfV() => "Select Best Rewarded Ad: {0}, {1}";
+        public static string BujmI1QC() => "[GameSDK] Send Config Request: ";
+        public static string BujsCH99() => "report_session_end";
+        public static string BvvJOwrT() => "Parse Items";
+        public static string Bxfp4crv() => "DeviceHelper";
+        public static string C1I4kgIY() => "Request";
+        public static string C21dAPKd() => "DeviceHelper";
+        public static string C5TbqtQz() => "[DailyUsageLimiter] Save: ";
+        public static string CBnrKiCJ() => "Refresh Config";
+        public static string CIt7coXj() => "[SdkManager] On Config Text: ";
+        public static string CK9aJeCS() => "Interstitial winner {0}: unit {1}, network {2}, price {3}";
+        public static string CO2L1TMK() => "[06_KwaiAdPlatform] Load Ad: ";
+        public static string CPN20Xm2() => "update_alias_code_0xm2";
+        public static string CPOQMFF_() => "[SDKADCOMPONENT] Show Rewarded With Callbacks: ";
+        public static string CRbVo03W() => "Initializing ad networks";
+        public static string CWZ6Q9XJ() => "Fail With Reason";
+        public static string C_8rXVZT() => "[SdkManager] Apply Config Json: ";
+        public static string CacheCountFormat() => "Cache Count Format: {0}";
+        public static string CacheFilePattern() => "Cache File Pattern";
+        public static string CacheKeyValue() => "Cache Key Value";
+        public static string CacheSubfolder() => "[AdPlaybackController] Cache Subfolder: ";
+        public static string CachedCallbackErrorLog() => "[SdkManager] Callback Error Log: ";
+        public static string CachedCallbackErrorSeparator() => "[SdkManager] Callback Error Separator: ";
+        public static string CachedCountFormat() => "Count Format: {0}";
+        public static string CachedItemsErrorFormat() => "Items Error Format: {0}";
+        public static string CachedItemsKey() => "value";
+        public static string CachedItemsLogFormat() => "Items Log Format: {0}";
+        public static string CachedItemsMissingMessage() => "[SdkManager] Items Missing Message: ";
+        public static string CachedManifestLogPrefix() => "[AdPlaybackController] Manifest Log Prefix: ";
+        public static string CachedValueAltErrorPrefix() => "[SdkManager] Value Alt Error Prefix: ";
+        public static string CachedValueAltErrorSeparator() => "[SdkManager] Value Alt Error Separator: ";
+        public static string CachedValueErrorPrefix() => "[SdkManager] Value Error Prefix: ";
+        public static string CachedValueErrorSeparator() => "[SdkManager] Value Error Separator: ";
+        public static string CampaignKey() => "Campaign Key";
+        public static string CfARjJSg() => "[GameSDK] Import Session: ";
+        public static string CfhzLy72() => "Cfhz Ly";
+        public static string ChRwsqzy() => "Ch Rwsqzy";
+        public static string ChannelCheckLogPrefix() => "[SdkManager] Channel Check Log Prefix: ";
+        public static string ChannelCheckLogSeparator() => "[SdkManager] Channel Check Log Separator: ";
+        public static string ChannelCheckLogTarget() => "[SdkManager] Channel Check Log Target: ";
+        public static string ChannelCheckNormalized() => "[AdsBridge] Channel Check Normalized: ";
+        public static string ChannelCheckPrefix() => "[AdsBridge] Channel Check Prefix: ";
+        public static string ChannelCheckResultFormat() => "Channel Check Result Format: {0}, {1}";
+        public static string ChannelCheckSeparator() => "[AdsBridge] Channel Check Separator: ";
+        public static string ChannelKey() => "Channel Key";
+        public static string ChannelListRequestName() => "Channel List Request Name";
+        public static string ChannelMatchLowered() => "[SdkManager] Channel Match Lowered: ";
+        public static string ChannelMatchPrefix() => "[SdkManager] Channel Match Prefix: ";
+        public static string ChannelMatchResultFormat() => "Channel Match Result Format: {0}, {1}";
+        public static string ChannelMatchSeparator() => "[SdkManager] Channel Match Separator: ";
+        public static string ChannelNormalizedPrefix() => "[SdkManager] Channel Normalized Prefix: ";
+        public static string ChannelNormalizedSeparator() => "[SdkManager] Channel Normalized Separator: ";
+        public static string ChannelRemovedMessage() => "[SdkManager] Channel Removed Message: ";
+        public static string ChannelTypeKey() => "Channel Type Key";
+        public static string Ci6iAPmf() => "[AdsBridge] Build Config Summary: ";
+        public static string ClearCacheMessage() => "[SdkManager] Clear Cache Message: ";
+        public static string ClickEntryLogPrefix() => "[AdPlaybackController] Click Entry Log Prefix: ";
+        public static string ClickedLogText() => "[RewardedAdController2] Clicked Log Text: ";
+        public static string ClickedMessage() => "[InterstitialAdController] Clicked Message: ";
+        public static string ClickedPrefixText() => "[MaxBannerAdapter] Clicked Prefix Text: ";
+        public static string CloseText() => "[MaxBannerAdapter] Close Text: ";
+        public static string ClosedMessage() => "[RewardedAdController] Closed Message: ";
+        public static string CodeField() => "code";
+        public static string CodeParamKey() => "code";
+        public static string CollapseText() => "[MaxBannerAdapter] Collapse Text: ";
+        public static string CollapsedPrefixText() => "[MaxBannerAdapter] Collapsed Prefix Text: ";
+        public static string CompleteInitMessage() => "[SdkManager] Complete Init Message: ";
+        public static string CompletionMessage() => "[SdkManager] Completion Message: ";
+        public static string ComponentObjectName() => "Component Object Name";
+        public static string ConfigContentPrefix() => "[SdkManager] Config Content Prefix: ";
+        public static string ConfigDataLogPrefix() => "[SdkManager] Config Data Log Prefix: ";
+        public static string ConfigErrorFormat() => "Config Error Format: {0}";
+        public static string ConfigFetchName() => "Config Fetch Name";
+        public static string ConfigJsonPrefix() => "[SdkManager] Config Json Prefix: ";
+        public static string ConfigListFormat() => "Config List Format: {0}";
+        public static string ConfigListKey() => "list_value";
+        public static string ConfigListMissing() => "[AdsBridge] Config List Missing: ";
+        public static string ConfigListRequestName() => "Config List Request Name";
+        public static string ConfigListRequestTypeValue() => "Config List Request Type Value";
+        public static string ConfigRequestKeyValue() => "Config Request Key Value";
+        public static string ConfigureLogPrefix() => "[RewardedAdController2] Configure Log Prefix: ";
+        public static string ConfigureMessage() => "[InterstitialAdController] Configure Message: ";
+        public static string ConfigurePrefix() => "[RewardedAdController] Configure Prefix: ";
+        public static string ContentCachedCountFormat() => "Content Cached Count Format: {0}";
+        public static string CountryField() => "fallback_text_b";
+        public static string Cqt3mslQ() => "npb_iv_v_iy";
+        public static string CreativeIdText() => "Creative Id Text";
+        public static string CredentialSeparator() => "[SdkManager] Credential Separator: ";
+        public static string CryYU393() => "Fallback Settings";
+        public static string CuXo5ZDQ() => "[MaxRewardedAd] Request Show Once: ";
+        public static string CurrencyField() => "currency";
+        public static string CurrencyKey() => "currency";
+        public static string CurrentEntriesKey() => "Current Entries Key";
+        public static string CurrentEntryLogPrefix() => "[AdPlaybackController] Current Entry Log Prefix: ";
+        public static string CurrentPageLogPrefix() => "[AdPlaybackController] Current Page Log Prefix: ";
+        public static string D3b6vJgm() => "[SdkManager] Mark Ready And Notify: ";
+        public static string D4O3o1QP() => "[GameSDK] Reload Assets Cache Option: ";
+        public static string D5OQaKiY() => "[SdkManager] Process Request Response: ";
+        public static string D6ga9WLd() => "Try Show Ad Fallback";
+        public static string D6q3r5xm() => "Is Available";
+        public static string D7I3RzT5() => "update_alias_code_rzt5";
+        public static string DCDudTUK() => "No interstitial ad loaded, skipping show";
+        public static string DKRN_pJq() => "On Sdk Initialized: {0}, {1}, {2}, {3}, {4}";
+        public static string DOvPKfet() => "[main] main: ";
+        public static string DataField() => "data";
+        public static string DeAtGz0w() => "Report Notice";
+        public static string DebugFlagKey() => "is_debug";
+        public static string DefaultCacheKey() => "Default Cache Key";
+        public static string DefaultChannelValue() => "Default Channel Value";
+        public static string DefaultFirstName() => "Default First Name";
+        public static string DefaultIdfa() => "Default Idfa";
+        public static string DefaultIdfv() => "Default Idfv";
+        public static string DefaultQuery() => "Default Query";
+        public static string DefaultRequestName() => "Default Request Name";
+        public static string DefaultServiceName() => "Default Service Name";
+        public static string DescriptionFormat01() => "Description Format: {0}";
+        public static string DescriptionFormat02() => "Description Format: {0}";
+        public static string DescriptionFormat03() => "Description Format: {0}";
+        public static string DescriptionFormat04() => "Description Format: {0}";
+        public static string DescriptionFormat05() => "Description Format: {0}";
+        public static string DescriptionFormat06() => "Description Format: {0}";
+        public static string DescriptionFormat07() => "Description Format: {0}";
+        public static string DescriptionFormat08() => "Description Format: {0}";
+        public static string DescriptionFormat09() => "Description Format: {0}";
+        public static string DescriptionFormat10() => "Description Format: {0}";
+        public static string DescriptionFormat11() => "Description Format: {0}";
+        public static string DescriptionFormat12() => "Description Format: {0}";
+        public static string DescriptionPart01() => "[DeviceInfoReporter] Description Part: ";
+        public static string DescriptionPart02() => "[DeviceInfoReporter] Description Part: ";
+        public static string DescriptionPart03() => "[DeviceInfoReporter] Description Part: ";
+        public static string DescriptionPart04() => "[DeviceInfoReporter] Description Part: ";
+        public static string DescriptionPart05() => "[DeviceInfoReporter] Description Part: ";
+        public static string DescriptionPart06() => "[DeviceInfoReporter] Description Part: ";
+        public static string DescriptionPart07() => "[DeviceInfoReporter] Description Part: ";
+        public static string DescriptionPart08() => "[DeviceInfoReporter] Description Part: ";
+        public static string DescriptionPart09() => "[DeviceInfoReporter] Description Part: ";
+        public static string DescriptionPart10() => "[DeviceInfoReporter] Description Part: ";
+        public static string DescriptionSeparator() => "[DeviceInfoReporter] Description Separator: ";
+        public static string DestroyAndLogText() => "[MaxBannerAdapter] Destroy And Log Text: ";
+        public static string DestroyCleanlyText() => "[MaxBannerAdapter] Destroy Cleanly Text: ";
+        public static string DestroyedText() => "[MaxBannerAdapter] Destroyed Text: ";
+        public static string DestroyingText() => "[MaxBannerAdapter] Destroying Text: ";
+        public static string DeviceIdFallback() => "Device Id Fallback";
+        public static string DeviceIdField() => "initialize_stored_id";
+        public static string DeviceIdKey() => "initialize_stored_id";
+        public static string DeviceIdPlaceholder() => ", ";
+        public static string DeviceInfoCacheKey() => "Device Info Cache Key";
+        public static string DeviceInfoLogSuffix() => "Device Info Log Suffix";
+        public static string DeviceInfoRequestKey() => "Device Info Request Key";
+        public static string DiLOv90x() => "[RewardedAdController5] Initialize Ad With Delay Alt: ";
+        public static string Di_jlGoy() => "Decode And Replace Tokens";
+        public static string DialogAfrikaans() => "Dialog Afrikaans";
+        public static string DialogArabic() => "Dialog Arabic";
+        public static string DialogBasque() => "Dialog Basque";
+        public static string DialogBelarusian() => "Dialog Belarusian";
+        public static string DialogBulgarian() => "Dialog Bulgarian";
+        public static string DialogCatalan() => "Dialog Catalan";
+        public static string DialogChinese() => "Dialog Chinese";
+        public static string DialogCzech() => "Dialog Czech";
+        public static string DialogDanish() => "Dialog Danish";
+        public static string DialogDefault() => "Dialog Default";
+        public static string DialogDutch() => "Dialog Dutch";
+        public static string DialogEnglish() => "Dialog English";
+        public static string DialogEstonian() => "Dialog Estonian";
+        public static string DialogFaroese() => "Dialog Faroese";
+        public static string DialogFinnish() => "Dialog Finnish";
+        public static string DialogFrench() => "Dialog French";
+        public static string DialogGerman() => "Dialog German";
+        public static string DialogGreek() => "Dialog Greek";
+        public static string DialogHebrew() => "Dialog Hebrew";
+        public static string DialogHindi() => "Dialog Hindi";
+        public static string DialogHungarian() => "Dialog Hungarian";
+        public static string DialogIcelandic() => "Dialog Icelandic";
+        public static string DialogIndonesian() => "Dialog Indonesian";
+        public static string DialogItalian() => "Dialog Italian";
+        public static string DialogJapanese() => "Dialog Japanese";
+        public static string DialogKorean() => "Dialog Korean";
+        public static string DialogLatvian() => "Dialog Latvian";
+        public static string DialogLithuanian() => "Dialog Lithuanian";
+        public static string DialogNorwegian() => "Dialog Norwegian";
+        public static string DialogPolish() => "Dialog Polish";
+        public static string DialogPortuguese() => "Dialog Portuguese";
+        public static string DialogRomanian() => "Dialog Romanian";
+        public static string DialogRussian() => "Dialog Russian";
+        public static string DialogSerboCroatian() => "Dialog Serbo Croatian";
+        public static string DialogSlovak() => "Dialog Slovak";
+        public static string DialogSlovenian() => "Dialog Slovenian";
+        public static string DialogSpanish() => "Dialog Spanish";
+        public static string DialogSwedish() => "Dialog Swedish";
+        public static string DialogThai() => "Dialog Thai";
+        public static string DialogTurkish() => "Dialog Turkish";
+        public static string DialogUkrainian() => "Dialog Ukrainian";
+        public static string DialogVietnamese() => "Dialog Vietnamese";
+        public static string DictJsonLogPrefix() => "[SdkManager] Dict Json Log Prefix: ";
+        public static string DictJsonLogSeparator() => "[SdkManager] Dict Json Log Separator: ";
+        public static string DictJsonVariableKeyValue() => "Dict Json Variable Key Value";
+        public static string DictJsonVariablePrefix() => "[SdkManager] Dict Json Variable Prefix: ";
+        public static string DictJsonVariableSeparator() => "[SdkManager] Dict Json Variable Separator: ";
+        public static string DictionaryListLogPrefix() => "[SdkManager] Dictionary List Log Prefix: ";
+        public static string DictionaryListLogSeparator() => "[SdkManager] Dictionary List Log Separator: ";
+        public static string DictionaryVariablePrefix() => "[SdkManager] Dictionary Variable Prefix: ";
+        public static string DictionaryVariableSeparator() => "[SdkManager] Dictionary Variable Separator: ";
+        public static string DismissedLogText() => "[RewardedAdController2] Dismissed Log Text: ";
+        public static string DismissedMessage() => "[InterstitialAdController] Dismissed Message: ";
+        public static string DispatchErrorFormat() => "Dispatch Error Format: {0}";
+        public static string DisplayedText() => "[MaxBannerAdapter] Displayed Text: ";
+        public static string DkKpCxfv() => "Dk Kp Cxfv: {0}, {1}";
+        public static string DkLcgJkb() => "Dk Lcg Jkb";
+        public static string Ds5ChPLr() => "Select Best Rewarded Ad: {0}, {1}";
+        public static string DtQzE2DF() => "Parse Items";
+        public static string E37j78hY() => "no_ad_ready";
+        public static string E5E1K1LG() => "[SdkManager] Apply Config Json: ";
+        public static string E5Y4FoVm() => "[SdkManager] Send Signed Request: ";
+        public static string E8o4WQm0() => "Empty Cleanup";
+        public static string ECLnMqmW() => "Interstitial candidate {0}: unit {1}, network {2}, price {3}";
+        public static string EKIzkNiD() => "[SdkManager] Handle Request Response: ";
+        public static string ERK7mSOk() => "[SdkManager] Handle Ad Source Json: ";
+        public static string ERclSJXQ() => "Broadcast Auction Result";
+        public static string EWWLlEhR() => "[MaxRewardedAd] Request Show Once: ";
+        public static string EZBNoqgw() => "Pick Best Rewarded Ad";
+        public static string E_BgCQ5I() => "[SdkManager] Process Request Response: ";
+        public static string EcMCIP71() => ", ";
+        public static string EmnNUljk() => "No app open ad loaded, skipping show";
+        public static string EmptyAdSourceTextWarning() => "[SdkManager] Empty Ad Source Text Warning: ";
+        public static string EmptyAdSourceWarning() => "[AdsBridge] Empty Ad Source Warning: ";
+        public static string EmptyApiUrlError() => "[AdsBridge] Empty Api Url Error: ";
+        public static string EmptyKeyError() => "Empty Key Error";
+        public static string EmptyKeyLog() => "[SdkManager] Empty Key Log: ";
+        public static string EmptyResponseLog() => "[SdkManager] Empty Response Log: ";
+        public static string EmptyResponsePrefix() => "[SdkManager] Empty Response Prefix: ";
+        public static string EmptyResponseReason() => "Empty Response Reason";
+        public static string EmptyResponseStatus() => "Empty Response Status";
+        public static string EncryptedAuthHeader() => "token";
+        public static string EncryptedAuthScheme() => "[SdkManager] Encrypted Auth Scheme: ";
+        public static string EncryptedBodyPrefix() => "[SdkManager] Encrypted Body Prefix: ";
+        public static string EncryptedDataField() => "data";
+        public static string EncryptedInvalidUrlLog() => "[SdkManager] Encrypted Invalid Url Log: ";
+        public static string EncryptedKeySeparator() => "[SdkManager] Encrypted Key Separator: ";
+        public static string EncryptedMissingConfigLog() => "[SdkManager] Encrypted Missing Config Log: ";
+        public static string EncryptedParamsField() => "request_params";
+        public static string EncryptedPayloadLog() => "[SdkManager] Encrypted Payload Log: ";
+        public static string EncryptedPlainType() => "Encrypted Plain Type";
+        public static string EncryptedRequestIdField() => "request_id";
+        public static string EncryptedRequestStartLog() => "[SdkManager] Encrypted Request Start Log: ";
+        public static string EncryptedRequestStartLogSuffix() => "[SdkManager] Encrypted Request Start Log Suffix: ";
+        public static string EncryptedTokenLog() => "[SdkManager] Encrypted Token Log: ";
+        public static string EncryptedTypeField() => "request_type";
+        public static string EncryptedUrlScheme() => ", ";
+        public static string EntryNodePath() => "entry_node_path_path";
+        public static string EnvironmentLogPrefix() => "[AdPlaybackController] Environment Log Prefix: ";
+        public static string EnvironmentLogSuffix() => "[AdPlaybackController] Environment Log Suffix: ";
+        public static string ErrorCodeFormat() => "Error Code Format: {0}, {1}";
+        public static string ErrorDetailFormat() => "Error Detail Format: {0}, {1}";
+        public static string ErrorReportMessage() => "[SdkManager] Error Report Message: ";
+        public static string Ev_CTW3H() => "[DeviceHelper] Request: ";
+        public static string ExZ939kp() => "Parse Items";
+        public static string ExpandedPrefixText() => "[MaxBannerAdapter] Expanded Prefix Text: ";
+        public static string ExtraEntriesKey() => "Extra Entries Key";
+        public static string ExtraEntryLogPrefix() => "[AdPlaybackController] Extra Entry Log Prefix: ";
+        public static string ExtraInfoField() => "extra_info";
+        public static string ExtrasSuffix() => "[BdYBSHbx3W] Extras Suffix: ";
+        public static string F8WZht0D() => "Send Init Report";
+        public static string FB5nN_CP() => "[SdkManager] Send Signed Request: ";
+        public static string FDXXSTDI() => "[SdkManager] Report Device Info: ";
+        public static string FNmYBmD5() => "App open candidate {0}: unit {1}, network {2}, price {3}";
+        public static string FRoEvtW_() => "Apply Config Json: {0}";
+        public static string FSmZxzcW() => "update_alias_code_xzcw";
+        public static string FYML3e5F() => "[SdkManager] Parse Config Json: ";
+        public static string FallbackAddress() => "Fallback Address";
+        public static string FallbackAddressErrorPrefix() => "[DeviceInfoReporter] Fallback Address Error Prefix: ";
+        public static string FallbackTextKey() => "fallback_text_b";
+        public static string FegJSKMN() => "Unregister Listener";
+        public static string FetchRequestNameValue() => "Request Name Value";
+        public static string FetchRequestType() => "Request Type";
+        public static string FilterValueA() => "Is Other Platform J";
+        public static string FilterValueB() => "Is Other Platform K";
+        public static string FilterValueC() => "Is Other Platform N";
+        public static string FilterValueD() => "Is Other Platform N";
+        public static string FilterValueE() => "Is Other Platform T";
+        public static string FilteredEntriesKey() => "Filtered Entries Key";
+        public static string FilteredEntryLogPrefix() => "[AdPlaybackController] Filtered Entry Log Prefix: ";
+        public static string FinishInitMessage() => "[SdkManager] Finish Init Message: ";
+        public static string FinishedLog() => "[AdsBridge] Finished Log: ";
+        public static string FirstNameLogPrefix() => "[AdPlaybackController] First Name Log Prefix: ";
+        public static string FixedPlaceholderA() => ", ";
+        public static string FixedPlaceholderB() => ", ";
+        public static string FixedPlaceholderC() => ", ";
+        public static string FixedValueA() => ", ";
+        public static string FixedValueB() => ", ";
+        public static string FixedValueC() => ", ";
+        public static string FnCD95Au() => "transaction_type";
+        public static string FsvFxxc_() => "code";
+        public static string FusNPgXA() => "[EventBus] Drain Queue Now: ";
+        public static string Fv3YQisS() => ", ";
+        public static string G0XquE9J() => "[RewardedVideoAd] Initialize: ";
+        public static string GRvakaSI() => "Remaining Tries";
+        public static string GUnZJ0z9() => "Parse Remote Config";
+        public static string GVTLsw3A() => "Reference";
+        public static string GXTRBZ3Z() => "Has Remaining: {0}, {1}, {2}";
+        public static string GeEopHf5() => "[SdkManager] Ge Eop Hf: ";
+        public static string GetAbConfigLogPrefix() => "[SdkManager] Ab Config Log Prefix: ";
+        public static string GetActionKey() => "Action Key";
+        public static string GetActiveKeyLogPrefix() => "[SdkManager] Active Key Log Prefix: ";
+        public static string GetActiveKeyLogSeparator() => "[SdkManager] Active Key Log Separator: ";
+        public static string GetAdClosedMessage() => "[RewardAdController] Ad Closed Message: ";
+        public static string GetAdConfigLogPrefix() => "[SdkManager] Ad Config Log Prefix: ";
+        public static string GetAdConfigParseWarning() => "[SdkManager] Ad Config Parse Warning: ";
+        public static string GetAdFormat() => "Ad Format";
+        public static string GetAdInfoSeparator() => "[AppOpenAdManager] Ad Info Separator: ";
+        public static string GetAdLoadDurationKey() => "start_time";
+        public static string GetAdLoadStartKey() => "start_time";
+        public static string GetAdLoadedString() => "[AppOpenAdManager] Ad Loaded String: ";
+        public static string GetAdMissingMessage() => "[S1] Ad Missing Message: ";
+        public static string GetAdRevenueMultiplierKey() => "multiple_obj";
+        public static string GetAdSourceKey() => "Ad Source Key";
+        public static string GetAdTypeTag() => "Ad Type Tag";
+        public static string GetAdUnitMissingText() => "[InterstitialAdController3] Ad Unit Missing Text: ";
+        public static string GetAdapterName() => "Adapter Name";
+        public static string GetAdapterText() => "Adapter Text";
+        public static string GetAllowedUrl() => "allowed_url_durl";
+        public static string GetAlreadyInitializedText() => "[AdSdk] Already Initialized Text: ";
+        public static string GetAlreadyReportingLog() => "[SdkManager] Already Reporting Log: ";
+        public static string GetAltTypeValue() => "Alt Type Value";
+        public static string GetAlternateSessionMessage() => "[SdkBootstrap] Alternate Session Message: ";
+        public static string GetAppIdKeyA() => "Apply Default Settings";
+        public static string GetAppIdKeyB() => "Apply Settings From Map";
+        public static string GetAppIdKeyC() => "Apply Boot Settings";
+        public static string GetAppIdMissingText() => "[AdSdk] App Id Missing Text: ";
+        public static string GetAppKey() => "App Key";
+        public static string GetAppKeyKeyA() => "Apply Default Settings";
+        public static string GetAppKeyKeyB() => "Apply Settings From Map";
+        public static string GetAppKeyKeyC() => "Apply Boot Settings";
+        public static string GetAppKeyKeyD() => "Apply User Settings";
+        public static string GetAppLaunchEventName() => "app_launch_event_name";
+        public static string GetAppSecret() => "App Secret";
+        public static string GetAssignedMessage() => "[CodeControl] Assigned Message: ";
+        public static string GetAttributionStatusPrefix() => "Attribution Status Prefix";
+        public static string GetAuthorizationLogPrefix() => "[AnalyticsReporter] Authorization Log Prefix: ";
+        public static string GetAvailabilityLogTail() => "[AppOpenAdManager] Availability Log Tail: ";
+        public static string GetBannerEventName() => "banner_event_name";
+        public static string GetBannerKey1() => "ad_image_index";
+        public static string GetBannerKey2() => "ad_template_id";
+        public static string GetBannerKey3() => "ad_creative_id";
+        public static string GetBannerKey4() => "ad_tracking_id";
+        public static string GetBannerKey5() => "ad_from";
+        public static string GetBannerKey6() => "ad_style";
+        public static string GetBannerKey7() => "ad_show";
+        public static string GetBannerKey8() => "ad_method";
+        public static string GetBannerKey9() => "device_type";
+        public static string GetBannerTypeKey() => "banner_type_value";
+        public static string GetBannerTypeValue() => "Banner Type Value";
+        public static string GetBidderName() => "Bidder Name";
+        public static string GetBoostEventName() => "boost_event_name";
+        public static string GetBoostKey1() => "format_of_displayed_ad";
+        public static string GetBoostKey2() => "app_language";
+        public static string GetBoostKey3() => "app_version_code";
+        public static string GetBoostKey4() => "app_version";
+        public static string GetBoostKey5() => "ad_platform";
+        public static string GetBoostKey6() => "backup_ad";
+        public static string GetBoostKey7() => "boost_key_key7";
+        public static string GetBoostKey8() => "os_version_code";
+        public static string GetBoostKey9() => "os_version";
+        public static string GetBoostTypeKey() => "boost_type_value";
+        public static string GetBoostTypeValue() => "Boost Type Value";
+        public static string GetBuildText() => "Build Text";
+        public static string GetCacheLogTail() => "[AppOpenAdManager] Cache Log Tail: ";
+        public static string GetCallerHeader() => "Caller Header";
+        public static string GetCallerSendSeparator() => "Caller Send Separator";
+        public static string GetCallerSeparator() => "Caller Separator";
+        public static string GetCampaignField() => "Campaign Field";
+        public static string GetCanShowLogHead() => "[AppOpenAdManager] Can Show Log Head: ";
+        public static string GetCanShowLogTail() => "[AppOpenAdManager] Can Show Log Tail: ";
+        public static string GetChannelEventName1() => "Channel Event Name";
+        public static string GetChannelEventName2() => "Channel Event Name";
+        public static string GetChannelEventName3() => "Channel Event Name";
+        public static string GetChannelEventName4() => "Channel Event Name";
+        public static string GetChannelKey1() => "Channel Key";
+        public static string GetChannelKey10() => "Channel Key";
+        public static string GetChannelKey2() => "Channel Key";
+        public static string GetChannelKey3() => "Channel Key";
+        public static string GetChannelKey4() => "Channel Key";
+        public static string GetChannelKey5() => "Channel Key";
+        public static string GetChannelKey6() => "Channel Key";
+        public static string GetChannelKey7() => "Channel Key";
+        public static string GetChannelKey8() => "Channel Key";
+        public static string GetChannelKey9() => "Channel Key";
+        public static string GetChannelLogPrefix() => "[SdkManager] Channel Log Prefix: ";
+        public static string GetChannelValue1() => "Channel Value";
+        public static string GetChannelValue2() => "Channel Value";
+        public static string GetChannelValue3() => "Channel Value";
+        public static string GetChannelValue5() => "Channel Value";
+        public static string GetChannelValue6() => "Channel Value";
+        public static string GetChannelValue8() => "Channel Value";
+        public static string GetChannelsField() => "channels_field_ield";
+        public static string GetChannelsHeaderLog() => "[SdkManager] Channels Header Log: ";
+        public static string GetCheckLogHead() => "[AppOpenAdManager] Check Log Head: ";
+        public static string GetCheckLogTail() => "[AppOpenAdManager] Check Log Tail: ";
+        public static string GetCheckpointCounterKey() => "Checkpoint Counter Key";
+        public static string GetCheckpointEventFormat() => "Checkpoint Event Format: {0}";
+        public static string GetClickedLogText() => "[AppOpenAdManager] Clicked Log Text: ";
+        public static string GetClickedMessage() => "[S1] Clicked Message: ";
+        public static string GetClickedText() => "[InterstitialAdController3] Clicked Text: ";
+        public static string GetCompleteLogHead() => "[AppOpenAdManager] Complete Log Head: ";
+        public static string GetCompleteLogTail() => "[AppOpenAdManager] Complete Log Tail: ";
+        public static string GetConfigCountFormat() => "Config Count Format: {0}";
+        public static string GetConfigEventName() => "config_event_name";
+        public static string GetConfigInvokeErrorPrefix() => "[SdkManager] Config Invoke Error Prefix: ";
+        public static string GetConfigInvokeErrorSeparator() => "[SdkManager] Config Invoke Error Separator: ";
+        public static string GetConfigKey1() => "total_upload";
+        public static string GetConfigKey10() => "extra";
+        public static string GetConfigKey2() => "last_use_overtime";
+        public static string GetConfigKey3() => "last_open_app";
+        public static string GetConfigKey4() => "first_open_app";
+        public static string GetConfigKey5() => "use_overtime";
+        public static string GetConfigKey6() => "screen_value";
+        public static string GetConfigKey7() => "config_request_failed_time";
+        public static string GetConfigKey8() => "device_id";
+        public static string GetConfigKey9() => "clickadvertisinginterval";
+        public static string GetConfigMessage() => "[RewardAdController] Config Message: ";
+        public static string GetConfigTypeKey() => "config_type_value";
+        public static string GetConfigTypeValue() => "Config Type Value";
+        public static string GetConfigureLogHeadB() => "[AppOpenAdManager] Configure: ";
+        public static string GetConfigureLogTail() => "[AppOpenAdManager] Configure Log Tail: ";
+        public static string GetConfigureLogTailB() => "[AppOpenAdManager] Configure: ";
+        public static string GetConfigureMessage() => "[S1] Configure Message: ";
+        public static string GetConfigureText() => "[InterstitialAdController3] Configure Text: ";
+        public static string GetCostEventName() => "Cost Event Name";
+        public static string GetCostKey1() => "Cost Key";
+        public static string GetCostKey2() => "Cost Key";
+        public static string GetCostKey3() => "Cost Key";
+        public static string GetCostKey4() => "Cost Key";
+        public static string GetCostKey5() => "Cost Key";
+        public static string GetCostTypeKey() => "Cost Type Key";
+        public static string GetCostTypeValue() => "Cost Type Value";
+        public static string GetCountKey() => "number_format";
+        public static string GetCounterKey() => "Counter Key";
+        public static string GetCountriesKeyA() => "Apply Default Settings";
+        public static string GetCountriesKeyB() => "Apply Settings From Map";
+        public static string GetCountriesKeyC() => "Apply Boot Settings";
+        public static string GetCountriesReplacementA() => ", ";
+        public static string GetCountriesReplacementB() => ", ";
+        public static string GetCountriesReplacementC() => ", ";
+        public static string GetCountriesSearchA() => ", ";
+        public static string GetCountriesSearchB() => ", ";
+        public static string GetCountriesSearchC() => ", ";
+        public static string GetCountryBlockedText() => "[AdSdk] Country Blocked Text: ";
+        public static string GetCountryCodeError() => "[Caijingnaozi] Country Code Error: ";
+        public static string GetCountryField() => "fallback_text_b";
+        public static string GetCountryFieldAlt() => "fallback_text_b";
+        public static string GetCountryLogPrefix() => "[AdSdk] Country Log Prefix: ";
+        public static string GetCountryPrefixText() => "[AdSdk] Country Prefix Text: ";
+        public static string GetCrashEventName() => "crash_event_name";
+        public static string GetCrashKey1() => "crash_id";
+        public static string GetCrashKey2() => "device_model";
+        public static string GetCrashKey3() => "platform";
+        public static string GetCrashKey4() => "version";
+        public static string GetCrashKey5() => "os_version";
+        public static string GetCrashKey6() => "value";
+        public static string GetCrashKey7() => "ad_platform";
+        public static string GetCrashKey8() => "device_id";
+        public static string GetCrashKey9() => "extra";
+        public static string GetCrashTypeKey() => "crash_type_value";
+        public static string GetCrashTypeValue() => "Crash Type Value";
+        public static string GetCurrencyField() => "currency";
+        public static string GetDailyLimitErrorA() => "[TopOnAdBridge] Apply Default Settings: ";
+        public static string GetDailyLimitErrorB() => "[TopOnAdBridge] Apply Settings From Map: ";
+        public static string GetDailyLimitErrorC() => "[TopOnAdBridge] Apply Boot Settings: ";
+        public static string GetDailyLimitKeyA() => "Apply Default Settings";
+        public static string GetDailyLimitKeyB() => "Apply Settings From Map";
+        public static string GetDailyLimitKeyC() => "Apply Boot Settings";
+        public static string GetDataField() => "value";
+        public static string GetDebugEnabledValue() => "Debug Enabled Value";
+        public static string GetDebugField() => "value";
+        public static string GetDebugSessionMessage() => "[SdkBootstrap] Debug Session Message: ";
+        public static string GetDefaultCountry() => "Default Country";
+        public static string GetDefaultKeywords() => "Default Keywords";
+        public static string GetDefaultMimeType() => "Default Mime Type";
+        public static string GetDefaultPath() => "Default Path";
+        public static string GetDeltaValueKey() => "Delta Value Key";
+        public static string GetDetailHeader() => "[DebugLogger] Detail Header: ";
+        public static string GetDetailSendSeparator() => "[DebugLogger] Detail Send Separator: ";
+        public static string GetDetailSeparator() => "[DebugLogger] Detail Separator: ";
+        public static string GetDetailedEventName() => "detailed_event_name";
+        public static string GetDeviceEventName() => "device_event_name";
+        public static string GetDeviceIdField() => "text";
+        public static string GetDeviceKey() => "Device Key";
+        public static string GetDeviceReportLogPrefix() => "[SdkManager] Device Report Log Prefix: ";
+        public static string GetDeviceReportLogSuffix() => "[SdkManager] Device Report Log Suffix: ";
+        public static string GetDeviceReportName() => "Device Report Name";
+        public static string GetDeviceReportPath() => "Device Report Path";
+        public static string GetDeviceStatusEventName() => "device_status_event_name";
+        public static string GetDeviceStatusKey() => "device_status_key_skey";
+        public static string GetDeviceStatusValue() => "Device Status Value";
+        public static string GetDictJsonLogPrefix() => "[SdkManager] Dict Json Log Prefix: ";
+        public static string GetDictJsonLogSeparator() => "[SdkManager] Dict Json Log Separator: ";
+        public static string GetDictionaryEventName() => "dictionary_event_name";
+        public static string GetDictionaryEventNameB() => "send_dictionary_event";
+        public static string GetDictionaryListLogPrefix() => "[SdkManager] Dictionary List Log Prefix: ";
+        public static string GetDictionaryListLogSeparator() => "[SdkManager] Dictionary List Log Separator: ";
+        public static string GetDictionaryTypeKey() => "dictionary_type_value";
+        public static string GetDictionaryTypeValue() => "Dictionary Type Value";
+        public static string GetDiffKey() => "Diff Key";
+        public static string GetDisabledFormat() => "Disabled Format: {0}";
+        public static string GetDismissLogHead() => "[AppOpenAdManager] Dismiss Log Head: ";
+        public static string GetDismissLogTail() => "[AppOpenAdManager] Dismiss Log Tail: ";
+        public static string GetDismissedMessage() => "[S1] Dismissed Message: ";
+        public static string GetDisplayFailedLogText() => "[AppOpenAdManager] Display Failed Log Text: ";
+        public static string GetDisplayFailedText() => "[InterstitialAdController3] Display Failed Text: ";
+        public static string GetDisplayedLogText() => "[AppOpenAdManager] Displayed Log Text: ";
+        public static string GetDisplayedText() => "[InterstitialAdController3] Displayed Text: ";
+        public static string GetEditorKeywords() => "Editor Keywords";
+        public static string GetEighthValue() => "Eighth Value";
+        public static string GetEmptyAdConfigWarning() => "[SdkManager] Empty Ad Config Warning: ";
+        public static string GetEmptyUrlError() => "[SdkManager] Empty Url Error: ";
+        public static string GetEntrySendSeparator() => "Entry Send Separator";
+        public static string GetEntrySeparator() => "Entry Separator";
+        public static string GetErrorEventName() => "error_event_name";
+        public static string GetErrorFormat() => "Error Format: {0}, {1}";
+        public static string GetErrorKey1() => "acc_id";
+        public static string GetErrorKey2() => "app_applicationid";
+        public static string GetErrorKey3() => "sid";
+        public static string GetErrorKey4() => "app_author";
+        public static string GetErrorKey5() => "media";
+        public static string GetErrorKey6() => "apps";
+        public static string GetErrorKey7() => "ad_platform";
+        public static string GetErrorKey8() => "device_id";
+        public static string GetErrorKey9() => "deviceinfo";
+        public static string GetErrorLogEventName() => "Error Log Event Name";
+        public static string GetErrorLogFormat() => "Error Log Format: {0}";
+        public static string GetErrorLogKey() => "Error Log Key";
+        public static string GetErrorLogUrlKey() => "Error Log Url Key";
+        public static string GetErrorLogValue() => "Error Log Value";
+        public static string GetErrorSeparator() => "[AppOpenAdManager] Error Separator: ";
+        public static string GetErrorTypeKey() => "error_type_value";
+        public static string GetErrorTypeValue() => "Error Type Value";
+        public static string GetEventValueKey() => "Event Value Key";
+        public static string GetExemptNetwork1() => "Exempt Network";
+        public static string GetExemptNetwork2() => "Exempt Network";
+        public static string GetExemptNetworkPart() => ", ";
+        public static string GetExperimentEventName() => "experiment_event_name";
+        public static string GetExperimentKey1() => "experiment_id";
+        public static string GetExperimentKey10() => "extra";
+        public static string GetExperimentKey2() => "variant";
+        public static string GetExperimentKey3() => "group";
+        public static string GetExperimentKey4() => "country_code";
+        public static string GetExperimentKey5() => "app_version";
+        public static string GetExperimentKey6() => "user_type";
+        public static string GetExperimentKey7() => "value";
+        public static string GetExperimentKey8() => "ad_platform";
+        public static string GetExperimentKey9() => "device_id";
+        public static string GetExperimentTypeKey() => "experiment_type_value";
+        public static string GetExperimentTypeValue() => "Experiment Type Value";
+        public static string GetExtraKey() => "type";
+        public static string GetFailureLabel() => "Failure Label";
+        public static string GetFetchConfigName() => "Fetch Config Name";
+        public static string GetFifthValue() => "Fifth Value";
+        public static string GetFirstValue() => "First Value";
+        public static string GetFloatEventName() => "Float Event Name";
+        public static string GetFourthUrl() => "Fourth Url";
+        public static string GetFourthValue() => "Fourth Value";
+        public static string GetFrameHeader() => "Frame Header";
+        public static string GetFrameSendSeparator() => "Frame Send Separator";
+        public static string GetFrameSeparator() => "Frame Separator";
+        public static string GetGameEventName() => "game_event_name";
+        public static string GetGameKey1() => "game_id";
+        public static string GetGameKey2() => "level";
+        public static string GetGameKey3() => "mode";
+        public static string GetGameKey4() => "score";
+        public static string GetGameKey5() => "duration";
+        public static string GetGameKey6() => "value";
+        public static string GetGameKey7() => "ad_platform";
+        public static string GetGameKey8() => "device_id";
+        public static string GetGameKey9() => "extra";
+        public static string GetGameTypeKey() => "game_type_value";
+        public static string GetGameTypeValue() => "Game Type Value";
+        public static string GetHeaderLabel() => "[RewardAdController] Header Label: ";
+        public static string GetHeartbeatEventName() => "heartbeat_event_name";
+        public static string GetHelpEventName() => "help_event_name";
+        public static string GetHelpKey1() => "music";
+        public static string GetHelpKey2() => "valid_ad";
+        public static string GetHelpKey3() => "click_valid_state";
+        public static string GetHelpKey4() => "click_invalid_handle";
+        public static string GetHelpTypeKey() => "help_type_value";
+        public static string GetHelpTypeValue() => "Help Type Value";
+        public static string GetHiddenLogText() => "[AppOpenAdManager] Hidden Log Text: ";
+        public static string GetHiddenText() => "[InterstitialAdController3] Hidden Text: ";
+        public static string GetIapTagKey() => "iap_tag_key_gkey";
+        public static string GetIdfaField() => "text";
+        public static string GetIdfaLogPrefix() => "[SdkManager] Idfa Log Prefix: ";
+        public static string GetIdfvField() => "arg";
+        public static string GetIdfvLogPrefix() => "[SdkManager] Idfv Log Prefix: ";
+        public static string GetInfoSeparator() => "[AppOpenAdManager] Info Separator: ";
+        public static string GetInitConfigLogHead() => "[AppOpenAdManager] Init Config Log Head: ";
+        public static string GetInitConfigLogTail() => "[AppOpenAdManager] Init Config Log Tail: ";
+        public static string GetInitLogTail() => "[AppOpenAdManager] Init Log Tail: ";
+        public static string GetInitMessage() => "[S1] Init Message: ";
+        public static string GetInitRequestName() => "Init Request Name";
+        public static string GetInitResultFormat() => "Init Result Format: {0}, {1}, {2}";
+        public static string GetInitializeMessage() => "[RewardAdController] Initialize Message: ";
+        public static string GetInitializedText() => "[InterstitialAdController3] Initialized Text: ";
+        public static string GetInstallEventName() => "install_event_name";
+        public static string GetInstallEventName1() => "install_event_name";
+        public static string GetInstallEventName2() => "install_event_name";
+        public static string GetInstallEventName3() => "install_event_name";
+        public static string GetInstallEventName4() => "install_event_name";
+        public static string GetInstallKey1() => "install_value";
+        public static string GetInstallKey10() => "value_d";
+        public static string GetInstallKey2() => "install_value";
+        public static string GetInstallKey3() => "install_value";
+        public static string GetInstallKey4() => "value_a";
+        public static string GetInstallKey5() => "install_value";
+        public static string GetInstallKey6() => "install_value";
+        public static string GetInstallKey7() => "value_b";
+        public static string GetInstallKey8() => "install_value";
+        public static string GetInstallKey9() => "value_c";
+        public static string GetInstallTypeKey() => "install_type_value";
+        public static string GetInstallTypeValue() => "Install Type Value";
+        public static string GetInstallValue1() => "Install Value";
+        public static string GetInstallValue2() => "Install Value";
+        public static string GetInstallValue3() => "Install Value";
+        public static string GetInstallValue5() => "Install Value";
+        public static string GetInstallValue6() => "Install Value";
+        public static string GetInstallValue8() => "Install Value";
+        public static string GetInterUnitKey1() => "Inter Unit Key";
+        public static string GetInterUnitKey2() => "Inter Unit Key";
+        public static string GetInterUnitKeyA() => "Apply Default Settings";
+        public static string GetInterUnitKeyB() => "Apply Settings From Map";
+        public static string GetInterUnitKeyC() => "Apply Boot Settings";
+        public static string GetInterstitialCountFormat() => "Interstitial Count Format: {0}";
+        public static string GetInterstitialPoolFullText() => "[AdSdk] Interstitial Pool Full Text: ";
+        public static string GetInterstitialPriceFormat() => "Interstitial Price Format: {0}, {1}";
+        public static string GetInterstitialReloadFormat() => "Interstitial Reload Format: {0}, {1}, {2}, {3}";
+        public static string GetInterstitialRetryPendingText() => "[AdSdk] Interstitial Retry Pending Text: ";
+        public static string GetInvalidLimitMessage() => "[SdkBootstrap] Invalid Limit Message: ";
+        public static string GetInventoryEventName() => "inventory_event_name";
+        public static string GetInventoryKey1() => "item_id";
+        public static string GetInventoryKey2() => "price";
+        public static string GetInventoryKey3() => "category";
+        public static string GetInventoryKey4() => "count";
+        public static string GetInventoryKey5() => "currency";
+        public static string GetInventoryKey6() => "detail";
+        public static string GetInventoryKey7() => "ad_platform";
+        public static string GetInventoryKey8() => "device_id";
+        public static string GetInventoryKey9() => "extra";
+        public static string GetInventoryTypeKey() => "inventory_type_value";
+        public static string GetInventoryTypeValue() => "Inventory Type Value";
+        public static string GetItemSendSeparator() => "Item Send Separator";
+        public static string GetItemSeparator() => "Item Separator";
+        public static string GetKeywordsKey() => "Keywords Key";
+        public static string GetLabelKey() => "Label Key";
+        public static string GetLabelSendSeparator() => "Label Send Separator";
+        public static string GetLabelSeparator() => "Label Separator";
+        public static string GetLabelText() => "Label Text";
+        public static string GetLabelTextB() => "Label B";
+        public static string GetLaunchEventName() => "Launch Event Name";
+        public static string GetLevelEventFormat() => "Level Event Format: {0}";
+        public static string GetLevelEventName() => "level_event_name";
+        public static string GetLevelFormEventName() => "level_form_event_name";
+        public static string GetLevelKey1() => "sid";
+        public static string GetLevelKey2() => "userid";
+        public static string GetLevelKey3() => "siteid";
+        public static string GetLevelKey4() => "app_author";
+        public static string GetLevelKey5() => "media";
+        public static string GetLevelKey6() => "apps";
+        public static string GetLevelKey7() => "ad_appid";
+        public static string GetLevelKey8() => "device_id";
+        public static string GetLevelKey9() => "deviceinfo";
+        public static string GetLevelTypeKey() => "level_type_value";
+        public static string GetLevelTypeValue() => "Level Type Value";
+        public static string GetLimitKey() => "limit_value";
+        public static string GetListLogPrefix() => "[SdkManager] List Log Prefix: ";
+        public static string GetListLogSeparator() => "[SdkManager] List Log Separator: ";
+        public static string GetListenerLogTail() => "[AppOpenAdManager] Listener Log Tail: ";
+        public static string GetListenerText() => "[InterstitialAdController3] Listener Text: ";
+        public static string GetLoadEventA() => "Begin Ad Load";
+        public static string GetLoadEventB() => "Run Ad Load";
+        public static string GetLoadEventC() => "Initiate Ad Load";
+        public static string GetLoadEventD() => "Perform Ad Load";
+        public static string GetLoadFailedEventText() => "Load Failed Event Text";
+        public static string GetLoadFailedLogFormat() => "Load Failed Log Format: {0}, {1}, {2}, {3}";
+        public static string GetLoadFailedLogText() => "[AppOpenAdManager] Load Failed Log Text: ";
+        public static string GetLoadFailedMessage() => "[RewardAdController] Load Failed Message: ";
+        public static string GetLoadFailedStage() => "Load Failed Stage";
+        public static string GetLoadFailedText() => "[InterstitialAdController3] Load Failed Text: ";
+        public static string GetLoadLogFormat() => "Load Log Format: {0}, {1}, {2}, {3}";
+        public static string GetLoadSkipLogHeadA() => "[AppOpenAdManager] Begin Ad Load: ";
+        public static string GetLoadSkipLogHeadB() => "[AppOpenAdManager] Run Ad Load: ";
+        public static string GetLoadSkipLogHeadC() => "[AppOpenAdManager] Initiate Ad Load: ";
+        public static string GetLoadSkipLogHeadD() => "[AppOpenAdManager] Perform Ad Load: ";
+        public static string GetLoadSkipLogTail() => "[AppOpenAdManager] Load Skip Log Tail: ";
+        public static string GetLoadSkipLogTailA() => "[AppOpenAdManager] Begin Ad Load: ";
+        public static string GetLoadSkipLogTailB() => "[AppOpenAdManager] Run Ad Load: ";
+        public static string GetLoadSkipLogTailC() => "[AppOpenAdManager] Initiate Ad Load: ";
+        public static string GetLoadSkipLogTailD() => "[AppOpenAdManager] Perform Ad Load: ";
+        public static string GetLoadSkippedText() => "[InterstitialAdController3] Load Skipped Text: ";
+        public static string GetLoadedCheckLogHead() => "[AppOpenAdManager] Loaded Check Log Head: ";
+        public static string GetLoadedCheckLogTail() => "[AppOpenAdManager] Loaded Check Log Tail: ";
+        public static string GetLoadedFormat() => "Loaded Format: {0}, {1}, {2}";
+        public static string GetLoadedLogFormat() => "Loaded Log Format: {0}, {1}, {2}";
+        public static string GetLoadedLogText() => "[AppOpenAdManager] Loaded Log Text: ";
+        public static string GetLoadedMessage() => "[CodeControl] Loaded Message: ";
+        public static string GetLoadedText() => "[InterstitialAdController3] Loaded Text: ";
+        public static string GetLoadingMessage() => "[RewardAdController] Loading Message: ";
+        public static string GetLogEndpointKey() => "log_report_url";
+        public static string GetLogEventName() => "log_event_name";
+        public static string GetLogPrefix() => "[AppOpenAdManager] Log Prefix: ";
+        public static string GetLogSetupEventName() => "log_setup_event_name";
+        public static string GetLogSetupKey() => "log_setup_value";
+        public static string GetLogSetupValue() => "Log Setup Value";
+        public static string GetLogTag() => "Log Tag";
+        public static string GetLogTagKey() => "log_tag_value";
+        public static string GetLogTagValue() => "Log Tag Value";
+        public static string GetLogUrlKey() => "log_report_url";
+        public static string GetLoginEventName() => "login_event_name";
+        public static string GetLoginKey1() => "login_type";
+        public static string GetLoginKey10() => "extra";
+        public static string GetLoginKey2() => "http_referrer";
+        public static string GetLoginKey3() => "country_code";
+        public static string GetLoginKey4() => "http_x_requested_with";
+        public static string GetLoginKey5() => "ad_platform";
+        public static string GetLoginKey6() => "db_ads_txt";
+        public static string GetLoginKey7() => "buid";
+        public static string GetLoginKey8() => "advertising_id";
+        public static string GetLoginKey9() => "placement";
+        public static string GetLoginTypeKey() => "login_type_value";
+        public static string GetLoginTypeValue() => "Login Type Value";
+        public static string GetLossLogFormat() => "Loss Log Format: {0}";
+        public static string GetMediaMimeType() => "Media Mime Type";
+        public static string GetMediationAutoInitField() => "mediation_auto_init_field_ield";
+        public static string GetMediationAutoInitFormat() => "Mediation Auto Init Format: {0}";
+        public static string GetMediatorText() => "Mediator Text";
+        public static string GetMenuEventName() => "menu_event_name";
+        public static string GetMenuKey1() => "ad_platform";
+        public static string GetMenuKey2() => "channelname";
+        public static string GetMenuKey3() => "applicationid";
+        public static string GetMenuKey4() => "country_code";
+        public static string GetMenuKey5() => "system_language";
+        public static string GetMenuKey6() => "app_channel";
+        public static string GetMenuKey7() => "ad_appid";
+        public static string GetMenuKey8() => "uid";
+        public static string GetMenuKey9() => "extra";
+        public static string GetMenuTypeKey() => "menu_type_value";
+        public static string GetMenuTypeValue() => "Menu Type Value";
+        public static string GetMinKey() => "Min Key";
+        public static string GetMissingConfigError() => "[SdkManager] Missing Config Error: ";
+        public static string GetMustAfCallbackField() => "must_af_callback_field_ield";
+        public static string GetMustAfCallbackFormat() => "Must Af Callback Format: {0}";
+        public static string GetNetworkLabel() => "[RewardAdController] Network Label: ";
+        public static string GetNetworkName() => "Network Name";
+        public static string GetNoBidLogFormat() => "No Bid Log Format: {0}, {1}";
+        public static string GetNoCallbackRequiredLog() => "[SdkManager] No Callback Required Log: ";
+        public static string GetNoCallbackRequiredLogAlt() => "[SdkManager] No Callback Required Log Alt: ";
+        public static string GetNoCountryLimitText() => "[AdSdk] No Country Limit Text: ";
+        public static string GetNoRemoteChannelsLog() => "[SdkManager] No Remote Channels Log: ";
+        public static string GetNotReadyMessage() => "[SessionTracker] Not Ready Message: ";
+        public static string GetNotReadyMessageB() => "[SessionTracker] Elapsed B: ";
+        public static string GetNotReadyMessageC() => "[SessionTracker] Elapsed C: ";
+        public static string GetNotReadyMessageD() => "[SessionTracker] Elapsed G: ";
+        public static string GetNotReadyMessageE() => "[SessionTracker] Amount: ";
+        public static string GetNotReadyReason() => "Not Ready Reason";
+        public static string GetNotReadyReasonB() => "Connect B";
+        public static string GetNotReadyText() => "[InterstitialAdController3] Not Ready Text: ";
+        public static string GetNullDictionaryMessage() => "[KeyMatchExtensions] Null Dictionary Message: ";
+        public static string GetNumberFormat() => "Number Format: {0}";
+        public static string GetOfferEventName() => "offer_event_name";
+        public static string GetOfferKey1() => "time";
+        public static string GetOfferKey2() => "ad_platform";
+        public static string GetOfferKey3() => "ad_source";
+        public static string GetOfferKey4() => "ad_unit_name";
+        public static string GetOfferKey5() => "ad_format";
+        public static string GetOfferKey6() => "value";
+        public static string GetOfferKey7() => "signature";
+        public static string GetOfferKey8() => "placement";
+        public static string GetOfferKey9() => "extra";
+        public static string GetOfferTypeKey() => "offer_type_value";
+        public static string GetOfferTypeValue() => "Offer Type Value";
+        public static string GetOpenOptions() => "Open Options";
+        public static string GetOrderEventName() => "order_event_name";
+        public static string GetOrderIdField() => "order_id";
+        public static string GetOrderKey1() => "acc_id";
+        public static string GetOrderKey2() => "country_code";
+        public static string GetOrderKey3() => "transaction_id";
+        public static string GetOrderKey4() => "transaction_timestamp";
+        public static string GetOrderKey5() => "cash_revenue";
+        public static string GetOrderKey6() => "currency_code";
+        public static string GetOrderKey7() => "goods_code";
+        public static string GetOrderKey8() => "goods_count";
+        public static string GetOrderKey9() => "goods_price";
+        public static string GetOrderTypeKey() => "order_type_value";
+        public static string GetOrderTypeValue() => "Order Type Value";
+        public static string GetOverrideMimeType() => "Override Mime Type";
+        public static string GetPairSendSeparator() => "Pair Send Separator";
+        public static string GetPairSeparator() => "Pair Separator";
+        public static string GetParamSeparator() => "[DataReq] Param Separator: ";
+        public static string GetPatchMethod() => "PATCH";
+        public static string GetPauseEventName() => "pause_event_name";
+        public static string GetPauseKey1() => "session_id";
+        public static string GetPauseKey2() => "reason";
+        public static string GetPauseKey3() => "scene";
+        public static string GetPauseKey4() => "duration";
+        public static string GetPauseKey5() => "value";
+        public static string GetPauseKey6() => "level";
+        public static string GetPauseKey7() => "ad_platform";
+        public static string GetPauseKey8() => "device_id";
+        public static string GetPauseKey9() => "extra";
+        public static string GetPauseLogHead() => "[AppOpenAdManager] Pause Log Head: ";
+        public static string GetPauseLogTail() => "[AppOpenAdManager] Pause Log Tail: ";
+        public static string GetPauseTypeKey() => "pause_type_value";
+        public static string GetPauseTypeValue() => "Pause Type Value";
+        public static string GetPaymentCountryField() => "fallback_text_b";
+        public static string GetPaymentDeviceIdField() => "Payment Device Id Field";
+        public static string GetPaymentLogPrefix() => "[SdkManager] Payment Log Prefix: ";
+        public static string GetPaymentTypeField() => "payment_type";
+        public static string GetPendingActionLog() => "[SdkManager] Pending Action Log: ";
+        public static string GetPendingActionLogAlt() => "[SdkManager] Pending Action Log Alt: ";
+        public static string GetPermissionResultPrefix() => "[AdsBridge] Permission Result Prefix: ";
+        public static string GetPlacementName2() => "Placement Name";
+        public static string GetPlayScriptPrefix() => "[VideoWebView] Play Script Prefix: ";
+        public static string GetPlayScriptSuffix() => "[VideoWebView] Play Script Suffix: ";
+        public static string GetPlayerEventName() => "player_event_name";
+        public static string GetPlayerKey1() => "first_open_channel";
+        public static string GetPlayerKey10() => "charg_day";
+        public static string GetPlayerKey2() => "first_use_http_referrer";
+        public static string GetPlayerKey3() => "first_use_http_x_requested_with";
+        public static string GetPlayerKey4() => "first_open_os_language";
+        public static string GetPlayerKey5() => "country_code";
+        public static string GetPlayerKey6() => "first_use_web_site";
+        public static string GetPlayerKey7() => "first_open_app";
+        public static string GetPlayerKey8() => "config_interval_time";
+        public static string GetPlayerKey9() => "format_of_displayed_ad";
+        public static string GetPlayerStatsDetailKey() => "Player Stats Detail Key";
+        public static string GetPlayerStatsEventName() => "Player Stats Event Name";
+        public static string GetPlayerStatsLevelKey() => "Player Stats Level Key";
+        public static string GetPlayerStatsNameKey() => "Player Stats Name Key";
+        public static string GetPlayerStatsValueKey() => "Player Stats Value Key";
+        public static string GetPlayerTypeKey() => "player_type_value";
+        public static string GetPlayerTypeValue() => "Player Type Value";
+        public static string GetPostMethod() => "POST";
+        public static string GetPrepareLogHead() => "[AppOpenAdManager] Prepare Log Head: ";
+        public static string GetPrepareLogTail() => "[AppOpenAdManager] Prepare Log Tail: ";
+        public static string GetPreparedCheckLogHead() => "[AppOpenAdManager] Prepared Check Log Head: ";
+        public static string GetPreparedCheckLogTail() => "[AppOpenAdManager] Prepared Check Log Tail: ";
+        public static string GetPriceField() => "Price Field";
+        public static string GetPriceLogFormat() => "Price Log Format: {0}, {1}, {2}";
+        public static string GetPrimaryFormat() => "Primary Format";
+        public static string GetPrimaryUrl() => "primary_url_yurl";
+        public static string GetProductIdField() => "product_id";
+        public static string GetProfileEventName() => "profile_event_name";
+        public static string GetProfileEventName1() => "Profile Event Name";
+        public static string GetProfileEventName2() => "Profile Event Name";
+        public static string GetProfileEventName3() => "Profile Event Name";
+        public static string GetProfileEventName4() => "Profile Event Name";
+        public static string GetProfileKey1() => "volume";
+        public static string GetProfileKey10() => "Profile Key";
+        public static string GetProfileKey2() => "time";
+        public static string GetProfileKey3() => "time";
+        public static string GetProfileKey4() => "sent";
+        public static string GetProfileKey5() => "Profile Key";
+        public static string GetProfileKey6() => "Profile Key";
+        public static string GetProfileKey7() => "Profile Key";
+        public static string GetProfileKey8() => "Profile Key";
+        public static string GetProfileKey9() => "Profile Key";
+        public static string GetProfileTypeKey() => "profile_type_value";
+        public static string GetProfileTypeValue() => "Profile Type Value";
+        public static string GetProfileValue1() => "Profile Value";
+        public static string GetProfileValue2() => "Profile Value";
+        public static string GetProfileValue3() => "Profile Value";
+        public static string GetProfileValue5() => "Profile Value";
+        public static string GetProfileValue6() => "Profile Value";
+        public static string GetProfileValue8() => "Profile Value";
+        public static string GetProgressEventName() => "progress_event_name";
+        public static string GetProgressKey1() => "live_id";
+        public static string GetProgressKey10() => "placement_param";
+        public static string GetProgressKey2() => "fail_url";
+        public static string GetProgressKey3() => "op_url";
+        public static string GetProgressKey4() => "clicked_interval";
+        public static string GetProgressKey5() => "ad_id";
+        public static string GetProgressKey6() => "try_count";
+        public static string GetProgressKey7() => "placement";
+        public static string GetProgressKey8() => "user_id";
+        public static string GetProgressKey9() => "status_code";
+        public static string GetProgressTypeKey() => "progress_type_value";
+        public static string GetProgressTypeValue() => "Progress Type Value";
+        public static string GetPurchaseEventName() => "purchase_event_name";
+        public static string GetPurchaseKey1() => "acc_id";
+        public static string GetPurchaseKey2() => "app_applicationid";
+        public static string GetPurchaseKey3() => "sid";
+        public static string GetPurchaseKey4() => "app_author";
+        public static string GetPurchaseKey5() => "media";
+        public static string GetPurchaseKey6() => "apps";
+        public static string GetPurchaseKey7() => "ad_platform";
+        public static string GetPurchaseKey8() => "device_id";
+        public static string GetPurchaseKey9() => "deviceinfo";
+        public static string GetPurchaseTypeKey() => "purchase_type_value";
+        public static string GetPurchaseTypeValue() => "Purchase Type Value";
+        public static string GetPutMethod() => "PUT";
+        public static string GetQueuedChunkIndexKey() => "Queued Chunk Index Key";
+        public static string GetRangeDeltaKey() => "seconds_source";
+        public static string GetRangeEndKey() => "Range End Key";
+        public static string GetRangeEventName() => "Range Event Name";
+        public static string GetRangeKey1() => "Range Key";
+        public static string GetRangeKey2() => "Range Key";
+        public static string GetRangeKey3() => "Range Key";
+        public static string GetRangeKey4() => "Range Key";
+        public static string GetRangeKey5() => "Range Key";
+        public static string GetRangeNameKey() => "Range Name Key";
+        public static string GetRangeSpanKey() => "Range Span Key";
+        public static string GetRangeStartKey() => "seconds_source";
+        public static string GetRangeTypeKey() => "Range Type Key";
+        public static string GetRangeTypeValue() => "Range Type Value";
+        public static string GetReadyCheckLogHead() => "[AppOpenAdManager] Ready Check Log Head: ";
+        public static string GetReadyCheckLogTail() => "[AppOpenAdManager] Ready Check Log Tail: ";
+        public static string GetReadyFormat() => "Ready Format: {0}, {1}";
+        public static string GetReferenceName() => "Reference Name";
+        public static string GetReferenceText() => "Reference Text";
+        public static string GetRegionKey() => "Region Key";
+        public static string GetRegisterAgainLogPrefix() => "[SdkManager] Register Again Log Prefix: ";
+        public static string GetRegisterLogPrefix() => "[SdkManager] Register Log Prefix: ";
+        public static string GetRegisterMessage() => "[RewardAdController] Register Message: ";
+        public static string GetRegisterText() => "[InterstitialAdController3] Register Text: ";
+        public static string GetRegistrationEventName() => "Registration Event Name";
+        public static string GetRegistrationKey() => "Registration Key";
+        public static string GetRegistrationValue() => "Registration Value";
+        public static string GetRelationHeader() => "Relation Header";
+        public static string GetRelationSendSeparator() => "Relation Send Separator";
+        public static string GetRelationSeparator() => "Relation Separator";
+        public static string GetRemoteChannelsErrorFormat() => "Remote Channels Error Format: {0}";
+        public static string GetRemoteChannelsLogFormat() => "Remote Channels Log Format: {0}";
+        public static string GetReportErrorFormat() => "Report Error Format: {0}";
+        public static string GetRequestFailedMessage() => "Request Failed Message";
+        public static string GetResultLogFormat() => "Result Log Format: {0}, {1}";
+        public static string GetRevenueEventName() => "revenue_event_name";
+        public static string GetRevenueKey1() => "country_code";
+        public static string GetRevenueKey2() => "ad_source";
+        public static string GetRevenueKey3() => "ad_platform";
+        public static string GetRevenueKey4() => "currency";
+        public static string GetRevenueKey5() => "ad_value_micros";
+        public static string GetRevenueKey6() => "ad_unit_id";
+        public static string GetRevenueKey7() => "ad_unit_name";
+        public static string GetRevenueKey8() => "ad_type";
+        public static string GetRevenueLogText() => "[AppOpenAdManager] Revenue Log Text: ";
+        public static string GetRevenuePaidText() => "[InterstitialAdController3] Revenue Paid Text: ";
+        public static string GetRevenueTypeKey() => "revenue_type_value";
+        public static string GetRevenueTypeValue() => "Revenue Type Value";
+        public static string GetRewardCountFormat() => "Reward Count Format: {0}";
+        public static string GetRewardEventName() => "reward_event_name";
+        public static string GetRewardLogHead() => "[AppOpenAdManager] Reward Log Head: ";
+        public static string GetRewardLogTail() => "[AppOpenAdManager] Reward Log Tail: ";
+        public static string GetRewardMessage() => "[RewardAdController] Reward Message: ";
+        public static string GetRewardPoolFullText() => "[AdSdk] Reward Pool Full Text: ";
+        public static string GetRewardPriceFormat() => "Reward Price Format: {0}, {1}";
+        public static string GetRewardReloadFormat() => "Reward Reload Format: {0}, {1}, {2}, {3}";
+        public static string GetRewardRetryPendingText() => "[AdSdk] Reward Retry Pending Text: ";
+        public static string GetRoundEventName() => "Round Event Name";
+        public static string GetRoundIndexKey() => "Round Index Key";
+        public static string GetRoundNameKey() => "Round Name Key";
+        public static string GetRoundResultKey() => "Round Result Key";
+        public static string GetRoundValueKey() => "Round Value Key";
+        public static string GetSafeInvokeErrorPrefix() => "[SdkManager] Safe Invoke Error Prefix: ";
+        public static string GetSafeInvokeErrorSeparator() => "[SdkManager] Safe Invoke Error Separator: ";
+        public static string GetScoreEventName() => "score_event_name";
+        public static string GetScoreKey1() => "acc_id";
+        public static string GetScoreKey10() => "extra";
+        public static string GetScoreKey2() => "active_channel";
+        public static string GetScoreKey3() => "user_first_date";
+        public static string GetScoreKey4() => "value";
+        public static string GetScoreKey5() => "country_code";
+        public static string GetScoreKey6() => "store_code";
+        public static string GetScoreKey7() => "login_type";
+        public static string GetScoreKey8() => "goods_count";
+        public static string GetScoreKey9() => "goods_price";
+        public static string GetScoreTypeKey() => "score_type_value";
+        public static string GetScoreTypeValue() => "Score Type Value";
+        public static string GetScriptPrefixA() => "[VideoWebView] Run First Script: ";
+        public static string GetScriptPrefixB() => "[VideoWebView] Run Second Script: ";
+        public static string GetScriptPrefixC() => "[VideoWebView] Run Third Script: ";
+        public static string GetScriptSuffixA() => "[VideoWebView] Run First Script: ";
+        public static string GetScriptSuffixB() => "[VideoWebView] Run Second Script: ";
+        public static string GetScriptSuffixC() => "[VideoWebView] Run Third Script: ";
+        public static string GetSdkLabel() => "Sdk Label";
+        public static string GetSdkVersionText() => "Sdk Version Text";
+        public static string GetSeasonEventName() => "season_event_name";
+        public static string GetSecondValue() => "Second Value";
+        public static string GetSecondaryFormat() => "Secondary Format";
+        public static string GetSecondaryUrl() => "Secondary Url";
+        public static string GetSentinelTextA() => "Format Duration";
+        public static string GetSentinelTextB() => "Format Rate";
+        public static string GetSentinelTextC() => "Format Score";
+        public static string GetSentinelTextD() => "Format Size";
+        public static string GetSeparator() => "Separator";
+        public static string GetSessionFailureWarning() => "[SdkManager] Session Failure Warning: ";
+        public static string GetSessionKey() => "Session Key";
+        public static string GetSessionMessage() => "[SdkBootstrap] Session Message: ";
+        public static string GetSessionRefreshName() => "Session Refresh Name";
+        public static string GetSessionResetName() => "Session Reset Name";
+        public static string GetSettingsEventName() => "settings_event_name";
+        public static string GetSettingsLogPrefix() => "[SdkManager] Settings Log Prefix: ";
+        public static string GetSettingsLogSeparator() => "[SdkManager] Settings Log Separator: ";
+        public static string GetSettingsReloadName() => "Settings Reload Name";
+        public static string GetSetupLogHead() => "[AppOpenAdManager] Setup Log Head: ";
+        public static string GetSetupLogTail() => "[AppOpenAdManager] Setup Log Tail: ";
+        public static string GetSeventhValue() => "Seventh Value";
+        public static string GetShortEventName() => "short_event_name";
+        public static string GetShowCountFormat() => "Show Count Format: {0}";
+        public static string GetShowErrorLogFormat() => "Show Error Log Format: {0}";
+        public static string GetShowMissEventA() => "Show Ad When Ready";
+        public static string GetShowMissEventB() => "Queue Ad Show";
+        public static string GetShowMissEventC() => "Defer Ad Show";
+        public static string GetShowMissEventD() => "Request Ad Show";
+        public static string GetShowMissLogHeadA() => "[AppOpenAdManager] Show Ad When Ready: ";
+        public static string GetShowMissLogHeadB() => "[AppOpenAdManager] Queue Ad Show: ";
+        public static string GetShowMissLogHeadC() => "[AppOpenAdManager] Defer Ad Show: ";
+        public static string GetShowMissLogHeadD() => "[AppOpenAdManager] Request Ad Show: ";
+        public static string GetShowMissLogTail() => "[AppOpenAdManager] Show Miss Log Tail: ";
+        public static string GetShowMissLogTailA() => "[AppOpenAdManager] Show Ad When Ready: ";
+        public static string GetShowMissLogTailB() => "[AppOpenAdManager] Queue Ad Show: ";
+        public static string GetShowMissLogTailC() => "[AppOpenAdManager] Defer Ad Show: ";
+        public static string GetShowMissLogTailD() => "[AppOpenAdManager] Request Ad Show: ";
+        public static string GetShowReadyLogHeadA() => "[AppOpenAdManager] Show Ad When Ready: ";
+        public static string GetShowReadyLogHeadB() => "[AppOpenAdManager] Queue Ad Show: ";
+        public static string GetShowReadyLogHeadC() => "[AppOpenAdManager] Defer Ad Show: ";
+        public static string GetShowReadyLogHeadD() => "[AppOpenAdManager] Request Ad Show: ";
+        public static string GetShowReadyLogTail() => "[AppOpenAdManager] Show Ready Log Tail: ";
+        public static string GetShowReadyLogTailA() => "[AppOpenAdManager] Show Ad When Ready: ";
+        public static string GetShowReadyLogTailB() => "[AppOpenAdManager] Queue Ad Show: ";
+        public static string GetShowReadyLogTailC() => "[AppOpenAdManager] Defer Ad Show: ";
+        public static string GetShowReadyLogTailD() => "[AppOpenAdManager] Request Ad Show: ";
+        public static string GetShowedMessage() => "[S1] Showed Message: ";
+        public static string GetShowingMessage() => "[RewardAdController] Showing Message: ";
+        public static string GetShowingText() => "[InterstitialAdController3] Showing Text: ";
+        public static string GetShownKey() => "number_format";
+        public static string GetSixthValue() => "Sixth Value";
+        public static string GetSocialEventName() => "social_event_name";
+        public static string GetSocialKey1() => "user_id";
+        public static string GetSocialKey2() => "action";
+        public static string GetSocialKey3() => "channel";
+        public static string GetSocialKey4() => "result";
+        public static string GetSocialTypeKey() => "social_type_value";
+        public static string GetSocialTypeValue() => "Social Type Value";
+        public static string GetSourceKey() => "source_key_ekey";
+        public static string GetSourceName() => "Source Name";
+        public static string GetSourceTypeField() => "Source Type Field";
+        public static string GetSpanEventName() => "Span Event Name";
+        public static string GetSpanKey1() => "Span Key";
+        public static string GetSpanKey2() => "Span Key";
+        public static string GetSpanKey3() => "Span Key";
+        public static string GetSpanKey4() => "Span Key";
+        public static string GetSpanKey5() => "Span Key";
+        public static string GetSpanTypeKey() => "Span Type Key";
+        public static string GetSpanTypeValue() => "Span Type Value";
+        public static string GetStartEventName() => "start_event_name";
+        public static string GetStartKey() => "start_value";
+        public static string GetStartUrl() => "Start Url";
+        public static string GetStartValue() => "Start Value";
+        public static string GetStartValueKey() => "Start Value Key";
+        public static string GetStateLogHead() => "[AppOpenAdManager] State Log Head: ";
+        public static string GetStateLogTail() => "[AppOpenAdManager] State Log Tail: ";
+        public static string GetStatusLogFormat() => "Status Log Format: {0}, {1}";
+        public static string GetStoreEventName() => "store_event_name";
+        public static string GetStoreKey1() => "acc_id";
+        public static string GetStoreKey2() => "app_author";
+        public static string GetStoreKey3() => "app_applicationid";
+        public static string GetStoreKey4() => "media";
+        public static string GetStoreKey5() => "deviceinfo";
+        public static string GetStoreKey6() => "sid";
+        public static string GetStoreKey7() => "ad_appid";
+        public static string GetStoreKey8() => "device_id";
+        public static string GetStoreKey9() => "apps";
+        public static string GetStoreTypeKey() => "store_type_value";
+        public static string GetStoreTypeValue() => "Store Type Value";
+        public static string GetString989() => "Report Play Time";
+        public static string GetStringConfigLogPrefix() => "[SdkManager] String Config Log Prefix: ";
+        public static string GetStringConfigLogSeparator() => "[SdkManager] String Config Log Separator: ";
+        public static string GetTertiaryUrl() => "Tertiary Url";
+        public static string GetTestModeKeyA() => "Apply Default Settings";
+        public static string GetTestModeKeyB() => "Apply Settings From Map";
+        public static string GetTestModeKeyC() => "Apply Boot Settings";
+        public static string GetTestModeValueA() => "Apply Default Settings";
+        public static string GetTestModeValueB() => "Apply Settings From Map";
+        public static string GetTestModeValueC() => "Apply Boot Settings";
+        public static string GetThirdValue() => "Third Value";
+        public static string GetTimerMessage() => "[CodeControl] Timer Message: ";
+        public static string GetTimingEventName() => "timing_event_name";
+        public static string GetTimingKey1() => "impression_id";
+        public static string GetTimingKey2() => "active_channel";
+        public static string GetTimingKey3() => "user_first_date";
+        public static string GetTimingKey4() => "ad_platform";
+        public static string GetTimingKey5() => "ad_source";
+        public static string GetTimingKey6() => "ad_format";
+        public static string GetTimingKey7() => "ad_unit_name";
+        public static string GetTimingTypeKey() => "timing_type_value";
+        public static string GetTimingTypeValue() => "Timing Type Value";
+        public static string GetTitle() => "Title";
+        public static string GetTokenField() => "token";
+        public static string GetToolObjectName() => "Tool Object Name";
+        public static string GetTotalCountFormat() => "Total Count Format: {0}, {1}";
+        public static string GetTrackedSessionMessage() => "[SdkBootstrap] Tracked Session Message: ";
+        public static string GetTrackingField() => "Tracking Field";
+        public static string GetUnregisterMessage() => "[RewardAdController] Unregister Message: ";
+        public static string GetUnsupportedVersionMessage() => "[RewardAdController] Unsupported Version Message: ";
+        public static string GetUrlKey() => "url_value";
+        public static string GetUrlOverrideKey() => "url_value";
+        public static string GetUrlPrefix() => "Url Prefix";
+        public static string GetUsageFormat1() => "Usage Format";
+        public static string GetUsageFormat2() => "Usage Format";
+        public static string GetUsageFormat3() => "Usage Format";
+        public static string GetUsageFormat4() => "Usage Format";
+        public static string GetUsageFormat5() => "Usage Format";
+        public static string GetUserKey() => "User Key";
+        public static string GetValueKey() => "value";
+        public static string GetVerifyDeviceIdField() => "Verify Device Id Field";
+        public static string GetVerifyLogPrefix() => "[SdkManager] Verify Log Prefix: ";
+        public static string GetVersionText() => "Version Text";
+        public static string GetVideoEndMessage() => "[RewardAdController] Video End Message: ";
+        public static string GetVideoErrorMessage() => "[RewardAdController] Video Error Message: ";
+        public static string GetVideoEventName() => "video_event_name";
+        public static string GetVideoMimeType() => "Video Mime Type";
+        public static string GetVideoStartMessage() => "[RewardAdController] Video Start Message: ";
+        public static string GetVideoUnitKey1() => "Video Unit Key";
+        public static string GetVideoUnitKey2() => "Video Unit Key";
+        public static string GetVideoUnitKeyA() => "Apply Default Settings";
+        public static string GetVideoUnitKeyB() => "Apply Settings From Map";
+        public static string GetVideoUnitKeyC() => "Apply Boot Settings";
+        public static string GetVolumeEventName() => "Volume Event Name";
+        public static string GetVolumeKey1() => "Volume Key";
+        public static string GetVolumeKey2() => "Volume Key";
+        public static string GetVolumeKey3() => "Volume Key";
+        public static string GetVolumeKey4() => "Volume Key";
+        public static string GetVolumeKey5() => "Volume Key";
+        public static string GetVolumeTypeKey() => "Volume Type Key";
+        public static string GetVolumeTypeValue() => "Volume Type Value";
+        public static string GetWinLogFormat() => "Win Log Format: {0}";
+        public static string Gj1MfqEj() => "interstitial";
+        public static string GvYPXlWX() => ", ";
+        public static string H0PtWYYX() => "App open winner {0}: unit {1}, network {2}, price {3}";
+        public static string H0xvjwqa() => "campaign_id";
+        public static string H4Ss7XQY() => "Fail With Reason";
+        public static string H9mqPBkp() => "Parse Items";
+        public static string HDnaMhry() => "Apply Remote Config A";
+        public static string HQE8VMuJ() => "Post Signed Request Secondary";
+        public static string HhMEvUwH() => "[MaxRewardedAd] Register Listener: ";
+        public static string HidingText() => "[MaxBannerAdapter] Hiding Text: ";
+        public static string HlL_nEXs() => "Trigger Completion";
+        public static string HlgLrJsz() => "Hlg Lr Jsz";
+        public static string HmQcsPn2() => "[RewardedAdController5] Hm Qcs Pn: ";
+        public static string HrbyEVJS() => "[AppOpenAdController] Is Ad Ready C: ";
+        public static string HssCd57P() => "[SDKADCOMPONENT] Subscribe Interstitial Show Events: ";
+        public static string HwpzqK4T() => "No Op Handler";
+        public static string Hy2glc2G() => "Parse Items";
+        public static string I52QwNY7() => "[Request] reply: ";
+        public static string I5DUZFaW() => "[MaxRewardedAd] Handle Ad Display Failed: ";
+        public static string I9CBlU8B() => "Update Alias Code";
+        public static string I9JXXRRQ() => "[SdkManager] Cancel Retry And Reload: ";
+        public static string IM50qvkR() => "Decode And Replace Tokens";
+        public static string ISWUFjqo() => "Parse Items";
+        public static string IdfaKey() => "Idfa Key";
+        public static string IdfaLogPrefix() => "[AdsBridge] Idfa Log Prefix: ";
+        public static string IdfvKey() => "Idfv Key";
+        public static string IdfvLogPrefix() => "[AdsBridge] Idfv Log Prefix: ";
+        public static string ImPh5t8j() => "[RewardedAdController5] Try Show Ad Fallback: ";
+        public static string ImpressionText() => "[MaxBannerAdapter] Impression Text: ";
+        public static string InfoSeparatorText() => "[MaxBannerAdapter] Info Separator Text: ";
+        public static string InitAlreadyStarted() => "[AdsBridge] Init Already Started: ";
+        public static string InitCampaignKey() => "campaign_id";
+        public static string InitCountryKey() => "fallback_text_b";
+        public static string InitEndpoint() => "Init Endpoint";
+        public static string InitHeaderSeparator() => "[RewardedAdController] Init Header Separator: ";
+        public static string InitIdfaKey() => "idfa";
+        public static string InitIdfvKey() => "idfv";
+        public static string InitNetworkPrefix() => "[RewardedAdController] Init Network Prefix: ";
+        public static string InitRequestLogPrefix() => "[AdsBridge] Init Request Log Prefix: ";
+        public static string InitRequestLogSuffix() => "[AdsBridge] Init Request Log Suffix: ";
+        public static string InitRequestName() => "Init Request Name";
+        public static string InitTrackingKey() => "tracking_id";
+        public static string InitUserIdKey() => "user_id";
+        public static string InitVersionKey() => "version";
+        public static string InitializeLogText() => "[RewardedAdController2] Initialize Log Text: ";
+        public static string InitializedText() => "[MaxBannerAdapter] Initialized Text: ";
+        public static string InitializingMessage() => "[InterstitialAdController] Initializing Message: ";
+        public static string InsecureUrlMessage() => "[SdkManager] Insecure Url Message: ";
+        public static string InterstitialAuctionType() => "Interstitial Auction Type";
+        public static string InterstitialBidFormat() => "Interstitial Bid Format: {0}, {1}, {2}";
+        public static string InterstitialCountFormat() => "Interstitial Count Format: {0}";
+        public static string InterstitialExtrasPrefix() => "[BdYBSHbx3W] Interstitial Extras Prefix: ";
+        public static string InterstitialListType() => "Interstitial List Type";
+        public static string InterstitialType() => "Interstitial Type";
+        public static string InterstitialWinnerFormat() => "Interstitial Winner Format: {0}, {1}";
+        public static string InvalidResponseError() => "[SdkManager] Invalid Response Error: ";
+        public static string InvalidResponseParamKey() => "json";
+        public static string InvalidResponsePrefix() => "[SdkManager] Invalid Response Prefix: ";
+        public static string InvalidUrlLog() => "[SdkManager] Invalid Url Log: ";
+        public static string InventoryCacheQuery() => "Inventory Cache Query";
+        public static string IoRKAlnK() => "[SdkManager] Send Signed Request: ";
+        public static string IqOdOCZF() => "Parse Items";
+        public static string ItemIdKey() => "item_id";
+        public static string ItemListRequestName() => "Item List Request Name";
+        public static string ItemsCacheKey() => "Items Cache Key";
+        public static string IvIEuwcm() => "Choosing banner ad among {0} loaded";
+        public static string IvwMBcIR() => "First Asset Name";
+        public static string IyHJZioU() => ", ";
+        public static string J4WSXfjy() => "Fail With Reason";
+        public static string J78ICQgf() => "[06_KwaiAdPlatform] Open: ";
+        public static string JEEz0DNh() => "Show Rewarded With Callbacks";
+        public static string JLw5KiNl() => "App open auction result: ";
+        public static string JMGqjS1X() => "value";
+        public static string JParGEMB() => "Has Remaining";
+        public static string JPfs2But() => "stored_id";
+        public static string JduO96JA() => "Ensure Host Object";
+        public static string JeNQfloa() => "[SdkManager] Apply Config Response: ";
+        public static string JenhLStf() => "[MaxRewardedAd] Handle Ad Load Failed: ";
+        public static string JoE3t5wB() => "[AdsBridge] Build Config Encoded: ";
+        public static string JqGRE5RK() => "Dispatch Config Items";
+        public static string Js5jqEpG() => "Reload Assets Cache";
+        public static string Jv42wtct() => "[AdsBridge] Build Config Encoded: ";
+        public static string Jw0sFT2b() => "[SdkManager] Apply Config Json: ";
+        public static string JyMlR0tM() => "Parse Remote Config";
+        public static string K1njDks7() => "[EventBus] EventBus: ";
+        public static string K2yi0FoW() => "Pass With Text";
+        public static string K3ijZew_() => "[RewardedAdController5] Handle Video Started: ";
+        public static string K9pQ9593() => "Send Config Request";
+        public static string KCaHwi4z() => "Relay Payload";
+        public static string KLlH8PNR() => "[SdkManager] Parse Config Json: ";
+        public static string K_b0yGds() => "On Show Failed: {0}, {1}, {2}";
+        public static string KasGaOZ1() => "Default Settings";
+        public static string KeptFileSuffix() => ", ";
+        public static string KeyLogLabel() => "Key Log Label";
+        public static string KeySeparator() => "[SdkManager] Key Separator: ";
+        public static string KhCtOx_o() => "[RewardedAdController5] Initialize Ad With Negative Delay: ";
+        public static string KmWch0Ns() => "Load Ad";
+        public static string KyQldlCn() => "[RewardedAdController5] Ky Qldl Cn: ";
+        public static string L0wjT5e0() => "[MaxRewardedAd] Can Show Ad: ";
+        public static string L7a8Psac() => "log_report_url";
+        public static string LE_YWnoR() => "[RewardedAdController3] Initialize: ";
+        public static string LGGnTxio() => "Config";
+        public static string LIHs9YBm() => "[SdkManager] Invoke Parameter Callback: ";
+        public static string LL7zBR88() => "update_alias_code_br88";
+        public static string LMHyCdSP() => "[RewardedAdController5] Try Show Ad: ";
+        public static string LRO130_N() => "Set Quota: {0}, {1}";
+        public static string LYD7oOZM() => ", ";
+        public static string LabelAfrikaans() => "Label Afrikaans";
+        public static string LabelArabic() => "Label Arabic";
+        public static string LabelAttributeName() => "Label Attribute Name";
+        public static string LabelBasque() => "Label Basque";
+        public static string LabelBelarusian() => "Label Belarusian";
+        public static string LabelBulgarian() => "Label Bulgarian";
+        public static string LabelCatalan() => "Label Catalan";
+        public static string LabelChinese() => "Label Chinese";
+        public static string LabelCzech() => "Label Czech";
+        public static string LabelDanish() => "Label Danish";
+        public static string LabelDefault() => "Label Default";
+        public static string LabelDutch() => "Label Dutch";
+        public static string LabelEstonian() => "Label Estonian";
+        public static string LabelFaroese() => "Label Faroese";
+        public static string LabelFinnish() => "Label Finnish";
+        public static string LabelFrench() => "Label French";
+        public static string LabelGerman() => "Label German";
+        public static string LabelGreek() => "Label Greek";
+        public static string LabelHebrew() => "Label Hebrew";
+        public static string LabelHungarian() => "Label Hungarian";
+        public static string LabelIcelandic() => "Label Icelandic";
+        public static string LabelIndonesian() => "Label Indonesian";
+        public static string LabelItalian() => "Label Italian";
+        public static string LabelJapanese() => "Label Japanese";
+        public static string LabelKorean() => "Label Korean";
+        public static string LabelLatvian() => "Label Latvian";
+        public static string LabelLithuanian() => "Label Lithuanian";
+        public static string LabelLogLabel() => "Label Log Label";
+        public static string LabelNorwegian() => "Label Norwegian";
+        public static string LabelPolish() => "Label Polish";
+        public static string LabelPortuguese() => "Label Portuguese";
+        public static string LabelRomanian() => "Label Romanian";
+        public static string LabelRussian() => "Label Russian";
+        public static string LabelSerboCroatian() => "Label Serbo Croatian";
+        public static string LabelSlovak() => "Label Slovak";
+        public static string LabelSlovenian() => "Label Slovenian";
+        public static string LabelSpanish() => "Label Spanish";
+        public static string LabelSwedish() => "Label Swedish";
+        public static string LabelThai() => "Label Thai";
+        public static string LabelTurkish() => "Label Turkish";
+        public static string LabelUkrainian() => "Label Ukrainian";
+        public static string LabelVietnamese() => "Label Vietnamese";
+        public static string LatestVersionLogPrefix() => "[AdPlaybackController] Latest Version Log Prefix: ";
+        public static string LbeVWKwx() => "Broadcast Auction Result";
+        public static string LdiXsB81() => "Interstitial candidate {0}: unit {1}, network {2}, price {3}";
+        public static string ListField() => "list_value";
+        public static string ListFoundFormat() => "List Found Format: {0}";
+        public static string ListKeyValue() => "List Key Value";
+        public static string ListLogPrefix() => "[SdkManager] List Log Prefix: ";
+        public static string ListLogSeparator() => "[SdkManager] List Log Separator: ";
+        public static string ListMissingMessage() => "[SdkManager] List Missing Message: ";
+        public static string ListVariablePrefix() => "[SdkManager] List Variable Prefix: ";
+        public static string ListVariableSeparator() => "[SdkManager] List Variable Separator: ";
+        public static string Lj1mAh5Z() => "Remove Init Handler";
+        public static string Ln5kvoj6() => "[MaxRewardedAd] Request New Ad: ";
+        public static string LoadExtra() => "Load Extra";
+        public static string LoadFailedFormat() => "Load Failed Format: {0}, {1}, {2}";
+        public static string LoadFailedLogFormat() => "Load Failed Log Format: {0}, {1}, {2}";
+        public static string LoadFailedPrefixText() => "[MaxBannerAdapter] Load Failed Prefix Text: ";
+        public static string LoadStartedText() => "[MaxBannerAdapter] Load Started Text: ";
+        public static string LoadTimeText() => "[MaxBannerAdapter] Load Time Text: ";
+        public static string LoadedFormat() => "Loaded Format: {0}, {1}, {2}";
+        public static string LoadedLogFormat() => "Loaded Log Format: {0}, {1}, {2}";
+        public static string LoadedPrefixText() => "[MaxBannerAdapter] Loaded Prefix Text: ";
+        public static string LoadingUnitSeparator() => "[RewardedAdController] Loading Unit Separator: ";
+        public static string LocalBundleReceived() => "[AdsBridge] Local Bundle Received: ";
+        public static string LocalCacheCountFormat() => "Local Cache Count Format: {0}";
+        public static string LocalDictSeparator() => "[AdsBridge] Local Dict Separator: ";
+        public static string LocalJsonSeparator() => "[AdsBridge] Local Json Separator: ";
+        public static string LocalVariablePrefix() => "[AdsBridge] Local Variable Prefix: ";
+        public static string LocaleChannelRequestName() => "Locale Channel Request Name";
+        public static string LoginCountryField() => "fallback_text_b";
+        public static string LoginEndpointValue() => "Login Endpoint Value";
+        public static string LoginPackageKey() => "fallback_text_b";
+        public static string LoginPathValue() => "Login Path Value";
+        public static string LoginRequestLog() => "[SdkManager] Login Request Log: ";
+        public static string LossNoticeMessage() => "[RewardedAdController] Loss Notice Message: ";
+        public static string LvpLwyo5() => ", ";
+        public static string M5udQbPt() => "Apply Remote Config";
+        public static string MB9qJtxB() => "Send Init Report";
+        public static string MED2fL1w() => "[DeviceHelper] send_ad_event: ";
+        public static string MIjTfaBD() => "[SDKADCOMPONENT] Pick Best Rewarded Ad: ";
+        public static string MJGVuUg8() => "[SdkManager] Complete Init: ";
+        public static string MK1WSRya() => "Update Alias Code";
+        public static string MQMKExUG() => "report_session_end_exug";
+        public static string MQptLGLs() => "[AdsBridge] Show Ads: ";
+        public static string MQvLBgj0() => "Apply Float Setting";
+        public static string MRfiOI0E() => "tracking_id";
+        public static string MXSPHrcl() => "Handle Sync Response: {0}, {1}, {2}";
+        public static string MZAWTlnA() => "F2";
+        public static string ManifestParseErrorPrefix() => "[AdPlaybackController] Manifest Parse Error Prefix: ";
+        public static string ManifestParseFailedEvent() => "Manifest Parse Failed Event";
+        public static string ManifestReceivedEvent() => "Manifest Received Event";
+        public static string ManifestResultFormat() => "Manifest Result Format: {0}, {1}, {2}";
+        public static string ManifestVersionLogPrefix() => "[AdPlaybackController] Manifest Version Log Prefix: ";
+        public static string MarkerPattern() => ", ";
+        public static string MarkerReplacement() => ", ";
+        public static string MissingAdUnitText() => "[MaxBannerAdapter] Missing Ad Unit Text: ";
+        public static string MissingConfigFormat() => "Missing Config Format: {0}";
+        public static string MissingConfigLog() => "[SdkManager] Missing Config Log: ";
+        public static string MissingCredentialsMessage() => "[SdkManager] Missing Credentials Message: ";
+        public static string MissingDataPrefix() => "[SdkManager] Missing Data Prefix: ";
+        public static string MissingMessageError() => "[SdkManager] Missing Message Error: ";
+        public static string ModeAttributeName() => "Mode Attribute Name";
+        public static string ModeLogLabel() => "Mode Log Label";
+        public static string MqcTDC6X() => "parse_config_json_dc6x";
+        public static string Mvqwy2om() => "[SDKADCOMPONENT] Subscribe Rewarded Show Events: ";
+        public static string N8vuyPbW() => "Parse Items";
+        public static string NAhmY43q() => "Config";
+        public static string NCwZg81g() => "[06_KwaiAdPlatform] On Show: ";
+        public static string NLH_scou() => "tracking_id";
+        public static string NMxBWqKG() => "Apply Remote Config G";
+        public static string NUG1uPiG() => "open_app: {0}, {1}";
+        public static string NV_qYgRq() => "Select Best Rewarded Ad: {0}";
+        public static string NWOvlHKQ() => "[SdkManager] Invoke Parameter Or Fallback: ";
+        public static string NaQvBpNK() => "[GameSDK] Log Session Url: ";
+        public static string NameLogLabel() => "Name Log Label";
+        public static string NativeAuctionType() => "Native Auction Type";
+        public static string NativeBidFormat() => "Native Bid Format: {0}, {1}, {2}, {3}";
+        public static string NativeCountFormat() => "Native Count Format: {0}";
+        public static string NativeExtrasPrefix() => "[BdYBSHbx3W] Native Extras Prefix: ";
+        public static string NativeExtrasSuffix() => "[BdYBSHbx3W] Native Extras Suffix: ";
+        public static string NativeFirstBidFormat() => "Native First Bid Format: {0}, {1}, {2}";
+        public static string NativeNoAdsLabel() => "Native No Ads Label";
+        public static string NativeNoAdsValue() => "Native No Ads Value";
+        public static string NativeNotReadyError() => "[BdYBSHbx3W] Native Not Ready Error: ";
+        public static string NativeNotReadyLabel() => "Native Not Ready Label";
+        public static string NativeNotReadyValue() => "Native Not Ready Value";
+        public static string NativeRequestLabel() => "Native Request Label";
+        public static string NativeRequestValue() => "Native Request Value";
+        public static string NativeShowingMessage() => "[BdYBSHbx3W] Native Showing Message: ";
+        public static string NativeWinnerFormat() => "Native Winner Format: {0}";
+        public static string Nel8tchI() => "Parse Items";
+        public static string NetworkNameKey() => "Network Name Key";
+        public static string NetworkNameText() => "Network Name Text";
+        public static string NkIzMSxO() => "[RewardedAdController5] Handle Ad Clicked: ";
+        public static string NoBannersLabel() => "No Banners Label";
+        public static string NoBannersPlacement() => "No Banners Placement";
+        public static string NoBannersValue() => "No Banners Value";
+        public static string NoBannersWarning() => "[BdYBSHbx3W] No Banners Warning: ";
+        public static string NoCallbackRequiredMessage() => "[SdkManager] No Callback Required Message: ";
+        public static string NoChannelsLog() => "[AdsBridge] No Channels Log: ";
+        public static string NoNativeAdsWarning() => "[BdYBSHbx3W] No Native Ads Warning: ";
+        public static string NoRewardedAdsWarning() => "[BdYBSHbx3W] No Rewarded Ads Warning: ";
+        public static string NormalizedEntryArrow() => "[SdkManager] Normalized Entry Arrow: ";
+        public static string NormalizedEntryLog() => "[SdkManager] Normalized Entry Log: ";
+        public static string NotCreatedMessage() => "[InterstitialAdController] Not Created Message: ";
+        public static string NotInitializedSuffix() => "[RewardedAdController2] Not Initialized Suffix: ";
+        public static string NotIosError() => "[BdYBSHbx3W] Not Ios Error: ";
+        public static string NotReadyLogText() => "[RewardedAdController2] Not Ready Log Text: ";
+        public static string NotReadyMessage() => "[RewardedAdController] Not Ready Message: ";
+        public static string Ns4pQxLe() => "On Load Failed: {0}, {1}, {2}";
+        public static string NullDataPrefix() => "[SdkManager] Null Data Prefix: ";
+        public static string NullMessageError() => "[SdkManager] Null Message Error: ";
+        public static string O39oMd6c() => "Ensure Host Object Init";
+        public static string O3rN1ams() => "Update Alias Code";
+        public static string O6xOhqjS() => "No Op Handler";
+        public static string OCz6uept() => "AppLovin";
+        public static string OHVArobA() => ", ";
+        public static string OKkk8kBp() => "[SdkManager] Invoke Parameter Or Fallback: ";
+        public static string ONUHqyvd() => ", ";
+        public static string OSnFa28I() => "Report Failure";
+        public static string OV9ZRZ4a() => "No rewarded ad is ready to show";
+        public static string Oaf1OVKu() => "[SDKADCOMPONENT] Show Rewarded With Callbacks: ";
+        public static string OcvH7qr_() => "[RewardedAdController5] Try Show Ad Or Fallback: ";
+        public static string Og_zGBKn() => "Plain Config";
+        public static string OiFZ7iaK() => "Report Session End";
+        public static string OjFDSfqm() => "Save";
+        public static string OkDecsVj() => "Ok Decs Vj";
+        public static string OpenLinkLogPrefix() => "[AdPlaybackController] Open Link Log Prefix: ";
+        public static string OptionalEntriesKey() => "Optional Entries Key";
+        public static string OptionalEntryLogPrefix() => "[AdPlaybackController] Optional Entry Log Prefix: ";
+        public static string OqdbVXPY() => "[RewardedAdController5] Initialize: ";
+        public static string OrderIdKey() => "order_id";
+        public static string OrzfAQaE() => "Handle Init Result: {0}, {1}";
+        public static string OsNameSeparator() => "Os Name Separator";
+        public static string Owi_eMPM() => ", ";
+        public static string OybYwSXO() => "[SdkManager] Apply Config Response: ";
+        public static string P3ZtlO5x() => "Post Signed Request Secondary";
+        public static string P9uiEADT() => "no_ad_ready";
+        public static string PC6DDykx() => "price";
+        public static string PCTyGGJl() => "Set Threshold";
+        public static string PN0utpqH() => "[SdkManager] Apply Config Response: ";
+        public static string PYBa817k() => "Apply Config Response: {0}";
+        public static string PackageKey() => "Package Key";
+        public static string PayloadLog() => "[SdkManager] Payload Log: ";
+        public static string PaymentCountryKey() => "fallback_text_b";
+        public static string PaymentEndpointValue() => "Payment Endpoint Value";
+        public static string PaymentFieldAKey() => "field_a";
+        public static string PaymentFieldBKey() => "field_b";
+        public static string PaymentFieldCKey() => "field_c";
+        public static string PaymentFieldDKey() => "field_d";
+        public static string PaymentItemKey() => "item_id";
+        public static string PaymentLogPrefix() => "[AdsBridge] Payment Log Prefix: ";
+        public static string PaymentPayloadPrefix() => "[SdkManager] Payment Payload Prefix: ";
+        public static string PaymentRequestLogPrefix() => "[SdkManager] Payment Request Log Prefix: ";
+        public static string PaymentTypeField() => "payment_type";
+        public static string PaymentTypeKey() => "payment_type";
+        public static string PaymentUserIdKey() => "initialize_stored_id";
+        public static string Pdm2U04m() => "Parse Remote Config";
+        public static string PendingCallbackMessage() => "[SdkManager] Pending Callback Message: ";
+        public static string PendingEntriesKey() => "Pending Entries Key";
+        public static string PendingEntryLogPrefix() => "[AdPlaybackController] Pending Entry Log Prefix: ";
+        public static string PendingPageLogPrefix() => "[AdPlaybackController] Pending Page Log Prefix: ";
+        public static string PendingReadyLog() => "[AdsBridge] Pending Ready Log: ";
+        public static string PfKOvJEw() => "product_id";
+        public static string PhoneNumberKey() => "phone_number";
+        public static string PkTKl88L() => "Handle Ad Response";
+        public static string PlainRequestType() => "Plain Request Type";
+        public static string PlhWrhly() => "Plh Wrhly";
+        public static string PollCacheKey() => "Poll Cache Key";
+        public static string Ppwhh7wJ() => "On Failed";
+        public static string PriceField() => "price";
+        public static string PriceFormat() => "Price Format: {0}, {1}";
+        public static string PriceKey() => "price";
+        public static string PriceLogFormat() => "Price Log Format: {0}, {1}";
+        public static string PriceParseFailedMessage() => "[RewardedAdController] Price Parse Failed Message: ";
+        public static string PricingText() => "[MaxBannerAdapter] Pricing Text: ";
+        public static string PrimaryCodeFallback() => "Primary Code Fallback";
+        public static string PrimaryCodePlaceholder() => ", ";
+        public static string ProductIdField() => "product_id";
+        public static string ProductListQuery() => "Product List Query";
+        public static string ProgressFormat() => "Progress Format: {0}";
+        public static string ProgressPlaceholder() => ", ";
+        public static string ProviderName() => "Provider Name";
+        public static string Put1dUHj() => "app_open";
+        public static string Pw0_Hhkl() => "No Op Handler";
+        public static string PwvtxjOZ() => "[BigoRewardedController] Request Authorization: ";
+        public static string Q5JLBAdG() => "Log Version Info: {0}";
+        public static string Q899UJZJ() => "On Response";
+        public static string Q9NBMpaN() => "[RewardedAdController5] Initialize Ad With Delay Alt: ";
+        public static string QDe0LcSh() => "Parse Config Json: {0}";
+        public static string QF1QqDrK() => "[MaxRewardedAd] Handle Ad Loaded: ";
+        public static string QICFvDv9() => "Remote Settings";
+        public static string QKQkCmFQ() => "Log Pending Status";
+        public static string QbbGOUJd() => "Pick Best Rewarded Ad";
+        public static string Qhd45dzj() => "idfv";
+        public static string QjTNDrAo() => "[SDKADCOMPONENT] Pick App Open Ad: ";
+        public static string Qk0X7sWJ() => ", ";
+        public static string Qm6Jg4DL() => "no_ad_loaded";
+        public static string QmMW4J8l() => ".";
+        public static string QtGjemK3() => "[AdsBridge] Build Config Block: ";
+        public static string Qw13L8xB() => "No rewarded ad is ready to show";
+        public static string QwIXv1ne() => "[GameSDK] Try Start Sync Now: ";
+        public static string QxZSPhjo() => "Select Best App Open Ad: {0}";
+        public static string Qzu1OVB4() => "Request Show Final";
+        public static string R3jObOob() => "Config";
+        public static string R8lANk5D() => "[AdsBridge] Initialize Ads: ";
+        public static string RSCrAwYH() => "[^A-Za-z0-9_]";
+        public static string R_ePZeNU() => "[MaxRewardedAd] Request Show Final: ";
+        public static string ReadyCallbackMessage() => "[SdkManager] Try Resolve Ready: ";
+        public static string ReadyStateFormat() => "Is Available: {0}";
+        public static string ReceiptKey() => "receipt";
+        public static string RecordIdFallback() => "Record Id Fallback";
+        public static string RecordIdPlaceholder() => ", ";
+        public static string ReferenceName() => "Reference Name";
+        public static string ReferenceText() => "Reference Text";
+        public static string RefreshCacheKey() => "Refresh Cache Key";
+        public static string RefreshingText() => "[MaxBannerAdapter] Refreshing Text: ";
+        public static string RegisterIdField() => "initialize_stored_id";
+        public static string RegisterRequestLog() => "[SdkManager] Register Request Log: ";
+        public static string RegistrationLogPrefix() => "[AdsBridge] Registration Log Prefix: ";
+        public static string RegistrationPackageKey() => "Registration Package Key";
+        public static string RegistrationRequestLog() => "Registration Request Log";
+        public static string RegistrationUserIdKey() => "Registration User Id Key";
+        public static string ReloadingText() => "[MaxBannerAdapter] Reloading Text: ";
+        public static string RemoteActivePrefix() => "[AdsBridge] Remote Active Prefix: ";
+        public static string RemoteActiveSeparator() => "[AdsBridge] Remote Active Separator: ";
+        public static string RemoteBundleReceived() => "[AdsBridge] Remote Bundle Received: ";
+        public static string RemoteCacheCountFormat() => "Remote Cache Count Format: {0}";
+        public static string RemoteDictJsonPrefix() => "[AdsBridge] Remote Dict Json Prefix: ";
+        public static string RemoteDictJsonSeparator() => "[AdsBridge] Remote Dict Json Separator: ";
+        public static string RemoteDictPrefix() => "[AdsBridge] Remote Dict Prefix: ";
+        public static string RemoteDictSeparator() => "[AdsBridge] Remote Dict Separator: ";
+        public static string RemoteListPrefix() => "[AdsBridge] Remote List Prefix: ";
+        public static string RemoteListSeparator() => "[AdsBridge] Remote List Separator: ";
+        public static string RemoteSettingsPrefix() => "[AdsBridge] Remote Settings Prefix: ";
+        public static string RemoteSettingsSeparator() => "[AdsBridge] Remote Settings Separator: ";
+        public static string RemoteStringPrefix() => "[AdsBridge] Remote String Prefix: ";
+        public static string RemoteStringSeparator() => "[AdsBridge] Remote String Separator: ";
+        public static string RemovedEntryLog() => "[SdkManager] Removed Entry Log: ";
+        public static string ReportStartPrefix() => "[SdkManager] Report Start Prefix: ";
+        public static string ReportStartSuffix() => "[SdkManager] Report Start Suffix: ";
+        public static string RequestDataField() => "data";
+        public static string RequestIdField() => "request_id";
+        public static string RequestParamsField() => "request_params";
+        public static string RequestStartLog() => "[SdkManager] Request Start Log: ";
+        public static string RequestStartLogSuffix() => "[SdkManager] Request Start Log Suffix: ";
+        public static string RequestTypeField() => "request_type";
+        public static string ResetRequestName() => "Reset Request Name";
+        public static string ResetSessionQuery() => "Reset Session Query";
+        public static string ResponseCodeKey() => "code";
+        public static string ResponseCodeSuccess() => "[AdsBridge] Response Code Success: ";
+        public static string ResponseDataKey() => "payload";
+        public static string ResponseDefaultError() => "Response Default Error";
+        public static string ResponseMessageKey() => "msg";
+        public static string ResponseParamKey() => "json";
+        public static string ResponseSuccessLog() => "[SdkManager] Response Success Log: ";
+        public static string RestartSessionQuery() => "Restart Session Query";
+        public static string RetryRegisterIdField() => "initialize_stored_id";
+        public static string RetryRegisterRequestLog() => "[SdkManager] Retry Register Request Log: ";
+        public static string RetryingLoadMessage() => "[RewardedAdController] Retrying Load Message: ";
+        public static string RevenueLoggedText() => "[MaxBannerAdapter] Revenue Logged Text: ";
+        public static string RevenuePaidPrefixText() => "[MaxBannerAdapter] Revenue Paid Prefix Text: ";
+        public static string RevenueTrackedText() => "[MaxBannerAdapter] Revenue Tracked Text: ";
+        public static string RevenueWarningText() => "[MaxBannerAdapter] Revenue Warning Text: ";
+        public static string RewardedAuctionType() => "Rewarded Auction Type";
+        public static string RewardedBidFormat() => "Rewarded Bid Format: {0}, {1}, {2}, {3}";
+        public static string RewardedCountFormat() => "Rewarded Count Format: {0}";
+        public static string RewardedExtrasPrefix() => "[BdYBSHbx3W] Rewarded Extras Prefix: ";
+        public static string RewardedExtrasSuffix() => "[BdYBSHbx3W] Rewarded Extras Suffix: ";
+        public static string RewardedFirstBidFormat() => "Rewarded First Bid Format: {0}, {1}, {2}";
+        public static string RewardedListType() => "Rewarded List Type";
+        public static string RewardedLogText() => "[RewardedAdController2] Rewarded Log Text: ";
+        public static string RewardedMessage() => "[RewardedAdController] Rewarded Message: ";
+        public static string RewardedNotReadyError() => "[BdYBSHbx3W] Rewarded Not Ready Error: ";
+        public static string RewardedNotReadyValue() => "Rewarded Not Ready Value";
+        public static string RewardedShowingMessage() => "[BdYBSHbx3W] Rewarded Showing Message: ";
+        public static string RewardedWinnerFormat() => "Rewarded Winner Format: {0}";
+        public static string RewardsQuery() => "Rewards Query";
+        public static string RnAgZpjL() => "On Showed";
+        public static string Rpja0MDy() => "[RewardedAdController3] On Loaded: ";
+        public static string RpnGP4SX() => "Report Device Info";
+        public static string RuZCtO_b() => "Broadcast Text";
+        public static string Ruily5s3() => "Log Queued Status";
+        public static string RunnerLabelA() => "Ensure Instance At";
+        public static string RunnerLabelB() => "Ensure Instance Of";
+        public static string RunnerLabelC() => "Ensure Instance Named";
+        public static string RunnerName() => "Runner Name";
+        public static string RunnerNameA() => "Ensure Instance At";
+        public static string RunnerNameB() => "Ensure Instance Of";
+        public static string RunnerNameC() => "Ensure Instance Named";
+        public static string RxmjfZ5i() => "Reload Assets Filtered";
+        public static string S0a9G8tD() => "Post Signed Request Secondary";
+        public static string S2dReAfx() => "[SdkManager] Config Dictionary: ";
+        public static string S63awbYV() => "Apply Config Response: {0}";
+        public static string S9mBS2qA() => "Register Listener";
+        public static string SDw4Mpl9() => "Empty Cleanup";
+        public static string SLLLnyzt() => "unit";
+        public static string SMyKrw5i() => "Configure";
+        public static string SPYntCW8() => "[AdsBridge] Initialize Ads: ";
+        public static string SQol6bXU() => "[SdkManager] On Init Failure: ";
+        public static string STUasaV7() => "Send Init Report";
+        public static string SavedAddressCheckKey() => "saved_address_check_key_kkey";
+        public static string SavedAddressReadKey() => "address";
+        public static string SdkVersionText() => "Sdk Version Text";
+        public static string SecondaryBannerAuctionType() => "Secondary Banner Auction Type";
+        public static string SecondaryBannerBidFormat() => "Secondary Banner Bid Format: {0}, {1}, {2}, {3}";
+        public static string SecondaryBannerCountFormat() => "Secondary Banner Count Format: {0}";
+        public static string SecondaryBannerExtrasPrefix() => "[BdYBSHbx3W] Secondary Banner Extras Prefix: ";
+        public static string SecondaryBannerExtrasSuffix() => "[BdYBSHbx3W] Secondary Banner Extras Suffix: ";
+        public static string SecondaryBannerFirstBidFormat() => "Secondary Banner First Bid Format: {0}, {1}, {2}";
+        public static string SecondaryBannerWinnerFormat() => "Secondary Banner Winner Format: {0}";
+        public static string SecondaryCodeFallback() => "Secondary Code Fallback";
+        public static string SecondaryCodePlaceholder() => ", ";
+        public static string SecondaryUrlFallback() => "Secondary Url Fallback";
+        public static string SecondaryUrlPlaceholder() => ", ";
+        public static string SecureSchemePrefix() => ", ";
+        public static string SessionRequestName() => "Session Request Name";
+        public static string SettingsCacheKey() => "Settings Cache Key";
+        public static string SettingsErrorFormat() => "Settings Error Format: {0}";
+        public static string SettingsKeyValue() => "Settings Key Value";
+        public static string SettingsListFormat() => "Settings List Format: {0}";
+        public static string SettingsListKey() => "list_value";
+        public static string SettingsListMissing() => "[AdsBridge] Settings List Missing: ";
+        public static string SettingsLogPrefix() => "[SdkManager] Settings Log Prefix: ";
+        public static string SettingsLogSeparator() => "[SdkManager] Settings Log Separator: ";
+        public static string SettingsQuery() => "Settings Query";
+        public static string SettingsRequestName() => "Settings Request Name";
+        public static string SettingsServiceName() => "Settings Service Name";
+        public static string SettingsVariablePrefix() => "[SdkManager] Settings Variable Prefix: ";
+        public static string SettingsVariableSeparator() => "[SdkManager] Settings Variable Separator: ";
+        public static string ShowErrorLogFormat() => "Show Error Log Format: {0}, {1}";
+        public static string ShowFailedFormat() => "Show Failed Format: {0}, {1}";
+        public static string ShowedMessage() => "[InterstitialAdController] Showed Message: ";
+        public static string ShowingFormatText() => "Showing Format Text: {0}";
+        public static string ShowingLogText() => "[RewardedAdController2] Showing Log Text: ";
+        public static string ShowingMessage() => "[RewardedAdController] Showing Message: ";
+        public static string ShownLogText() => "[RewardedAdController2] Shown Log Text: ";
+        public static string ShownMessage() => "[RewardedAdController] Shown Message: ";
+        public static string SignedAuthHeader() => "token";
+        public static string SignedAuthScheme() => "[SdkManager] Signed Auth Scheme: ";
+        public static string SignedDataField() => "data";
+        public static string SignedInvalidUrlLog() => "[SdkManager] Signed Invalid Url Log: ";
+        public static string SignedKeySeparator() => "[SdkManager] Signed Key Separator: ";
+        public static string SignedMissingConfigLog() => "[SdkManager] Signed Missing Config Log: ";
+        public static string SignedParamsField() => "request_params";
+        public static string SignedPayloadLog() => "[SdkManager] Signed Payload Log: ";
+        public static string SignedPlainType() => "Signed Plain Type";
+        public static string SignedRequestIdField() => "request_id";
+        public static string SignedRequestStartLog() => "[SdkManager] Signed Request Start Log: ";
+        public static string SignedRequestStartLogSuffix() => "[SdkManager] Signed Request Start Log Suffix: ";
+        public static string SignedTokenLog() => "[SdkManager] Signed Token Log: ";
+        public static string SignedTypeField() => "request_type";
+        public static string SignedUrlScheme() => ", ";
+        public static string SigningKeyValue() => "Signing Key Value";
+        public static string SihWrest() => "currency";
+        public static string SjQTd00A() => " rewarded ad not ready, show skipped";
+        public static string SkuIdKey() => "sku_id";
+        public static string SourceAttributeName() => "Source Attribute Name";
+        public static string SourceLogLabel() => "Source Log Label";
+        public static string SourceLogPrefix() => "[AdPlaybackController] Source Log Prefix: ";
+        public static string SourceLogSuffix() => "[AdPlaybackController] Source Log Suffix: ";
+        public static string SpendText() => "[MaxBannerAdapter] Spend Text: ";
+        public static string SrI3fqRz() => "Update Alias Code";
+        public static string SrvCP56c() => "Send Device Report";
+        public static string SsgxGb_H() => "fallback_text_b";
+        public static string StFK87C5() => "Pass With Text";
+        public static string StaleEntriesKey() => "Stale Entries Key";
+        public static string StaleEntryLogPrefix() => "[AdPlaybackController] Stale Entry Log Prefix: ";
+        public static string StartingText() => "[MaxBannerAdapter] Starting Text: ";
+        public static string StatusText() => "Status Text";
+        public static string StockQuery() => "Stock Query";
+        public static string StoredIdKey() => "initialize_stored_id";
+        public static string StringConfigKeyValue() => "String Config Key Value";
+        public static string StringConfigLogPrefix() => "[SdkManager] String Config Log Prefix: ";
+        public static string StringConfigLogSeparator() => "[SdkManager] String Config Log Separator: ";
+        public static string StringConfigRequestType() => "String Config Request Type";
+        public static string StringVariablePrefix() => "[SdkManager] String Variable Prefix: ";
+        public static string StringVariableSeparator() => "[SdkManager] String Variable Separator: ";
+        public static string SuccessCodeMessage() => "[SdkManager] Success Code Message: ";
+        public static string Sxv9qyed() => "DeviceHelper";
+        public static string TBhHqg6z() => "[RewardedAdController5] Load Ad: ";
+        public static string TFSWeN39() => "[RewardedAdController5] Initialize: ";
+        public static string TMwFCEJ2() => "[SdkManager] Cancel Reload Timer: ";
+        public static string TargetAttributeName() => "Target Attribute Name";
+        public static string TargetLogLabel() => "Target Log Label";
+        public static string TdUu5b3A() => "[RewardedAdController5] Handle Reward Trace: ";
+        public static string TempEntriesKey() => "Temp Entries Key";
+        public static string TempEntryLogPrefix() => "[AdPlaybackController] Temp Entry Log Prefix: ";
+        public static string TfTGvnX2() => "Parse Items";
+        public static string ThPrMh7m() => "interstitial";
+        public static string Ti30llRP() => "[DeviceHelper] Request: ";
+        public static string Tid1iABh() => "Start Ads Init: {0}";
+        public static string TimeoutFormat() => "Timeout Format";
+        public static string TimerStopMessage() => "[SdkManager] Timer Stop Message: ";
+        public static string TokenLog() => "[SdkManager] Token Log: ";
+        public static string TrackingKey() => "Tracking Key";
+        public static string TransactionIdField() => "transaction_id";
+        public static string Txi9zVS8() => "[SdkManager] Apply Config Json: ";
+        public static string U09uMD2J() => "[MaxRewardedAd] Handle Ad Displayed: ";
+        public static string U4C6ZIec() => "reward";
+        public static string U4QYXQ_L() => "Post Signed Request Secondary";
+        public static string U4W2rPGC() => "Handle Sync Response";
+        public static string U4twzMZv() => "show_request";
+        public static string U81QJxXE() => "[SDKADCOMPONENT] Select Best Rewarded Ad: ";
+        public static string UD_HcErW() => "order_id";
+        public static string UMoYZw5f() => "app_open";
+        public static string UWCB_utg() => "[AdsBridge] Build Config Line: ";
+        public static string UXalW4_N() => "{0} lost the auction, winning price: {1}, winner: {2}";
+        public static string UdDVlOgo() => "[SdkManager] Handle Request Response: ";
+        public static string Ud_Jtn5L() => " rewarded ad shown";
+        public static string UnregisterText() => "[MaxBannerAdapter] Unregister Text: ";
+        public static string UqTNhupr() => "Send Init Report";
+        public static string UrlAttributeName() => "Url Attribute Name";
+        public static string UrlLogLabel() => "Url Log Label";
+        public static string UrlScheme() => ", ";
+        public static string UserSettingsCacheKey() => "User Settings Cache Key";
+        public static string UxsM7gKu() => "[GameSDK] Reload Assets Filtered: ";
+        public static string V6NIcBiu() => "[SdkManager] Initialize Sdk: ";
+        public static string V9ekEbkR() => "[SdkManager] Try Get Cached Value: ";
+        public static string VHM_PyXf() => "Send Init Report";
+        public static string VI6dYsng() => "[SdkManager] Apply Config Json: ";
+        public static string VMKxWQbd() => "Apply Remote Config G";
+        public static string VXWMoTUv() => "Post Signed Request Secondary";
+        public static string VariableJsonSeparator() => "[SdkManager] Variable Json Separator: ";
+        public static string VariablePrefix() => "[SdkManager] Variable Prefix: ";
+        public static string VariableValueSeparator() => "[SdkManager] Variable Value Separator: ";
+        public static string VerificationCodeKey() => "verification_code";
+        public static string VersionAttributeName() => "Version Attribute Name";
+        public static string VersionKey() => "Version Key";
+        public static string VersionLogLabel() => "Version Log Label";
+        public static string VersionText() => "Version Text";
+        public static string Vgy8IYQz() => "[AdsBridge] Build Config Summary: ";
+        public static string VkSDc7Cz() => "reward";
+        public static string Vl7ZjXV_() => "Entry Items";
+        public static string VmD1Tln5() => "update_alias_code_tln5";
+        public static string VpnR2lUj() => "[AdsBridge] Build Config Line: ";
+        public static string VtHsEf17() => "Vt Hs Ef";
+        public static string VymN2L7r() => "[GameSDK] Try Start Sync: ";
+        public static string W1PjcZwv() => "payment_type";
+        public static string W2jygkyS() => "no_ad_loaded";
+        public static string W6Byur0Y() => "interstitial";
+        public static string W7WIfm7Y() => "[GameSDK] Send Config Request: ";
+        public static string W8OX_a0n() => ", ";
+        public static string WC7hnrbT() => "[SDKADCOMPONENT] Show Rewarded With Callbacks: ";
+        public static string WDOcDkYS() => "Pick Best Rewarded Ad: {0}, {1}";
+        public static string WJLYsDht() => "Show Rewarded With Callbacks";
+        public static string WW9L3EB9() => "Run When Connected";
+        public static string WdSU59OK() => "app_open";
+        public static string We1fAICB() => "Report Network Type Change";
+        public static string WinNoticeMessage() => "[RewardedAdController] Win Notice Message: ";
+        public static string WkD4mbxY() => "Request New Ad";
+        public static string WrBEGN62() => "report_session_end";
+        public static string X1aAr8co() => "[EventBus] EventBus: ";
+        public static string X7VEg26R() => "Post Signed Request";
+        public static string XAipStxW() => "Show Rewarded With Callbacks";
+        public static string XBTQv0xf() => "[AdsBridge] Build Config Summary: ";
+        public static string XKWu68NZ() => "Update Alias Code";
+        public static string XKlve9zR() => "no_ad_ready";
+        public static string XMkgl2SN() => "[SdkManager] Parse Ad Source Response: ";
+        public static string XTBK9i3A() => " rewarded ad clicked";
+        public static string XVdYfIWI() => "{0} has no bid, price set to {1}";
+        public static string XdpqYfmc() => "Xdpq Yfmc";
+        public static string Xi2vTBD4() => "track_custom_event";
+        public static string Xp0XfOjv() => "request_type";
+        public static string XuDVsVW2() => "show_request";
+        public static string XvfCCwwV() => "[SdkManager] Report Device Info: ";
+        public static string Xyijv9NQ() => "Parse Remote Config";
+        public static string Y9b6DVfc() => "Send Conversion Events";
+        public static string YFnQiDNi() => "[MaxRewardedAd] Request Authorization: ";
+        public static string YHiwzjj7() => "campaign_id";
+        public static string YPBSs6ER() => "[SessionClient] Elapsed Time: ";
+        public static string YXffbcN0() => "order_id";
+        public static string YXj5Ronp() => "[RewardedAdController5] Handle Ad Shown: ";
+        public static string Yfrg42qZ() => "SessionClient";
+        public static string YgIZDgVw() => "Remaining Hits";
+        public static string YptB25Bx() => "app_open";
+        public static string YqPNiLuc() => ", ";
+        public static string Z6WHNdD9() => "[AdsBridge] Is Country Allowed: ";
+        public static string ZB_FDK3w() => "Post Signed Request Secondary";
+        public static string ZFrj0iAW() => "[SdkManager] Log Init Error: ";
+        public static string ZH6vOxHs() => "{0} won the auction, second price: {1}, second bidder: {2}";
+        public static string ZN9DdnPb() => "RewardedAdController5";
+        public static string ZWdqilr2() => "Select Best App Open Ad";
+        public static string ZXoEabvs() => "Set Budget";
+        public static string ZavWcCzR() => "Choosing interstitial ad among {0} loaded";
+        public static string ZiW17A27() => "[DeviceHelper] open_app: ";
+        public static string ZqHfXvEj() => "[AdsBridge] Zq Hf Xv Ej: ";
+        public static string ZrUgcpi9() => "[SDKADCOMPONENT] Zr Ugcpi: ";
+        public static string ZvapFX1b() => "version";
+        public static string ZxiQ0p3X() => "Choosing interstitial ad among {0} loaded";
+        public static string _0hGcY1g() => "[06_KwaiAdPlatform] Initialize: ";
+        public static string _3uTFW3c() => "Request Show Safe";
+        public static string _8h3bcnU() => "Bigo";
+        public static string _A4dEaip() => "[AdsBridge] Show Ads: ";
+        public static string _IZnPHX_() => ", ";
+        public static string _JT6kGDm() => "[RewardedAdController5] Try Show Ad: ";
+        public static string _cof44Sl() => "Try Show Ad Or Fallback";
+        public static string _dxYEAC9() => "Apply Remote Config";
+        public static string _hE8_vVW() => "Try Show Ad";
+        public static string _l6TVQaZ() => "[SdkManager] Initialize Sdk: ";
+        public static string _rEQ2knD() => "campaign_id";
+        public static string aCnAc4I4() => "Empty Cleanup";
+        public static string aD5yroMh() => "[MaxRewardedAd] Initialize: ";
+        public static string aGXa5m40() => "[AdsBridge] Build Config Block: ";
+        public static string aKiSnD0j() => "Apply Remote Config";
+        public static string aPHGJz7p() => "[SdkManager] On Config Failed: ";
+        public static string abPkE5Mo() => "update_alias_code_e5mo";
+        public static string acaAtDjl() => "Empty Cleanup";
+        public static string ahbSVLi7() => "Apply Remote Config A";
+        public static string akQsZ0mX() => "[RewardedAdController5] Initialize Ad With Negative Delay: ";
+        public static string akR3Av_A() => "idfa";
+        public static string anWGcK0m() => "[MaxRewardedAd] Request New Ad: ";
+        public static string arHgrTSx() => "[SdkManager] Pass With Text: ";
+        public static string atscppMG() => "Apply Remote Config";
+        public static string au7QpoW3() => "[AdsBridge] Initialize Ads: ";
+        public static string awcut43o() => "no_ad_loaded";
+        public static string awhYHj5E() => "price";
+        public static string azLi_oSE() => "Status";
+        public static string b1CUbXap() => "transaction_type";
+        public static string b2ibYrYr() => "[BigoRewardedController] Initialize: ";
+        public static string b2pvEgsP() => "on_response_egsp";
+        public static string b7b1CM1g() => "report_session_end_cm1g";
+        public static string b8D9grTi() => "Send Init Report";
+        public static string bB7k37Ue() => "Apply Remote Config G";
+        public static string bByspIGK() => "product_id";
+        public static string bC02SJw6() => "Post Signed Request Secondary";
+        public static string bF9aNSuR() => "debug_value";
+        public static string bLMQoAbm() => "Trigger Completion";
+        public static string bS_yBseL() => "[SdkManager] Parse Config Json: ";
+        public static string bSc1MCbJ() => "Select Best App Open Ad: {0}, {1}";
+        public static string bTenH3v5() => "[SdkManager] Send Signed Request: ";
+        public static string bZYBtRkZ() => "Send Init Report";
+        public static string b_m6qeTR() => "[SdkManager] On Config Text: ";
+        public static string ba3uQSkL() => "[SdkManager] Initialize Sdk: ";
+        public static string bcK3j3cB() => "Apply Remote Config G";
+        public static string bhYhX9Oq() => "[AdsBridge] Is Country Allowed: ";
+        public static string biX_p3SG() => "[RewardedAdController5] Initialize Ad With Delay: ";
+        public static string bmonT70f() => "accumulate_revenue_t70f";
+        public static string bn7z2YI8() => "[RewardedAdController5] Register Listener: ";
+        public static string bvOCUe2n() => "[SdkManager] Apply Config Json: ";
+        public static string bwLizI3L() => "[06_KwaiAdPlatform] Configure: ";
+        public static string c52AUHrw() => "apply_config_response_uhrw";
+        public static string c5xe1xaZ() => "[MaxRewardedAd] Request Show Safe: ";
+        public static string cAZSHbKB() => "update_alias_code_hbkb";
+        public static string cOoXKCOM() => "No interstitial ad is ready to show";
+        public static string cSZIZWQ8() => "Entries";
+        public static string cWpCn55N() => "Update Price";
+        public static string cdz() => "Report Session End";
+        public static string ced() => "name";
+        public static string cee() => "report_session_end_cee";
+        public static string cfr() => "Decode And Replace Tokens Alt: {0}";
+        public static string cgb() => "[DeviceHelper] open_app: ";
+        public static string cgf() => "DeviceHelper";
+        public static string cgp() => "Handle Load Failed: {0}, {1}";
+        public static string chy() => "[BigoRewardedController] Configure: ";
+        public static string chz() => "{0} load failed, unit: {1}, code: {2}, message: {3}";
+        public static string cim() => "Apply Float Setting";
+        public static string cin() => "Apply Float Setting";
+        public static string cio() => "Apply Float Setting";
+        public static string cip() => "Apply Count Setting";
+        public static string ciq() => "Parse Items";
+        public static string cir() => "Parse Items";
+        public static string cis() => "Parse Items";
+        public static string ciy() => "Fail With Reason";
+        public static string ciz() => "Fail With Reason";
+        public static string cja() => "amount";
+        public static string cjd() => "[SdkManager] Invoke Parameter Callback: ";
+        public static string cje() => "Send Signed Request";
+        public static string cjf() => "utm_source";
+        public static string cjg() => ".";
+        public static string cjh() => "Send Device Report";
+        public static string cjn() => "code";
+        public static string cjo() => "[SdkManager] Handle Request Response: ";
+        public static string cjp() => "[SdkManager] Handle Request Response: ";
+        public static string cjq() => "Entries";
+        public static string cjr() => "fallback_text_b";
+        public static string cjt() => "[SdkManager] Report Device Info: ";
+        public static string cju() => "stored_id";
+        public static string cjv() => "idfa";
+        public static string cjx() => "Initialize Sdk";
+        public static string cjy() => ", ";
+        public static string cjz() => ", ";
+        public static string cka() => "parse_config_json_cka";
+        public static string ckb() => "[SdkManager] Parse Config Json: ";
+        public static string ckj() => "order_status";
+        public static string ckn() => "[SdkManager] Create Payment Order: ";
+        public static string ckp() => "Send Init Report";
+        public static string ckq() => "Send Init Report";
+        public static string cks() => "[SdkManager] Process Request Response: ";
+        public static string ckt() => "[SdkManager] Process Request Response: ";
+        public static string cku() => "[SdkManager] Apply Config Json: ";
+        public static string ckv() => "[SdkManager] Apply Config Response: ";
+        public static string ckw() => "Login With Device Id";
+        public static string ckx() => "Parse Remote Config";
+        public static string cky() => "Parse Remote Config";
+        public static string ckz() => "Parse Remote Config";
+        public static string cla() => "[SdkManager] Apply Config Response: ";
+        public static string clb() => "Post Signed Request Secondary";
+        public static string clc() => "Post Signed Request Secondary";
+        public static string cld() => "Post Signed Request Secondary";
+        public static string cle() => "Post Signed Request Secondary";
+        public static string cln() => "[06_KwaiAdPlatform] Open: ";
+        public static string clt() => "On Loaded: {0}, {1}, {2}";
+        public static string clz() => "[06_KwaiAdPlatform] Register Listener: ";
+        public static string cma() => "Is Available: {0}";
+        public static string cmy() => "[RewardedAdController3] Retry Load After: ";
+        public static string cna() => "On Loaded: {0}, {1}, {2}, {3}";
+        public static string cnc() => "Is Available: {0}, {1}";
+        public static string cng() => "[RewardedAdController3] On Reward: ";
+        public static string cnl() => "Load Ad: {0}, {1}, {2}, {3}, {4}";
+        public static string cnp() => "Reference";
+        public static string cnr() => "[Kwai] Is Country Allowed: ";
+        public static string cnt() => "Apply Remote Config G";
+        public static string cnu() => "Apply Remote Config A";
+        public static string cnv() => "Apply Remote Config A";
+        public static string cnw() => "[Kwai] Initialize Ads: ";
+        public static string col() => "Initialize";
+        public static string cp749XiO() => "Parse Items";
+        public static string cp_851iy() => "On Signed Response";
+        public static string cpq() => "[MaxRewardedAd] Handle Reward Received: ";
+        public static string cpt() => "[MaxRewardedAd] Request Ad From Cache: ";
+        public static string cpw() => "[MaxRewardedAd] Request Authorization: ";
+        public static string cqb() => "[MaxRewardedAd] Handle Ad Display Failed: ";
+        public static string cqc() => "[MaxRewardedAd] Handle Ad Displayed: ";
+        public static string cqf() => "[MaxRewardedAd] Initialize: ";
+        public static string cqg() => "[MaxRewardedAd] Request Show Legacy: ";
+        public static string cqh() => "[MaxRewardedAd] Request Show Legacy: ";
+        public static string cqi() => "[MaxRewardedAd] Handle Ad Hidden: ";
+        public static string cqk() => "Status Text";
+        public static string cri() => ", ";
+        public static string crj() => ", ";
+        public static string crk() => ", ";
+        public static string crl() => "code";
+        public static string crm() => ", ";
+        public static string crn() => ", ";
+        public static string cro() => ", ";
+        public static string crp() => ", ";
+        public static string crw() => "[GameSDK] Reload Assets Cache: ";
+        public static string csZDFThp() => "[AdsBridge] Show Ads: ";
+        public static string csf() => "update_alias_code_csf";
+        public static string cvm() => "show_request";
+        public static string cvo() => "Interstitial winner {0}: unit {1}, network {2}, price {3}";
+        public static string cvp() => "reward";
+        public static string cvq() => "banner";
+        public static string cvu() => "Showing the best rewarded ad";
+        public static string cvv() => "No Op Handler";
+        public static string cvw() => "Banner winner {0}: unit {1}, network {2}, price {3}";
+        public static string cvx() => "reward";
+        public static string cvy() => ".";
+        public static string cvz() => "app_open";
+        public static string cwa() => "Pick App Open Ad: {0}";
+        public static string cwb() => "Empty Cleanup";
+        public static string cwc() => "[SDKADCOMPONENT] Ensure Host Object Init: ";
+        public static string cwd() => "[PrisaZaADCOMPONENT] Empty Teardown: ";
+        public static string cwf() => "No rewarded ad loaded, skipping show";
+        public static string cwh() => "app_open";
+        public static string cwi() => "No app open ad is ready to show";
+        public static string cwj() => "Broadcast Auction Result";
+        public static string cwk() => "[SDKADCOMPONENT] Ensure Host Object: ";
+        public static string cwo() => "Set Limit";
+        public static string cwq() => "Set Quota";
+        public static string cwr() => "Set Budget";
+        public static string cwu() => "[EventBus] EventBus: ";
+        public static string cye() => "[RewardedAdController5] Handle Ad Load Failed: ";
+        public static string cyf() => "[RewardedAdController5] Handle Video Error: ";
+        public static string cyi() => "[RewardedAdController5] Initialize Ad With Delay: ";
+        public static string cyj() => "Ad Category";
+        public static string cyo() => "[RewardedAdController5] Initialize Ad With Delay Alt: ";
+        public static string cyz() => "[AdsBridge] Handle Init Result: ";
+        public static string czb() => "[AdsBridge] Build Config Line: ";
+        public static string czc() => "[AdsBridge] Build Config Encoded: ";
+        public static string czd() => "Initialize Ads: {0}";
+        public static string d4G4KgtN() => "Apply Remote Config";
+        public static string d6kTkY3P() => "Pick Best Rewarded Ad";
+        public static string d7anQfLZ() => "reward";
+        public static string d8rYM3Vt() => "Parse Remote Config";
+        public static string dBMclPTH() => "Process Request Response";
+        public static string dEOZwE1O() => "[GameSDK] Log User Profile Url: ";
+        public static string dIxvqfH3() => "On Signed Response";
+        public static string dTaPY8HB() => ", ";
+        public static string dUHU8U9K() => "On Signed Error";
+        public static string dUu0WsYR() => "[SdkManager] Invoke Parameter Safe: ";
+        public static string d_jyYHGM() => "interstitial";
+        public static string de2RTGAM() => "[SdkManager] Handle Init Skipped: ";
+        public static string dhhJH9S0() => "Spend";
+        public static string di0tXLUZ() => "Banner winner {0}: unit {1}, network {2}, price {3}";
+        public static string dkq6foGf() => "Set Limit";
+        public static string dmp16Nwv() => "[GameSDK] Log Session Url: ";
+        public static string dtTH7Jw5() => "Post Signed Request Secondary";
+        public static string dzwunqX5() => "[MaxRewardedAd] Is Available: ";
+        public static string e4DqdBGl() => "data";
+        public static string eIC0J3Fz() => "Set Limit: {0}, {1}";
+        public static string eLnsJlax() => "No rewarded ad loaded, skipping show";
+        public static string eP1Wv6Q5() => "show_request";
+        public static string egiBGxzi() => "On Show Failed: {0}, {1}";
+        public static string ekBRROok() => "[RewardedAdController5] Try Show Ad Or Fallback: ";
+        public static string ekjIlBLb() => "[SdkManager] Send Device Report: ";
+        public static string eoUpx5EI() => "[SdkManager] Apply Config Response: ";
+        public static string ep6oRbN2() => "[RewardedAdController5] Try Show Ad Fallback: ";
+        public static string ez0RBhyv() => "report_session_end_bhyv";
+        public static string ezgw40SZ() => "[SdkManager] Handle Request Response: ";
+        public static string fBm_lj9R() => "Post Signed Request Secondary";
+        public static string fINanC8r() => "[SdkManager] Send Signed Request: ";
+        public static string fNyrhEXB() => "Report Done";
+        public static string fPShIeHp() => "[DeviceHelper] send_ad_event: ";
+        public static string fPoaVuUu() => "[AdsBridge] Build Config Summary: ";
+        public static string fWfjeodJ() => "version";
+        public static string fWvjYfSw() => "Pass With Text";
+        public static string fXb6L7NC() => "[MaxRewardedAd] Request Show Final: ";
+        public static string fbDyMHXw() => "Parse Ad Source Json";
+        public static string fnbuoGx3() => "Log Secondary Status";
+        public static string fpcOrflB() => "Send Impression Event";
+        public static string ft8z8yHK() => "[Kwai] Initialize Ads: ";
+        public static string fvg_tvxv() => "[SdkManager] Send Signed Request: ";
+        public static string fy46bJoj() => "[SdkManager] Apply Config Json: ";
+        public static string g065QrdO() => "[SdkManager] Send Device Report: ";
+        public static string g2RUAD3A() => "Reference";
+        public static string g2XJjKnZ() => "Send Config Request";
+        public static string g61RSC3n() => "Set Config Url";
+        public static string g6jMpSH6() => "[SdkManager] Report Device Info: ";
+        public static string g7cmUbZ4() => "Reload Assets Cache Option";
+        public static string gBewCv5r() => "Select Best Rewarded Ad: {0}, {1}";
+        public static string gCObQQcl() => "fallback_text_b";
+        public static string gDYgqiDV() => "[MaxRewardedAd] Handle Ad Clicked: ";
+        public static string gV_EgGuH() => "[AdsBridge] Build Config Line: ";
+        public static string gVtIuWyn() => "tracking_id";
+        public static string gZPKSlI8() => "[SdkManager] Apply Config Json: ";
+        public static string guDh3ima() => "value";
+        public static string gxbKZwkn() => "Send Init Report";
+        public static string h0RQwbhO() => "Banner auction result: ";
+        public static string h9IEnhsS() => "App open candidate {0}: unit {1}, network {2}, price {3}";
+        public static string hAIyXNYb() => "[DeviceHelper] open_app: ";
+        public static string hM2Q0s47() => "response";
+        public static string hT7Z3LbD() => ", ";
+        public static string hTClp_h0() => "[SdkManager] Process Request Response: ";
+        public static string hXkuYeBQ() => "[MaxRewardedAd] Request Show Safe: ";
+        public static string hYmDPgjg() => "Parse Items";
+        public static string hYpqz7W0() => "[RewardedAdController5] Open: ";
+        public static string hih7L1fZ() => "[DailyUsageLimiter] Load: ";
+        public static string hmf6z3qU() => "[06_KwaiAdPlatform] Unregister Listener: ";
+        public static string hnnXbyhY() => "Set Threshold: {0}, {1}";
+        public static string huSYoiF0() => "Empty Cleanup";
+        public static string hvRijRJK() => "[Request] reply received after ";
+        public static string i0jsXWBr() => "[SdkManager] Submit Payment Details: ";
+        public static string i1GWADpK() => "no_ad_ready";
+        public static string i3SdomOI() => "placement";
+        public static string i59emrZn() => "Set Budget: {0}, {1}";
+        public static string iKzc9n53() => "Initialize Sdk";
+        public static string iMDAxEli() => "[SdkManager] Report Device Info: ";
+        public static string iPriHWIT() => "ad_list";
+        public static string iU73m0HT() => "[GameSDK] Handle Sync Response: ";
+        public static string ii14_khQ() => "On Load Failed Handler";
+        public static string ing79xOS() => "[SdkManager] On Config Text: ";
+        public static string iqyYX0g8() => "Empty Cleanup";
+        public static string j0VuzxcZ() => ", ";
+        public static string j53152M2() => "4.9.3";
+        public static string jCphYUNz() => "Initializing ad networks";
+        public static string jE5GxKQJ() => "interstitial";
+        public static string jEG6vBCl() => "Parse Items";
+        public static string jEijKouh() => "Broadcast Auction Result";
+        public static string jFPoladC() => "Banner candidate {0}: unit {1}, network {2}, price {3}";
+        public static string jNfUt_bs() => "Handle Ad Loaded: {0}, {1}, {2}";
+        public static string jTD_jebg() => "Show Rewarded With Callbacks";
+        public static string jX4EUqIP() => "interstitial";
+        public static string jeq3UOGI() => "[MaxRewardedAd] Handle Reward Received: ";
+        public static string jpS2pYaL() => "Interstitial candidate {0}: unit {1}, network {2}, price {3}";
+        public static string jqyXYadk() => "[RewardedAdController5] Initialize Ad With Negative Delay: ";
+        public static string kEGQ25xL() => "Ad Tag";
+        public static string kF3G1jU4() => "Bigo rewarded ad has not been created";
+        public static string kFPcyciI() => "[MaxRewardedAd] Request Show Once: ";
+        public static string kGEEkDlR() => "Trigger Completion";
+        public static string kKiGfuNY() => "[PrisaZaADCOMPONENT] Empty Teardown: ";
+        public static string kN6ZWWQw() => "header_key";
+        public static string kUgQMN2o() => "[AdsBridge] Build Config Encoded: ";
+        public static string keOeQtYe() => "Config Now";
+        public static string kjrBbsi9() => "[MaxRewardedAd] Request Show Once: ";
+        public static string kl1oNKck() => "[SdkManager] Log Queued Status: ";
+        public static string kqzZ_AbO() => "Parse Items";
+        public static string kslgq502() => "fallback_text_b";
+        public static string ktQ2A4df() => ", ";
+        public static string kyTF8rRc() => "[GameSDK] Clear Stored Assets: ";
+        public static string lEhUYc_b() => "parameters";
+        public static string lHGjoqgy() => "[MaxRewardedAd] Request Show Safe: ";
+        public static string lKpm56Ne() => "[MaxRewardedAd] Handle Revenue Paid: ";
+        public static string lRHjbWi7() => "Apply Remote Config A";
+        public static string lWxw1Qfg() => ", ";
+        public static string lZ1SyO2H() => "[SdkManager] Apply Config Json: ";
+        public static string lh2bFOik() => "[SdkManager] Pass With Text: ";
+        public static string liPd1Clz() => "Post Signed Request";
+        public static string lilkxoCm() => "[Kwai] Is Country Allowed: ";
+        public static string lul62fBT() => "Initialize Ads: {0}";
+        public static string lzI755yH() => "Apply Saved Config: {0}";
+        public static string m7fH2kRN() => "Reset State";
+        public static string mG4geZYy() => "[GameSDK] Handle Sync Response: ";
+        public static string mHvA7Vnq() => "app_open";
+        public static string mL_QY1C6() => "report_session_end_y1c6";
+        public static string mQ2ZntYU() => "Choosing app open ad among {0} loaded";
+        public static string mS7HDJhQ() => "[SDKADCOMPONENT] Select Best App Open Ad: ";
+        public static string mSrntk3B() => "[Kwai] Apply Remote Config A: ";
+        public static string moCmNQbk() => ".";
+        public static string msBDtqtn() => "report_session_end";
+        public static string mxZz_Iqp() => "[06_KwaiAdPlatform] On Closed: ";
+        public static string mz7hlH3B() => "Parse Items";
+        public static string mzuJMouB() => "Send Init Report";
+        public static string n3Ra5Fa2() => "Report Done";
+        public static string n6Gwg7xa() => "update_alias_code_g7xa";
+        public static string n7fzevct() => "response";
+        public static string nBtFcUWi() => "initialize_stored_id";
+        public static string nCxIuMIq() => "[AdsBridge] Initialize Ads: ";
+        public static string nFFNKwk7() => "[Kwai] Apply Remote Config G: ";
+        public static string nLcBQjJJ() => "[SdkManager] Apply Config Response: ";
+        public static string nSe4LJ5H() => "No interstitial ad is ready to show";
+        public static string nWED_zbb() => "[AdsBridge] Build Config Block: ";
+        public static string n_20UKve() => "product_id";
+        public static string nhwh0RuJ() => "[SdkManager] Apply Config Response: ";
+        public static string nnBuT1fh() => "user_id";
+        public static string noObHTrZ() => "On Show Error";
+        public static string npbIvVIy() => "Send Config Request";
+        public static string npokL0_6() => "[BigoRewardedController] Amount: ";
+        public static string nr7SZ9hz() => "[MaxRewardedAd] Request Show Final: ";
+        public static string nundao4_() => "elapsed";
+        public static string o0xCQZzY() => "Cleanup Old Files And Restore";
+        public static string o1m5oigH() => "On Signed Error";
+        public static string oCqVe6zW() => "Send Init Report";
+        public static string oY1j_YHL() => "[SdkManager] Initialize Sdk: ";
+        public static string oZEeTdy3() => "[AdsBridge] Build Config Block: ";
+        public static string oZIZbDSG() => ", ";
+        public static string odjCLEUq() => "[SdkManager] Apply Config Json: ";
+        public static string omxYrsSp() => "no_ad_ready";
+        public static string ozd0ZqzJ() => "Report Device Info";
+        public static string p43hi9H5() => "track_start_event";
+        public static string pQ1737P3() => "Decode And Replace Tokens";
+        public static string pRHa91L6() => "[SdkManager] Query User Profile: ";
+        public static string pRwn6PqN() => "[SdkManager] Apply Config Response: ";
+        public static string pWf9FcQm() => "[SDKADCOMPONENT] Select Best Rewarded Ad: ";
+        public static string pXoNFPNb() => "[GameSDK] Cleanup Stale Files: ";
+        public static string plTPdbRS() => "apply_config_response_dbrs";
+        public static string pnQw5GBv() => "Parse Items";
+        public static string prsUBHKA() => "No Op Handler";
+        public static string puIt9QOd() => "On Dismissed";
+        public static string q0guOICy() => "[SdkManager] Send Device Report: ";
+        public static string q2eK1hzO() => "BigoRewarded";
+        public static string q4UA8uQs() => "Showing the best rewarded ad";
+        public static string qJrhmXOA() => "Parse Items";
+        public static string qK1XUptr() => "[AdsBridge] Build Config Line: ";
+        public static string qMVb8eq0() => "[SDKADCOMPONENT] Select Best App Open Ad: ";
+        public static string qMg2w7jR() => "Report Auction Winner";
+        public static string qRz28L1L() => "Reference";
+        public static string qS0f61M0() => ", ";
+        public static string qXFTWile() => "[SdkManager] Complete Init: ";
+        public static string qXNdjn9d() => "[AdsBridge] Show Ads: ";
+        public static string qYvXwUFn() => "app_open";
+        public static string qe_QDTvM() => "[EventBus] Drain Queue: ";
+        public static string qjJ1Kofg() => "no_ad_loaded";
+        public static string qjddGvVZ() => "fallback_text_b";
+        public static string qlJR9Ccw() => "[RewardedAdController5] Handle Video Ended: ";
+        public static string qn_UBLmY() => "[AdsBridge] Build Config Block: ";
+        public static string qo_oK6ht() => "[Kwai] Start Ads Init: ";
+        public static string qq6jwd9d() => ", ";
+        public static string qsx1OaTf() => "[AdsBridge] Build Config Encoded: ";
+        public static string qtHJ6vzp() => "[GameSDK] First Asset Name: ";
+        public static string qvxWbu85() => "[SdkManager] Handle Init Error: ";
+        public static string qyD9PF9Q() => "[RewardedAdController5] Initialize Ad With Delay: ";
+        public static string r681y1ue() => "{0} bid price: {1}, ad price: {2}";
+        public static string rAgez6u6() => "Show Ads: {0}";
+        public static string rCIfI2vA() => "[AdsBridge] Build Config Summary: ";
+        public static string rD7wBexy() => "Parse Items";
+        public static string rEvODBOC() => "send_network_revenue_event_dboc";
+        public static string rITzaF5W() => "[SdkManager] Initialize Sdk: ";
+        public static string rNKANtgh() => "Report Notice";
+        public static string rQaC0jaX() => "[AdsBridge] Build Config Block: ";
+        public static string rWSZm6IA() => "[SdkManager] Apply Config Json: ";
+        public static string rem32mQ6() => "initialize_stored_id";
+        public static string rhIhaadp() => "[SdkManager] Send Device Report: ";
+        public static string rjXqtm0R() => "Reference";
+        public static string rkgz0Yw1() => "interstitial";
+        public static string rrCx2zWN() => "[06_KwaiAdPlatform] On Reward: ";
+        public static string rrxO6shv() => "[AdsBridge] Build Config Line: ";
+        public static string s0cO9a9L() => "On Clicked";
+        public static string s3Wizg9M() => "[Kwai] Start Ads Init: ";
+        public static string s3kjrkep() => "Clear Stored Assets";
+        public static string sG0oIMMt() => "Show Rewarded With Callbacks";
+        public static string sHWykuuc() => "[GameSDK] Try Start Sync Checked: ";
+        public static string sKTSZi9G() => "Pick App Open Ad: {0}, {1}";
+        public static string sKrGvthg() => "[SdkManager] Apply Config Json: ";
+        public static string sfZXXuwg() => "Update Alias Code";
+        public static string slhMBfwA() => "[SdkManager] Parse Config Json: ";
+        public static string sliaBJM8() => "[SdkManager] Report Payment Result: ";
+        public static string snTTuyWW() => "No Op Handler";
+        public static string sqKSGNuE() => "Process Config Cache";
+        public static string sqL6ORuw() => "Select Best App Open Ad: {0}, {1}";
+        public static string ss26mftq() => "fallback_text_b";
+        public static string stXaYwWs() => "Update Alias Code";
+        public static string stmXoAIg() => "Parse Remote Config";
+        public static string su0pB4yH() => "Report Session End";
+        public static string suOYd0A7() => "Show Rewarded With Callbacks";
+        public static string svEYrpEW() => "[MaxRewardedAd] Initialize: ";
+        public static string tDM8myLk() => "update_alias_code_mylk";
+        public static string tFVidUL1() => "On Signed Error";
+        public static string tGOA8cPA() => "fallback_text_b";
+        public static string tQ6y8wyx() => "Apply Remote Config A";
+        public static string tZFJJxfR() => "POST";
+        public static string t_XjYTgf() => "Parse Items";
+        public static string tc9GzKZf() => "[06_KwaiAdPlatform] On Click: ";
+        public static string teHfUOtv() => "level";
+        public static string tgCIDqWs() => "Request Show Once";
+        public static string tnh3DfSP() => "[RewardedAdController5] Handle Ad Closed: ";
+        public static string trwt1h11() => "data_dictionary";
+        public static string tsw1Sje5() => "[GameSDK] Log User Profile Url: ";
+        public static string txBilGG0() => "[AdsBridge] Show Ads: ";
+        public static string u5d_wSKF() => "[RewardedVideoAd] Retry After: ";
+        public static string u6Me5Nmw() => "Send Init Report";
+        public static string u6eCSdJl() => "Reference";
+        public static string uI0brH8a() => "No interstitial ad loaded, skipping show";
+        public static string uM0xVgBA() => "Apply Remote Config G";
+        public static string uNrtwsfK() => "[MaxRewardedAd] Request Show Safe: ";
+        public static string uTBvV1Lj() => "Pick Best Rewarded Ad";
+        public static string ube68TNk() => "send_config_request_8tnk";
+        public static string ugiE_kO6() => "[AdsBridge] Build Config Summary: ";
+        public static string ujUVkbBB() => "Interstitial auction result: ";
+        public static string ukSou9qO() => "request_id";
+        public static string ulO7j_Wr() => "Handle Sync Response";
+        public static string ulh2rsDC() => "Interstitial auction result: ";
+        public static string umaM9_Hl() => "apply_config_response_9_hl";
+        public static string unRQEzya() => "[SdkManager] Apply Config Response: ";
+        public static string uoOo9jut() => "Choosing banner ad among {0} loaded";
+        public static string up4Pkhd4() => "[GameSDK] Cleanup Old Files And Restore: ";
+        public static string us_bkNEF() => ", ";
+        public static string uxjwvsKW() => "No rewarded ad loaded, skipping show";
+        public static string uyIT_e_7() => "Pick Best Rewarded Ad: {0}, {1}";
+        public static string v0VOj5q8() => "payment_type";
+        public static string v60qcYzM() => " user earned the reward";
+        public static string v8fCQ5pa() => "update_alias_code_q5pa";
+        public static string vBBRvPHP() => "no_ad_loaded";
+        public static string vEiiqNJk() => "show_request";
+        public static string vGMpNWSR() => "[DeviceHelper] send_event: ";
+        public static string vIWVj5Sx() => "no_ad_ready";
+        public static string vK9BTfap() => "No rewarded ad is ready to show";
+        public static string vM2My7UZ() => "{0} ad error, code: {1}, message: {2}";
+        public static string vYKWwR18() => "Send Init Report";
+        public static string vagm02rY() => "Trigger Completion";
+        public static string vfAis6Wy() => "[SdkManager] Mark Ready And Notify: ";
+        public static string vhMEaAnY() => "[SdkManager] Send Signed Request: ";
+        public static string vl74IHae() => "payment_type";
+        public static string vlgIfejb() => "[PrisaZaADCOMPONENT] Empty Teardown: ";
+        public static string w3kr9bpw() => "reward";
+        public static string w4QHEfhW() => "receipt";
+        public static string w5Ns24Ri() => "[MaxRewardedAd] Can Show Ad: ";
+        public static string w6RPZt58() => "banner";
+        public static string w7lMzarm() => "[06_KwaiAdPlatform] Retry Load After: ";
+        public static string wKVwfNar() => "Showing the best rewarded ad";
+        public static string wLeudpLW() => "Decode And Replace Tokens: {0}";
+        public static string wVH5Me5B() => "pass_with_text_me5b";
+        public static string wYNza2z4() => "On Load Failed: {0}, {1}, {2}, {3}";
+        public static string wZXJu5ud() => "[GameSDK] Send Config Request: ";
+        public static string wZ_Xqkhe() => "[SdkManager] Parse Config Json: ";
+        public static string wicn9Nxw() => "Send Init Report";
+        public static string wq9pMM_3() => "Decode And Replace Tokens";
+        public static string wquP8x2d() => "Post Signed Request Secondary";
+        public static string wyz6nGt3() => "Parse Remote Config";
+        public static string wzapj83V() => "Request Show Legacy";
+        public static string x1F09Kbp() => "utm_campaign";
+        public static string xFumaJM6() => "Request";
+        public static string xPgoBC8A() => " rewarded ad dismissed";
+        public static string xS2Q8rYu() => "Parse Items";
+        public static string xSlybR45() => "Select Best App Open Ad: {0}, {1}";
+        public static string xVjm9Sd9() => "[GameSDK] Send Config Request: ";
+        public static string xXuBSW4J() => "[GameSDK] Handle Sync Response: ";
+        public static string xhv2sCoZ() => "[MaxRewardedAd] Request Show Legacy: ";
+        public static string xlQzqAxB() => "Report Session End";
+        public static string xmYN5Nku() => "[RewardedAdController5] Unregister Listener: ";
+        public static string xneB2f4J() => "Report Session End";
+        public static string xvYFvWK6() => "Decode And Replace Tokens";
+        public static string y3ukqPVd() => "interstitial";
+        public static string y9JTSNVK() => "reward";
+        public static string yD0t9aVI() => "Trigger Completion";
+        public static string yD5UWF9o() => "Send Config Request";
+        public static string yIQfL00K() => "Request Config Data";
+        public static string yO7f9YRh() => "{0} loaded, unit: {1}, price: {2}";
+        public static string yOAikdN6() => "[SdkManager] Invoke Parameter Safe: ";
+        public static string yQu23YxU() => "Log Primary Status";
+        public static string yTh5WbbN() => "Parse Items";
+        public static string ychPLOL8() => "Parse Config Json: {0}";
+        public static string yh1o0Jaq() => "[SdkManager] Pass With Text: ";
+        public static string yjXq3qKq() => "[EventBus] EventBus: ";
+        public static string yqeplKB_() => "Handle Request Response";
+        public static string ytC88p0Z() => "data";
+        public static string zBKMN2rS() => "Reference";
+        public static string zGKA6HAu() => "{0} loading, session: {1}, unit: {2}, floor: {3}";
+        public static string zH6FmMwh() => "Banner auction result: ";
+        public static string zQGWc_de() => "[AdsBridge] Initialize Ads: ";
+        public static string zRW8O_Ln() => "Post Signed Request Secondary";
+        public static string zRbbYcql() => "[MaxRewardedAd] Unregister Listener: ";
+        public static string zSX23Tec() => "Apply Saved Config: {0}";
+        public static string zVSz9xEJ() => "order_status";
+        public static string zW8sDHoJ() => "On Signed Error";
+        public static string zWMFHRbq() => "[MaxRewardedAd] Request Show Legacy: ";
+        public static string z_8DHloF() => "[MaxRewardedAd] Request Show Final: ";
+        public static string zaiZLHOP() => "Tracking consent is only requested on iOS";
+        public static string zj1vRqv6() => "Initialize";
+        public static string zpenU4SY() => "Set Pending Token";
+        public static string zt9gN1he() => "[MaxRewardedAd] Handle Ad Display Failed: ";
+    }
+}
