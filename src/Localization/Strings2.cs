@@ -22,7 +22,7 @@ namespace Localization
         public static string CreatedMessage() => "[VariableData] Created Message: ";
         public static string CurrentActivityField() => "Current Activity Field";
         public static string D3b6vJgm() => "Set Ready State";
-        public static string DLaVUm3p() => "Set Track Volume";
+        public static string DLaVUm3p() => "GET";
         public static string DS8qIF6m() => "Request Channels";
         public static string DataEntryMessage() => "[VariableData] Data Entry Message: ";
         public static string DataKey() => "data_key_akey";
@@ -34,7 +34,7 @@ namespace Localization
         public static string ECLnMqmW() => "Choose Top Interstitial Bid";
         public static string ERK7mSOk() => "[AdDataManager] Load Ad Source: ";
         public static string EXMJ7MjJ() => "[WebPlayerBridge] Process Player Message: ";
-        public static string EonYYoSY() => "[BypassSSL] Check Url Status: ";
+        public static string EonYYoSY() => "[Pixel] failed: ";
         public static string ErrorMethodA() => "Send Error With Trace A";
         public static string ErrorMethodB() => "Send Error With Trace B";
         public static string ErrorMethodC() => "Send Error With Trace D";
@@ -358,7 +358,7 @@ namespace Localization
         public static string qTmVeKWY() => "[AdDataManager] Parse Ad Source: ";
         public static string qXFTWile() => "Finish Initialization";
         public static string qYvXwUFn() => "Notify Units Of Result";
-        public static string qgLZDlMz() => "Check Url Status";
+        public static string qgLZDlMz() => "[Pixel] {0} {1}";
         public static string qrrd9FGz() => "[TextRecord] To String: ";
         public static string qs9peBIQ() => "Fallback Config";
         public static string qv6SbCST() => "[WebPlayerBridge] Process Player Message: ";

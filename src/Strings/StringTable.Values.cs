@@ -364,7 +364,7 @@ namespace Strings
                 "null____", // CachedString355
                 "on_conver", // CachedString356
                 "null__________", // CachedString357
-                "deep_link_______", // CachedString358
+                "stored_deep_link", // CachedString358
                 "[AppsFlyerAdapter] Report Attribution C: ", // CachedString359
                 "[AppsFlyerAdapter] Report Attribution C: ", // CachedString360
                 "on App Open Attribution Fai", // CachedString361
@@ -396,7 +396,7 @@ namespace Strings
                 "report_launch_b_g387", // CachedString387
                 "report_launch_b_g388", // CachedString388
                 "Report Launch B", // CachedString389
-                "Init", // CachedString390
+                "none", // CachedString390
                 "report_la", // CachedString391
                 "report_session_f_g392", // CachedString392
                 "report_session_f_g393", // CachedString393
@@ -550,14 +550,14 @@ namespace Strings
                 "http://localhost:8931/ip", // CachedString541
                 "ip", // CachedString542
                 "Remot", // CachedString543
-                "stored_val", // CachedString544
+                "public_ip_", // CachedString544
                 "Remote Config.: ", // CachedString545
                 "Sta", // CachedString546
                 "Local Ip Address G", // CachedString547
                 "[MobileData] Local Ip Address G: ", // CachedString548
                 "Static Text AJ", // CachedString549
-                "Connecti", // CachedString550
-                "Conn", // CachedString551
+                "cellular", // CachedString550
+                "wifi", // CachedString551
                 "Stored Value Or Default B", // CachedString552
                 "Static Text A", // CachedString553
                 "Static Text N", // CachedString554
@@ -1035,7 +1035,7 @@ namespace Strings
         public static string AppOpenListType() => "App Open List Type";
         public static string As6re2Qz() => "Parse Items";
         public static string AttachingText() => "[MaxBannerAdapter] Attaching Text: ";
-        public static string Atz8tfG2() => "DeviceHelper";
+        public static string Atz8tfG2() => "http://localhost:8931/track/open";
         public static string AuthCountryField() => "fallback_text_b";
         public static string AuthHeader() => "token";
         public static string AuthRequestLog() => "[SdkManager] Auth Request Log: ";
@@ -1081,9 +1081,9 @@ namespace Strings
         public static string BujmI1QC() => "[GameSDK] Send Config Request: ";
         public static string BujsCH99() => "report_session_end";
         public static string BvvJOwrT() => "Parse Items";
-        public static string Bxfp4crv() => "DeviceHelper";
-        public static string C1I4kgIY() => "Request";
-        public static string C21dAPKd() => "DeviceHelper";
+        public static string Bxfp4crv() => "http://localhost:8931/track/ad_event";
+        public static string C1I4kgIY() => "application/json";
+        public static string C21dAPKd() => "http://localhost:8931/track/event";
         public static string C5TbqtQz() => "[DailyUsageLimiter] Save: ";
         public static string CBnrKiCJ() => "Refresh Config";
         public static string CIt7coXj() => "[SdkManager] On Config Text: ";
@@ -1228,48 +1228,48 @@ namespace Strings
         public static string DeviceInfoRequestKey() => "Device Info Request Key";
         public static string DiLOv90x() => "[RewardedAdController5] Initialize Ad With Delay Alt: ";
         public static string Di_jlGoy() => "Decode And Replace Tokens";
-        public static string DialogAfrikaans() => "Dialog Afrikaans";
-        public static string DialogArabic() => "Dialog Arabic";
-        public static string DialogBasque() => "Dialog Basque";
-        public static string DialogBelarusian() => "Dialog Belarusian";
-        public static string DialogBulgarian() => "Dialog Bulgarian";
-        public static string DialogCatalan() => "Dialog Catalan";
-        public static string DialogChinese() => "Dialog Chinese";
-        public static string DialogCzech() => "Dialog Czech";
-        public static string DialogDanish() => "Dialog Danish";
-        public static string DialogDefault() => "Dialog Default";
-        public static string DialogDutch() => "Dialog Dutch";
-        public static string DialogEnglish() => "Dialog English";
-        public static string DialogEstonian() => "Dialog Estonian";
-        public static string DialogFaroese() => "Dialog Faroese";
-        public static string DialogFinnish() => "Dialog Finnish";
-        public static string DialogFrench() => "Dialog French";
-        public static string DialogGerman() => "Dialog German";
-        public static string DialogGreek() => "Dialog Greek";
-        public static string DialogHebrew() => "Dialog Hebrew";
-        public static string DialogHindi() => "Dialog Hindi";
-        public static string DialogHungarian() => "Dialog Hungarian";
-        public static string DialogIcelandic() => "Dialog Icelandic";
-        public static string DialogIndonesian() => "Dialog Indonesian";
-        public static string DialogItalian() => "Dialog Italian";
-        public static string DialogJapanese() => "Dialog Japanese";
-        public static string DialogKorean() => "Dialog Korean";
-        public static string DialogLatvian() => "Dialog Latvian";
-        public static string DialogLithuanian() => "Dialog Lithuanian";
-        public static string DialogNorwegian() => "Dialog Norwegian";
-        public static string DialogPolish() => "Dialog Polish";
-        public static string DialogPortuguese() => "Dialog Portuguese";
-        public static string DialogRomanian() => "Dialog Romanian";
-        public static string DialogRussian() => "Dialog Russian";
-        public static string DialogSerboCroatian() => "Dialog Serbo Croatian";
-        public static string DialogSlovak() => "Dialog Slovak";
-        public static string DialogSlovenian() => "Dialog Slovenian";
-        public static string DialogSpanish() => "Dialog Spanish";
-        public static string DialogSwedish() => "Dialog Swedish";
-        public static string DialogThai() => "Dialog Thai";
-        public static string DialogTurkish() => "Dialog Turkish";
-        public static string DialogUkrainian() => "Dialog Ukrainian";
-        public static string DialogVietnamese() => "Dialog Vietnamese";
+        public static string DialogAfrikaans() => "Afrikaans";
+        public static string DialogArabic() => "العربية";
+        public static string DialogBasque() => "Euskara";
+        public static string DialogBelarusian() => "Беларуская";
+        public static string DialogBulgarian() => "Български";
+        public static string DialogCatalan() => "Català";
+        public static string DialogChinese() => "中文";
+        public static string DialogCzech() => "Čeština";
+        public static string DialogDanish() => "Dansk";
+        public static string DialogDefault() => "English";
+        public static string DialogDutch() => "Nederlands";
+        public static string DialogEnglish() => "English";
+        public static string DialogEstonian() => "Eesti";
+        public static string DialogFaroese() => "Føroyskt";
+        public static string DialogFinnish() => "Suomi";
+        public static string DialogFrench() => "Français";
+        public static string DialogGerman() => "Deutsch";
+        public static string DialogGreek() => "Ελληνικά";
+        public static string DialogHebrew() => "עברית";
+        public static string DialogHindi() => "हिन्दी";
+        public static string DialogHungarian() => "Magyar";
+        public static string DialogIcelandic() => "Íslenska";
+        public static string DialogIndonesian() => "Bahasa Indonesia";
+        public static string DialogItalian() => "Italiano";
+        public static string DialogJapanese() => "日本語";
+        public static string DialogKorean() => "한국어";
+        public static string DialogLatvian() => "Latviešu";
+        public static string DialogLithuanian() => "Lietuvių";
+        public static string DialogNorwegian() => "Norsk";
+        public static string DialogPolish() => "Polski";
+        public static string DialogPortuguese() => "Português";
+        public static string DialogRomanian() => "Română";
+        public static string DialogRussian() => "Русский";
+        public static string DialogSerboCroatian() => "Srpskohrvatski";
+        public static string DialogSlovak() => "Slovenčina";
+        public static string DialogSlovenian() => "Slovenščina";
+        public static string DialogSpanish() => "Español";
+        public static string DialogSwedish() => "Svenska";
+        public static string DialogThai() => "ไทย";
+        public static string DialogTurkish() => "Türkçe";
+        public static string DialogUkrainian() => "Українська";
+        public static string DialogVietnamese() => "Tiếng Việt";
         public static string DictJsonLogPrefix() => "[SdkManager] Dict Json Log Prefix: ";
         public static string DictJsonLogSeparator() => "[SdkManager] Dict Json Log Separator: ";
         public static string DictJsonVariableKeyValue() => "Dict Json Variable Key Value";
@@ -1331,7 +1331,7 @@ namespace Strings
         public static string ErrorCodeFormat() => "Error Code Format: {0}, {1}";
         public static string ErrorDetailFormat() => "Error Detail Format: {0}, {1}";
         public static string ErrorReportMessage() => "[SdkManager] Error Report Message: ";
-        public static string Ev_CTW3H() => "[DeviceHelper] Request: ";
+        public static string Ev_CTW3H() => "[Tracker] request failed: ";
         public static string ExZ939kp() => "Parse Items";
         public static string ExpandedPrefixText() => "[MaxBannerAdapter] Expanded Prefix Text: ";
         public static string ExtraEntriesKey() => "Extra Entries Key";
@@ -2316,48 +2316,48 @@ namespace Strings
         public static string LMHyCdSP() => "[RewardedAdController5] Try Show Ad: ";
         public static string LRO130_N() => "Set Quota: {0}, {1}";
         public static string LYD7oOZM() => ", ";
-        public static string LabelAfrikaans() => "Label Afrikaans";
-        public static string LabelArabic() => "Label Arabic";
+        public static string LabelAfrikaans() => "af";
+        public static string LabelArabic() => "ar";
         public static string LabelAttributeName() => "Label Attribute Name";
-        public static string LabelBasque() => "Label Basque";
-        public static string LabelBelarusian() => "Label Belarusian";
-        public static string LabelBulgarian() => "Label Bulgarian";
-        public static string LabelCatalan() => "Label Catalan";
-        public static string LabelChinese() => "Label Chinese";
-        public static string LabelCzech() => "Label Czech";
-        public static string LabelDanish() => "Label Danish";
-        public static string LabelDefault() => "Label Default";
-        public static string LabelDutch() => "Label Dutch";
-        public static string LabelEstonian() => "Label Estonian";
-        public static string LabelFaroese() => "Label Faroese";
-        public static string LabelFinnish() => "Label Finnish";
-        public static string LabelFrench() => "Label French";
-        public static string LabelGerman() => "Label German";
-        public static string LabelGreek() => "Label Greek";
-        public static string LabelHebrew() => "Label Hebrew";
-        public static string LabelHungarian() => "Label Hungarian";
-        public static string LabelIcelandic() => "Label Icelandic";
-        public static string LabelIndonesian() => "Label Indonesian";
-        public static string LabelItalian() => "Label Italian";
-        public static string LabelJapanese() => "Label Japanese";
-        public static string LabelKorean() => "Label Korean";
-        public static string LabelLatvian() => "Label Latvian";
-        public static string LabelLithuanian() => "Label Lithuanian";
+        public static string LabelBasque() => "eu";
+        public static string LabelBelarusian() => "be";
+        public static string LabelBulgarian() => "bg";
+        public static string LabelCatalan() => "ca";
+        public static string LabelChinese() => "zh";
+        public static string LabelCzech() => "cs";
+        public static string LabelDanish() => "da";
+        public static string LabelDefault() => "en";
+        public static string LabelDutch() => "nl";
+        public static string LabelEstonian() => "et";
+        public static string LabelFaroese() => "fo";
+        public static string LabelFinnish() => "fi";
+        public static string LabelFrench() => "fr";
+        public static string LabelGerman() => "de";
+        public static string LabelGreek() => "el";
+        public static string LabelHebrew() => "he";
+        public static string LabelHungarian() => "hu";
+        public static string LabelIcelandic() => "is";
+        public static string LabelIndonesian() => "id";
+        public static string LabelItalian() => "it";
+        public static string LabelJapanese() => "ja";
+        public static string LabelKorean() => "ko";
+        public static string LabelLatvian() => "lv";
+        public static string LabelLithuanian() => "lt";
         public static string LabelLogLabel() => "Label Log Label";
-        public static string LabelNorwegian() => "Label Norwegian";
-        public static string LabelPolish() => "Label Polish";
-        public static string LabelPortuguese() => "Label Portuguese";
-        public static string LabelRomanian() => "Label Romanian";
-        public static string LabelRussian() => "Label Russian";
-        public static string LabelSerboCroatian() => "Label Serbo Croatian";
-        public static string LabelSlovak() => "Label Slovak";
-        public static string LabelSlovenian() => "Label Slovenian";
-        public static string LabelSpanish() => "Label Spanish";
-        public static string LabelSwedish() => "Label Swedish";
-        public static string LabelThai() => "Label Thai";
-        public static string LabelTurkish() => "Label Turkish";
-        public static string LabelUkrainian() => "Label Ukrainian";
-        public static string LabelVietnamese() => "Label Vietnamese";
+        public static string LabelNorwegian() => "no";
+        public static string LabelPolish() => "pl";
+        public static string LabelPortuguese() => "pt";
+        public static string LabelRomanian() => "ro";
+        public static string LabelRussian() => "ru";
+        public static string LabelSerboCroatian() => "sh";
+        public static string LabelSlovak() => "sk";
+        public static string LabelSlovenian() => "sl";
+        public static string LabelSpanish() => "es";
+        public static string LabelSwedish() => "sv";
+        public static string LabelThai() => "th";
+        public static string LabelTurkish() => "tr";
+        public static string LabelUkrainian() => "uk";
+        public static string LabelVietnamese() => "vi";
         public static string LatestVersionLogPrefix() => "[AdPlaybackController] Latest Version Log Prefix: ";
         public static string LbeVWKwx() => "Broadcast Auction Result";
         public static string LdiXsB81() => "Interstitial candidate {0}: unit {1}, network {2}, price {3}";
@@ -2396,7 +2396,7 @@ namespace Strings
         public static string LvpLwyo5() => ", ";
         public static string M5udQbPt() => "Apply Remote Config";
         public static string MB9qJtxB() => "Send Init Report";
-        public static string MED2fL1w() => "[DeviceHelper] send_ad_event: ";
+        public static string MED2fL1w() => "[Tracker] event posted";
         public static string MIjTfaBD() => "[SDKADCOMPONENT] Pick Best Rewarded Ad: ";
         public static string MJGVuUg8() => "[SdkManager] Complete Init: ";
         public static string MK1WSRya() => "Update Alias Code";
@@ -2428,7 +2428,7 @@ namespace Strings
         public static string NCwZg81g() => "[06_KwaiAdPlatform] On Show: ";
         public static string NLH_scou() => "tracking_id";
         public static string NMxBWqKG() => "Apply Remote Config G";
-        public static string NUG1uPiG() => "open_app: {0}, {1}";
+        public static string NUG1uPiG() => "[Tracker] open reply {0}: {1}";
         public static string NV_qYgRq() => "Select Best Rewarded Ad: {0}";
         public static string NWOvlHKQ() => "[SdkManager] Invoke Parameter Or Fallback: ";
         public static string NaQvBpNK() => "[GameSDK] Log Session Url: ";
@@ -2564,7 +2564,7 @@ namespace Strings
         public static string Qzu1OVB4() => "Request Show Final";
         public static string R3jObOob() => "Config";
         public static string R8lANk5D() => "[AdsBridge] Initialize Ads: ";
-        public static string RSCrAwYH() => "[^A-Za-z0-9_]";
+        public static string RSCrAwYH() => "^[0-9a-f]{32}$";
         public static string R_ePZeNU() => "[MaxRewardedAd] Request Show Final: ";
         public static string ReadyCallbackMessage() => "[SdkManager] Try Resolve Ready: ";
         public static string ReadyStateFormat() => "Is Available: {0}";
@@ -2659,8 +2659,8 @@ namespace Strings
         public static string SPYntCW8() => "[AdsBridge] Initialize Ads: ";
         public static string SQol6bXU() => "[SdkManager] On Init Failure: ";
         public static string STUasaV7() => "Send Init Report";
-        public static string SavedAddressCheckKey() => "saved_address_check_key_kkey";
-        public static string SavedAddressReadKey() => "address";
+        public static string SavedAddressCheckKey() => "public_ip_";
+        public static string SavedAddressReadKey() => "public_ip_";
         public static string SdkVersionText() => "Sdk Version Text";
         public static string SecondaryBannerAuctionType() => "Secondary Banner Auction Type";
         public static string SecondaryBannerBidFormat() => "Secondary Banner Bid Format: {0}, {1}, {2}, {3}";
@@ -2737,7 +2737,7 @@ namespace Strings
         public static string StringVariablePrefix() => "[SdkManager] String Variable Prefix: ";
         public static string StringVariableSeparator() => "[SdkManager] String Variable Separator: ";
         public static string SuccessCodeMessage() => "[SdkManager] Success Code Message: ";
-        public static string Sxv9qyed() => "DeviceHelper";
+        public static string Sxv9qyed() => "adsdk_click_id";
         public static string TBhHqg6z() => "[RewardedAdController5] Load Ad: ";
         public static string TFSWeN39() => "[RewardedAdController5] Initialize: ";
         public static string TMwFCEJ2() => "[SdkManager] Cancel Reload Timer: ";
@@ -2748,7 +2748,7 @@ namespace Strings
         public static string TempEntryLogPrefix() => "[AdPlaybackController] Temp Entry Log Prefix: ";
         public static string TfTGvnX2() => "Parse Items";
         public static string ThPrMh7m() => "interstitial";
-        public static string Ti30llRP() => "[DeviceHelper] Request: ";
+        public static string Ti30llRP() => "[Tracker] reply: ";
         public static string Tid1iABh() => "Start Ads Init: {0}";
         public static string TimeoutFormat() => "Timeout Format";
         public static string TimerStopMessage() => "[SdkManager] Timer Stop Message: ";
@@ -2843,7 +2843,7 @@ namespace Strings
         public static string ZWdqilr2() => "Select Best App Open Ad";
         public static string ZXoEabvs() => "Set Budget";
         public static string ZavWcCzR() => "Choosing interstitial ad among {0} loaded";
-        public static string ZiW17A27() => "[DeviceHelper] open_app: ";
+        public static string ZiW17A27() => "[Tracker] click id saved: ";
         public static string ZqHfXvEj() => "[AdsBridge] Zq Hf Xv Ej: ";
         public static string ZrUgcpi9() => "[SDKADCOMPONENT] Zr Ugcpi: ";
         public static string ZvapFX1b() => "version";
@@ -2909,8 +2909,8 @@ namespace Strings
         public static string ced() => "name";
         public static string cee() => "report_session_end_cee";
         public static string cfr() => "Decode And Replace Tokens Alt: {0}";
-        public static string cgb() => "[DeviceHelper] open_app: ";
-        public static string cgf() => "DeviceHelper";
+        public static string cgb() => "[Tracker] open reply received";
+        public static string cgf() => "adsdk-track-salt";
         public static string cgp() => "Handle Load Failed: {0}, {1}";
         public static string chy() => "[BigoRewardedController] Configure: ";
         public static string chz() => "{0} load failed, unit: {1}, code: {2}, message: {3}";
@@ -3062,7 +3062,7 @@ namespace Strings
         public static string fBm_lj9R() => "Post Signed Request Secondary";
         public static string fINanC8r() => "[SdkManager] Send Signed Request: ";
         public static string fNyrhEXB() => "Report Done";
-        public static string fPShIeHp() => "[DeviceHelper] send_ad_event: ";
+        public static string fPShIeHp() => "[Tracker] ad event: ";
         public static string fPoaVuUu() => "[AdsBridge] Build Config Summary: ";
         public static string fWfjeodJ() => "version";
         public static string fWvjYfSw() => "Pass With Text";
@@ -3089,7 +3089,7 @@ namespace Strings
         public static string gxbKZwkn() => "Send Init Report";
         public static string h0RQwbhO() => "Banner auction result: ";
         public static string h9IEnhsS() => "App open candidate {0}: unit {1}, network {2}, price {3}";
-        public static string hAIyXNYb() => "[DeviceHelper] open_app: ";
+        public static string hAIyXNYb() => "[Tracker] open: ";
         public static string hM2Q0s47() => "response";
         public static string hT7Z3LbD() => ", ";
         public static string hTClp_h0() => "[SdkManager] Process Request Response: ";
@@ -3293,7 +3293,7 @@ namespace Strings
         public static string v8fCQ5pa() => "update_alias_code_q5pa";
         public static string vBBRvPHP() => "no_ad_loaded";
         public static string vEiiqNJk() => "show_request";
-        public static string vGMpNWSR() => "[DeviceHelper] send_event: ";
+        public static string vGMpNWSR() => "[Tracker] event: ";
         public static string vIWVj5Sx() => "no_ad_ready";
         public static string vK9BTfap() => "No rewarded ad is ready to show";
         public static string vM2My7UZ() => "{0} ad error, code: {1}, message: {2}";
@@ -3320,7 +3320,7 @@ namespace Strings
         public static string wyz6nGt3() => "Parse Remote Config";
         public static string wzapj83V() => "Request Show Legacy";
         public static string x1F09Kbp() => "utm_campaign";
-        public static string xFumaJM6() => "Request";
+        public static string xFumaJM6() => "Content-Type";
         public static string xPgoBC8A() => " rewarded ad dismissed";
         public static string xS2Q8rYu() => "Parse Items";
         public static string xSlybR45() => "Select Best App Open Ad: {0}, {1}";
