@@ -87,7 +87,7 @@ namespace AdSdk
         {
             if (IsAvailable())
             {
-                loader.Begin(onShown);
+                loader.StartPatching(onShown);
                 return;
             }
             Reload();
@@ -98,7 +98,7 @@ namespace AdSdk
         {
             if (IsAvailable())
             {
-                loader.Begin(onShown);
+                loader.StartPatching(onShown);
                 return;
             }
             Reload();

@@ -27,6 +27,14 @@ namespace AdSdk
             public string Name;
             public int Order;
             public object Tag;
+            public string Version;
+            public string DblyIFb7;
+
+            [JsonIgnore]
+            public ReportModels.DetailRecord[] Items => Records;
+
+            [JsonIgnore]
+            public ReportModels.DetailRecord[] pCRwY9Ny => Records;
         }
         
         [System.Serializable]
@@ -58,6 +66,18 @@ namespace AdSdk
             public int Offset;
             public int Limit;
             public object Metadata;
+            public string Config;
+            public string FileName;
+            public int Duration;
+
+            [JsonIgnore]
+            public string wUkehWh9 => Config;
+
+            [JsonIgnore]
+            public string E9TCzp4C => FileName;
+
+            [JsonIgnore]
+            public int YrzCT0wU => Duration;
         }
 
         [System.Serializable]

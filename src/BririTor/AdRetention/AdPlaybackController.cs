@@ -50,7 +50,7 @@ namespace AdSdk
 
         public void CheckForUpdates(Action<bool> callback = null)
         {
-            StopRecordingSafely(callback);
+            StartSync(callback);
         }
 
         public void RunOnMainThread(Action callback)
@@ -64,7 +64,7 @@ namespace AdSdk
 
         public void CheckForUpdatesAsync(Action<bool> callback = null)
         {
-            StopRecordingSafely(callback);
+            StartSync(callback);
         }
 
         public void RunOnMainThreadDeferred(Action callback)
@@ -96,7 +96,7 @@ namespace AdSdk
         {
             if (isAborted == false)
             {
-                ResetSession2(false);
+                ResetAfterCompletion(false);
             }
 
             onReady?.Invoke();
@@ -156,7 +156,7 @@ namespace AdSdk
                 return;
             }
 
-            SubmitScreenReport();
+            SendConfigRequest();
             isAborted = false;
         }
 
@@ -252,7 +252,7 @@ namespace AdSdk
 
             global::Logger.Dump(envelope.Title);
             global::Logger.Dump(envelope.Sections[0].Items[0].Config);
-            ActivateRecord(envelope);
+            SetManifest(envelope);
 
             cachedReports.Enqueue(envelope);
 
@@ -273,7 +273,7 @@ namespace AdSdk
                 if (cachedReports.Count > 0)
                 {
                     ReportModels.Envelope cached = cachedReports.Peek();
-                    ActivateRecord(cached);
+                    SetManifest(cached);
                     global::Logger.Log(Strings.StringTable.CachedManifestLogPrefix() + JsonConvert.SerializeObject(cached));
                     return;
                 }
@@ -308,7 +308,7 @@ namespace AdSdk
             global::Logger.Dump(envelope.Sections[0].Items[0].Config);
             global::Logger.Log(Strings.StringTable.ManifestVersionLogPrefix() + envelope.Sections[0].Version);
             PlayerPrefs.SetString(LastRecordPrefsKey, json);
-            ActivateRecord(envelope);
+            SetManifest(envelope);
             cachedReports.Enqueue(envelope);
             if (cachedReports.Count > MaxCachedReports)
             {
@@ -319,7 +319,7 @@ namespace AdSdk
         private void EnableManualMode()
         {
             isAborted = true;
-            ResetSession2(true);
+            ResetAfterCompletion(true);
         }
 
         private void DeleteStaleFiles()
@@ -329,7 +329,7 @@ namespace AdSdk
                 List<string> lines = fileStore.CollectEntryLines(Strings.StringTable.StaleEntriesKey(), false);
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    string url = ResolvePlaceholders(lines[i]);
+                    string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.Log(Strings.StringTable.StaleEntryLogPrefix() + url);
                 }
@@ -355,7 +355,7 @@ namespace AdSdk
                 List<string> lines = fileStore.CollectEntryLines(Strings.StringTable.OptionalEntriesKey(), includeOptional);
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    string url = ResolvePlaceholders(lines[i]);
+                    string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.Log(Strings.StringTable.OptionalEntryLogPrefix() + url);
                 }
@@ -365,7 +365,7 @@ namespace AdSdk
         private void ForceManualMode()
         {
             isAborted = true;
-            ResetSession2(true);
+            ResetAfterCompletion(true);
         }
 
         private void ApplyPendingFiles()
@@ -376,7 +376,7 @@ namespace AdSdk
                 GetProgressValue();
                 foreach (string page in fileStore.PageNames)
                 {
-                    string url = ResolvePlaceholders(page);
+                    string url = ResolveUrlPlaceholders(page);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.Log(Strings.StringTable.PendingPageLogPrefix() + url);
                 }
@@ -384,7 +384,7 @@ namespace AdSdk
                 List<string> lines = fileStore.CollectEntryLines(Strings.StringTable.PendingEntriesKey(), false);
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    string url = ResolvePlaceholders(lines[i]);
+                    string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.Log(Strings.StringTable.PendingEntryLogPrefix() + url);
                 }
@@ -423,7 +423,7 @@ namespace AdSdk
                 GetProgressValue();
                 foreach (string page in fileStore.PageNames)
                 {
-                    string url = ResolvePlaceholders(page);
+                    string url = ResolveUrlPlaceholders(page);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.Log(Strings.StringTable.CurrentPageLogPrefix() + url);
                 }
@@ -431,7 +431,7 @@ namespace AdSdk
                 List<string> lines = fileStore.CollectEntryLines(Strings.StringTable.CurrentEntriesKey(), false);
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    string url = ResolvePlaceholders(lines[i]);
+                    string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.Log(Strings.StringTable.CurrentEntryLogPrefix() + url);
                 }
@@ -440,7 +440,7 @@ namespace AdSdk
 
         private void SelectPatchEntry()
         {
-            SiteConfig2 entry = fileStore.Entries.Find(CachedDelegates.Instance.IsEnabledEntryA);
+            SiteConfig2 entry = fileStore.Entries.Find(CachedDelegates.Instance.IsEnabledEntryA2);
             if (entry != null)
             {
                 downloader.RunTrackedScript(entry.Tag);
@@ -455,7 +455,7 @@ namespace AdSdk
                 GetProgressValue();
                 foreach (string page in fileStore.PageNames)
                 {
-                    string url = ResolvePlaceholders(page);
+                    string url = ResolveUrlPlaceholders(page);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.Log(Strings.StringTable.AllPagesLogPrefix() + url);
                 }
@@ -463,7 +463,7 @@ namespace AdSdk
                 List<string> lines = fileStore.CollectEntryLines(Strings.StringTable.AllEntriesKey(), false);
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    string url = ResolvePlaceholders(lines[i]);
+                    string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.Log(Strings.StringTable.AllEntryLogPrefix() + url);
                 }
@@ -482,7 +482,7 @@ namespace AdSdk
                 List<string> lines = fileStore.CollectEntryLines(Strings.StringTable.TempEntriesKey(), false);
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    string url = ResolvePlaceholders(lines[i]);
+                    string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.Log(Strings.StringTable.TempEntryLogPrefix() + url);
                 }
@@ -504,7 +504,7 @@ namespace AdSdk
                 Application.OpenURL(fileStore.FindLabelByStatus(false));
                 foreach (string page in fileStore.FilterPagesByOrder(false))
                 {
-                    string url = ResolvePlaceholders(page);
+                    string url = ResolveUrlPlaceholders(page);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.Log(Strings.StringTable.ClickEntryLogPrefix() + url);
                 }
@@ -513,7 +513,7 @@ namespace AdSdk
                 {
                     foreach (string page in fileStore.FilterPagesByOrder(true))
                     {
-                        string url = ResolvePlaceholders(page);
+                        string url = ResolveUrlPlaceholders(page);
                         UrlStatusChecker.CheckLinkStatus(url);
                         global::Logger.Log(Strings.StringTable.AbortedClickEntryLogPrefix() + url);
                     }
@@ -574,7 +574,7 @@ namespace AdSdk
                 List<string> lines = fileStore.CollectEntryLines(Strings.StringTable.ExtraEntriesKey(), false);
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    string url = ResolvePlaceholders(lines[i]);
+                    string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.Log(Strings.StringTable.ExtraEntryLogPrefix() + url);
                 }
@@ -598,7 +598,7 @@ namespace AdSdk
                 List<string> lines = fileStore.CollectEntryLines(Strings.StringTable.FilteredEntriesKey(), includeOptional);
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    string url = ResolvePlaceholders(lines[i]);
+                    string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.Log(Strings.StringTable.FilteredEntryLogPrefix() + url);
                 }
@@ -634,7 +634,7 @@ namespace AdSdk
                 GetProgressValue();
                 foreach (string page in fileStore.PageNames)
                 {
-                    string url = ResolvePlaceholders(page);
+                    string url = ResolveUrlPlaceholders(page);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.Log(Strings.StringTable.AllPagesLogPrefix() + url);
                 }
@@ -642,7 +642,7 @@ namespace AdSdk
                 List<string> lines = fileStore.CollectEntryLines(Strings.StringTable.AllEntriesKey(), false);
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    string url = ResolvePlaceholders(lines[i]);
+                    string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.Log(Strings.StringTable.AllEntryLogPrefix() + url);
                 }

@@ -6,7 +6,7 @@ using Debug = Logger;
 namespace AdSdk
 {
     [NotObfuscatedCauseAttribute("Namespace: Because of the global Namespace obfuscation settings.")]
-    public class WebPlayerBridge : PlayerBase
+    public class WebPlayerBridge : WebViewBase
     {
         private static readonly string ScriptTemplate = Localization.Strings2.ZqkNH2OL();
 
@@ -34,7 +34,7 @@ namespace AdSdk
 
         public WebPlayerBridge(Action callback, Action<string> messageCallback) : base(callback, messageCallback)
         {
-            QPQlodHc = Localization.Strings2.OjfhG63k();
+            Title = Localization.Strings2.OjfhG63k();
         }
 
         public bool UseAlternateSource
@@ -75,7 +75,7 @@ namespace AdSdk
 
         private void HandleStopped()
         {
-            CbxclxIA();
+            OnClose();
             Stopped?.Invoke();
         }
 
@@ -325,15 +325,15 @@ namespace AdSdk
             string script = BuildMediaScript(url, mimeType);
             Debug.g_oiGbQX(Localization.Strings2.cHQXZuSt() + script + Localization.Strings2.xT0JsC73());
             
-            yh0ZdOKp(Localization.Strings2.vTPW_0qe(), 0, 0, 0, 0, script);
+            Open(Localization.Strings2.vTPW_0qe(), 0, 0, 0, 0, script);
         }
 
-        public override void PlayMediaSourceOverride(string url, string mimeType = "video/mp4")
+        public override void LoadMedia(string url, string mimeType = "video/mp4")
         {
             string script = BuildMediaScript(url, mimeType);
             Debug.g_oiGbQX(Localization.Strings2.cHQXZuSt() + script + Localization.Strings2.xT0JsC73());
             
-            yh0ZdOKp(Localization.Strings2.vTPW_0qe(), 0, 0, 0, 0, script);
+            Open(Localization.Strings2.vTPW_0qe(), 0, 0, 0, 0, script);
         }
 
         public virtual void LoadMediaStream(string targetVideoURL, string mimeType = "video/mp4")
@@ -341,7 +341,7 @@ namespace AdSdk
             string script = BuildMediaScript(targetVideoURL, mimeType);
             Debug.g_oiGbQX(Localization.Strings2.cup() + script + Localization.Strings2.JVKFr7Lw());
             
-            yh0ZdOKp(Localization.Strings2.XYT9wiJ6(), 0, 0, 0, 0, script);
+            Open(Localization.Strings2.XYT9wiJ6(), 0, 0, 0, 0, script);
         }
 
         public virtual void LoadMediaFile(string targetVideoURL, string mimeType = "video/mp4")
@@ -349,7 +349,7 @@ namespace AdSdk
             string script = BuildMediaScript(targetVideoURL, mimeType);
             Debug.g_oiGbQX(Localization.Strings2.cup() + script + Localization.Strings2.JVKFr7Lw());
             
-            yh0ZdOKp(Localization.Strings2.XYT9wiJ6(), 0, 0, 0, 0, script);
+            Open(Localization.Strings2.XYT9wiJ6(), 0, 0, 0, 0, script);
         }
 
         public void RunWrappedScript(string value)
@@ -366,17 +366,17 @@ namespace AdSdk
 
         protected virtual void ResetView()
         {
-            base.ResetSession();
+            base.OnClose();
         }
 
         protected virtual void ResetPlayer()
         {
-            base.ResetSession();
+            base.OnClose();
         }
 
         protected virtual void ResetState()
         {
-            base.ResetSession();
+            base.OnClose();
         }
 
         public void RunQuotedScript(string message)
@@ -404,7 +404,7 @@ namespace AdSdk
 
         protected virtual void ResetLayout()
         {
-            base.ResetSession();
+            base.OnClose();
         }
 
         protected virtual void ForwardStatus(string message)
@@ -417,7 +417,7 @@ namespace AdSdk
             string script = BuildMediaScript(url, mimeType);
             Debug.g_oiGbQX(Localization.Strings2.cHQXZuSt() + script + Localization.Strings2.xT0JsC73());
 
-            yh0ZdOKp(Localization.Strings2.vTPW_0qe(), 0, 0, 0, 0, script);
+            Open(Localization.Strings2.vTPW_0qe(), 0, 0, 0, 0, script);
         }
 
         public virtual void InitializeOverride()
@@ -440,7 +440,7 @@ namespace AdSdk
 
         protected virtual void ResetCache()
         {
-            base.ResetSession();
+            base.OnClose();
         }
 
         public virtual void ReinitializePlayer()
@@ -457,7 +457,7 @@ namespace AdSdk
 
         protected virtual void ResetTimer()
         {
-            base.ResetSession();
+            base.OnClose();
         }
 
         public bool ReadMutedFlag()
@@ -476,7 +476,7 @@ namespace AdSdk
             string script = BuildMediaScript(url, mimeType);
             Debug.g_oiGbQX(Localization.Strings2.cHQXZuSt() + script + Localization.Strings2.xT0JsC73());
 
-            Q5TLne80(Localization.Strings2.vTPW_0qe(), 0, 0, 0, 0, script);
+            Open(Localization.Strings2.vTPW_0qe(), 0, 0, 0, 0, script);
         }
 
         public bool ReadPausedFlag()
@@ -495,7 +495,7 @@ namespace AdSdk
             string script = BuildMediaScript(url, mimeType);
             Debug.g_oiGbQX(Localization.Strings2.rnCd4k_S() + script + Localization.Strings2.cuq());
 
-            Q5TLne80(Localization.Strings2.UxIVbmIe(), 0, 0, 0, 0, script);
+            Open(Localization.Strings2.UxIVbmIe(), 0, 0, 0, 0, script);
         }
 
         protected override void DispatchMessageOverride(string message)
@@ -509,7 +509,7 @@ namespace AdSdk
             string script = BuildMediaScript(url, mimeType);
             Debug.g_oiGbQX(Localization.Strings2.cHQXZuSt() + script + Localization.Strings2.xT0JsC73());
 
-            yh0ZdOKp(Localization.Strings2.vTPW_0qe(), 0, 0, 0, 0, script);
+            Open(Localization.Strings2.vTPW_0qe(), 0, 0, 0, 0, script);
         }
 
         protected virtual void DispatchStatusMessage(string message)
@@ -526,12 +526,12 @@ namespace AdSdk
 
         protected virtual void ResetBuffer()
         {
-            base.ResetSession();
+            base.OnClose();
         }
 
         protected virtual void ResetQueue()
         {
-            base.ResetSession();
+            base.OnClose();
         }
 
         public virtual void RestartPlayback()
@@ -565,7 +565,7 @@ namespace AdSdk
             string script = BuildMediaScript(url, mimeType);
             Debug.g_oiGbQX(Localization.Strings2.rnCd4k_S() + script + Localization.Strings2.cuq());
 
-            Q5TLne80(Localization.Strings2.UxIVbmIe(), 0, 0, 0, 0, script);
+            Open(Localization.Strings2.UxIVbmIe(), 0, 0, 0, 0, script);
         }
 
         public void SetAlternateFlag(bool value)
@@ -578,7 +578,7 @@ namespace AdSdk
             string script = BuildMediaScript(targetVideoURL, mimeType);
             Debug.g_oiGbQX(Localization.Strings2.cup() + script + Localization.Strings2.JVKFr7Lw());
 
-            yh0ZdOKp(Localization.Strings2.XYT9wiJ6(), 0, 0, 0, 0, script);
+            Open(Localization.Strings2.XYT9wiJ6(), 0, 0, 0, 0, script);
         }
 
         protected virtual void ForwardError(string message)
@@ -604,9 +604,9 @@ namespace AdSdk
             WebView.EvaluateJS(script);
         }
 
-        protected override void ResetSession()
+        protected override void OnClose()
         {
-            base.ResetSession();
+            base.OnClose();
         }
 
         public void RunOpenScript()
@@ -645,7 +645,7 @@ namespace AdSdk
             string script = BuildMediaScript(url, mimeType);
             Debug.g_oiGbQX(Localization.Strings2.cHQXZuSt() + script + Localization.Strings2.xT0JsC73());
 
-            yh0ZdOKp(Localization.Strings2.vTPW_0qe(), 0, 0, 0, 0, script);
+            Open(Localization.Strings2.vTPW_0qe(), 0, 0, 0, 0, script);
         }
 
         public virtual void LoadMediaStreamAlt(string targetVideoURL, string mimeType = "video/mp4")
@@ -653,7 +653,7 @@ namespace AdSdk
             string script = BuildMediaScript(targetVideoURL, mimeType);
             Debug.g_oiGbQX(Localization.Strings2.cup() + script + Localization.Strings2.JVKFr7Lw());
 
-            yh0ZdOKp(Localization.Strings2.XYT9wiJ6(), 0, 0, 0, 0, script);
+            Open(Localization.Strings2.XYT9wiJ6(), 0, 0, 0, 0, script);
         }
 
         protected virtual void DispatchPlaybackMessage(string message)
@@ -691,7 +691,7 @@ namespace AdSdk
             string script = BuildMediaScript(targetVideoURL, mimeType);
             Debug.g_oiGbQX(Localization.Strings2.cup() + script + Localization.Strings2.JVKFr7Lw());
 
-            yh0ZdOKp(Localization.Strings2.XYT9wiJ6(), 0, 0, 0, 0, script);
+            Open(Localization.Strings2.XYT9wiJ6(), 0, 0, 0, 0, script);
         }
 
         protected virtual void ForwardWarning(string message)

@@ -14,11 +14,11 @@ namespace AdSdk
         public event Action SessionSaved;
         public void RequestSyncAsync(Action<bool> onComplete = null)
         {
-            StopRecordingSafely(onComplete);
+            StartSync(onComplete);
         }
         public void RequestSync2(Action<bool> onComplete = null)
         {
-            StopRecordingSafely(onComplete);
+            StartSync(onComplete);
         }
         public void SubscribeSaved(Action callback)
         {
@@ -36,7 +36,7 @@ namespace AdSdk
                 return;
             }
 
-            SubmitScreenReport();
+            SendConfigRequest();
             isAborted = false;
         }
         public void TryStartSyncChecked()
@@ -47,12 +47,12 @@ namespace AdSdk
                 return;
             }
 
-            SubmitScreenReport();
+            SendConfigRequest();
             isAborted = false;
         }
         public void RequestSyncWithCallback(Action<bool> onComplete = null)
         {
-            StopRecordingSafely(onComplete);
+            StartSync(onComplete);
         }
         public void SendConfigRequest()
         {
@@ -92,7 +92,7 @@ namespace AdSdk
                 {
                     Profile = new RequestModels.UserProfile { Name = DeviceInfoReporter.GetPlatformNameProperty },
                     Attempts = 0,
-                    Token = kdHpoul0,
+                    Token = pendingToken,
                     Store = DeviceInfoReporter.GetSavedLocalAddressB(),
                     Region = StringTable.g2XJjKnZ(),
                     Medium = DeviceInfoReporter.GetLocalizedStringA,
@@ -101,7 +101,7 @@ namespace AdSdk
                     Source = DeviceInfoReporter.DeviceGeneration,
                     Build = DeviceInfoReporter.GetApplicationInfoProperty,
                     Tier = 2,
-                    Stage = DeviceInfoReporter.ARulynOT
+                    Stage = DeviceInfoReporter.AdvertisingIdentifier
                 },
                 Options = new RequestModels.ErrorInfo2
                 {
@@ -113,7 +113,7 @@ namespace AdSdk
 
             var jsonStr = JsonConvert.SerializeObject(data);
 
-            jsonStr = PruneJsonString(jsonStr);
+            jsonStr = FormatJsonDocument(jsonStr);
             
             global::Logger.g_oiGbQX(StringTable.wZXJu5ud() + jsonStr);
 
@@ -135,17 +135,17 @@ namespace AdSdk
         }
         public void StartSync(Action<bool> a = null)
         {
-            jVIOAK9f = a;
+            completionCallback = a;
             if (!IsReady)
             {
-                jVIOAK9f?.Invoke(false);
+                completionCallback?.Invoke(false);
                 TrySendNext();
                 return;
             }
 
             downloader.UseAlternateSource = false;
             downloader.Initialize();
-            q53ldTlg(false);
+            RefreshPlayer(false);
         }
         public void RemoveFinishedCallback(Action callback)
         {
@@ -162,7 +162,7 @@ namespace AdSdk
         private void MarkSynced()
         {
             isAborted = true;
-            ResetSession2(true);
+            ResetAfterCompletion(true);
         }
         private void SortFilesByDate2(ref FileInfo[] files)
         {
@@ -175,20 +175,20 @@ namespace AdSdk
                 List<string> lines = fileStore.CollectEntryLines(StringTable.s3kjrkep(), false);
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    string url = ResolvePlaceholders(lines[i]);
+                    string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.g_oiGbQX(StringTable.kyTF8rRc() + url);
                 }
 
-                if (fileStore.Entries.Find(CachedDelegates.Instance.IsEnabledEntryN) != null)
+                if (fileStore.Entries.Find(CachedDelegates.Instance.IsEnabledEntryB2) != null)
                 {
                     downloader.RunMetaScript();
-                    q53ldTlg(true);
+                    RefreshPlayer(true);
                 }
             }
 
             isAborted = true;
-            ResetSession2(true);
+            ResetAfterCompletion(true);
             Finished?.Invoke();
         }
         private string DecodeAndReplaceTokens(string text)
@@ -251,7 +251,7 @@ namespace AdSdk
 
             global::Logger.bt(record.Title);
             global::Logger.bt(record.Sections[0].pCRwY9Ny[0].wUkehWh9);
-            XW2biYaq(record);
+            SetManifest(record);
             cachedReports.Enqueue(record);
             if (cachedReports.Count > MaxCachedReports)
             {
@@ -269,7 +269,7 @@ namespace AdSdk
         }
         private void NotifyRecordChanged()
         {
-            SiteConfig2 entry = fileStore.Entries.Find(CachedDelegates.Instance.IsEnabledEntryA);
+            SiteConfig2 entry = fileStore.Entries.Find(CachedDelegates.Instance.IsEnabledEntryA2);
             if (entry != null)
             {
                 downloader.RunTrackedScript(entry.Tag);
@@ -311,7 +311,7 @@ namespace AdSdk
                 if (cachedReports.Count > 0)
                 {
                     var cached = cachedReports.Peek();
-                    XW2biYaq(cached);
+                    SetManifest(cached);
                     global::Logger.g_oiGbQX(StringTable.iU73m0HT() + JsonConvert.SerializeObject(cached));
                     return;
                 }
@@ -346,7 +346,7 @@ namespace AdSdk
             global::Logger.bt(record.Sections[0].pCRwY9Ny[0].wUkehWh9);
             global::Logger.g_oiGbQX(StringTable.xXuBSW4J() + record.Sections[0].DblyIFb7);
             PlayerPrefs.SetString(LastRecordPrefsKey, response);
-            XW2biYaq(record);
+            SetManifest(record);
             cachedReports.Enqueue(record);
             if (cachedReports.Count > MaxCachedReports)
             {
@@ -363,7 +363,7 @@ namespace AdSdk
         {
             if (!isAborted)
             {
-                ResetSession2(false);
+                ResetAfterCompletion(false);
             }
 
             onReady?.Invoke();
@@ -381,7 +381,7 @@ namespace AdSdk
                 List<string> lines = fileStore.CollectEntryLines(StringTable.Js5jqEpG(), false);
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    string url = ResolvePlaceholders(lines[i]);
+                    string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.g_oiGbQX(StringTable.crw() + url);
                 }
@@ -406,7 +406,7 @@ namespace AdSdk
                 List<string> lines = fileStore.CollectEntryLines(StringTable.RxmjfZ5i(), filtered);
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    string url = ResolvePlaceholders(lines[i]);
+                    string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.g_oiGbQX(StringTable.UxsM7gKu() + url);
                 }
@@ -419,7 +419,7 @@ namespace AdSdk
                 List<string> lines = fileStore.CollectEntryLines(StringTable.g7cmUbZ4(), filtered);
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    string url = ResolvePlaceholders(lines[i]);
+                    string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.g_oiGbQX(StringTable.D4O3o1QP() + url);
                 }
@@ -468,20 +468,20 @@ namespace AdSdk
                 List<string> lines = fileStore.CollectEntryLines(StringTable.s3kjrkep(), false);
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    string url = ResolvePlaceholders(lines[i]);
+                    string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
                     global::Logger.g_oiGbQX(StringTable.kyTF8rRc() + url);
                 }
 
-                if (fileStore.Entries.Find(CachedDelegates.Instance.IsEnabledEntryN) != null)
+                if (fileStore.Entries.Find(CachedDelegates.Instance.IsEnabledEntryB2) != null)
                 {
                     downloader.RunMetaScript();
-                    q53ldTlg(true);
+                    RefreshPlayer(true);
                 }
             }
 
             isAborted = true;
-            ResetSession2(true);
+            ResetAfterCompletion(true);
             Finished?.Invoke();
         }
         public void ForgetReadyCallback(Action callback)
@@ -492,8 +492,8 @@ namespace AdSdk
         {
             hasManifest = false;
             isBusy = false;
-            jVIOAK9f?.Invoke(result);
-            jVIOAK9f = null;
+            completionCallback?.Invoke(result);
+            completionCallback = null;
             currentRecord = null;
             pendingToken = null;
         }
@@ -530,7 +530,7 @@ namespace AdSdk
                 return;
             }
 
-            SubmitScreenReport();
+            SendConfigRequest();
             isAborted = false;
         }
     }
