@@ -257,8 +257,8 @@ namespace Localization
         public static string ckj() => "amount";
         public static string ckk() => "Is Channel Enabled: {0}";
         public static string ckv() => "Load Ab Configs";
-        public static string cse() => "config_cse";
-        public static string csq() => "[Xml+Ext] Xml+Ext: ";
+        public static string cse() => "ClickThrough";
+        public static string csq() => "]";
         public static string cul() => "[WebPlayerBridge] Process Player Message: ";
         public static string cum() => "[WebPlayerBridge] Process Player Message: ";
         public static string cun() => ", ";
@@ -344,7 +344,7 @@ namespace Localization
         public static string om4sGrL_() => "Format Layout F";
         public static string pEbAYzWP() => "[WebPlayerBridge] Build Media Script: ";
         public static string pHJrILNm() => "[AdDataManager] Parse Ad Source: ";
-        public static string pLHQtpzh() => "config_tpzh";
+        public static string pLHQtpzh() => "ClickTracking";
         public static string pWf9FcQm() => "Choose Top Interstitial Bid";
         public static string pXPqpFi2() => "[WebPlayerBridge] Process Player Message: ";
         public static string q2frYejd() => "Process Legacy Message";
@@ -367,7 +367,7 @@ namespace Localization
         public static string rjb1Bxr4() => "[WebPlayerBridge] Process Legacy Message: ";
         public static string rkgz0Yw1() => "Initialize Sdk Once";
         public static string rnCd4k_S() => "[WebPlayerBridge] Play Media Clip: ";
-        public static string sIYYRPCx() => "Xml+Ext";
+        public static string sIYYRPCx() => "";
         public static string sLm_fsuv() => "Format Long: {0}, {1}";
         public static string sf4yg4CD() => "[AdDataManager] Load Ad Source: ";
         public static string sliaBJM8() => "[SdkManager] Submit Payment: ";
@@ -400,7 +400,7 @@ namespace Localization
         public static string w3kr9bpw() => "Subscribe Ad Events";
         public static string w6RPZt58() => "Route Ad Source Data";
         public static string wZOxkRrA() => "Build Media Script";
-        public static string x5Dzpiga() => "[Xml+Ext] Xml+Ext: ";
+        public static string x5Dzpiga() => "[";
         public static string xFnY4VnT() => "[WebPlayerBridge] Run Wrapped Script: ";
         public static string xSlybR45() => "Rank Native Bids";
         public static string xT0JsC73() => "[WebPlayerBridge] Play Media Source: ";
