@@ -25,7 +25,7 @@ namespace Localization
         public static string DLaVUm3p() => "GET";
         public static string DS8qIF6m() => "Request Channels";
         public static string DataEntryMessage() => "[VariableData] Data Entry Message: ";
-        public static string DataKey() => "data_key_akey";
+        public static string DataKey() => "data";
         public static string DefaultPattern() => "Default Pattern: {0}, {1}, {2}, {3}";
         public static string DictionaryParseError() => "Dictionary Parse Error: {0}";
         public static string DncExp_j() => "Run Label Script";
@@ -407,7 +407,7 @@ namespace Localization
         public static string xoJAuiQ5() => "[AdDataManager] Parse Ad Source: ";
         public static string y3ukqPVd() => "Show Interstitial";
         public static string y9JTSNVK() => "Show Rewarded Ad";
-        public static string yIQfL00K() => "Variables";
+        public static string yIQfL00K() => "query";
         public static string yJr4zkIG() => ", ";
         public static string yOAikdN6() => "Try Get Value Or";
         public static string yuGvF1LN() => "[TextRecord] To String: ";

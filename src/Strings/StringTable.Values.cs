@@ -404,7 +404,7 @@ namespace Strings
                 "Build Device Inf", // CachedString395
                 "Build Device Inf", // CachedString396
                 "Build Device Info Js", // CachedString397
-                "version_____________", // CachedString398
+                "app_version_name_str", // CachedString398
                 "Build Device In", // CachedString399
                 "Build Device", // CachedString400
                 "Build D", // CachedString401
@@ -701,7 +701,7 @@ namespace Strings
                 "ad_unit_i", // GetString692
                 "af_revenue", // GetString693
                 "label_________", // GetString694
-                "fallback_tex", // GetString695
+                "package_name", // GetString695
                 "ad_format_____", // GetString696
                 "send_multi_event_____", // GetString697
                 "send_multi_event______", // GetString698
@@ -737,7 +737,7 @@ namespace Strings
                 "Forward Message", // GetString728
                 "extra", // GetString729
                 "send_transaction_event", // GetString730
-                "SdkManag", // GetString731
+                "sdk_vars", // GetString731
                 "source_____", // GetString732
                 "extra______", // GetString733
                 "index", // GetString734
@@ -1009,7 +1009,7 @@ namespace Strings
         public static string AbtC36f0() => "[AdsBridge] Handle Init Result: ";
         public static string ActiveKeyLogPrefix() => "[SdkManager] Active Key Log Prefix: ";
         public static string ActiveKeyLogSeparator() => "[SdkManager] Active Key Log Separator: ";
-        public static string ActiveKeyValue() => "Active Key Value";
+        public static string ActiveKeyValue() => "game_config";
         public static string ActiveVariablePrefix() => "[SdkManager] Active Variable Prefix: ";
         public static string ActiveVariableSeparator() => "[SdkManager] Active Variable Separator: ";
         public static string AdErrorFormat() => "Ad Error Format: {0}, {1}";
@@ -1037,9 +1037,9 @@ namespace Strings
         public static string AttachingText() => "[MaxBannerAdapter] Attaching Text: ";
         public static string Atz8tfG2() => "http://localhost:8931/track/open";
         public static string AuthCountryField() => "fallback_text_b";
-        public static string AuthHeader() => "token";
+        public static string AuthHeader() => "Authorization";
         public static string AuthRequestLog() => "[SdkManager] Auth Request Log: ";
-        public static string AuthScheme() => "[SdkManager] Auth Scheme: ";
+        public static string AuthScheme() => "Bearer ";
         public static string AuthorizationHeader() => "token";
         public static string AuthorizationScheme() => "[SdkManager] Authorization Scheme: ";
         public static string AuthorizationStatusFormat() => "Authorization Status Format: {0}";
@@ -1096,7 +1096,7 @@ namespace Strings
         public static string C_8rXVZT() => "[SdkManager] Apply Config Json: ";
         public static string CacheCountFormat() => "Cache Count Format: {0}";
         public static string CacheFilePattern() => "Cache File Pattern";
-        public static string CacheKeyValue() => "Cache Key Value";
+        public static string CacheKeyValue() => "ad_source_cache";
         public static string CacheSubfolder() => "[AdPlaybackController] Cache Subfolder: ";
         public static string CachedCallbackErrorLog() => "[SdkManager] Callback Error Log: ";
         public static string CachedCallbackErrorSeparator() => "[SdkManager] Callback Error Separator: ";
@@ -1149,14 +1149,14 @@ namespace Strings
         public static string ConfigContentPrefix() => "[SdkManager] Config Content Prefix: ";
         public static string ConfigDataLogPrefix() => "[SdkManager] Config Data Log Prefix: ";
         public static string ConfigErrorFormat() => "Config Error Format: {0}";
-        public static string ConfigFetchName() => "Config Fetch Name";
+        public static string ConfigFetchName() => "bizconfig";
         public static string ConfigJsonPrefix() => "[SdkManager] Config Json Prefix: ";
         public static string ConfigListFormat() => "Config List Format: {0}";
         public static string ConfigListKey() => "list_value";
         public static string ConfigListMissing() => "[AdsBridge] Config List Missing: ";
         public static string ConfigListRequestName() => "Config List Request Name";
-        public static string ConfigListRequestTypeValue() => "Config List Request Type Value";
-        public static string ConfigRequestKeyValue() => "Config Request Key Value";
+        public static string ConfigListRequestTypeValue() => "config_list";
+        public static string ConfigRequestKeyValue() => "channel_config";
         public static string ConfigureLogPrefix() => "[RewardedAdController2] Configure Log Prefix: ";
         public static string ConfigureMessage() => "[InterstitialAdController] Configure Message: ";
         public static string ConfigurePrefix() => "[RewardedAdController] Configure Prefix: ";
@@ -1184,14 +1184,14 @@ namespace Strings
         public static string DataField() => "data";
         public static string DeAtGz0w() => "Report Notice";
         public static string DebugFlagKey() => "is_debug";
-        public static string DefaultCacheKey() => "Default Cache Key";
-        public static string DefaultChannelValue() => "Default Channel Value";
+        public static string DefaultCacheKey() => "bizconfig";
+        public static string DefaultChannelValue() => "organic";
         public static string DefaultFirstName() => "Default First Name";
         public static string DefaultIdfa() => "Default Idfa";
         public static string DefaultIdfv() => "Default Idfv";
-        public static string DefaultQuery() => "Default Query";
+        public static string DefaultQuery() => "query";
         public static string DefaultRequestName() => "Default Request Name";
-        public static string DefaultServiceName() => "Default Service Name";
+        public static string DefaultServiceName() => "bizconfig";
         public static string DescriptionFormat01() => "Description Format: {0}";
         public static string DescriptionFormat02() => "Description Format: {0}";
         public static string DescriptionFormat03() => "Description Format: {0}";
@@ -1272,7 +1272,7 @@ namespace Strings
         public static string DialogVietnamese() => "Tiếng Việt";
         public static string DictJsonLogPrefix() => "[SdkManager] Dict Json Log Prefix: ";
         public static string DictJsonLogSeparator() => "[SdkManager] Dict Json Log Separator: ";
-        public static string DictJsonVariableKeyValue() => "Dict Json Variable Key Value";
+        public static string DictJsonVariableKeyValue() => "net_config";
         public static string DictJsonVariablePrefix() => "[SdkManager] Dict Json Variable Prefix: ";
         public static string DictJsonVariableSeparator() => "[SdkManager] Dict Json Variable Separator: ";
         public static string DictionaryListLogPrefix() => "[SdkManager] Dictionary List Log Prefix: ";
@@ -1309,22 +1309,22 @@ namespace Strings
         public static string EmptyResponsePrefix() => "[SdkManager] Empty Response Prefix: ";
         public static string EmptyResponseReason() => "Empty Response Reason";
         public static string EmptyResponseStatus() => "Empty Response Status";
-        public static string EncryptedAuthHeader() => "token";
-        public static string EncryptedAuthScheme() => "[SdkManager] Encrypted Auth Scheme: ";
+        public static string EncryptedAuthHeader() => "Authorization";
+        public static string EncryptedAuthScheme() => "Bearer ";
         public static string EncryptedBodyPrefix() => "[SdkManager] Encrypted Body Prefix: ";
         public static string EncryptedDataField() => "data";
         public static string EncryptedInvalidUrlLog() => "[SdkManager] Encrypted Invalid Url Log: ";
-        public static string EncryptedKeySeparator() => "[SdkManager] Encrypted Key Separator: ";
+        public static string EncryptedKeySeparator() => ":";
         public static string EncryptedMissingConfigLog() => "[SdkManager] Encrypted Missing Config Log: ";
-        public static string EncryptedParamsField() => "request_params";
+        public static string EncryptedParamsField() => "params";
         public static string EncryptedPayloadLog() => "[SdkManager] Encrypted Payload Log: ";
-        public static string EncryptedPlainType() => "Encrypted Plain Type";
-        public static string EncryptedRequestIdField() => "request_id";
+        public static string EncryptedPlainType() => "bizconfig";
+        public static string EncryptedRequestIdField() => "name";
         public static string EncryptedRequestStartLog() => "[SdkManager] Encrypted Request Start Log: ";
         public static string EncryptedRequestStartLogSuffix() => "[SdkManager] Encrypted Request Start Log Suffix: ";
         public static string EncryptedTokenLog() => "[SdkManager] Encrypted Token Log: ";
-        public static string EncryptedTypeField() => "request_type";
-        public static string EncryptedUrlScheme() => ", ";
+        public static string EncryptedTypeField() => "type";
+        public static string EncryptedUrlScheme() => "http";
         public static string EntryNodePath() => "MediaFile";
         public static string EnvironmentLogPrefix() => "[AdPlaybackController] Environment Log Prefix: ";
         public static string EnvironmentLogSuffix() => "[AdPlaybackController] Environment Log Suffix: ";
@@ -1349,7 +1349,7 @@ namespace Strings
         public static string FallbackAddressErrorPrefix() => "[DeviceInfoReporter] Fallback Address Error Prefix: ";
         public static string FallbackTextKey() => "fallback_text_b";
         public static string FegJSKMN() => "Unregister Listener";
-        public static string FetchRequestNameValue() => "Request Name Value";
+        public static string FetchRequestNameValue() => "revenue_threshold";
         public static string FetchRequestType() => "Request Type";
         public static string FilterValueA() => "Is Other Platform J";
         public static string FilterValueB() => "Is Other Platform K";
@@ -1405,13 +1405,13 @@ namespace Strings
         public static string GetAppIdKeyB() => "Apply Settings From Map";
         public static string GetAppIdKeyC() => "Apply Boot Settings";
         public static string GetAppIdMissingText() => "[AdSdk] App Id Missing Text: ";
-        public static string GetAppKey() => "App Key";
+        public static string GetAppKey() => "";
         public static string GetAppKeyKeyA() => "Apply Default Settings";
         public static string GetAppKeyKeyB() => "Apply Settings From Map";
         public static string GetAppKeyKeyC() => "Apply Boot Settings";
         public static string GetAppKeyKeyD() => "Apply User Settings";
         public static string GetAppLaunchEventName() => "app_launch_event_name";
-        public static string GetAppSecret() => "App Secret";
+        public static string GetAppSecret() => "";
         public static string GetAssignedMessage() => "[CodeControl] Assigned Message: ";
         public static string GetAttributionStatusPrefix() => "Attribution Status Prefix";
         public static string GetAuthorizationLogPrefix() => "[AnalyticsReporter] Authorization Log Prefix: ";
@@ -1446,7 +1446,7 @@ namespace Strings
         public static string GetCallerHeader() => "Caller Header";
         public static string GetCallerSendSeparator() => "Caller Send Separator";
         public static string GetCallerSeparator() => "Caller Separator";
-        public static string GetCampaignField() => "Campaign Field";
+        public static string GetCampaignField() => "campaign";
         public static string GetCanShowLogHead() => "[AppOpenAdManager] Can Show Log Head: ";
         public static string GetCanShowLogTail() => "[AppOpenAdManager] Can Show Log Tail: ";
         public static string GetChannelEventName1() => "Channel Event Name";
@@ -1561,12 +1561,12 @@ namespace Strings
         public static string GetDetailSeparator() => "[DebugLogger] Detail Separator: ";
         public static string GetDetailedEventName() => "detailed_event_name";
         public static string GetDeviceEventName() => "device_event_name";
-        public static string GetDeviceIdField() => "text";
+        public static string GetDeviceIdField() => "device_id";
         public static string GetDeviceKey() => "Device Key";
         public static string GetDeviceReportLogPrefix() => "[SdkManager] Device Report Log Prefix: ";
         public static string GetDeviceReportLogSuffix() => "[SdkManager] Device Report Log Suffix: ";
-        public static string GetDeviceReportName() => "Device Report Name";
-        public static string GetDeviceReportPath() => "Device Report Path";
+        public static string GetDeviceReportName() => "query";
+        public static string GetDeviceReportPath() => "device_report";
         public static string GetDeviceStatusEventName() => "device_status_event_name";
         public static string GetDeviceStatusKey() => "device_status_key_skey";
         public static string GetDeviceStatusValue() => "Device Status Value";
@@ -1588,7 +1588,7 @@ namespace Strings
         public static string GetDisplayedLogText() => "[AppOpenAdManager] Displayed Log Text: ";
         public static string GetDisplayedText() => "[InterstitialAdController3] Displayed Text: ";
         public static string GetEditorKeywords() => "Editor Keywords";
-        public static string GetEighthValue() => "Eighth Value";
+        public static string GetEighthValue() => "_daily_shows";
         public static string GetEmptyAdConfigWarning() => "[SdkManager] Empty Ad Config Warning: ";
         public static string GetEmptyUrlError() => "[SdkManager] Empty Url Error: ";
         public static string GetEntrySendSeparator() => "Entry Send Separator";
@@ -1631,12 +1631,12 @@ namespace Strings
         public static string GetExperimentTypeValue() => "Experiment Type Value";
         public static string GetExtraKey() => "type";
         public static string GetFailureLabel() => "Failure Label";
-        public static string GetFetchConfigName() => "Fetch Config Name";
-        public static string GetFifthValue() => "Fifth Value";
-        public static string GetFirstValue() => "First Value";
+        public static string GetFetchConfigName() => "query";
+        public static string GetFifthValue() => "topon";
+        public static string GetFirstValue() => "admob";
         public static string GetFloatEventName() => "Float Event Name";
         public static string GetFourthUrl() => "Fourth Url";
-        public static string GetFourthValue() => "Fourth Value";
+        public static string GetFourthValue() => "max";
         public static string GetFrameHeader() => "Frame Header";
         public static string GetFrameSendSeparator() => "Frame Send Separator";
         public static string GetFrameSeparator() => "Frame Separator";
@@ -1664,16 +1664,16 @@ namespace Strings
         public static string GetHiddenLogText() => "[AppOpenAdManager] Hidden Log Text: ";
         public static string GetHiddenText() => "[InterstitialAdController3] Hidden Text: ";
         public static string GetIapTagKey() => "iap_tag_key_gkey";
-        public static string GetIdfaField() => "text";
+        public static string GetIdfaField() => "idfa";
         public static string GetIdfaLogPrefix() => "[SdkManager] Idfa Log Prefix: ";
-        public static string GetIdfvField() => "arg";
+        public static string GetIdfvField() => "idfv";
         public static string GetIdfvLogPrefix() => "[SdkManager] Idfv Log Prefix: ";
         public static string GetInfoSeparator() => "[AppOpenAdManager] Info Separator: ";
         public static string GetInitConfigLogHead() => "[AppOpenAdManager] Init Config Log Head: ";
         public static string GetInitConfigLogTail() => "[AppOpenAdManager] Init Config Log Tail: ";
         public static string GetInitLogTail() => "[AppOpenAdManager] Init Log Tail: ";
         public static string GetInitMessage() => "[S1] Init Message: ";
-        public static string GetInitRequestName() => "Init Request Name";
+        public static string GetInitRequestName() => "query";
         public static string GetInitResultFormat() => "Init Result Format: {0}, {1}, {2}";
         public static string GetInitializeMessage() => "[RewardAdController] Initialize Message: ";
         public static string GetInitializedText() => "[InterstitialAdController3] Initialized Text: ";
@@ -1782,11 +1782,11 @@ namespace Strings
         public static string GetLoadingMessage() => "[RewardAdController] Loading Message: ";
         public static string GetLogEndpointKey() => "log_report_url";
         public static string GetLogEventName() => "log_event_name";
-        public static string GetLogPrefix() => "[AppOpenAdManager] Log Prefix: ";
+        public static string GetLogPrefix() => "[AdSdk] ";
         public static string GetLogSetupEventName() => "log_setup_event_name";
         public static string GetLogSetupKey() => "log_setup_value";
         public static string GetLogSetupValue() => "Log Setup Value";
-        public static string GetLogTag() => "Log Tag";
+        public static string GetLogTag() => "AdSdk";
         public static string GetLogTagKey() => "log_tag_value";
         public static string GetLogTagValue() => "Log Tag Value";
         public static string GetLogUrlKey() => "log_report_url";
@@ -2059,7 +2059,7 @@ namespace Strings
         public static string GetSdkLabel() => "Sdk Label";
         public static string GetSdkVersionText() => "Sdk Version Text";
         public static string GetSeasonEventName() => "season_event_name";
-        public static string GetSecondValue() => "Second Value";
+        public static string GetSecondValue() => "bigo";
         public static string GetSecondaryFormat() => "Secondary Format";
         public static string GetSecondaryUrl() => "Secondary Url";
         public static string GetSentinelTextA() => "Format Duration";
@@ -2070,15 +2070,15 @@ namespace Strings
         public static string GetSessionFailureWarning() => "[SdkManager] Session Failure Warning: ";
         public static string GetSessionKey() => "Session Key";
         public static string GetSessionMessage() => "[SdkBootstrap] Session Message: ";
-        public static string GetSessionRefreshName() => "Session Refresh Name";
-        public static string GetSessionResetName() => "Session Reset Name";
+        public static string GetSessionRefreshName() => "query";
+        public static string GetSessionResetName() => "bizconfig";
         public static string GetSettingsEventName() => "settings_event_name";
         public static string GetSettingsLogPrefix() => "[SdkManager] Settings Log Prefix: ";
         public static string GetSettingsLogSeparator() => "[SdkManager] Settings Log Separator: ";
-        public static string GetSettingsReloadName() => "Settings Reload Name";
+        public static string GetSettingsReloadName() => "query";
         public static string GetSetupLogHead() => "[AppOpenAdManager] Setup Log Head: ";
         public static string GetSetupLogTail() => "[AppOpenAdManager] Setup Log Tail: ";
-        public static string GetSeventhValue() => "Seventh Value";
+        public static string GetSeventhValue() => "vosaco";
         public static string GetShortEventName() => "short_event_name";
         public static string GetShowCountFormat() => "Show Count Format: {0}";
         public static string GetShowErrorLogFormat() => "Show Error Log Format: {0}";
@@ -2108,7 +2108,7 @@ namespace Strings
         public static string GetShowingMessage() => "[RewardAdController] Showing Message: ";
         public static string GetShowingText() => "[InterstitialAdController3] Showing Text: ";
         public static string GetShownKey() => "number_format";
-        public static string GetSixthValue() => "Sixth Value";
+        public static string GetSixthValue() => "self";
         public static string GetSocialEventName() => "social_event_name";
         public static string GetSocialKey1() => "user_id";
         public static string GetSocialKey2() => "action";
@@ -2157,7 +2157,7 @@ namespace Strings
         public static string GetTestModeValueA() => "Apply Default Settings";
         public static string GetTestModeValueB() => "Apply Settings From Map";
         public static string GetTestModeValueC() => "Apply Boot Settings";
-        public static string GetThirdValue() => "Third Value";
+        public static string GetThirdValue() => "kwai";
         public static string GetTimerMessage() => "[CodeControl] Timer Message: ";
         public static string GetTimingEventName() => "timing_event_name";
         public static string GetTimingKey1() => "impression_id";
@@ -2174,7 +2174,7 @@ namespace Strings
         public static string GetToolObjectName() => "Tool Object Name";
         public static string GetTotalCountFormat() => "Total Count Format: {0}, {1}";
         public static string GetTrackedSessionMessage() => "[SdkBootstrap] Tracked Session Message: ";
-        public static string GetTrackingField() => "Tracking Field";
+        public static string GetTrackingField() => "media_source";
         public static string GetUnregisterMessage() => "[RewardAdController] Unregister Message: ";
         public static string GetUnsupportedVersionMessage() => "[RewardAdController] Unsupported Version Message: ";
         public static string GetUrlKey() => "url_value";
@@ -2297,13 +2297,13 @@ namespace Strings
         public static string K2yi0FoW() => "Pass With Text";
         public static string K3ijZew_() => "[RewardedAdController5] Handle Video Started: ";
         public static string K9pQ9593() => "Send Config Request";
-        public static string KCaHwi4z() => "Relay Payload";
+        public static string KCaHwi4z() => "threshold";
         public static string KLlH8PNR() => "[SdkManager] Parse Config Json: ";
         public static string K_b0yGds() => "On Show Failed: {0}, {1}, {2}";
         public static string KasGaOZ1() => "Default Settings";
         public static string KeptFileSuffix() => ", ";
         public static string KeyLogLabel() => "Key Log Label";
-        public static string KeySeparator() => "[SdkManager] Key Separator: ";
+        public static string KeySeparator() => ":";
         public static string KhCtOx_o() => "[RewardedAdController5] Initialize Ad With Negative Delay: ";
         public static string KmWch0Ns() => "Load Ad";
         public static string KyQldlCn() => "[RewardedAdController5] Ky Qldl Cn: ";
@@ -2363,7 +2363,7 @@ namespace Strings
         public static string LdiXsB81() => "Interstitial candidate {0}: unit {1}, network {2}, price {3}";
         public static string ListField() => "list_value";
         public static string ListFoundFormat() => "List Found Format: {0}";
-        public static string ListKeyValue() => "List Key Value";
+        public static string ListKeyValue() => "network_config";
         public static string ListLogPrefix() => "[SdkManager] List Log Prefix: ";
         public static string ListLogSeparator() => "[SdkManager] List Log Separator: ";
         public static string ListMissingMessage() => "[SdkManager] List Missing Message: ";
@@ -2388,9 +2388,9 @@ namespace Strings
         public static string LocalVariablePrefix() => "[AdsBridge] Local Variable Prefix: ";
         public static string LocaleChannelRequestName() => "Locale Channel Request Name";
         public static string LoginCountryField() => "fallback_text_b";
-        public static string LoginEndpointValue() => "Login Endpoint Value";
+        public static string LoginEndpointValue() => "login";
         public static string LoginPackageKey() => "fallback_text_b";
-        public static string LoginPathValue() => "Login Path Value";
+        public static string LoginPathValue() => "login";
         public static string LoginRequestLog() => "[SdkManager] Login Request Log: ";
         public static string LossNoticeMessage() => "[RewardedAdController] Loss Notice Message: ";
         public static string LvpLwyo5() => ", ";
@@ -2449,7 +2449,7 @@ namespace Strings
         public static string NativeShowingMessage() => "[BdYBSHbx3W] Native Showing Message: ";
         public static string NativeWinnerFormat() => "Native Winner Format: {0}";
         public static string Nel8tchI() => "Parse Items";
-        public static string NetworkNameKey() => "Network Name Key";
+        public static string NetworkNameKey() => "network";
         public static string NetworkNameText() => "Network Name Text";
         public static string NkIzMSxO() => "[RewardedAdController5] Handle Ad Clicked: ";
         public static string NoBannersLabel() => "No Banners Label";
@@ -2477,7 +2477,7 @@ namespace Strings
         public static string OHVArobA() => ", ";
         public static string OKkk8kBp() => "[SdkManager] Invoke Parameter Or Fallback: ";
         public static string ONUHqyvd() => ", ";
-        public static string OSnFa28I() => "Report Failure";
+        public static string OSnFa28I() => "threshold";
         public static string OV9ZRZ4a() => "No rewarded ad is ready to show";
         public static string Oaf1OVKu() => "[SDKADCOMPONENT] Show Rewarded With Callbacks: ";
         public static string OcvH7qr_() => "[RewardedAdController5] Try Show Ad Or Fallback: ";
@@ -2503,7 +2503,7 @@ namespace Strings
         public static string PackageKey() => "Package Key";
         public static string PayloadLog() => "[SdkManager] Payload Log: ";
         public static string PaymentCountryKey() => "fallback_text_b";
-        public static string PaymentEndpointValue() => "Payment Endpoint Value";
+        public static string PaymentEndpointValue() => "payment";
         public static string PaymentFieldAKey() => "field_a";
         public static string PaymentFieldBKey() => "field_b";
         public static string PaymentFieldCKey() => "field_c";
@@ -2600,11 +2600,11 @@ namespace Strings
         public static string ReportStartPrefix() => "[SdkManager] Report Start Prefix: ";
         public static string ReportStartSuffix() => "[SdkManager] Report Start Suffix: ";
         public static string RequestDataField() => "data";
-        public static string RequestIdField() => "request_id";
-        public static string RequestParamsField() => "request_params";
+        public static string RequestIdField() => "name";
+        public static string RequestParamsField() => "params";
         public static string RequestStartLog() => "[SdkManager] Request Start Log: ";
         public static string RequestStartLogSuffix() => "[SdkManager] Request Start Log Suffix: ";
-        public static string RequestTypeField() => "request_type";
+        public static string RequestTypeField() => "type";
         public static string ResetRequestName() => "Reset Request Name";
         public static string ResetSessionQuery() => "Reset Session Query";
         public static string ResponseCodeKey() => "code";
@@ -2675,9 +2675,9 @@ namespace Strings
         public static string SecondaryUrlPlaceholder() => ", ";
         public static string SecureSchemePrefix() => ", ";
         public static string SessionRequestName() => "Session Request Name";
-        public static string SettingsCacheKey() => "Settings Cache Key";
+        public static string SettingsCacheKey() => "query";
         public static string SettingsErrorFormat() => "Settings Error Format: {0}";
-        public static string SettingsKeyValue() => "Settings Key Value";
+        public static string SettingsKeyValue() => "settings";
         public static string SettingsListFormat() => "Settings List Format: {0}";
         public static string SettingsListKey() => "list_value";
         public static string SettingsListMissing() => "[AdsBridge] Settings List Missing: ";
@@ -2696,22 +2696,22 @@ namespace Strings
         public static string ShowingMessage() => "[RewardedAdController] Showing Message: ";
         public static string ShownLogText() => "[RewardedAdController2] Shown Log Text: ";
         public static string ShownMessage() => "[RewardedAdController] Shown Message: ";
-        public static string SignedAuthHeader() => "token";
-        public static string SignedAuthScheme() => "[SdkManager] Signed Auth Scheme: ";
+        public static string SignedAuthHeader() => "Authorization";
+        public static string SignedAuthScheme() => "Bearer ";
         public static string SignedDataField() => "data";
         public static string SignedInvalidUrlLog() => "[SdkManager] Signed Invalid Url Log: ";
-        public static string SignedKeySeparator() => "[SdkManager] Signed Key Separator: ";
+        public static string SignedKeySeparator() => ":";
         public static string SignedMissingConfigLog() => "[SdkManager] Signed Missing Config Log: ";
-        public static string SignedParamsField() => "request_params";
+        public static string SignedParamsField() => "params";
         public static string SignedPayloadLog() => "[SdkManager] Signed Payload Log: ";
-        public static string SignedPlainType() => "Signed Plain Type";
-        public static string SignedRequestIdField() => "request_id";
+        public static string SignedPlainType() => "bizconfig";
+        public static string SignedRequestIdField() => "name";
         public static string SignedRequestStartLog() => "[SdkManager] Signed Request Start Log: ";
         public static string SignedRequestStartLogSuffix() => "[SdkManager] Signed Request Start Log Suffix: ";
         public static string SignedTokenLog() => "[SdkManager] Signed Token Log: ";
-        public static string SignedTypeField() => "request_type";
-        public static string SignedUrlScheme() => ", ";
-        public static string SigningKeyValue() => "Signing Key Value";
+        public static string SignedTypeField() => "type";
+        public static string SignedUrlScheme() => "http";
+        public static string SigningKeyValue() => "AdSdkSigningKey-7c1e9a4b6d8053aa";
         public static string SihWrest() => "currency";
         public static string SjQTd00A() => " rewarded ad not ready, show skipped";
         public static string SkuIdKey() => "sku_id";
@@ -2730,7 +2730,7 @@ namespace Strings
         public static string StatusText() => "Status Text";
         public static string StockQuery() => "Stock Query";
         public static string StoredIdKey() => "initialize_stored_id";
-        public static string StringConfigKeyValue() => "String Config Key Value";
+        public static string StringConfigKeyValue() => "ad_source";
         public static string StringConfigLogPrefix() => "[SdkManager] String Config Log Prefix: ";
         public static string StringConfigLogSeparator() => "[SdkManager] String Config Log Separator: ";
         public static string StringConfigRequestType() => "String Config Request Type";
@@ -2772,7 +2772,7 @@ namespace Strings
         public static string UqTNhupr() => "Send Init Report";
         public static string UrlAttributeName() => "delivery";
         public static string UrlLogLabel() => "Url Log Label";
-        public static string UrlScheme() => ", ";
+        public static string UrlScheme() => "http";
         public static string UserSettingsCacheKey() => "User Settings Cache Key";
         public static string UxsM7gKu() => "[GameSDK] Reload Assets Filtered: ";
         public static string V6NIcBiu() => "[SdkManager] Initialize Sdk: ";
@@ -2878,13 +2878,13 @@ namespace Strings
         public static string azLi_oSE() => "Status";
         public static string b1CUbXap() => "transaction_type";
         public static string b2ibYrYr() => "[BigoRewardedController] Initialize: ";
-        public static string b2pvEgsP() => "on_response_egsp";
+        public static string b2pvEgsP() => "ret";
         public static string b7b1CM1g() => "report_session_end_cm1g";
         public static string b8D9grTi() => "Send Init Report";
         public static string bB7k37Ue() => "Apply Remote Config G";
         public static string bByspIGK() => "product_id";
         public static string bC02SJw6() => "Post Signed Request Secondary";
-        public static string bF9aNSuR() => "debug_value";
+        public static string bF9aNSuR() => "debug";
         public static string bLMQoAbm() => "Trigger Completion";
         public static string bS_yBseL() => "[SdkManager] Parse Config Json: ";
         public static string bSc1MCbJ() => "Select Best App Open Ad: {0}, {1}";
@@ -3322,7 +3322,7 @@ namespace Strings
         public static string x1F09Kbp() => "utm_campaign";
         public static string xFumaJM6() => "Content-Type";
         public static string xPgoBC8A() => " rewarded ad dismissed";
-        public static string xS2Q8rYu() => "Parse Items";
+        public static string xS2Q8rYu() => "data";
         public static string xSlybR45() => "Select Best App Open Ad: {0}, {1}";
         public static string xVjm9Sd9() => "[GameSDK] Send Config Request: ";
         public static string xXuBSW4J() => "[GameSDK] Handle Sync Response: ";

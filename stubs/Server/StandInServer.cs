@@ -107,6 +107,7 @@ namespace AdSdk.Server
             {
                 int status = OpenApi(record);
                 Record(record);
+                Console.WriteLine("[server]   " + (record.Api?.ToString(Formatting.None) ?? "refused"));
                 if (status != 200)
                 {
                     Reply(res, status, "{\"code\":" + status + ",\"msg\":\"refused\"}");

@@ -580,6 +580,7 @@ namespace AdSdk
 
             internal void OnSignedError(bool success, string error)
             {
+                if (success) return;
                 float elapsed = UnityEngine.Time.realtimeSinceStartup - this.requestStartTime;
                 DebugLogger.LogInfoPortion (StringTable.zW8sDHoJ() + elapsed.ToString (StringTable.MZAWTlnA ()) + StringTable.o1m5oigH() + this.requestId);
                 DebugLogger.LogErrorText (StringTable.tFVidUL1() + this.requestId + StringTable.dUHU8U9K() + error);

@@ -352,7 +352,7 @@ namespace AdSdk
             };
             if (!requestType.Equals(StringTable.ConfigFetchName()))
             {
-                body[StringTable.RequestParamsField()] = data;
+                body[StringTable.RequestDataField()] = data;
             }
 
             string bodyJson = JsonConvert.SerializeObject(body);
