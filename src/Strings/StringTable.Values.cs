@@ -358,12 +358,12 @@ namespace Strings
                 "on Conversion Data Success...............: ", // CachedString349
                 "conversion_dat", // CachedString350
                 "on_conversion_data_succes", // CachedString351
-                "null________", // CachedString352
-                "null____", // CachedString353
-                "null_______", // CachedString354
-                "null____", // CachedString355
-                "on_conver", // CachedString356
-                "null__________", // CachedString357
+                "media_source", // CachedString352
+                "campaign", // CachedString353
+                "campaign_id", // CachedString354
+                "adset_id", // CachedString355
+                "af_status", // CachedString356
+                "deep_link_sub1", // CachedString357
                 "stored_deep_link", // CachedString358
                 "[AppsFlyerAdapter] Report Attribution C: ", // CachedString359
                 "[AppsFlyerAdapter] Report Attribution C: ", // CachedString360
@@ -3338,7 +3338,7 @@ namespace Strings
         public static string yIQfL00K() => "Request Config Data";
         public static string yO7f9YRh() => "{0} loaded, unit: {1}, price: {2}";
         public static string yOAikdN6() => "[SdkManager] Invoke Parameter Safe: ";
-        public static string yQu23YxU() => "Log Primary Status";
+        public static string yQu23YxU() => "game config not found";
         public static string yTh5WbbN() => "Parse Items";
         public static string ychPLOL8() => "Parse Config Json: {0}";
         public static string yh1o0Jaq() => "[SdkManager] Pass With Text: ";
