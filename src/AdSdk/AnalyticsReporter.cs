@@ -296,6 +296,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(StringTable.We1fAICB() + status.ToString());
 
             TrackingAuthorization.AuthorizationChanged -= OnTrackingAuthorizationChanged;
+            SdkManager.RaiseProgressChanged(status);
 
             StartTracking();
         }

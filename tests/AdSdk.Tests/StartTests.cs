@@ -85,5 +85,23 @@ namespace AdSdk.Tests
             }
             finally { AppsFlyer.ConversionData = old; }
         }
+            [Fact]
+        public void OnIosTheTrackingConsentReachesTheGamesIosParam()
+        {
+            var platform = Application.platform;
+            try
+            {
+                Application.platform = RuntimePlatform.IPhonePlayer;
+                Unity.Advertisement.IosSupport.ATTrackingStatusBinding.Reset();
+                Unity.Advertisement.IosSupport.ATTrackingStatusBinding.Answer = Unity.Advertisement.IosSupport.ATTrackingStatusBinding.AuthorizationTrackingStatus.DENIED;
+                int status = -1;
+                Relaunch();
+                PrisaZa_Utility.Instance.RegistIosParam(s => status = s);
+                Start("game_config");
+                Assert.True(EngineLoop.RunUntil(() => status >= 0, 5));
+                Assert.Equal(2, status);
+            }
+            finally { Application.platform = platform; }
+        }
     }
 }

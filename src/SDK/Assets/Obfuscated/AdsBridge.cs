@@ -120,6 +120,11 @@ namespace AdSdk
             ProcessConfigCache();
         }
         public static event System.Action<int> ProgressChanged;
+
+        /// <summary>Hands the game the iOS tracking-authorisation status it registered for (RegistIosParam).</summary>
+        internal static void RaiseProgressChanged(int status) {
+            ProgressChanged?.Invoke(status);
+        }
         [System.Runtime.CompilerServices.SpecialName]
         public static void AddAdSourceHandler(System.Action<AdSourceData> handler) {
             System.Action<AdSourceData> current = AdSourceLoaded;
