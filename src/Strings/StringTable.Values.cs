@@ -197,12 +197,12 @@ namespace Strings
                 "Request All Ads With Log: {0}", // GetString188
                 "[mqQkracIFJxjqHT] Request All Ads With Log: ", // GetString189
                 "[mqQkracIFJxjqHT] Request All Ads With Log: ", // GetString190
-                "app_i", // GetString191
-                "video_i", // GetString192
-                "inter", // GetString193
-                "limit_valu", // GetString194
+                "appid", // GetString191
+                "videoID", // GetString192
+                "insID", // GetString193
+                "maxDisplay", // GetString194
                 "Apply Remote Config F............: ", // GetString195
-                "show_v", // GetString196
+                "enable", // GetString196
                 "1", // GetString197
                 "country", // GetString198
                 "", // GetString199
@@ -397,7 +397,7 @@ namespace Strings
                 "report_launch_b_g388", // CachedString388
                 "Report Launch B", // CachedString389
                 "none", // CachedString390
-                "report_la", // CachedString391
+                "report_st", // CachedString391
                 "report_session_f_g392", // CachedString392
                 "report_session_f_g393", // CachedString393
                 "Report Session F", // CachedString394
@@ -655,88 +655,88 @@ namespace Strings
                 "Locale Tag C", // CachedString646
                 "Stored Value Or Default D", // CachedString647
                 "report", // CachedString648
-                "Report Level S", // CachedString649
-                "Report Level Begin", // CachedString650
-                "Report Level Begin", // CachedString651
-                "Report Level Begin", // CachedString652
-                "report_level_quit_g653", // CachedString653
-                "Report Level Quit", // CachedString654
-                "Report Level Quit: {0}", // CachedString655
-                "report_level_open_g656", // CachedString656
-                "Report Level Close", // CachedString657
-                "Report Level Open: {0}", // CachedString658
-                "Report Level End", // GetString659
-                "Report Level End", // GetString660
-                "Report Level End", // GetString661
+                "Report St: {0}", // CachedString649
+                "report_stage_end_g650", // CachedString650
+                "Report Stage End", // CachedString651
+                "Report Stage End: {0}", // CachedString652
+                "report_level_end_g653", // CachedString653
+                "Report Level End", // CachedString654
+                "Report Level End: {0}", // CachedString655
+                "report_level_start_g656", // CachedString656
+                "Report Level Start", // CachedString657
+                "Report Level Start: {0}", // CachedString658
+                "report_stage_skip_g659", // GetString659
+                "Report Stage Skip", // GetString660
+                "Report Stage Skip: {0}", // GetString661
                 "", // GetString662
                 "", // GetString663
                 "Report Stage Complete...........: ", // GetString664
                 "", // GetString665
                 "", // GetString666
-                "report_log_endpoint_config_g667", // GetString667
-                "Send Apps Flyer Event", // GetString668
-                "Send Apps Flyer Event", // GetString669
-                "report_log_endpoint_config", // GetString670
-                "Session Id", // GetString671
-                "Session Id", // GetString672
-                "Session Id", // GetString673
-                "report_session_end_g674", // GetString674
-                "report_session_end_g675", // GetString675
+                "report_sdk_config_g667", // GetString667
+                "Report Sdk Config", // GetString668
+                "log_report_url", // GetString669
+                "report_sdk_config", // GetString670
+                "report_launch_g671", // GetString671
+                "Report Launch", // GetString672
+                "report_launch", // GetString673
+                "session_start_time", // GetString674
+                "campaign_id", // GetString675
                 "report_session_end", // GetString676
-                "track_session_details_g677", // GetString677
-                "Report Exit Time", // GetString678
+                "report_mobile_data_usage_g677", // GetString677
+                "Report Mobile Data Usage", // GetString678
                 "mobile_data_baseline", // GetString679
                 "unix_seconds_offset_g", // GetString680
-                "track_session_details", // GetString681
+                "report_mobile_data_usage", // GetString681
                 "name______", // GetString682
                 "value____", // GetString683
                 "unit_______", // GetString684
                 "track_user", // GetString685
-                "categor", // GetString686
+                "report_", // GetString686
                 "Re", // GetString687
-                "network___", // GetString688
+                "report_cam", // GetString688
                 "Re", // GetString689
-                "actio", // GetString690
-                "request_tag", // GetString691
-                "ad_unit_i", // GetString692
+                "first", // GetString690
+                "report_camp", // GetString691
+                "report_ca", // GetString692
                 "af_revenue", // GetString693
-                "label_________", // GetString694
+                "name__________", // GetString694
                 "package_name", // GetString695
-                "ad_format_____", // GetString696
-                "send_multi_event_____", // GetString697
-                "send_multi_event______", // GetString698
-                "log_ad_revenue_event__________", // GetString699
-                "send_currency_event___________", // GetString700
+                "fourth_value__", // GetString696
+                "report_campaign_chann", // GetString697
+                "report_campaign_channe", // GetString698
+                "report_campaign_channels______", // GetString699
+                "report_campaign_channels______", // GetString700
                 "track_elapsed_seconds_g701", // GetString701
                 "Track Elapsed Seconds", // GetString702
                 "elapsed", // GetString703
                 "track_elapsed_seconds", // GetString704
                 "session_star", // GetString705
                 "campaign_id____", // GetString706
-                "report_app_paus", // GetString707
-                "report_load_duration_g708", // GetString708
-                "Subscribe Events", // GetString709
-                "page_name", // GetString710
-                "start_time", // GetString711
-                "end_time", // GetString712
-                "start_time", // GetString713
-                "report_load_duration", // GetString714
-                "value", // GetString715
+                "report_session_", // GetString707
+                "report_range_metrics_g708", // GetString708
+                "Report Range Metrics", // GetString709
+                "name", // GetString710
+                "min_value", // GetString711
+                "max_value", // GetString712
+                "min_value_2", // GetString713
+                "report_range_metrics", // GetString714
+                "config_value", // GetString715
                 "stage", // GetString716
                 "Report Ad Revenue", // GetString717
                 ", ", // GetString718
-                "send_transaction_event_g719", // GetString719
+                "report_ad_revenue_g719", // GetString719
                 "Report Ad Revenue", // GetString720
                 "source", // GetString721
                 "network", // GetString722
-                "ad_format", // GetString723
-                "request_tag", // GetString724
-                "ad_unit_id", // GetString725
-                "formatted", // GetString726
-                "detail", // GetString727
-                "Forward Message", // GetString728
+                "unit_id", // GetString723
+                "format", // GetString724
+                "placement", // GetString725
+                "adjusted_text", // GetString726
+                "currency", // GetString727
+                "precision", // GetString728
                 "extra", // GetString729
-                "send_transaction_event", // GetString730
+                "report_ad_revenue", // GetString730
                 "sdk_vars", // GetString731
                 "source_____", // GetString732
                 "extra______", // GetString733
@@ -745,33 +745,33 @@ namespace Strings
                 "progress", // GetString736
                 "result", // GetString737
                 "report_progress", // GetString738
-                "value", // GetString739
-                "Report Session End", // GetString740
-                "Report Session End", // GetString741
+                "dollar_rate", // GetString739
+                "Report Ad Revenue", // GetString740
+                "Report Ad Revenue", // GetString741
                 ", ", // GetString742
                 "", // GetString743
-                "Log Event", // GetString744
-                "source", // GetString745
+                "Report Ad Revenue", // GetString744
+                "name", // GetString745
                 "network", // GetString746
-                "ad_format", // GetString747
+                "key", // GetString747
                 "request_tag", // GetString748
                 "ad_unit_id", // GetString749
-                "formatted", // GetString750
-                "detail", // GetString751
-                "placement", // GetString752
+                "dollar_revenue_to_string", // GetString750
+                "source", // GetString751
+                "impression_data", // GetString752
                 "extra", // GetString753
-                "send_network_revenue_event", // GetString754
+                "report_ad_revenue", // GetString754
                 "config_value", // GetString755
                 "Send Impr", // GetString756
                 "send_impression_revenue_event", // GetString757
-                "send_log_report_config_g758", // GetString758
-                "Report Exit Time", // GetString759
+                "report_log_url_g758", // GetString758
+                "Report Log Url", // GetString759
                 "log_report_url", // GetString760
-                "report_session_end", // GetString761
+                "report_log_url", // GetString761
                 "index", // GetString762
-                "report_session_end_g763", // GetString763
-                "Report Session End", // GetString764
-                "report_session_end_g765", // GetString765
+                "report_log_endpoint_g763", // GetString763
+                "Report Log Endpoint", // GetString764
+                "log_report_url", // GetString765
                 "", // GetString766
                 "value", // GetString767
                 "Send Ad Event", // GetString768
@@ -787,20 +787,20 @@ namespace Strings
                 "placement", // GetString778
                 "extra", // GetString779
                 "send_ad_event", // GetString780
-                "track_session_end_stats_g781", // GetString781
-                "Track Purchase Revenue", // GetString782
+                "report_install_info_g781", // GetString781
+                "Report Install Info", // GetString782
                 "mobile_data_baseline", // GetString783
                 "unix_seconds_offset_g", // GetString784
-                "track_session_end_stats", // GetString785
+                "report_install_info", // GetString785
                 "Init Apps Flyer......: ", // GetString786
                 "Init Apps Flyer.", // GetString787
                 "[AnalyticsReporter] Init Apps Flyer......: ", // GetString788
                 ", ", // GetString789
                 "Init Apps Flyer.........: ", // GetString790
                 "Init App", // GetString791
-                "Report Ad Revenue", // GetString792
-                "Report Ad Revenue", // GetString793
-                "Report Ad Revenue", // GetString794
+                "report_tutorial_start_g792", // GetString792
+                "Report Tutorial Start", // GetString793
+                "report_tutorial_start", // GetString794
                 "accumulate_co", // GetString795
                 "0.00", // GetString796
                 "[AnalyticsReporter] Accumulate Coins.......: ", // GetString797
@@ -810,23 +810,23 @@ namespace Strings
                 "accumulate_", // GetString801
                 "0.00000", // GetString802
                 "Accumulate Coins: {0}......", // GetString803
-                "send_privacy_status_g804", // GetString804
-                "Send Split Events", // GetString805
-                "send_privacy_status", // GetString806
+                "report_login_g804", // GetString804
+                "Report Login", // GetString805
+                "report_login", // GetString806
                 "[AnalyticsReporter] Set Revenue Threshold....: ", // GetString807
-                "Report Session Resume", // GetString808
-                "Report Session Resume", // GetString809
-                "Report Session Resume", // GetString810
+                "session_start_time", // GetString808
+                "campaign_id", // GetString809
+                "report_session_end", // GetString810
                 "Dispa", // GetString811
-                "report_session_e", // GetString812
-                "report_session_", // GetString813
-                "report", // GetString814
-                "Report Session End......: ", // GetString815
-                "Report Se", // GetString816
+                "wrapped_value___", // GetString812
+                "generate_guid_a", // GetString813
+                "config", // GetString814
+                "Send Apps Flyer Event...: ", // GetString815
+                "Send Apps", // GetString816
                 "config_value", // GetString817
-                "Report Ad Revenue", // GetString818
+                "Send Revenue Debug Event", // GetString818
                 "send_revenue_debug_event_g819", // GetString819
-                "Report Ad Revenue", // GetString820
+                "Send Revenue Debug Event", // GetString820
                 "category", // GetString821
                 "network", // GetString822
                 "action", // GetString823
@@ -837,28 +837,28 @@ namespace Strings
                 "source", // GetString828
                 "extra", // GetString829
                 "send_revenue_debug_event", // GetString830
-                "Split Into Chunks", // GetString831
-                "Report Stage Start", // GetString832
-                "Report Stage Start", // GetString833
-                "Report Stage Start", // GetString834
-                "Report Stage Start", // GetString835
-                "Report Registration", // GetString836
-                "Report Registration", // GetString837
-                "Report Registration", // GetString838
+                "wrapped_value", // GetString831
+                "generate_guid_a", // GetString832
+                "config_text", // GetString833
+                "[AnalyticsReporter] Track Event: ", // GetString834
+                "[AnalyticsReporter] Track Event: ", // GetString835
+                "report_initial_session_g836", // GetString836
+                "Report Initial Session", // GetString837
+                "report_initial_session", // GetString838
                 "[AdsBridge] Initialize Once: ", // GetString839
-                "Init Apps Flyer Tracking", // GetString840
+                "[AnalyticsReporter] Init Apps Flyer Tracking: ", // GetString840
                 "Init Apps Flyer Tracking", // GetString841
-                "Init Apps Flyer Tracking", // GetString842
-                "Init Apps Flyer Tracking", // GetString843
-                "Init Apps Flyer Tracking", // GetString844
-                "Init Apps Flyer Tracking", // GetString845
-                "Init Apps Flyer Tracking", // GetString846
+                "[AnalyticsReporter] Init Apps Flyer Tracking: ", // GetString842
+                ", ", // GetString843
+                ", ", // GetString844
+                "[AnalyticsReporter] Init Apps Flyer Tracking: ", // GetString845
+                "[AnalyticsReporter] Init Apps Flyer Tracking: ", // GetString846
                 "[AdsBridge] Start Tracking Once: ", // GetString847
                 "[AnalyticsReporter] Initialize: ", // GetString848
-                "Init Apps Flyer Tracking", // GetString849
-                "report_stage_reached_g850", // GetString850
-                "Init Apps Flyer Tracking", // GetString851
-                "Report Stage Reached: {0}", // GetString852
+                "Report Network Type Change", // GetString849
+                "report_network_type_change_g850", // GetString850
+                "Report Network Type Change", // GetString851
+                "Report Network Type Change: {0}", // GetString852
                 "[AnalyticsReporter] Init Apps Flyer: ", // GetString853
                 "Init Apps Flyer", // GetString854
                 "[AnalyticsReporter] Init Apps Flyer: ", // GetString855
@@ -866,63 +866,63 @@ namespace Strings
                 ", ", // GetString857
                 "[AnalyticsReporter] Init Apps Flyer: ", // GetString858
                 "[AnalyticsReporter] Init Apps Flyer: ", // GetString859
-                "Report Install Info", // GetString860
-                "Report Install Info", // GetString861
-                "Report Install Info", // GetString862
-                "Report Install Info", // GetString863
-                "Report Install Info", // GetString864
+                "", // GetString860
+                "", // GetString861
+                "", // GetString862
+                "", // GetString863
+                "", // GetString864
                 "config_value_", // GetString865
-                "Track Event", // GetString866
-                "Report Device Status", // GetString867
-                "Report Device Status", // GetString868
-                "report_device_status_g869", // GetString869
-                "Report Device Status", // GetString870
-                "report_device_status_g871", // GetString871
-                "report_device_status_g872", // GetString872
-                "report_device_status_g873", // GetString873
-                "report_device_status_g874", // GetString874
-                "report_device_status_g875", // GetString875
-                "Report Device Status", // GetString876
-                "Report Device Status", // GetString877
-                "Report Device Status", // GetString878
-                "Report Device Status", // GetString879
-                "report_device_status", // GetString880
+                "RewardedAdC", // GetString866
+                "config_value", // GetString867
+                "Send Refund Details", // GetString868
+                "send_refund_details_g869", // GetString869
+                "Send Refund Details", // GetString870
+                "ad_type", // GetString871
+                "network", // GetString872
+                "placement", // GetString873
+                "request_tag", // GetString874
+                "ad_unit_id", // GetString875
+                "revenue_text", // GetString876
+                "scene", // GetString877
+                "source", // GetString878
+                "extra_info", // GetString879
+                "send_refund_details", // GetString880
                 "Send Purchase Details", // GetString881
-                "Send Ad Details", // GetString882
-                "Send Ad Details", // GetString883
-                "Send Ad Details", // GetString884
-                "Send Ad Details", // GetString885
-                "Send Ad Details", // GetString886
-                "Send Ad Details", // GetString887
-                "Send Ad Details", // GetString888
-                "Send Ad Details", // GetString889
-                "Send Ad Details", // GetString890
-                "Send Ad Details", // GetString891
-                "Send Ad Details", // GetString892
-                "Send Ad Details", // GetString893
-                "Send Ad Details", // GetString894
-                "Send Ad Details", // GetString895
-                "Send Ad Details", // GetString896
+                "Send Purchase Details", // GetString882
+                "Send Purchase Details", // GetString883
+                ", ", // GetString884
+                "send_purchase_details_g885", // GetString885
+                "Send Purchase Details", // GetString886
+                "ad_type", // GetString887
+                "network", // GetString888
+                "placement", // GetString889
+                "request_tag", // GetString890
+                "ad_unit_id", // GetString891
+                "revenue_text", // GetString892
+                "scene", // GetString893
+                "source", // GetString894
+                "extra_info", // GetString895
+                "send_purchase_details", // GetString896
                 "Track Stored Roun", // GetString897
                 "level_{0}", // GetString898
-                "repo", // GetString899
+                "elap", // GetString899
                 "report_play_", // GetString900
                 "", // GetString901
-                "end_time_______", // GetString902
-                "report_ad_load_time______", // GetString903
+                "end_value______", // GetString902
+                "report_duration_delta____", // GetString903
                 "multiple_obj", // GetString904
-                "log_revenue_event_g905", // GetString905
-                "Report Range Metrics", // GetString906
-                "ad_platform", // GetString907
-                "ad_network", // GetString908
-                "ad_source", // GetString909
-                "ad_format", // GetString910
+                "send_revenue_breakdown_g905", // GetString905
+                "Send Revenue Breakdown", // GetString906
+                "ad_type", // GetString907
+                "network", // GetString908
+                "placement", // GetString909
+                "request_tag", // GetString910
                 "ad_unit_id", // GetString911
-                "revenue_str", // GetString912
-                "precision", // GetString913
-                "country_code", // GetString914
-                "placement", // GetString915
-                "log_revenue_event", // GetString916
+                "revenue_text", // GetString912
+                "scene", // GetString913
+                "source", // GetString914
+                "extra_info", // GetString915
+                "send_revenue_breakdown", // GetString916
                 "config_value", // GetString917
                 "report_purchase_g918", // GetString918
                 "Report Purchase", // GetString919
@@ -951,29 +951,29 @@ namespace Strings
                 "log_impression_event", // GetString942
                 "session_start_time", // GetString943
                 "campaign_id", // GetString944
-                "report_session_end", // GetString945
+                "report_exit_time", // GetString945
                 "Track Stored Level", // GetString946
                 "track_stored_level_g947", // GetString947
                 "Track Stored Level", // GetString948
                 "Track Stored Level: {0}", // GetString949
-                "Split Into ", // GetString950
-                "Split Into Segme", // GetString951
+                "log_report_", // GetString950
+                "report_log_repor", // GetString951
                 "limit_quota_obj", // GetString952
-                "Send Revenue Breakdown", // GetString953
-                "Send Revenue Breakdown", // GetString954
+                "Send Impression Details", // GetString953
+                "Send Impression Details", // GetString954
                 ", ", // GetString955
-                "report_purchase_g956", // GetString956
-                "Send Revenue Breakdown", // GetString957
-                "scene_name", // GetString958
-                "network_name", // GetString959
-                "unit_id", // GetString960
-                "country", // GetString961
-                "platform", // GetString962
-                "actual_revenue_str", // GetString963
-                "precision", // GetString964
-                "mediation_provider", // GetString965
-                "placement", // GetString966
-                "report_purchase", // GetString967
+                "send_impression_details_g956", // GetString956
+                "Send Impression Details", // GetString957
+                "ad_type", // GetString958
+                "network", // GetString959
+                "placement", // GetString960
+                "request_tag", // GetString961
+                "ad_unit_id", // GetString962
+                "revenue_text", // GetString963
+                "scene", // GetString964
+                "source", // GetString965
+                "extra_info", // GetString966
+                "send_impression_details", // GetString967
                 "config_value", // GetString968
                 "send_ad_revenue_event_g969", // GetString969
                 "Send Ad Revenue Event", // GetString970
@@ -988,19 +988,19 @@ namespace Strings
                 "extra", // GetString979
                 "send_ad_revenue_event", // GetString980
                 "", // GetString981
-                "Split Into Chunks", // GetString982
+                "session_start_time", // GetString982
                 "campaign_id", // GetString983
-                "report_session_duration", // GetString984
-                "i", // GetString985
+                "report_session_end", // GetString984
+                "index", // GetString985
                 "Report Stage Change", // GetString986
-                "track_level_reached_g987", // GetString987
-                "Report Play Time", // GetString988
+                "report_stage_change_g987", // GetString987
+                "Report Stage Change", // GetString988
             };
         }
 
         public static string A7OJ8PWZ() => "idfv";
         public static string AG0J8bsG() => "Apply Config Response: {0}";
-        public static string AI_zkvhG() => "[SdkManager] Parse Ad Source Response: ";
+        public static string AI_zkvhG() => "[SdkManager] Remove Ad Source Observer: ";
         public static string AK4GHb6K() => "[SdkManager] Send Signed Request: ";
         public static string AKYaWrN0() => "[RewardedAdController5] Initialize: ";
         public static string AS0M2s2z() => "Request Product List";
@@ -1029,7 +1029,7 @@ namespace Strings
         public static string AllEntryLogPrefix() => "[AdPlaybackController] All Entry Log Prefix: ";
         public static string AllPagesLogPrefix() => "[AdPlaybackController] All Pages Log Prefix: ";
         public static string AlreadyInitializedMessage() => "[BdYBSHbx3W] Already Initialized Message: ";
-        public static string Amb943Li() => "Parse Remote Config";
+        public static string Amb943Li() => "parse_remote_config_43li";
         public static string AmountUnavailableSuffix() => "[RewardedAdController] Amount Unavailable Suffix: ";
         public static string AppIdFieldKey() => "fallback_text_b";
         public static string AppOpenListType() => "App Open List Type";
@@ -1079,8 +1079,8 @@ namespace Strings
         public static string BofNhcSp() => "Bof Nhc Sp";
         public static string BrGc0XfV() => "Select Best Rewarded Ad: {0}, {1}";
         public static string BujmI1QC() => "[GameSDK] Send Config Request: ";
-        public static string BujsCH99() => "report_session_end";
-        public static string BvvJOwrT() => "Parse Items";
+        public static string BujsCH99() => "report_elapsed";
+        public static string BvvJOwrT() => "[SdkManager] Parse Items: ";
         public static string Bxfp4crv() => "http://localhost:8931/track/ad_event";
         public static string C1I4kgIY() => "application/json";
         public static string C21dAPKd() => "http://localhost:8931/track/event";
@@ -1110,10 +1110,10 @@ namespace Strings
         public static string CachedValueAltErrorSeparator() => "[SdkManager] Value Alt Error Separator: ";
         public static string CachedValueErrorPrefix() => "[SdkManager] Value Error Prefix: ";
         public static string CachedValueErrorSeparator() => "[SdkManager] Value Error Separator: ";
-        public static string CampaignKey() => "Campaign Key";
+        public static string CampaignKey() => "campaign_id";
         public static string CfARjJSg() => "[GameSDK] Import Session: ";
         public static string CfhzLy72() => "Cfhz Ly";
-        public static string ChRwsqzy() => "Ch Rwsqzy";
+        public static string ChRwsqzy() => "device_id";
         public static string ChannelCheckLogPrefix() => "[SdkManager] Channel Check Log Prefix: ";
         public static string ChannelCheckLogSeparator() => "[SdkManager] Channel Check Log Separator: ";
         public static string ChannelCheckLogTarget() => "[SdkManager] Channel Check Log Target: ";
@@ -1176,13 +1176,13 @@ namespace Strings
         public static string D4O3o1QP() => "[GameSDK] Reload Assets Cache Option: ";
         public static string D5OQaKiY() => "[SdkManager] Process Request Response: ";
         public static string D6ga9WLd() => "Try Show Ad Fallback";
-        public static string D6q3r5xm() => "Is Available";
+        public static string D6q3r5xm() => "[SplashAd] Is Available: ";
         public static string D7I3RzT5() => "InLine";
         public static string DCDudTUK() => "No interstitial ad loaded, skipping show";
         public static string DKRN_pJq() => "On Sdk Initialized: {0}, {1}, {2}, {3}, {4}";
         public static string DOvPKfet() => "[main] main: ";
         public static string DataField() => "data";
-        public static string DeAtGz0w() => "Report Notice";
+        public static string DeAtGz0w() => "Report Pending";
         public static string DebugFlagKey() => "is_debug";
         public static string DefaultCacheKey() => "bizconfig";
         public static string DefaultChannelValue() => "organic";
@@ -1221,10 +1221,10 @@ namespace Strings
         public static string DestroyingText() => "[MaxBannerAdapter] Destroying Text: ";
         public static string DeviceIdFallback() => "Device Id Fallback";
         public static string DeviceIdField() => "initialize_stored_id";
-        public static string DeviceIdKey() => "initialize_stored_id";
+        public static string DeviceIdKey() => "device_id";
         public static string DeviceIdPlaceholder() => ", ";
         public static string DeviceInfoCacheKey() => "Device Info Cache Key";
-        public static string DeviceInfoLogSuffix() => "Device Info Log Suffix";
+        public static string DeviceInfoLogSuffix() => "[SdkManager] Device Info Log Suffix: ";
         public static string DeviceInfoRequestKey() => "Device Info Request Key";
         public static string DiLOv90x() => "[RewardedAdController5] Initialize Ad With Delay Alt: ";
         public static string Di_jlGoy() => "Decode And Replace Tokens";
@@ -1290,13 +1290,13 @@ namespace Strings
         public static string E37j78hY() => "no_ad_ready";
         public static string E5E1K1LG() => "[SdkManager] Apply Config Json: ";
         public static string E5Y4FoVm() => "[SdkManager] Send Signed Request: ";
-        public static string E8o4WQm0() => "Empty Cleanup";
+        public static string E8o4WQm0() => "[PrisaZaADCOMPONENT] Empty Cleanup: ";
         public static string ECLnMqmW() => "Interstitial candidate {0}: unit {1}, network {2}, price {3}";
         public static string EKIzkNiD() => "[SdkManager] Handle Request Response: ";
         public static string ERK7mSOk() => "[SdkManager] Handle Ad Source Json: ";
         public static string ERclSJXQ() => "Broadcast Auction Result";
         public static string EWWLlEhR() => "[MaxRewardedAd] Request Show Once: ";
-        public static string EZBNoqgw() => "Pick Best Rewarded Ad";
+        public static string EZBNoqgw() => "events";
         public static string E_BgCQ5I() => "[SdkManager] Process Request Response: ";
         public static string EcMCIP71() => ", ";
         public static string EmnNUljk() => "No app open ad loaded, skipping show";
@@ -1332,7 +1332,7 @@ namespace Strings
         public static string ErrorDetailFormat() => "Error Detail Format: {0}, {1}";
         public static string ErrorReportMessage() => "[SdkManager] Error Report Message: ";
         public static string Ev_CTW3H() => "[Tracker] request failed: ";
-        public static string ExZ939kp() => "Parse Items";
+        public static string ExZ939kp() => "obj";
         public static string ExpandedPrefixText() => "[MaxBannerAdapter] Expanded Prefix Text: ";
         public static string ExtraEntriesKey() => "Extra Entries Key";
         public static string ExtraEntryLogPrefix() => "[AdPlaybackController] Extra Entry Log Prefix: ";
@@ -1348,7 +1348,7 @@ namespace Strings
         public static string FallbackAddress() => "Fallback Address";
         public static string FallbackAddressErrorPrefix() => "[DeviceInfoReporter] Fallback Address Error Prefix: ";
         public static string FallbackTextKey() => "fallback_text_b";
-        public static string FegJSKMN() => "Unregister Listener";
+        public static string FegJSKMN() => "Unregister Listener: {0}, {1}";
         public static string FetchRequestNameValue() => "revenue_threshold";
         public static string FetchRequestType() => "Request Type";
         public static string FilterValueA() => "Is Other Platform J";
@@ -1373,7 +1373,7 @@ namespace Strings
         public static string Fv3YQisS() => ", ";
         public static string G0XquE9J() => "[RewardedVideoAd] Initialize: ";
         public static string GRvakaSI() => "Remaining Tries";
-        public static string GUnZJ0z9() => "Parse Remote Config";
+        public static string GUnZJ0z9() => "parse_remote_config_j0z9";
         public static string GVTLsw3A() => "Reference";
         public static string GXTRBZ3Z() => "Has Remaining: {0}, {1}, {2}";
         public static string GeEopHf5() => "[SdkManager] Ge Eop Hf: ";
@@ -1413,7 +1413,7 @@ namespace Strings
         public static string GetAppLaunchEventName() => "app_launch_event_name";
         public static string GetAppSecret() => "";
         public static string GetAssignedMessage() => "[CodeControl] Assigned Message: ";
-        public static string GetAttributionStatusPrefix() => "Attribution Status Prefix";
+        public static string GetAttributionStatusPrefix() => "[AnalyticsReporter] Attribution Status Prefix: ";
         public static string GetAuthorizationLogPrefix() => "[AnalyticsReporter] Authorization Log Prefix: ";
         public static string GetAvailabilityLogTail() => "[AppOpenAdManager] Availability Log Tail: ";
         public static string GetBannerEventName() => "banner_event_name";
@@ -1449,20 +1449,20 @@ namespace Strings
         public static string GetCampaignField() => "campaign";
         public static string GetCanShowLogHead() => "[AppOpenAdManager] Can Show Log Head: ";
         public static string GetCanShowLogTail() => "[AppOpenAdManager] Can Show Log Tail: ";
-        public static string GetChannelEventName1() => "Channel Event Name";
-        public static string GetChannelEventName2() => "Channel Event Name";
-        public static string GetChannelEventName3() => "Channel Event Name";
-        public static string GetChannelEventName4() => "Channel Event Name";
-        public static string GetChannelKey1() => "Channel Key";
-        public static string GetChannelKey10() => "Channel Key";
-        public static string GetChannelKey2() => "Channel Key";
-        public static string GetChannelKey3() => "Channel Key";
-        public static string GetChannelKey4() => "Channel Key";
-        public static string GetChannelKey5() => "Channel Key";
-        public static string GetChannelKey6() => "Channel Key";
-        public static string GetChannelKey7() => "Channel Key";
-        public static string GetChannelKey8() => "Channel Key";
-        public static string GetChannelKey9() => "Channel Key";
+        public static string GetChannelEventName1() => "channel_event_name";
+        public static string GetChannelEventName2() => "channel_event_name";
+        public static string GetChannelEventName3() => "channel_event_name";
+        public static string GetChannelEventName4() => "channel_event_name";
+        public static string GetChannelKey1() => "channel_value";
+        public static string GetChannelKey10() => "fourth_value";
+        public static string GetChannelKey2() => "channel_value_2";
+        public static string GetChannelKey3() => "channel_value";
+        public static string GetChannelKey4() => "first_value";
+        public static string GetChannelKey5() => "channel_value_2";
+        public static string GetChannelKey6() => "channel_value";
+        public static string GetChannelKey7() => "second_value";
+        public static string GetChannelKey8() => "channel_value_2";
+        public static string GetChannelKey9() => "third_value";
         public static string GetChannelLogPrefix() => "[SdkManager] Channel Log Prefix: ";
         public static string GetChannelValue1() => "Channel Value";
         public static string GetChannelValue2() => "Channel Value";
@@ -1555,7 +1555,7 @@ namespace Strings
         public static string GetDefaultKeywords() => "Default Keywords";
         public static string GetDefaultMimeType() => "Default Mime Type";
         public static string GetDefaultPath() => "Default Path";
-        public static string GetDeltaValueKey() => "Delta Value Key";
+        public static string GetDeltaValueKey() => "start_value_2";
         public static string GetDetailHeader() => "[DebugLogger] Detail Header: ";
         public static string GetDetailSendSeparator() => "[DebugLogger] Detail Send Separator: ";
         public static string GetDetailSeparator() => "[DebugLogger] Detail Separator: ";
@@ -1568,7 +1568,7 @@ namespace Strings
         public static string GetDeviceReportName() => "query";
         public static string GetDeviceReportPath() => "device_report";
         public static string GetDeviceStatusEventName() => "device_status_event_name";
-        public static string GetDeviceStatusKey() => "device_status_key_skey";
+        public static string GetDeviceStatusKey() => "device_status_value";
         public static string GetDeviceStatusValue() => "Device Status Value";
         public static string GetDictJsonLogPrefix() => "[SdkManager] Dict Json Log Prefix: ";
         public static string GetDictJsonLogSeparator() => "[SdkManager] Dict Json Log Separator: ";
@@ -1604,10 +1604,10 @@ namespace Strings
         public static string GetErrorKey7() => "ad_platform";
         public static string GetErrorKey8() => "device_id";
         public static string GetErrorKey9() => "deviceinfo";
-        public static string GetErrorLogEventName() => "Error Log Event Name";
+        public static string GetErrorLogEventName() => "error_log_event_name";
         public static string GetErrorLogFormat() => "Error Log Format: {0}";
-        public static string GetErrorLogKey() => "Error Log Key";
-        public static string GetErrorLogUrlKey() => "Error Log Url Key";
+        public static string GetErrorLogKey() => "error_log_value";
+        public static string GetErrorLogUrlKey() => "log_report_url";
         public static string GetErrorLogValue() => "Error Log Value";
         public static string GetErrorSeparator() => "[AppOpenAdManager] Error Separator: ";
         public static string GetErrorTypeKey() => "error_type_value";
@@ -1700,8 +1700,8 @@ namespace Strings
         public static string GetInstallValue5() => "Install Value";
         public static string GetInstallValue6() => "Install Value";
         public static string GetInstallValue8() => "Install Value";
-        public static string GetInterUnitKey1() => "Inter Unit Key";
-        public static string GetInterUnitKey2() => "Inter Unit Key";
+        public static string GetInterUnitKey1() => "insID_1";
+        public static string GetInterUnitKey2() => "insID_2";
         public static string GetInterUnitKeyA() => "Apply Default Settings";
         public static string GetInterUnitKeyB() => "Apply Settings From Map";
         public static string GetInterUnitKeyC() => "Apply Boot Settings";
@@ -1725,13 +1725,12 @@ namespace Strings
         public static string GetInventoryTypeValue() => "Inventory Type Value";
         public static string GetItemSendSeparator() => "Item Send Separator";
         public static string GetItemSeparator() => "Item Separator";
-        public static string GetKeywordsKey() => "Keywords Key";
+        public static string GetKeywordsKey() => "keywords";
         public static string GetLabelKey() => "Label Key";
         public static string GetLabelSendSeparator() => "Label Send Separator";
         public static string GetLabelSeparator() => "Label Separator";
         public static string GetLabelText() => "Label Text";
         public static string GetLabelTextB() => "Label B";
-        public static string GetLaunchEventName() => "Launch Event Name";
         public static string GetLevelEventFormat() => "Level Event Format: {0}";
         public static string GetLevelEventName() => "level_event_name";
         public static string GetLevelFormEventName() => "level_form_event_name";
@@ -1907,11 +1906,11 @@ namespace Strings
         public static string GetPlayerKey7() => "first_open_app";
         public static string GetPlayerKey8() => "config_interval_time";
         public static string GetPlayerKey9() => "format_of_displayed_ad";
-        public static string GetPlayerStatsDetailKey() => "Player Stats Detail Key";
-        public static string GetPlayerStatsEventName() => "Player Stats Event Name";
-        public static string GetPlayerStatsLevelKey() => "Player Stats Level Key";
-        public static string GetPlayerStatsNameKey() => "Player Stats Name Key";
-        public static string GetPlayerStatsValueKey() => "Player Stats Value Key";
+        public static string GetPlayerStatsDetailKey() => "detail";
+        public static string GetPlayerStatsEventName() => "player_stats_event_name";
+        public static string GetPlayerStatsLevelKey() => "level";
+        public static string GetPlayerStatsNameKey() => "name";
+        public static string GetPlayerStatsValueKey() => "value";
         public static string GetPlayerTypeKey() => "player_type_value";
         public static string GetPlayerTypeValue() => "Player Type Value";
         public static string GetPostMethod() => "POST";
@@ -1921,24 +1920,24 @@ namespace Strings
         public static string GetPreparedCheckLogTail() => "[AppOpenAdManager] Prepared Check Log Tail: ";
         public static string GetPriceField() => "Price Field";
         public static string GetPriceLogFormat() => "Price Log Format: {0}, {1}, {2}";
-        public static string GetPrimaryFormat() => "Primary Format";
+        public static string GetPrimaryFormat() => "Primary Format: {0}, {1}, {2}";
         public static string GetPrimaryUrl() => "primary_url_yurl";
         public static string GetProductIdField() => "product_id";
         public static string GetProfileEventName() => "profile_event_name";
-        public static string GetProfileEventName1() => "Profile Event Name";
-        public static string GetProfileEventName2() => "Profile Event Name";
-        public static string GetProfileEventName3() => "Profile Event Name";
-        public static string GetProfileEventName4() => "Profile Event Name";
-        public static string GetProfileKey1() => "volume";
-        public static string GetProfileKey10() => "Profile Key";
-        public static string GetProfileKey2() => "time";
-        public static string GetProfileKey3() => "time";
-        public static string GetProfileKey4() => "sent";
-        public static string GetProfileKey5() => "Profile Key";
-        public static string GetProfileKey6() => "Profile Key";
-        public static string GetProfileKey7() => "Profile Key";
-        public static string GetProfileKey8() => "Profile Key";
-        public static string GetProfileKey9() => "Profile Key";
+        public static string GetProfileEventName1() => "profile_event_name";
+        public static string GetProfileEventName2() => "profile_event_name";
+        public static string GetProfileEventName3() => "profile_event_name";
+        public static string GetProfileEventName4() => "profile_event_name";
+        public static string GetProfileKey1() => "profile_value";
+        public static string GetProfileKey10() => "fourth_value";
+        public static string GetProfileKey2() => "profile_value_2";
+        public static string GetProfileKey3() => "profile_value_3";
+        public static string GetProfileKey4() => "first_value";
+        public static string GetProfileKey5() => "profile_value_4";
+        public static string GetProfileKey6() => "profile_value_5";
+        public static string GetProfileKey7() => "second_value";
+        public static string GetProfileKey8() => "profile_value_6";
+        public static string GetProfileKey9() => "third_value";
         public static string GetProfileTypeKey() => "profile_type_value";
         public static string GetProfileTypeValue() => "Profile Type Value";
         public static string GetProfileValue1() => "Profile Value";
@@ -1973,19 +1972,19 @@ namespace Strings
         public static string GetPurchaseTypeKey() => "purchase_type_value";
         public static string GetPurchaseTypeValue() => "Purchase Type Value";
         public static string GetPutMethod() => "PUT";
-        public static string GetQueuedChunkIndexKey() => "Queued Chunk Index Key";
+        public static string GetQueuedChunkIndexKey() => "index";
         public static string GetRangeDeltaKey() => "seconds_source";
-        public static string GetRangeEndKey() => "Range End Key";
-        public static string GetRangeEventName() => "Range Event Name";
+        public static string GetRangeEndKey() => "end";
+        public static string GetRangeEventName() => "range_event_name";
         public static string GetRangeKey1() => "Range Key";
         public static string GetRangeKey2() => "Range Key";
         public static string GetRangeKey3() => "Range Key";
         public static string GetRangeKey4() => "Range Key";
         public static string GetRangeKey5() => "Range Key";
-        public static string GetRangeNameKey() => "Range Name Key";
-        public static string GetRangeSpanKey() => "Range Span Key";
-        public static string GetRangeStartKey() => "seconds_source";
-        public static string GetRangeTypeKey() => "Range Type Key";
+        public static string GetRangeNameKey() => "name";
+        public static string GetRangeSpanKey() => "start";
+        public static string GetRangeStartKey() => "start";
+        public static string GetRangeTypeKey() => "range_type_value";
         public static string GetRangeTypeValue() => "Range Type Value";
         public static string GetReadyCheckLogHead() => "[AppOpenAdManager] Ready Check Log Head: ";
         public static string GetReadyCheckLogTail() => "[AppOpenAdManager] Ready Check Log Tail: ";
@@ -1997,8 +1996,8 @@ namespace Strings
         public static string GetRegisterLogPrefix() => "[SdkManager] Register Log Prefix: ";
         public static string GetRegisterMessage() => "[RewardAdController] Register Message: ";
         public static string GetRegisterText() => "[InterstitialAdController3] Register Text: ";
-        public static string GetRegistrationEventName() => "Registration Event Name";
-        public static string GetRegistrationKey() => "Registration Key";
+        public static string GetRegistrationEventName() => "registration_event_name";
+        public static string GetRegistrationKey() => "registration_value";
         public static string GetRegistrationValue() => "Registration Value";
         public static string GetRelationHeader() => "Relation Header";
         public static string GetRelationSendSeparator() => "Relation Send Separator";
@@ -2030,11 +2029,11 @@ namespace Strings
         public static string GetRewardPriceFormat() => "Reward Price Format: {0}, {1}";
         public static string GetRewardReloadFormat() => "Reward Reload Format: {0}, {1}, {2}, {3}";
         public static string GetRewardRetryPendingText() => "[AdSdk] Reward Retry Pending Text: ";
-        public static string GetRoundEventName() => "Round Event Name";
-        public static string GetRoundIndexKey() => "Round Index Key";
-        public static string GetRoundNameKey() => "Round Name Key";
-        public static string GetRoundResultKey() => "Round Result Key";
-        public static string GetRoundValueKey() => "Round Value Key";
+        public static string GetRoundEventName() => "round_event_name";
+        public static string GetRoundIndexKey() => "index";
+        public static string GetRoundNameKey() => "name";
+        public static string GetRoundResultKey() => "result";
+        public static string GetRoundValueKey() => "value";
         public static string GetSafeInvokeErrorPrefix() => "[SdkManager] Safe Invoke Error Prefix: ";
         public static string GetSafeInvokeErrorSeparator() => "[SdkManager] Safe Invoke Error Separator: ";
         public static string GetScoreEventName() => "score_event_name";
@@ -2060,7 +2059,7 @@ namespace Strings
         public static string GetSdkVersionText() => "Sdk Version Text";
         public static string GetSeasonEventName() => "season_event_name";
         public static string GetSecondValue() => "bigo";
-        public static string GetSecondaryFormat() => "Secondary Format";
+        public static string GetSecondaryFormat() => "Secondary Format: {0}, {1}, {2}";
         public static string GetSecondaryUrl() => "Secondary Url";
         public static string GetSentinelTextA() => "Format Duration";
         public static string GetSentinelTextB() => "Format Rate";
@@ -2131,7 +2130,7 @@ namespace Strings
         public static string GetStartKey() => "start_value";
         public static string GetStartUrl() => "Start Url";
         public static string GetStartValue() => "Start Value";
-        public static string GetStartValueKey() => "Start Value Key";
+        public static string GetStartValueKey() => "start_value";
         public static string GetStateLogHead() => "[AppOpenAdManager] State Log Head: ";
         public static string GetStateLogTail() => "[AppOpenAdManager] State Log Tail: ";
         public static string GetStatusLogFormat() => "Status Log Format: {0}, {1}";
@@ -2147,7 +2146,7 @@ namespace Strings
         public static string GetStoreKey9() => "apps";
         public static string GetStoreTypeKey() => "store_type_value";
         public static string GetStoreTypeValue() => "Store Type Value";
-        public static string GetString989() => "Report Play Time";
+        public static string GetString989() => "Report Stage Change: {0}";
         public static string GetStringConfigLogPrefix() => "[SdkManager] String Config Log Prefix: ";
         public static string GetStringConfigLogSeparator() => "[SdkManager] String Config Log Separator: ";
         public static string GetTertiaryUrl() => "Tertiary Url";
@@ -2195,8 +2194,8 @@ namespace Strings
         public static string GetVideoEventName() => "video_event_name";
         public static string GetVideoMimeType() => "Video Mime Type";
         public static string GetVideoStartMessage() => "[RewardAdController] Video Start Message: ";
-        public static string GetVideoUnitKey1() => "Video Unit Key";
-        public static string GetVideoUnitKey2() => "Video Unit Key";
+        public static string GetVideoUnitKey1() => "videoID_1";
+        public static string GetVideoUnitKey2() => "videoID_2";
         public static string GetVideoUnitKeyA() => "Apply Default Settings";
         public static string GetVideoUnitKeyB() => "Apply Settings From Map";
         public static string GetVideoUnitKeyC() => "Apply Boot Settings";
@@ -2214,27 +2213,25 @@ namespace Strings
         public static string H0PtWYYX() => "App open winner {0}: unit {1}, network {2}, price {3}";
         public static string H0xvjwqa() => "campaign_id";
         public static string H4Ss7XQY() => "Fail With Reason";
-        public static string H9mqPBkp() => "Parse Items";
         public static string HDnaMhry() => "Apply Remote Config A";
         public static string HQE8VMuJ() => "Post Signed Request Secondary";
         public static string HhMEvUwH() => "[MaxRewardedAd] Register Listener: ";
         public static string HidingText() => "[MaxBannerAdapter] Hiding Text: ";
-        public static string HlL_nEXs() => "Trigger Completion";
-        public static string HlgLrJsz() => "Hlg Lr Jsz";
+        public static string HlL_nEXs() => "Apply Count Setting: {0}";
+        public static string HlgLrJsz() => "Hlg Lr Jsz: {0}, {1}, {2}, {3}";
         public static string HmQcsPn2() => "[RewardedAdController5] Hm Qcs Pn: ";
         public static string HrbyEVJS() => "[AppOpenAdController] Is Ad Ready C: ";
         public static string HssCd57P() => "[SDKADCOMPONENT] Subscribe Interstitial Show Events: ";
-        public static string HwpzqK4T() => "No Op Handler";
-        public static string Hy2glc2G() => "Parse Items";
+        public static string HwpzqK4T() => "[PrisaZaADCOMPONENT] No Op Handler: ";
         public static string I52QwNY7() => "[Request] reply: ";
         public static string I5DUZFaW() => "[MaxRewardedAd] Handle Ad Display Failed: ";
         public static string I9CBlU8B() => "type";
         public static string I9JXXRRQ() => "[SdkManager] Cancel Retry And Reload: ";
         public static string IM50qvkR() => "Decode And Replace Tokens";
-        public static string ISWUFjqo() => "Parse Items";
-        public static string IdfaKey() => "Idfa Key";
+        public static string ISWUFjqo() => "[SdkManager] Parse Items: ";
+        public static string IdfaKey() => "idfa";
         public static string IdfaLogPrefix() => "[AdsBridge] Idfa Log Prefix: ";
-        public static string IdfvKey() => "Idfv Key";
+        public static string IdfvKey() => "idfv";
         public static string IdfvLogPrefix() => "[AdsBridge] Idfv Log Prefix: ";
         public static string ImPh5t8j() => "[RewardedAdController5] Try Show Ad Fallback: ";
         public static string ImpressionText() => "[MaxBannerAdapter] Impression Text: ";
@@ -2292,7 +2289,7 @@ namespace Strings
         public static string Js5jqEpG() => "Reload Assets Cache";
         public static string Jv42wtct() => "[AdsBridge] Build Config Encoded: ";
         public static string Jw0sFT2b() => "[SdkManager] Apply Config Json: ";
-        public static string JyMlR0tM() => "Parse Remote Config";
+        public static string JyMlR0tM() => "[SdkManager] Parse Remote Config: ";
         public static string K1njDks7() => "[EventBus] EventBus: ";
         public static string K2yi0FoW() => "Pass With Text";
         public static string K3ijZew_() => "[RewardedAdController5] Handle Video Started: ";
@@ -2310,8 +2307,8 @@ namespace Strings
         public static string L0wjT5e0() => "[MaxRewardedAd] Can Show Ad: ";
         public static string L7a8Psac() => "log_report_url";
         public static string LE_YWnoR() => "[RewardedAdController3] Initialize: ";
-        public static string LGGnTxio() => "Config";
-        public static string LIHs9YBm() => "[SdkManager] Invoke Parameter Callback: ";
+        public static string LGGnTxio() => "[SdkManager] Config: ";
+        public static string LIHs9YBm() => "[SdkManager] Invoke Cached Value: ";
         public static string LL7zBR88() => "MediaFiles/MediaFile";
         public static string LMHyCdSP() => "[RewardedAdController5] Try Show Ad: ";
         public static string LRO130_N() => "Set Quota: {0}, {1}";
@@ -2369,7 +2366,7 @@ namespace Strings
         public static string ListMissingMessage() => "[SdkManager] List Missing Message: ";
         public static string ListVariablePrefix() => "[SdkManager] List Variable Prefix: ";
         public static string ListVariableSeparator() => "[SdkManager] List Variable Separator: ";
-        public static string Lj1mAh5Z() => "Remove Init Handler";
+        public static string Lj1mAh5Z() => "[SdkManager] Device Status: ";
         public static string Ln5kvoj6() => "[MaxRewardedAd] Request New Ad: ";
         public static string LoadExtra() => "Load Extra";
         public static string LoadFailedFormat() => "Load Failed Format: {0}, {1}, {2}";
@@ -2394,15 +2391,15 @@ namespace Strings
         public static string LoginRequestLog() => "[SdkManager] Login Request Log: ";
         public static string LossNoticeMessage() => "[RewardedAdController] Loss Notice Message: ";
         public static string LvpLwyo5() => ", ";
-        public static string M5udQbPt() => "Apply Remote Config";
-        public static string MB9qJtxB() => "Send Init Report";
+        public static string M5udQbPt() => "sdk_app_id";
+        public static string MB9qJtxB() => "tracking_id";
         public static string MED2fL1w() => "[Tracker] event posted";
         public static string MIjTfaBD() => "[SDKADCOMPONENT] Pick Best Rewarded Ad: ";
         public static string MJGVuUg8() => "[SdkManager] Complete Init: ";
         public static string MK1WSRya() => "sequence";
-        public static string MQMKExUG() => "report_session_end_exug";
+        public static string MQMKExUG() => "end_value";
         public static string MQptLGLs() => "[AdsBridge] Show Ads: ";
-        public static string MQvLBgj0() => "Apply Float Setting";
+        public static string MQvLBgj0() => "[SdkManager] Apply Float Setting: ";
         public static string MRfiOI0E() => "tracking_id";
         public static string MXSPHrcl() => "Handle Sync Response: {0}, {1}, {2}";
         public static string MZAWTlnA() => "F2";
@@ -2423,7 +2420,7 @@ namespace Strings
         public static string ModeLogLabel() => "Mode Log Label";
         public static string MqcTDC6X() => "parse_config_json_dc6x";
         public static string Mvqwy2om() => "[SDKADCOMPONENT] Subscribe Rewarded Show Events: ";
-        public static string N8vuyPbW() => "Parse Items";
+        public static string N8vuyPbW() => "parse_items_ypbw";
         public static string NAhmY43q() => "Config";
         public static string NCwZg81g() => "[06_KwaiAdPlatform] On Show: ";
         public static string NLH_scou() => "tracking_id";
@@ -2448,8 +2445,8 @@ namespace Strings
         public static string NativeRequestValue() => "Native Request Value";
         public static string NativeShowingMessage() => "[BdYBSHbx3W] Native Showing Message: ";
         public static string NativeWinnerFormat() => "Native Winner Format: {0}";
-        public static string Nel8tchI() => "Parse Items";
-        public static string NetworkNameKey() => "network";
+        public static string Nel8tchI() => "obj";
+        public static string NetworkNameKey() => "networkNameStr";
         public static string NetworkNameText() => "Network Name Text";
         public static string NkIzMSxO() => "[RewardedAdController5] Handle Ad Clicked: ";
         public static string NoBannersLabel() => "No Banners Label";
@@ -2472,7 +2469,7 @@ namespace Strings
         public static string NullMessageError() => "[SdkManager] Null Message Error: ";
         public static string O39oMd6c() => "Ensure Host Object Init";
         public static string O3rN1ams() => "sequence";
-        public static string O6xOhqjS() => "No Op Handler";
+        public static string O6xOhqjS() => "[PrisaZaADCOMPONENT] No Op Handler: ";
         public static string OCz6uept() => "AppLovin";
         public static string OHVArobA() => ", ";
         public static string OKkk8kBp() => "[SdkManager] Invoke Parameter Or Fallback: ";
@@ -2482,9 +2479,9 @@ namespace Strings
         public static string Oaf1OVKu() => "[SDKADCOMPONENT] Show Rewarded With Callbacks: ";
         public static string OcvH7qr_() => "[RewardedAdController5] Try Show Ad Or Fallback: ";
         public static string Og_zGBKn() => "Plain Config";
-        public static string OiFZ7iaK() => "Report Session End";
+        public static string OiFZ7iaK() => "Report Elapsed";
         public static string OjFDSfqm() => "Save";
-        public static string OkDecsVj() => "Ok Decs Vj";
+        public static string OkDecsVj() => "[SdkManager] Ok Decs Vj: ";
         public static string OpenLinkLogPrefix() => "[AdPlaybackController] Open Link Log Prefix: ";
         public static string OptionalEntriesKey() => "Optional Entries Key";
         public static string OptionalEntryLogPrefix() => "[AdPlaybackController] Optional Entry Log Prefix: ";
@@ -2494,13 +2491,13 @@ namespace Strings
         public static string OsNameSeparator() => "Os Name Separator";
         public static string Owi_eMPM() => ", ";
         public static string OybYwSXO() => "[SdkManager] Apply Config Response: ";
-        public static string P3ZtlO5x() => "Post Signed Request Secondary";
+        public static string P3ZtlO5x() => "request_type";
         public static string P9uiEADT() => "no_ad_ready";
         public static string PC6DDykx() => "price";
         public static string PCTyGGJl() => "Set Threshold";
         public static string PN0utpqH() => "[SdkManager] Apply Config Response: ";
         public static string PYBa817k() => "Apply Config Response: {0}";
-        public static string PackageKey() => "Package Key";
+        public static string PackageKey() => "fallback_text_b";
         public static string PayloadLog() => "[SdkManager] Payload Log: ";
         public static string PaymentCountryKey() => "fallback_text_b";
         public static string PaymentEndpointValue() => "payment";
@@ -2515,7 +2512,7 @@ namespace Strings
         public static string PaymentTypeField() => "payment_type";
         public static string PaymentTypeKey() => "payment_type";
         public static string PaymentUserIdKey() => "initialize_stored_id";
-        public static string Pdm2U04m() => "Parse Remote Config";
+        public static string Pdm2U04m() => "[SdkManager] Parse Remote Config: ";
         public static string PendingCallbackMessage() => "[SdkManager] Pending Callback Message: ";
         public static string PendingEntriesKey() => "Pending Entries Key";
         public static string PendingEntryLogPrefix() => "[AdPlaybackController] Pending Entry Log Prefix: ";
@@ -2545,13 +2542,12 @@ namespace Strings
         public static string Pw0_Hhkl() => "No Op Handler";
         public static string PwvtxjOZ() => "[BigoRewardedController] Request Authorization: ";
         public static string Q5JLBAdG() => "Log Version Info: {0}";
-        public static string Q899UJZJ() => "On Response";
+        public static string Q899UJZJ() => "[SdkManager] On Response: ";
         public static string Q9NBMpaN() => "[RewardedAdController5] Initialize Ad With Delay Alt: ";
         public static string QDe0LcSh() => "Parse Config Json: {0}";
         public static string QF1QqDrK() => "[MaxRewardedAd] Handle Ad Loaded: ";
         public static string QICFvDv9() => "Remote Settings";
-        public static string QKQkCmFQ() => "Log Pending Status";
-        public static string QbbGOUJd() => "Pick Best Rewarded Ad";
+        public static string QKQkCmFQ() => "[SdkManager] Log Retry Status: ";
         public static string Qhd45dzj() => "idfv";
         public static string QjTNDrAo() => "[SDKADCOMPONENT] Pick App Open Ad: ";
         public static string Qk0X7sWJ() => ", ";
@@ -2562,7 +2558,7 @@ namespace Strings
         public static string QwIXv1ne() => "[GameSDK] Try Start Sync Now: ";
         public static string QxZSPhjo() => "Select Best App Open Ad: {0}";
         public static string Qzu1OVB4() => "Request Show Final";
-        public static string R3jObOob() => "Config";
+        public static string R3jObOob() => "[SdkManager] Config: ";
         public static string R8lANk5D() => "[AdsBridge] Initialize Ads: ";
         public static string RSCrAwYH() => "^[0-9a-f]{32}$";
         public static string R_ePZeNU() => "[MaxRewardedAd] Request Show Final: ";
@@ -2578,8 +2574,8 @@ namespace Strings
         public static string RegisterIdField() => "initialize_stored_id";
         public static string RegisterRequestLog() => "[SdkManager] Register Request Log: ";
         public static string RegistrationLogPrefix() => "[AdsBridge] Registration Log Prefix: ";
-        public static string RegistrationPackageKey() => "Registration Package Key";
-        public static string RegistrationRequestLog() => "Registration Request Log";
+        public static string RegistrationPackageKey() => "fallback_text_b";
+        public static string RegistrationRequestLog() => "[SdkManager] Registration Request Log: ";
         public static string RegistrationUserIdKey() => "Registration User Id Key";
         public static string ReloadingText() => "[MaxBannerAdapter] Reloading Text: ";
         public static string RemoteActivePrefix() => "[AdsBridge] Remote Active Prefix: ";
@@ -2636,11 +2632,11 @@ namespace Strings
         public static string RewardedShowingMessage() => "[BdYBSHbx3W] Rewarded Showing Message: ";
         public static string RewardedWinnerFormat() => "Rewarded Winner Format: {0}";
         public static string RewardsQuery() => "Rewards Query";
-        public static string RnAgZpjL() => "On Showed";
+        public static string RnAgZpjL() => "[SplashAd] On Showed: ";
         public static string Rpja0MDy() => "[RewardedAdController3] On Loaded: ";
         public static string RpnGP4SX() => "Report Device Info";
-        public static string RuZCtO_b() => "Broadcast Text";
-        public static string Ruily5s3() => "Log Queued Status";
+        public static string RuZCtO_b() => "[SdkManager] Log Secondary Status: ";
+        public static string Ruily5s3() => "Report Warning";
         public static string RunnerLabelA() => "Ensure Instance At";
         public static string RunnerLabelB() => "Ensure Instance Of";
         public static string RunnerLabelC() => "Ensure Instance Named";
@@ -2649,16 +2645,16 @@ namespace Strings
         public static string RunnerNameB() => "Ensure Instance Of";
         public static string RunnerNameC() => "Ensure Instance Named";
         public static string RxmjfZ5i() => "Reload Assets Filtered";
-        public static string S0a9G8tD() => "Post Signed Request Secondary";
+        public static string S0a9G8tD() => ", ";
         public static string S2dReAfx() => "[SdkManager] Config Dictionary: ";
         public static string S63awbYV() => "Apply Config Response: {0}";
-        public static string S9mBS2qA() => "Register Listener";
-        public static string SDw4Mpl9() => "Empty Cleanup";
+        public static string S9mBS2qA() => "Register Listener: {0}, {1}";
+        public static string SDw4Mpl9() => "Empty Cleanup: {0}";
         public static string SLLLnyzt() => "unit";
-        public static string SMyKrw5i() => "Configure";
+        public static string SMyKrw5i() => "[SplashAd] Configure: ";
         public static string SPYntCW8() => "[AdsBridge] Initialize Ads: ";
         public static string SQol6bXU() => "[SdkManager] On Init Failure: ";
-        public static string STUasaV7() => "Send Init Report";
+        public static string STUasaV7() => "[SdkManager] Send Init Report: ";
         public static string SavedAddressCheckKey() => "public_ip_";
         public static string SavedAddressReadKey() => "public_ip_";
         public static string SdkVersionText() => "Sdk Version Text";
@@ -2746,19 +2742,19 @@ namespace Strings
         public static string TdUu5b3A() => "[RewardedAdController5] Handle Reward Trace: ";
         public static string TempEntriesKey() => "Temp Entries Key";
         public static string TempEntryLogPrefix() => "[AdPlaybackController] Temp Entry Log Prefix: ";
-        public static string TfTGvnX2() => "Parse Items";
+        public static string TfTGvnX2() => "[SdkManager] Parse Items: ";
         public static string ThPrMh7m() => "interstitial";
         public static string Ti30llRP() => "[Tracker] reply: ";
         public static string Tid1iABh() => "Start Ads Init: {0}";
-        public static string TimeoutFormat() => "Timeout Format";
+        public static string TimeoutFormat() => "Timeout Format: {0}";
         public static string TimerStopMessage() => "[SdkManager] Timer Stop Message: ";
         public static string TokenLog() => "[SdkManager] Token Log: ";
-        public static string TrackingKey() => "Tracking Key";
+        public static string TrackingKey() => "tracking_id";
         public static string TransactionIdField() => "transaction_id";
         public static string Txi9zVS8() => "[SdkManager] Apply Config Json: ";
         public static string U09uMD2J() => "[MaxRewardedAd] Handle Ad Displayed: ";
         public static string U4C6ZIec() => "reward";
-        public static string U4QYXQ_L() => "Post Signed Request Secondary";
+        public static string U4QYXQ_L() => "[SdkManager] Post Signed Request Secondary: ";
         public static string U4W2rPGC() => "Handle Sync Response";
         public static string U4twzMZv() => "show_request";
         public static string U81QJxXE() => "[SDKADCOMPONENT] Select Best Rewarded Ad: ";
@@ -2769,7 +2765,7 @@ namespace Strings
         public static string UdDVlOgo() => "[SdkManager] Handle Request Response: ";
         public static string Ud_Jtn5L() => " rewarded ad shown";
         public static string UnregisterText() => "[MaxBannerAdapter] Unregister Text: ";
-        public static string UqTNhupr() => "Send Init Report";
+        public static string UqTNhupr() => "idfv";
         public static string UrlAttributeName() => "delivery";
         public static string UrlLogLabel() => "Url Log Label";
         public static string UrlScheme() => "http";
@@ -2777,16 +2773,16 @@ namespace Strings
         public static string UxsM7gKu() => "[GameSDK] Reload Assets Filtered: ";
         public static string V6NIcBiu() => "[SdkManager] Initialize Sdk: ";
         public static string V9ekEbkR() => "[SdkManager] Try Get Cached Value: ";
-        public static string VHM_PyXf() => "Send Init Report";
+        public static string VHM_PyXf() => "[SdkManager] Send Init Report: ";
         public static string VI6dYsng() => "[SdkManager] Apply Config Json: ";
         public static string VMKxWQbd() => "Apply Remote Config G";
-        public static string VXWMoTUv() => "Post Signed Request Secondary";
+        public static string VXWMoTUv() => "[SdkManager] Post Signed Request Secondary: ";
         public static string VariableJsonSeparator() => "[SdkManager] Variable Json Separator: ";
         public static string VariablePrefix() => "[SdkManager] Variable Prefix: ";
         public static string VariableValueSeparator() => "[SdkManager] Variable Value Separator: ";
         public static string VerificationCodeKey() => "verification_code";
         public static string VersionAttributeName() => "codec";
-        public static string VersionKey() => "Version Key";
+        public static string VersionKey() => "version";
         public static string VersionLogLabel() => "Version Log Label";
         public static string VersionText() => "Version Text";
         public static string Vgy8IYQz() => "[AdsBridge] Build Config Summary: ";
@@ -2794,7 +2790,7 @@ namespace Strings
         public static string Vl7ZjXV_() => "Entry Items";
         public static string VmD1Tln5() => "Wrapper/Creatives/Creative/Linear";
         public static string VpnR2lUj() => "[AdsBridge] Build Config Line: ";
-        public static string VtHsEf17() => "Vt Hs Ef";
+        public static string VtHsEf17() => "[SdkManager] Vt Hs Ef: ";
         public static string VymN2L7r() => "[GameSDK] Try Start Sync: ";
         public static string W1PjcZwv() => "payment_type";
         public static string W2jygkyS() => "no_ad_loaded";
@@ -2806,17 +2802,17 @@ namespace Strings
         public static string WJLYsDht() => "Show Rewarded With Callbacks";
         public static string WW9L3EB9() => "Run When Connected";
         public static string WdSU59OK() => "app_open";
-        public static string We1fAICB() => "Report Network Type Change";
+        public static string We1fAICB() => "[AnalyticsReporter] On Tracking Authorization Changed: ";
         public static string WinNoticeMessage() => "[RewardedAdController] Win Notice Message: ";
         public static string WkD4mbxY() => "Request New Ad";
-        public static string WrBEGN62() => "report_session_end";
+        public static string WrBEGN62() => "report_log_endpoint";
         public static string X1aAr8co() => "[EventBus] EventBus: ";
-        public static string X7VEg26R() => "Post Signed Request";
+        public static string X7VEg26R() => "Send Init Report";
         public static string XAipStxW() => "Show Rewarded With Callbacks";
         public static string XBTQv0xf() => "[AdsBridge] Build Config Summary: ";
         public static string XKWu68NZ() => "type";
         public static string XKlve9zR() => "no_ad_ready";
-        public static string XMkgl2SN() => "[SdkManager] Parse Ad Source Response: ";
+        public static string XMkgl2SN() => "[SdkManager] Remove Ad Source Observer: ";
         public static string XTBK9i3A() => " rewarded ad clicked";
         public static string XVdYfIWI() => "{0} has no bid, price set to {1}";
         public static string XdpqYfmc() => "Xdpq Yfmc";
@@ -2824,8 +2820,8 @@ namespace Strings
         public static string Xp0XfOjv() => "request_type";
         public static string XuDVsVW2() => "show_request";
         public static string XvfCCwwV() => "[SdkManager] Report Device Info: ";
-        public static string Xyijv9NQ() => "Parse Remote Config";
-        public static string Y9b6DVfc() => "Send Conversion Events";
+        public static string Xyijv9NQ() => "[SdkManager] Parse Remote Config: ";
+        public static string Y9b6DVfc() => "Report Price Floor Change: {0}";
         public static string YFnQiDNi() => "[MaxRewardedAd] Request Authorization: ";
         public static string YHiwzjj7() => "campaign_id";
         public static string YPBSs6ER() => "[SessionClient] Elapsed Time: ";
@@ -2836,7 +2832,7 @@ namespace Strings
         public static string YptB25Bx() => "app_open";
         public static string YqPNiLuc() => ", ";
         public static string Z6WHNdD9() => "[AdsBridge] Is Country Allowed: ";
-        public static string ZB_FDK3w() => "Post Signed Request Secondary";
+        public static string ZB_FDK3w() => "[SdkManager] Post Signed Request Secondary: ";
         public static string ZFrj0iAW() => "[SdkManager] Log Init Error: ";
         public static string ZH6vOxHs() => "{0} won the auction, second price: {1}, second bidder: {2}";
         public static string ZN9DdnPb() => "RewardedAdController5";
@@ -2855,41 +2851,41 @@ namespace Strings
         public static string _IZnPHX_() => ", ";
         public static string _JT6kGDm() => "[RewardedAdController5] Try Show Ad: ";
         public static string _cof44Sl() => "Try Show Ad Or Fallback";
-        public static string _dxYEAC9() => "Apply Remote Config";
+        public static string _dxYEAC9() => "videoID";
         public static string _hE8_vVW() => "Try Show Ad";
         public static string _l6TVQaZ() => "[SdkManager] Initialize Sdk: ";
         public static string _rEQ2knD() => "campaign_id";
-        public static string aCnAc4I4() => "Empty Cleanup";
+        public static string aCnAc4I4() => "Empty Cleanup: {0}, {1}, {2}, {3}";
         public static string aD5yroMh() => "[MaxRewardedAd] Initialize: ";
         public static string aGXa5m40() => "[AdsBridge] Build Config Block: ";
-        public static string aKiSnD0j() => "Apply Remote Config";
+        public static string aKiSnD0j() => "secret";
         public static string aPHGJz7p() => "[SdkManager] On Config Failed: ";
         public static string abPkE5Mo() => "Duration";
-        public static string acaAtDjl() => "Empty Cleanup";
+        public static string acaAtDjl() => "Empty Cleanup: {0}, {1}, {2}, {3}";
         public static string ahbSVLi7() => "Apply Remote Config A";
         public static string akQsZ0mX() => "[RewardedAdController5] Initialize Ad With Negative Delay: ";
         public static string akR3Av_A() => "idfa";
         public static string anWGcK0m() => "[MaxRewardedAd] Request New Ad: ";
         public static string arHgrTSx() => "[SdkManager] Pass With Text: ";
-        public static string atscppMG() => "Apply Remote Config";
+        public static string atscppMG() => "insID";
         public static string au7QpoW3() => "[AdsBridge] Initialize Ads: ";
         public static string awcut43o() => "no_ad_loaded";
         public static string awhYHj5E() => "price";
-        public static string azLi_oSE() => "Status";
+        public static string azLi_oSE() => "[SdkManager] Parse Ad Source Json: ";
         public static string b1CUbXap() => "transaction_type";
         public static string b2ibYrYr() => "[BigoRewardedController] Initialize: ";
         public static string b2pvEgsP() => "ret";
-        public static string b7b1CM1g() => "report_session_end_cm1g";
-        public static string b8D9grTi() => "Send Init Report";
+        public static string b7b1CM1g() => "start_value";
+        public static string b8D9grTi() => "fallback_text_b";
         public static string bB7k37Ue() => "Apply Remote Config G";
         public static string bByspIGK() => "product_id";
-        public static string bC02SJw6() => "Post Signed Request Secondary";
+        public static string bC02SJw6() => "[SdkManager] Post Signed Request Secondary: ";
         public static string bF9aNSuR() => "debug";
-        public static string bLMQoAbm() => "Trigger Completion";
+        public static string bLMQoAbm() => "Apply Count Setting: {0}";
         public static string bS_yBseL() => "[SdkManager] Parse Config Json: ";
         public static string bSc1MCbJ() => "Select Best App Open Ad: {0}, {1}";
         public static string bTenH3v5() => "[SdkManager] Send Signed Request: ";
-        public static string bZYBtRkZ() => "Send Init Report";
+        public static string bZYBtRkZ() => "[SdkManager] Send Init Report: ";
         public static string b_m6qeTR() => "[SdkManager] On Config Text: ";
         public static string ba3uQSkL() => "[SdkManager] Initialize Sdk: ";
         public static string bcK3j3cB() => "Apply Remote Config G";
@@ -2903,28 +2899,28 @@ namespace Strings
         public static string c5xe1xaZ() => "[MaxRewardedAd] Request Show Safe: ";
         public static string cAZSHbKB() => "Creatives/Creative/Linear";
         public static string cOoXKCOM() => "No interstitial ad is ready to show";
-        public static string cSZIZWQ8() => "Entries";
-        public static string cWpCn55N() => "Update Price";
-        public static string cdz() => "Report Session End";
+        public static string cSZIZWQ8() => "[SdkManager] Entries: ";
+        public static string cWpCn55N() => "Update Price: {0}, {1}";
+        public static string cdz() => "xne_b2f4_j";
         public static string ced() => "name";
-        public static string cee() => "report_session_end_cee";
+        public static string cee() => "label";
         public static string cfr() => "Decode And Replace Tokens Alt: {0}";
         public static string cgb() => "[Tracker] open reply received";
         public static string cgf() => "adsdk-track-salt";
         public static string cgp() => "Handle Load Failed: {0}, {1}";
         public static string chy() => "[BigoRewardedController] Configure: ";
         public static string chz() => "{0} load failed, unit: {1}, code: {2}, message: {3}";
-        public static string cim() => "Apply Float Setting";
-        public static string cin() => "Apply Float Setting";
-        public static string cio() => "Apply Float Setting";
-        public static string cip() => "Apply Count Setting";
-        public static string ciq() => "Parse Items";
-        public static string cir() => "Parse Items";
-        public static string cis() => "Parse Items";
+        public static string cim() => "Report Done";
+        public static string cin() => "[SdkManager] Log Pending Status: ";
+        public static string cio() => "[SdkManager] Apply Float Setting: ";
+        public static string cip() => "[SdkManager] Log Hint: ";
+        public static string ciq() => "obj";
+        public static string cir() => "Parse Items: {0}";
+        public static string cis() => "[SdkManager] Parse Items: ";
         public static string ciy() => "Fail With Reason";
         public static string ciz() => "Fail With Reason";
         public static string cja() => "amount";
-        public static string cjd() => "[SdkManager] Invoke Parameter Callback: ";
+        public static string cjd() => "[SdkManager] Invoke Cached Value: ";
         public static string cje() => "Send Signed Request";
         public static string cjf() => "utm_source";
         public static string cjg() => ".";
@@ -2950,15 +2946,15 @@ namespace Strings
         public static string ckt() => "[SdkManager] Process Request Response: ";
         public static string cku() => "[SdkManager] Apply Config Json: ";
         public static string ckv() => "[SdkManager] Apply Config Response: ";
-        public static string ckw() => "Login With Device Id";
-        public static string ckx() => "Parse Remote Config";
-        public static string cky() => "Parse Remote Config";
-        public static string ckz() => "Parse Remote Config";
+        public static string ckw() => "[SdkManager] Login With Device Id: ";
+        public static string ckx() => "parse_remote_config_ckx";
+        public static string cky() => "[SdkManager] Parse Remote Config: ";
+        public static string ckz() => "[SdkManager] Parse Remote Config: ";
         public static string cla() => "[SdkManager] Apply Config Response: ";
-        public static string clb() => "Post Signed Request Secondary";
-        public static string clc() => "Post Signed Request Secondary";
-        public static string cld() => "Post Signed Request Secondary";
-        public static string cle() => "Post Signed Request Secondary";
+        public static string clb() => "[SdkManager] Post Signed Request Secondary: ";
+        public static string clc() => "payload";
+        public static string cld() => "signature";
+        public static string cle() => "[SdkManager] Post Signed Request Secondary: ";
         public static string cln() => "[06_KwaiAdPlatform] Open: ";
         public static string clt() => "On Loaded: {0}, {1}, {2}";
         public static string clz() => "[06_KwaiAdPlatform] Register Listener: ";
@@ -2975,8 +2971,8 @@ namespace Strings
         public static string cnv() => "Apply Remote Config A";
         public static string cnw() => "[Kwai] Initialize Ads: ";
         public static string col() => "Initialize";
-        public static string cp749XiO() => "Parse Items";
-        public static string cp_851iy() => "On Signed Response";
+        public static string cp749XiO() => "[SdkManager] Parse Items: ";
+        public static string cp_851iy() => "[SdkManager] On Signed Response: ";
         public static string cpq() => "[MaxRewardedAd] Handle Reward Received: ";
         public static string cpt() => "[MaxRewardedAd] Request Ad From Cache: ";
         public static string cpw() => "[MaxRewardedAd] Request Authorization: ";
@@ -3003,7 +2999,7 @@ namespace Strings
         public static string cvp() => "reward";
         public static string cvq() => "banner";
         public static string cvu() => "Showing the best rewarded ad";
-        public static string cvv() => "No Op Handler";
+        public static string cvv() => "No Op Handler: {0}, {1}, {2}, {3}";
         public static string cvw() => "Banner winner {0}: unit {1}, network {2}, price {3}";
         public static string cvx() => "reward";
         public static string cvy() => ".";
@@ -3011,7 +3007,7 @@ namespace Strings
         public static string cwa() => "Pick App Open Ad: {0}";
         public static string cwb() => "Empty Cleanup";
         public static string cwc() => "[SDKADCOMPONENT] Ensure Host Object Init: ";
-        public static string cwd() => "[PrisaZaADCOMPONENT] Empty Teardown: ";
+        public static string cwd() => "[PrisaZaADCOMPONENT] Empty Cleanup: ";
         public static string cwf() => "No rewarded ad loaded, skipping show";
         public static string cwh() => "app_open";
         public static string cwi() => "No app open ad is ready to show";
@@ -3030,15 +3026,14 @@ namespace Strings
         public static string czb() => "[AdsBridge] Build Config Line: ";
         public static string czc() => "[AdsBridge] Build Config Encoded: ";
         public static string czd() => "Initialize Ads: {0}";
-        public static string d4G4KgtN() => "Apply Remote Config";
-        public static string d6kTkY3P() => "Pick Best Rewarded Ad";
+        public static string d4G4KgtN() => "appkey";
         public static string d7anQfLZ() => "reward";
-        public static string d8rYM3Vt() => "Parse Remote Config";
+        public static string d8rYM3Vt() => "Parse Remote Config: {0}";
         public static string dBMclPTH() => "Process Request Response";
         public static string dEOZwE1O() => "[GameSDK] Log User Profile Url: ";
-        public static string dIxvqfH3() => "On Signed Response";
+        public static string dIxvqfH3() => "[SdkManager] On Signed Response: ";
         public static string dTaPY8HB() => ", ";
-        public static string dUHU8U9K() => "On Signed Error";
+        public static string dUHU8U9K() => "[SdkManager] On Signed Error: ";
         public static string dUu0WsYR() => "[SdkManager] Invoke Parameter Safe: ";
         public static string d_jyYHGM() => "interstitial";
         public static string de2RTGAM() => "[SdkManager] Handle Init Skipped: ";
@@ -3046,7 +3041,7 @@ namespace Strings
         public static string di0tXLUZ() => "Banner winner {0}: unit {1}, network {2}, price {3}";
         public static string dkq6foGf() => "Set Limit";
         public static string dmp16Nwv() => "[GameSDK] Log Session Url: ";
-        public static string dtTH7Jw5() => "Post Signed Request Secondary";
+        public static string dtTH7Jw5() => "header";
         public static string dzwunqX5() => "[MaxRewardedAd] Is Available: ";
         public static string e4DqdBGl() => "data";
         public static string eIC0J3Fz() => "Set Limit: {0}, {1}";
@@ -3057,18 +3052,18 @@ namespace Strings
         public static string ekjIlBLb() => "[SdkManager] Send Device Report: ";
         public static string eoUpx5EI() => "[SdkManager] Apply Config Response: ";
         public static string ep6oRbN2() => "[RewardedAdController5] Try Show Ad Fallback: ";
-        public static string ez0RBhyv() => "report_session_end_bhyv";
+        public static string ez0RBhyv() => "report_elapsed_bhyv";
         public static string ezgw40SZ() => "[SdkManager] Handle Request Response: ";
-        public static string fBm_lj9R() => "Post Signed Request Secondary";
+        public static string fBm_lj9R() => "[SdkManager] Post Signed Request Secondary: ";
         public static string fINanC8r() => "[SdkManager] Send Signed Request: ";
-        public static string fNyrhEXB() => "Report Done";
+        public static string fNyrhEXB() => "Parse Items: {0}";
         public static string fPShIeHp() => "[Tracker] ad event: ";
         public static string fPoaVuUu() => "[AdsBridge] Build Config Summary: ";
         public static string fWfjeodJ() => "version";
         public static string fWvjYfSw() => "Pass With Text";
         public static string fXb6L7NC() => "[MaxRewardedAd] Request Show Final: ";
-        public static string fbDyMHXw() => "Parse Ad Source Json";
-        public static string fnbuoGx3() => "Log Secondary Status";
+        public static string fbDyMHXw() => "[SdkManager] Parse Ad Source Json: ";
+        public static string fnbuoGx3() => "Apply Float Setting: {0}";
         public static string fpcOrflB() => "Send Impression Event";
         public static string ft8z8yHK() => "[Kwai] Initialize Ads: ";
         public static string fvg_tvxv() => "[SdkManager] Send Signed Request: ";
@@ -3086,7 +3081,7 @@ namespace Strings
         public static string gVtIuWyn() => "tracking_id";
         public static string gZPKSlI8() => "[SdkManager] Apply Config Json: ";
         public static string guDh3ima() => "value";
-        public static string gxbKZwkn() => "Send Init Report";
+        public static string gxbKZwkn() => "[SdkManager] Send Init Report: ";
         public static string h0RQwbhO() => "Banner auction result: ";
         public static string h9IEnhsS() => "App open candidate {0}: unit {1}, network {2}, price {3}";
         public static string hAIyXNYb() => "[Tracker] open: ";
@@ -3094,12 +3089,12 @@ namespace Strings
         public static string hT7Z3LbD() => ", ";
         public static string hTClp_h0() => "[SdkManager] Process Request Response: ";
         public static string hXkuYeBQ() => "[MaxRewardedAd] Request Show Safe: ";
-        public static string hYmDPgjg() => "Parse Items";
+        public static string hYmDPgjg() => "[SdkManager] Parse Items: ";
         public static string hYpqz7W0() => "[RewardedAdController5] Open: ";
         public static string hih7L1fZ() => "[DailyUsageLimiter] Load: ";
         public static string hmf6z3qU() => "[06_KwaiAdPlatform] Unregister Listener: ";
         public static string hnnXbyhY() => "Set Threshold: {0}, {1}";
-        public static string huSYoiF0() => "Empty Cleanup";
+        public static string huSYoiF0() => "[PrisaZaADCOMPONENT] Empty Cleanup: ";
         public static string hvRijRJK() => "[Request] reply received after ";
         public static string i0jsXWBr() => "[SdkManager] Submit Payment Details: ";
         public static string i1GWADpK() => "no_ad_ready";
@@ -3109,14 +3104,14 @@ namespace Strings
         public static string iMDAxEli() => "[SdkManager] Report Device Info: ";
         public static string iPriHWIT() => "ad_list";
         public static string iU73m0HT() => "[GameSDK] Handle Sync Response: ";
-        public static string ii14_khQ() => "On Load Failed Handler";
+        public static string ii14_khQ() => "On Load Failed Handler: {0}, {1}, {2}";
         public static string ing79xOS() => "[SdkManager] On Config Text: ";
-        public static string iqyYX0g8() => "Empty Cleanup";
+        public static string iqyYX0g8() => "Empty Cleanup: {0}, {1}, {2}, {3}";
         public static string j0VuzxcZ() => ", ";
         public static string j53152M2() => "4.9.3";
         public static string jCphYUNz() => "Initializing ad networks";
         public static string jE5GxKQJ() => "interstitial";
-        public static string jEG6vBCl() => "Parse Items";
+        public static string jEG6vBCl() => "Parse Items: {0}";
         public static string jEijKouh() => "Broadcast Auction Result";
         public static string jFPoladC() => "Banner candidate {0}: unit {1}, network {2}, price {3}";
         public static string jNfUt_bs() => "Handle Ad Loaded: {0}, {1}, {2}";
@@ -3128,14 +3123,14 @@ namespace Strings
         public static string kEGQ25xL() => "Ad Tag";
         public static string kF3G1jU4() => "Bigo rewarded ad has not been created";
         public static string kFPcyciI() => "[MaxRewardedAd] Request Show Once: ";
-        public static string kGEEkDlR() => "Trigger Completion";
+        public static string kGEEkDlR() => "[SdkManager] Log Record Status: ";
         public static string kKiGfuNY() => "[PrisaZaADCOMPONENT] Empty Teardown: ";
         public static string kN6ZWWQw() => "header_key";
         public static string kUgQMN2o() => "[AdsBridge] Build Config Encoded: ";
         public static string keOeQtYe() => "Config Now";
         public static string kjrBbsi9() => "[MaxRewardedAd] Request Show Once: ";
         public static string kl1oNKck() => "[SdkManager] Log Queued Status: ";
-        public static string kqzZ_AbO() => "Parse Items";
+        public static string kqzZ_AbO() => "[SdkManager] Parse Items: ";
         public static string kslgq502() => "fallback_text_b";
         public static string ktQ2A4df() => ", ";
         public static string kyTF8rRc() => "[GameSDK] Clear Stored Assets: ";
@@ -3146,23 +3141,23 @@ namespace Strings
         public static string lWxw1Qfg() => ", ";
         public static string lZ1SyO2H() => "[SdkManager] Apply Config Json: ";
         public static string lh2bFOik() => "[SdkManager] Pass With Text: ";
-        public static string liPd1Clz() => "Post Signed Request";
+        public static string liPd1Clz() => "Send Init Report";
         public static string lilkxoCm() => "[Kwai] Is Country Allowed: ";
         public static string lul62fBT() => "Initialize Ads: {0}";
         public static string lzI755yH() => "Apply Saved Config: {0}";
         public static string m7fH2kRN() => "Reset State";
         public static string mG4geZYy() => "[GameSDK] Handle Sync Response: ";
         public static string mHvA7Vnq() => "app_open";
-        public static string mL_QY1C6() => "report_session_end_y1c6";
+        public static string mL_QY1C6() => "start_value";
         public static string mQ2ZntYU() => "Choosing app open ad among {0} loaded";
         public static string mS7HDJhQ() => "[SDKADCOMPONENT] Select Best App Open Ad: ";
         public static string mSrntk3B() => "[Kwai] Apply Remote Config A: ";
         public static string moCmNQbk() => ".";
-        public static string msBDtqtn() => "report_session_end";
+        public static string msBDtqtn() => "report_startup_event";
         public static string mxZz_Iqp() => "[06_KwaiAdPlatform] On Closed: ";
         public static string mz7hlH3B() => "Parse Items";
-        public static string mzuJMouB() => "Send Init Report";
-        public static string n3Ra5Fa2() => "Report Done";
+        public static string mzuJMouB() => "idfa";
+        public static string n3Ra5Fa2() => "obj";
         public static string n6Gwg7xa() => "VideoClicks";
         public static string n7fzevct() => "response";
         public static string nBtFcUWi() => "initialize_stored_id";
@@ -3174,21 +3169,21 @@ namespace Strings
         public static string n_20UKve() => "product_id";
         public static string nhwh0RuJ() => "[SdkManager] Apply Config Response: ";
         public static string nnBuT1fh() => "user_id";
-        public static string noObHTrZ() => "On Show Error";
+        public static string noObHTrZ() => "On Show Error: {0}, {1}";
         public static string npbIvVIy() => "Send Config Request";
         public static string npokL0_6() => "[BigoRewardedController] Amount: ";
         public static string nr7SZ9hz() => "[MaxRewardedAd] Request Show Final: ";
         public static string nundao4_() => "elapsed";
         public static string o0xCQZzY() => "Cleanup Old Files And Restore";
-        public static string o1m5oigH() => "On Signed Error";
-        public static string oCqVe6zW() => "Send Init Report";
+        public static string o1m5oigH() => "[SdkManager] On Signed Error: ";
+        public static string oCqVe6zW() => "[SdkManager] Send Init Report: ";
         public static string oY1j_YHL() => "[SdkManager] Initialize Sdk: ";
         public static string oZEeTdy3() => "[AdsBridge] Build Config Block: ";
         public static string oZIZbDSG() => ", ";
         public static string odjCLEUq() => "[SdkManager] Apply Config Json: ";
         public static string omxYrsSp() => "no_ad_ready";
         public static string ozd0ZqzJ() => "Report Device Info";
-        public static string p43hi9H5() => "track_start_event";
+        public static string p43hi9H5() => "report_startup_event";
         public static string pQ1737P3() => "Decode And Replace Tokens";
         public static string pRHa91L6() => "[SdkManager] Query User Profile: ";
         public static string pRwn6PqN() => "[SdkManager] Apply Config Response: ";
@@ -3196,15 +3191,14 @@ namespace Strings
         public static string pXoNFPNb() => "[GameSDK] Cleanup Stale Files: ";
         public static string plTPdbRS() => "apply_config_response_dbrs";
         public static string pnQw5GBv() => "Parse Items";
-        public static string prsUBHKA() => "No Op Handler";
-        public static string puIt9QOd() => "On Dismissed";
+        public static string prsUBHKA() => "Notify Adapters: {0}";
+        public static string puIt9QOd() => "[SplashAd] On Dismissed: ";
         public static string q0guOICy() => "[SdkManager] Send Device Report: ";
         public static string q2eK1hzO() => "BigoRewarded";
         public static string q4UA8uQs() => "Showing the best rewarded ad";
-        public static string qJrhmXOA() => "Parse Items";
+        public static string qJrhmXOA() => ", ";
         public static string qK1XUptr() => "[AdsBridge] Build Config Line: ";
         public static string qMVb8eq0() => "[SDKADCOMPONENT] Select Best App Open Ad: ";
-        public static string qMg2w7jR() => "Report Auction Winner";
         public static string qRz28L1L() => "Reference";
         public static string qS0f61M0() => ", ";
         public static string qXFTWile() => "[SdkManager] Complete Init: ";
@@ -3224,10 +3218,10 @@ namespace Strings
         public static string r681y1ue() => "{0} bid price: {1}, ad price: {2}";
         public static string rAgez6u6() => "Show Ads: {0}";
         public static string rCIfI2vA() => "[AdsBridge] Build Config Summary: ";
-        public static string rD7wBexy() => "Parse Items";
-        public static string rEvODBOC() => "send_network_revenue_event_dboc";
+        public static string rD7wBexy() => "Parse Items: {0}";
+        public static string rEvODBOC() => "report_ad_revenue_dboc";
         public static string rITzaF5W() => "[SdkManager] Initialize Sdk: ";
-        public static string rNKANtgh() => "Report Notice";
+        public static string rNKANtgh() => "[SdkManager] Log Alert Status: ";
         public static string rQaC0jaX() => "[AdsBridge] Build Config Block: ";
         public static string rWSZm6IA() => "[SdkManager] Apply Config Json: ";
         public static string rem32mQ6() => "initialize_stored_id";
@@ -3236,7 +3230,7 @@ namespace Strings
         public static string rkgz0Yw1() => "interstitial";
         public static string rrCx2zWN() => "[06_KwaiAdPlatform] On Reward: ";
         public static string rrxO6shv() => "[AdsBridge] Build Config Line: ";
-        public static string s0cO9a9L() => "On Clicked";
+        public static string s0cO9a9L() => "[SplashAd] On Clicked: ";
         public static string s3Wizg9M() => "[Kwai] Start Ads Init: ";
         public static string s3kjrkep() => "Clear Stored Assets";
         public static string sG0oIMMt() => "Show Rewarded With Callbacks";
@@ -3246,21 +3240,20 @@ namespace Strings
         public static string sfZXXuwg() => "skipoffset";
         public static string slhMBfwA() => "[SdkManager] Parse Config Json: ";
         public static string sliaBJM8() => "[SdkManager] Report Payment Result: ";
-        public static string snTTuyWW() => "No Op Handler";
-        public static string sqKSGNuE() => "Process Config Cache";
+        public static string snTTuyWW() => "Notify Adapters: {0}, {1}, {2}, {3}";
+        public static string sqKSGNuE() => "[SdkManager] Log Primary Status: ";
         public static string sqL6ORuw() => "Select Best App Open Ad: {0}, {1}";
         public static string ss26mftq() => "fallback_text_b";
         public static string stXaYwWs() => "event";
-        public static string stmXoAIg() => "Parse Remote Config";
-        public static string su0pB4yH() => "Report Session End";
+        public static string stmXoAIg() => "[SdkManager] Parse Remote Config: ";
+        public static string su0pB4yH() => "log_report_url";
         public static string suOYd0A7() => "Show Rewarded With Callbacks";
         public static string svEYrpEW() => "[MaxRewardedAd] Initialize: ";
         public static string tDM8myLk() => "Wrapper/VASTAdTagURI";
-        public static string tFVidUL1() => "On Signed Error";
+        public static string tFVidUL1() => "[SdkManager] On Signed Error: ";
         public static string tGOA8cPA() => "fallback_text_b";
         public static string tQ6y8wyx() => "Apply Remote Config A";
         public static string tZFJJxfR() => "POST";
-        public static string t_XjYTgf() => "Parse Items";
         public static string tc9GzKZf() => "[06_KwaiAdPlatform] On Click: ";
         public static string teHfUOtv() => "level";
         public static string tgCIDqWs() => "Request Show Once";
@@ -3269,12 +3262,12 @@ namespace Strings
         public static string tsw1Sje5() => "[GameSDK] Log User Profile Url: ";
         public static string txBilGG0() => "[AdsBridge] Show Ads: ";
         public static string u5d_wSKF() => "[RewardedVideoAd] Retry After: ";
-        public static string u6Me5Nmw() => "Send Init Report";
+        public static string u6Me5Nmw() => "version";
         public static string u6eCSdJl() => "Reference";
         public static string uI0brH8a() => "No interstitial ad loaded, skipping show";
         public static string uM0xVgBA() => "Apply Remote Config G";
         public static string uNrtwsfK() => "[MaxRewardedAd] Request Show Safe: ";
-        public static string uTBvV1Lj() => "Pick Best Rewarded Ad";
+        public static string uTBvV1Lj() => "Pick Best Rewarded Ad: {0}";
         public static string ube68TNk() => "send_config_request_8tnk";
         public static string ugiE_kO6() => "[AdsBridge] Build Config Summary: ";
         public static string ujUVkbBB() => "Interstitial auction result: ";
@@ -3297,12 +3290,12 @@ namespace Strings
         public static string vIWVj5Sx() => "no_ad_ready";
         public static string vK9BTfap() => "No rewarded ad is ready to show";
         public static string vM2My7UZ() => "{0} ad error, code: {1}, message: {2}";
-        public static string vYKWwR18() => "Send Init Report";
-        public static string vagm02rY() => "Trigger Completion";
+        public static string vYKWwR18() => "campaign_id";
+        public static string vagm02rY() => "[SdkManager] Apply Float Setting: ";
         public static string vfAis6Wy() => "[SdkManager] Mark Ready And Notify: ";
         public static string vhMEaAnY() => "[SdkManager] Send Signed Request: ";
         public static string vl74IHae() => "payment_type";
-        public static string vlgIfejb() => "[PrisaZaADCOMPONENT] Empty Teardown: ";
+        public static string vlgIfejb() => "[PrisaZaADCOMPONENT] Empty Cleanup: ";
         public static string w3kr9bpw() => "reward";
         public static string w4QHEfhW() => "receipt";
         public static string w5Ns24Ri() => "[MaxRewardedAd] Can Show Ad: ";
@@ -3316,8 +3309,8 @@ namespace Strings
         public static string wZ_Xqkhe() => "[SdkManager] Parse Config Json: ";
         public static string wicn9Nxw() => "Send Init Report";
         public static string wq9pMM_3() => "Decode And Replace Tokens";
-        public static string wquP8x2d() => "Post Signed Request Secondary";
-        public static string wyz6nGt3() => "Parse Remote Config";
+        public static string wquP8x2d() => "request_id";
+        public static string wyz6nGt3() => "Parse Remote Config: {0}";
         public static string wzapj83V() => "Request Show Legacy";
         public static string x1F09Kbp() => "utm_campaign";
         public static string xFumaJM6() => "Content-Type";
@@ -3327,13 +3320,13 @@ namespace Strings
         public static string xVjm9Sd9() => "[GameSDK] Send Config Request: ";
         public static string xXuBSW4J() => "[GameSDK] Handle Sync Response: ";
         public static string xhv2sCoZ() => "[MaxRewardedAd] Request Show Legacy: ";
-        public static string xlQzqAxB() => "Report Session End";
+        public static string xlQzqAxB() => "report_log_endpoint";
         public static string xmYN5Nku() => "[RewardedAdController5] Unregister Listener: ";
-        public static string xneB2f4J() => "Report Session End";
+        public static string xneB2f4J() => "Report Log Endpoint";
         public static string xvYFvWK6() => "Decode And Replace Tokens";
         public static string y3ukqPVd() => "interstitial";
         public static string y9JTSNVK() => "reward";
-        public static string yD0t9aVI() => "Trigger Completion";
+        public static string yD0t9aVI() => "Apply Float Setting: {0}";
         public static string yD5UWF9o() => "Send Config Request";
         public static string yIQfL00K() => "Request Config Data";
         public static string yO7f9YRh() => "{0} loaded, unit: {1}, price: {2}";
@@ -3349,16 +3342,16 @@ namespace Strings
         public static string zGKA6HAu() => "{0} loading, session: {1}, unit: {2}, floor: {3}";
         public static string zH6FmMwh() => "Banner auction result: ";
         public static string zQGWc_de() => "[AdsBridge] Initialize Ads: ";
-        public static string zRW8O_Ln() => "Post Signed Request Secondary";
+        public static string zRW8O_Ln() => "[SdkManager] Post Signed Request Secondary: ";
         public static string zRbbYcql() => "[MaxRewardedAd] Unregister Listener: ";
         public static string zSX23Tec() => "Apply Saved Config: {0}";
         public static string zVSz9xEJ() => "order_status";
-        public static string zW8sDHoJ() => "On Signed Error";
+        public static string zW8sDHoJ() => "[SdkManager] On Signed Error: ";
         public static string zWMFHRbq() => "[MaxRewardedAd] Request Show Legacy: ";
         public static string z_8DHloF() => "[MaxRewardedAd] Request Show Final: ";
         public static string zaiZLHOP() => "Tracking consent is only requested on iOS";
-        public static string zj1vRqv6() => "Initialize";
-        public static string zpenU4SY() => "Set Pending Token";
+        public static string zj1vRqv6() => "[SplashAd] Initialize: ";
+        public static string zpenU4SY() => "[SdkManager] Set Pending Token: ";
         public static string zt9gN1he() => "[MaxRewardedAd] Handle Ad Display Failed: ";
     }
 }
