@@ -11,28 +11,6 @@ namespace AdSdk.Tests
     /// <summary>The game starts the SDK through PrisaZa_Utility.Init against the server stand-in.</summary>
     public class StartTests : ServerWorld
     {
-        private static void SetStatic(Type type, string field, object value) =>
-            type.GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
-
-        /// <summary>A second start in the same process, as after a relaunch: the once-only flags are down again.</summary>
-        private static void Relaunch()
-        {
-            SetStatic(typeof(PrisaZa_Utility), "_isInit", false);
-            foreach (var flag in new[] { "initStarted", "autoInitStarted", "isReady" }) SetStatic(typeof(SdkManager), flag, false);
-            foreach (var setting in new[] { "logReportUrl", "appKey", "appSecret" }) SetStatic(typeof(SdkManager), setting, "");
-            ((IDictionary)typeof(SdkManager).GetField("configCache", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
-        }
-
-        private (bool? started, bool ok, string config) Start(string configName)
-        {
-            bool? started = null;
-            bool done = false, ok = false;
-            string config = null;
-            PrisaZa_Utility.Instance.Init(s => started = s, configName, (success, text) => { if (!done) { done = true; ok = success; config = text; } });
-            Assert.True(EngineLoop.RunUntil(() => done, 20), "no game config callback");
-            return (started, ok, config);
-        }
-
         [Fact]
         public void InitHandsTheGameItsConfigAndSaysSoWhenTheServerIsDown()
         {

@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -43,6 +45,32 @@ namespace AdSdk.Tests
             Server = new AdSdk.Server.StandInServer();
             Server.Start(port);
             SDKConfig.LogReportUrl = Server.BaseUrl + Server.ApiPath;
+        }
+
+        protected static void SetStatic(Type type, string field, object value) =>
+            type.GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
+
+        /// <summary>A second start in the same process, as after a relaunch: the once-only flags are down again.</summary>
+        protected static void Relaunch()
+        {
+            SetStatic(typeof(PrisaZa_Utility), "_isInit", false);
+            foreach (var flag in new[] { "initStarted", "autoInitStarted", "isReady" }) SetStatic(typeof(SdkManager), flag, false);
+            foreach (var setting in new[] { "logReportUrl", "appKey", "appSecret" }) SetStatic(typeof(SdkManager), setting, "");
+            SetStatic(typeof(NetworkState), "initialized", false);
+            SetStatic(typeof(BigoAdsManager), "isInitialized", false);
+            ((IDictionary)typeof(SdkManager).GetField("configCache", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+            foreach (var list in new[] { "appOpenAdapters", "bannerAds", "interstitialAds", "rewardedAds" })
+                ((IList)typeof(PrisaZaADCOMPONENT).GetField(list, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+        }
+
+        protected (bool? started, bool ok, string config) Start(string configName)
+        {
+            bool? started = null;
+            bool done = false, ok = false;
+            string config = null;
+            PrisaZa_Utility.Instance.Init(s => started = s, configName, (success, text) => { if (!done) { done = true; ok = success; config = text; } });
+            Assert.True(EngineLoop.RunUntil(() => done, 20), "no game config callback");
+            return (started, ok, config);
         }
 
         public override void Dispose()

@@ -1,0 +1,61 @@
+using System.Linq;
+using AppsFlyerSDK;
+using BigoAds.Scripts.Api;
+using BigoAds.Scripts.Common;
+using UnityEngine;
+using Xunit;
+
+namespace AdSdk.Tests
+{
+    /// <summary>The game shows ads through PrisaZa_Utility after Init, the ad networks' stand-ins filling them.</summary>
+    public class ShowAdsTests : ServerWorld
+    {
+        private readonly PrisaZa_Utility sdk = PrisaZa_Utility.Instance;
+
+        private void StartAndLoad()
+        {
+            Relaunch();
+            Assert.False(sdk.IsInterReady());
+            Assert.False(sdk.IsVideoReady());
+            Start("game_config");
+            Assert.True(EngineLoop.RunUntil(() => sdk.IsInterReady() && sdk.IsVideoReady()), "ads did not load");
+            EngineLoop.RunFor(0.5);
+        }
+
+        [Fact]
+        public void ShowInterShowsTheHighestBidTellsTheLosersAndReportsTheRevenue()
+        {
+            StartAndLoad();
+            KwaiAdsMgr.Notices.Clear();
+            BigoBaseAd<BigoInterstitialRequest>.Notices.Clear();
+            AppsFlyer.SentEvents.Clear();
+            bool hidden = false;
+            sdk.ShowInter("level_end", () => hidden = true);
+            Assert.True(EngineLoop.RunUntil(() => hidden));
+            var notices = KwaiAdsMgr.Notices.Concat(BigoBaseAd<BigoInterstitialRequest>.Notices).ToList();
+            Assert.True(notices.Count > 0 && notices.All(n => n.StartsWith("loss ")), string.Join(" | ", notices));
+            Assert.Contains(AppsFlyer.SentEvents, e => e.Value != null && e.Value.TryGetValue("af_revenue", out var r) && double.Parse(r, System.Globalization.CultureInfo.InvariantCulture) > 0);
+        }
+
+        [Fact]
+        public void ShowRewardVideoGivesTheRewardThenCloses()
+        {
+            StartAndLoad();
+            bool? reward = null;
+            bool closed = false;
+            sdk.ShowRewardVideo("chest", r => reward = r, () => closed = true);
+            Assert.True(EngineLoop.RunUntil(() => reward != null && closed));
+            Assert.True(reward);
+        }
+
+        [Fact]
+        public void ShowSplashWithNothingLoadedHidesAtOnce()
+        {
+            Relaunch();
+            bool hidden = false;
+            sdk.ShowSplash(() => hidden = true);
+            Assert.True(hidden);
+            Assert.False(sdk.IsSplashReady());
+        }
+    }
+}
