@@ -242,7 +242,7 @@ namespace AdSdk {
             DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.GetString142(), (object)adValue.Precision, (object)adValue.CurrencyCode, (object)adValue.Value));
             record.Amount = AdMobManager.ScaleByMillion(adValue.Value);
             EventReporter.SendMissionEventB(record.Notes, placement, requestId, AdFormat, unitConfig.ThirdText, AdMobManager.FormatValueC(record.Amount), record.Summary, record.Category, Strings.StringTable.GetString10());
-            AnalyticsReporter.TrackRevenue(record.Notes, placement, requestId, AdFormat, unitConfig.ThirdText, record.Amount, record.Summary, record.Category, Strings.StringTable.GetString10());
+            AnalyticsReporter.TrackRevenue(record.Notes, placement, requestId, AdFormat, unitConfig.FirstText, record.Amount, record.Summary, record.Category, Strings.StringTable.GetString10());
         }
 
         private void HandleAdLoaded(AppOpenAd ad, LoadAdError error) {

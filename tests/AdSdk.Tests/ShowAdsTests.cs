@@ -57,5 +57,32 @@ namespace AdSdk.Tests
             Assert.True(hidden);
             Assert.False(sdk.IsSplashReady());
         }
+            [Fact]
+        public void ShowAdmobInterShowsTheAdmobInterstitial()
+        {
+            StartAndLoad();
+            AppsFlyer.SentEvents.Clear();
+            bool hidden = false;
+            sdk.ShowAdmobInter("menu", () => hidden = true);
+            Assert.True(EngineLoop.RunUntil(() => hidden));
+            Assert.Contains(AppsFlyer.SentEvents, e => e.Value != null && e.Value.Values.Contains("admob-inter-1") && e.Value.ContainsKey("af_revenue"));
+        }
+
+        [Fact]
+        public void ANetworkSwitchedOffOrWithAnEmptyUnitLoadsNothing()
+        {
+            var networks = Newtonsoft.Json.Linq.JObject.Parse((string)Server.Replies["api"]["device_report"][0]["variables"][5]["value"]);
+            networks["data"][0]["insID"] = "";
+            networks["data"][0]["videoID"] = "";
+            foreach (var n in networks["data"].Skip(1)) n["enable"] = "0";
+            Server.Replies["api"]["device_report"][0]["variables"][5]["value"] = networks.ToString(Newtonsoft.Json.Formatting.None);
+            Relaunch();
+            Start("game_config");
+            EngineLoop.RunFor(1);
+            bool? reward = null;
+            sdk.ShowRewardVideo("chest", r => reward = r, () => { });
+            Assert.False(sdk.IsVideoReady());
+            Assert.NotEqual(true, reward);
+        }
     }
 }

@@ -373,8 +373,8 @@ namespace AdSdk
             {
                 return;
             }
-            DisplayRecord record = new DisplayRecord { ThirdText = RewardedUnitId, FourthText = InterstitialUnitId };
-            if (!string.IsNullOrEmpty(RewardedUnitId))
+            DisplayRecord record = new DisplayRecord { ThirdText = InterstitialUnitId, FourthText = RewardedUnitId };
+            if (!string.IsNullOrEmpty(InterstitialUnitId))
             {
                 RewardedAdController5 rewarded = new RewardedAdController5();
                 rewarded.Configure(record);
@@ -387,7 +387,7 @@ namespace AdSdk
             {
                 DebugLogger.LogWarningReport(StringTable.AbtC36f0());
             }
-            if (!string.IsNullOrEmpty(InterstitialUnitId))
+            if (!string.IsNullOrEmpty(RewardedUnitId))
             {
                 RewardAdController interstitial = new RewardAdController();
                 interstitial.Configure(record);
