@@ -654,7 +654,7 @@ namespace Strings
                 "Static Text AG", // CachedString645
                 "Locale Tag C", // CachedString646
                 "Stored Value Or Default D", // CachedString647
-                "report", // CachedString648
+                "is_sdk", // CachedString648
                 "Report St: {0}", // CachedString649
                 "report_stage_end_g650", // CachedString650
                 "Report Stage End", // CachedString651
@@ -818,8 +818,8 @@ namespace Strings
                 "campaign_id", // GetString809
                 "report_session_end", // GetString810
                 "Dispa", // GetString811
-                "wrapped_value___", // GetString812
-                "generate_guid_a", // GetString813
+                "sdk_version_name", // GetString812
+                "request_uuid_v4", // GetString813
                 "config", // GetString814
                 "Send Apps Flyer Event...: ", // GetString815
                 "Send Apps", // GetString816
@@ -837,11 +837,11 @@ namespace Strings
                 "source", // GetString828
                 "extra", // GetString829
                 "send_revenue_debug_event", // GetString830
-                "wrapped_value", // GetString831
-                "generate_guid_a", // GetString832
-                "config_text", // GetString833
-                "[AnalyticsReporter] Track Event: ", // GetString834
-                "[AnalyticsReporter] Track Event: ", // GetString835
+                "sdk_version_name", // GetString831
+                "request_id", // GetString832
+                "config", // GetString833
+                " event ", // GetString834
+                " params: ", // GetString835
                 "report_initial_session_g836", // GetString836
                 "Report Initial Session", // GetString837
                 "report_initial_session", // GetString838
@@ -866,7 +866,7 @@ namespace Strings
                 ", ", // GetString857
                 "[AnalyticsReporter] Init Apps Flyer: ", // GetString858
                 "[AnalyticsReporter] Init Apps Flyer: ", // GetString859
-                "", // GetString860
+                "sdk_version_name", // GetString860
                 "", // GetString861
                 "", // GetString862
                 "", // GetString863
@@ -903,7 +903,7 @@ namespace Strings
                 "source", // GetString894
                 "extra_info", // GetString895
                 "send_purchase_details", // GetString896
-                "Track Stored Roun", // GetString897
+                "last_level_report", // GetString897
                 "level_{0}", // GetString898
                 "elap", // GetString899
                 "report_play_", // GetString900
@@ -991,7 +991,7 @@ namespace Strings
                 "session_start_time", // GetString982
                 "campaign_id", // GetString983
                 "report_session_end", // GetString984
-                "index", // GetString985
+                "chunk_index", // GetString985
                 "Report Stage Change", // GetString986
                 "report_stage_change_g987", // GetString987
                 "Report Stage Change", // GetString988

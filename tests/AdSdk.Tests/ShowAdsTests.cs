@@ -12,8 +12,9 @@ namespace AdSdk.Tests
     {
         private readonly PrisaZa_Utility sdk = PrisaZa_Utility.Instance;
 
-        private void StartAndLoad()
+        private void StartAndLoad(bool withAdmobInter = true)
         {
+            if (!withAdmobInter) EditNetworks(networks => networks["data"][0]["insID"] = "");
             Relaunch();
             Assert.False(sdk.IsInterReady());
             Assert.False(sdk.IsVideoReady());
@@ -25,7 +26,7 @@ namespace AdSdk.Tests
         [Fact]
         public void ShowInterShowsTheHighestBidTellsTheLosersAndReportsTheRevenue()
         {
-            StartAndLoad();
+            StartAndLoad(withAdmobInter: false);
             KwaiAdsMgr.Notices.Clear();
             BigoBaseAd<BigoInterstitialRequest>.Notices.Clear();
             AppsFlyer.SentEvents.Clear();
@@ -57,7 +58,8 @@ namespace AdSdk.Tests
             Assert.True(hidden);
             Assert.False(sdk.IsSplashReady());
         }
-            [Fact]
+
+        [Fact]
         public void ShowAdmobInterShowsTheAdmobInterstitial()
         {
             StartAndLoad();
@@ -68,14 +70,22 @@ namespace AdSdk.Tests
             Assert.Contains(AppsFlyer.SentEvents, e => e.Value != null && e.Value.Values.Contains("admob-inter-1") && e.Value.ContainsKey("af_revenue"));
         }
 
+        private void EditNetworks(System.Action<Newtonsoft.Json.Linq.JObject> edit)
+        {
+            var networks = Newtonsoft.Json.Linq.JObject.Parse((string)Server.Replies["api"]["device_report"][0]["variables"][5]["value"]);
+            edit(networks);
+            Server.Replies["api"]["device_report"][0]["variables"][5]["value"] = networks.ToString(Newtonsoft.Json.Formatting.None);
+        }
+
         [Fact]
         public void ANetworkSwitchedOffOrWithAnEmptyUnitLoadsNothing()
         {
-            var networks = Newtonsoft.Json.Linq.JObject.Parse((string)Server.Replies["api"]["device_report"][0]["variables"][5]["value"]);
-            networks["data"][0]["insID"] = "";
-            networks["data"][0]["videoID"] = "";
-            foreach (var n in networks["data"].Skip(1)) n["enable"] = "0";
-            Server.Replies["api"]["device_report"][0]["variables"][5]["value"] = networks.ToString(Newtonsoft.Json.Formatting.None);
+            EditNetworks(networks =>
+            {
+                networks["data"][0]["insID"] = "";
+                networks["data"][0]["videoID"] = "";
+                foreach (var n in networks["data"].Skip(1)) n["enable"] = "0";
+            });
             Relaunch();
             Start("game_config");
             EngineLoop.RunFor(1);

@@ -58,6 +58,7 @@ namespace AdSdk.Tests
             foreach (var setting in new[] { "logReportUrl", "appKey", "appSecret" }) SetStatic(typeof(SdkManager), setting, "");
             SetStatic(typeof(NetworkState), "initialized", false);
             SetStatic(typeof(BigoAdsManager), "isInitialized", false);
+            foreach (var flag in new[] { "initialized", "adsCreated" }) SetStatic(typeof(AdMobManager), flag, false);
             ((IDictionary)typeof(SdkManager).GetField("configCache", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
             foreach (var list in new[] { "appOpenAdapters", "bannerAds", "interstitialAds", "rewardedAds" })
                 ((IList)typeof(PrisaZaADCOMPONENT).GetField(list, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();

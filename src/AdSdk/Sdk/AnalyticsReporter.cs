@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using AppsFlyerSDK;
 using Strings;
 using UnityEngine;
@@ -82,6 +83,12 @@ namespace AdSdk
 
         public static void SendEvent4(string eventName, Dictionary<string, string> parameters)
         {
+            if (parameters != null && parameters.Values.Any(value => SplitIntoChunks4(value).Count > 1))
+            {
+                SendSplitEvents2(eventName, parameters);
+                return;
+            }
+
             SendAppsFlyerEvent(eventName, parameters);
         }
 
