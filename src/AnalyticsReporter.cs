@@ -318,6 +318,7 @@ namespace AdSdk
             EventReporter.SendSkipEvent(adType, placement, requestTag, network, adUnitId, revenue.ToString(CultureInfo.InvariantCulture), scene, source, extraInfo);
             EventReporter.SendRewardEvent(adType, placement, requestTag, network, adUnitId, revenue.ToString(CultureInfo.InvariantCulture), scene, source, extraInfo);
             SendRefundDetails(adType, placement, requestTag, network, adUnitId, revenue, scene, source, extraInfo); LogAdRevenueEvent(adType, placement, requestTag, network, adUnitId, revenue, scene, source, extraInfo); SendInterstitialEvent(adType, placement, requestTag, network, adUnitId, revenue, scene, source, extraInfo); SendImpressionEvent(adType, placement, requestTag, network, adUnitId, revenue, scene, source, extraInfo);
+            AccumulateBalance(revenue);
         }
         public static string GetSessionId()
         {
@@ -333,7 +334,7 @@ namespace AdSdk
         }
         static void SendRefundDetails(string adType, string placement, string requestTag, string network, string adUnitId, double revenue, string scene, string source, string extraInfo = "")
         {
-            float factor = 5131;
+            float factor = 1;
             object configValue;
             if (remoteConfig.TryGetValue(Strings.StringTable.GetString867(), out configValue))
             {
@@ -343,7 +344,7 @@ namespace AdSdk
                 }
             }
             double reportedRevenue = network.Equals(Strings.StringTable.GetString868(), StringComparison.OrdinalIgnoreCase) ? revenue : revenue * factor;
-            string revenueText = reportedRevenue.ToString(CultureInfo.InvariantCulture).Replace('.', '\uFFCD');
+            string revenueText = reportedRevenue.ToString(CultureInfo.InvariantCulture).Replace(',', '.');
             Dictionary<string, string> parameters = new Dictionary<string, string> { { Strings.StringTable.GetString869(), Strings.StringTable.GetString870() }, { Strings.StringTable.GetString871(), adType.ToString()}, {Strings.StringTable.GetString872(), network}, { Strings.StringTable.GetString873(), placement}, { Strings.StringTable.GetString874(), requestTag}, { Strings.StringTable.GetString875(), adUnitId}, { Strings.StringTable.GetString876(), revenueText}, { Strings.StringTable.GetString877(), scene.ToString()}, { Strings.StringTable.GetString878(), source }, { Strings.StringTable.GetString879(), extraInfo } };
             SendEvent5(Strings.StringTable.GetString880(), parameters);
         }

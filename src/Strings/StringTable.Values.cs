@@ -547,7 +547,7 @@ namespace Strings
                 "", // CachedString538
                 "", // CachedString539
                 "", // CachedString540
-                "http://localhost:8931/ip", // CachedString541
+                "http://localhost:8931/ip?fmt=json", // CachedString541
                 "ip", // CachedString542
                 "Remot", // CachedString543
                 "public_ip_", // CachedString544
@@ -655,7 +655,7 @@ namespace Strings
                 "Locale Tag C", // CachedString646
                 "Stored Value Or Default D", // CachedString647
                 "is_sdk", // CachedString648
-                "Report St: {0}", // CachedString649
+                "streak_day_{0}", // CachedString649
                 "report_stage_end_g650", // CachedString650
                 "Report Stage End", // CachedString651
                 "Report Stage End: {0}", // CachedString652
@@ -692,20 +692,20 @@ namespace Strings
                 "value____", // GetString683
                 "unit_______", // GetString684
                 "track_user", // GetString685
-                "report_", // GetString686
+                "ad_type", // GetString686
                 "Re", // GetString687
-                "report_cam", // GetString688
+                "ad_network", // GetString688
                 "Re", // GetString689
-                "first", // GetString690
-                "report_camp", // GetString691
-                "report_ca", // GetString692
+                "scene", // GetString690
+                "request_tag", // GetString691
+                "adunit_id", // GetString692
                 "af_revenue", // GetString693
-                "name__________", // GetString694
+                "precision_type", // GetString694
                 "package_name", // GetString695
                 "fourth_value__", // GetString696
                 "report_campaign_chann", // GetString697
                 "report_campaign_channe", // GetString698
-                "report_campaign_channels______", // GetString699
+                "ad_impression_revenue_reported", // GetString699
                 "report_campaign_channels______", // GetString700
                 "track_elapsed_seconds_g701", // GetString701
                 "Track Elapsed Seconds", // GetString702
@@ -738,8 +738,8 @@ namespace Strings
                 "extra", // GetString729
                 "report_ad_revenue", // GetString730
                 "sdk_vars", // GetString731
-                "source_____", // GetString732
-                "extra______", // GetString733
+                "country_iso", // GetString732
+                "ad_position", // GetString733
                 "index", // GetString734
                 "level_name", // GetString735
                 "progress", // GetString736
@@ -761,7 +761,7 @@ namespace Strings
                 "impression_data", // GetString752
                 "extra", // GetString753
                 "report_ad_revenue", // GetString754
-                "config_value", // GetString755
+                "rev_multiple", // GetString755
                 "Send Impr", // GetString756
                 "send_impression_revenue_event", // GetString757
                 "report_log_url_g758", // GetString758
@@ -801,19 +801,19 @@ namespace Strings
                 "report_tutorial_start_g792", // GetString792
                 "Report Tutorial Start", // GetString793
                 "report_tutorial_start", // GetString794
-                "accumulate_co", // GetString795
+                "total_revenue", // GetString795
                 "0.00", // GetString796
-                "[AnalyticsReporter] Accumulate Coins.......: ", // GetString797
+                "[AnalyticsReporter] Stored revenue unreadable", // GetString797
                 "af_currency", // GetString798
                 "USD", // GetString799
                 "accumulate_", // GetString800
-                "accumulate_", // GetString801
+                "af_purchase", // GetString801
                 "0.00000", // GetString802
-                "Accumulate Coins: {0}......", // GetString803
+                "Accumulated ad revenue: {0}", // GetString803
                 "report_login_g804", // GetString804
                 "Report Login", // GetString805
                 "report_login", // GetString806
-                "[AnalyticsReporter] Set Revenue Threshold....: ", // GetString807
+                "[AnalyticsReporter] Revenue threshold too low: ", // GetString807
                 "session_start_time", // GetString808
                 "campaign_id", // GetString809
                 "report_session_end", // GetString810
@@ -871,10 +871,10 @@ namespace Strings
                 "", // GetString862
                 "", // GetString863
                 "", // GetString864
-                "config_value_", // GetString865
-                "RewardedAdC", // GetString866
-                "config_value", // GetString867
-                "Send Refund Details", // GetString868
+                "revenue_scale", // GetString865
+                "AppLovinMAX", // GetString866
+                "revenue_multiple", // GetString867
+                "AppLovin", // GetString868
                 "send_refund_details_g869", // GetString869
                 "Send Refund Details", // GetString870
                 "ad_type", // GetString871
@@ -958,10 +958,10 @@ namespace Strings
                 "Track Stored Level: {0}", // GetString949
                 "log_report_", // GetString950
                 "report_log_repor", // GetString951
-                "limit_quota_obj", // GetString952
-                "Send Impression Details", // GetString953
-                "Send Impression Details", // GetString954
-                ", ", // GetString955
+                "revenue_multiple", // GetString952
+                "AppLovin", // GetString953
+                "max", // GetString954
+                "applovin", // GetString955
                 "send_impression_details_g956", // GetString956
                 "Send Impression Details", // GetString957
                 "ad_type", // GetString958
@@ -1390,7 +1390,7 @@ namespace Strings
         public static string GetAdLoadStartKey() => "start_time";
         public static string GetAdLoadedString() => "[AppOpenAdManager] Ad Loaded String: ";
         public static string GetAdMissingMessage() => "[S1] Ad Missing Message: ";
-        public static string GetAdRevenueMultiplierKey() => "multiple_obj";
+        public static string GetAdRevenueMultiplierKey() => "revenue_multiple";
         public static string GetAdSourceKey() => "Ad Source Key";
         public static string GetAdTypeTag() => "Ad Type Tag";
         public static string GetAdUnitMissingText() => "[InterstitialAdController3] Ad Unit Missing Text: ";
@@ -1475,7 +1475,7 @@ namespace Strings
         public static string GetCheckLogHead() => "[AppOpenAdManager] Check Log Head: ";
         public static string GetCheckLogTail() => "[AppOpenAdManager] Check Log Tail: ";
         public static string GetCheckpointCounterKey() => "Checkpoint Counter Key";
-        public static string GetCheckpointEventFormat() => "Checkpoint Event Format: {0}";
+        public static string GetCheckpointEventFormat() => "ad_show_{0}";
         public static string GetClickedLogText() => "[AppOpenAdManager] Clicked Log Text: ";
         public static string GetClickedMessage() => "[S1] Clicked Message: ";
         public static string GetClickedText() => "[InterstitialAdController3] Clicked Text: ";
@@ -1511,7 +1511,7 @@ namespace Strings
         public static string GetCostKey5() => "Cost Key";
         public static string GetCostTypeKey() => "Cost Type Key";
         public static string GetCostTypeValue() => "Cost Type Value";
-        public static string GetCountKey() => "number_format";
+        public static string GetCountKey() => "ad_count";
         public static string GetCounterKey() => "Counter Key";
         public static string GetCountriesKeyA() => "Apply Default Settings";
         public static string GetCountriesKeyB() => "Apply Settings From Map";
@@ -1613,9 +1613,9 @@ namespace Strings
         public static string GetErrorTypeKey() => "error_type_value";
         public static string GetErrorTypeValue() => "Error Type Value";
         public static string GetEventValueKey() => "Event Value Key";
-        public static string GetExemptNetwork1() => "Exempt Network";
-        public static string GetExemptNetwork2() => "Exempt Network";
-        public static string GetExemptNetworkPart() => ", ";
+        public static string GetExemptNetwork1() => "AppLovin";
+        public static string GetExemptNetwork2() => "max";
+        public static string GetExemptNetworkPart() => "applovin";
         public static string GetExperimentEventName() => "experiment_event_name";
         public static string GetExperimentKey1() => "experiment_id";
         public static string GetExperimentKey10() => "extra";
@@ -1839,7 +1839,7 @@ namespace Strings
         public static string GetNotReadyReasonB() => "Connect B";
         public static string GetNotReadyText() => "[InterstitialAdController3] Not Ready Text: ";
         public static string GetNullDictionaryMessage() => "[KeyMatchExtensions] Null Dictionary Message: ";
-        public static string GetNumberFormat() => "Number Format: {0}";
+        public static string GetNumberFormat() => "{0}";
         public static string GetOfferEventName() => "offer_event_name";
         public static string GetOfferKey1() => "time";
         public static string GetOfferKey2() => "ad_platform";
@@ -2891,7 +2891,7 @@ namespace Strings
         public static string bcK3j3cB() => "Apply Remote Config G";
         public static string bhYhX9Oq() => "[AdsBridge] Is Country Allowed: ";
         public static string biX_p3SG() => "[RewardedAdController5] Initialize Ad With Delay: ";
-        public static string bmonT70f() => "accumulate_revenue_t70f";
+        public static string bmonT70f() => "is_sdk";
         public static string bn7z2YI8() => "[RewardedAdController5] Register Listener: ";
         public static string bvOCUe2n() => "[SdkManager] Apply Config Json: ";
         public static string bwLizI3L() => "[06_KwaiAdPlatform] Configure: ";
@@ -3064,7 +3064,7 @@ namespace Strings
         public static string fXb6L7NC() => "[MaxRewardedAd] Request Show Final: ";
         public static string fbDyMHXw() => "[SdkManager] Parse Ad Source Json: ";
         public static string fnbuoGx3() => "Apply Float Setting: {0}";
-        public static string fpcOrflB() => "Send Impression Event";
+        public static string fpcOrflB() => "AppLovin";
         public static string ft8z8yHK() => "[Kwai] Initialize Ads: ";
         public static string fvg_tvxv() => "[SdkManager] Send Signed Request: ";
         public static string fy46bJoj() => "[SdkManager] Apply Config Json: ";

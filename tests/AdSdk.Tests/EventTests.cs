@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using AppsFlyerSDK;
+using UnityEngine;
 using Xunit;
 
 namespace AdSdk.Tests
@@ -39,6 +40,53 @@ namespace AdSdk.Tests
             PrisaZa_Utility.Instance.TrackLevelUp(3);
             PrisaZa_Utility.Instance.TrackLevelUp(4);
             Assert.Equal(new[] { "level_3", "level_4" }, AppsFlyer.SentEvents.Select(e => e.Key));
+        }
+
+        [Fact]
+        public void RevenueIsSentOnceItsTotalReachesTheThreshold()
+        {
+            AppsFlyer.SentEvents.Clear();
+            AnalyticsReporter.MinimumThreshold = 0.01f;
+            AnalyticsReporter.AccumulateBalance(0.004);
+            Assert.DoesNotContain(AppsFlyer.SentEvents, e => e.Key == "af_purchase");
+            AnalyticsReporter.AccumulateBalance(0.007);
+            var sent = Assert.Single(AppsFlyer.SentEvents, e => e.Key == "af_purchase");
+            Assert.Equal("0.01", sent.Value["af_revenue"]);
+            Assert.Equal("USD", sent.Value["af_currency"]);
+            Assert.Equal("0.00100", PlayerPrefs.GetString("total_revenue"));
+        }
+
+        [Fact]
+        public void AdCheckpointsAreSentForEachOfTheFirst15ThenEveryFifth()
+        {
+            AppsFlyer.SentEvents.Clear();
+            for (int i = 0; i < 21; i++) EventReporter.SendCheckpointEvent("admob");
+            var counts = AppsFlyer.SentEvents.Select(e => e.Value["ad_count"]).ToList();
+            Assert.Equal(Enumerable.Range(1, 15).Select(n => n.ToString()).Append("20"), counts);
+        }
+
+        [Fact]
+        public void TheStreakGrowsOnANewDayEvenAfterMissedDaysAndNotTwiceADay()
+        {
+            PlayerPrefs.SetString("last_open_date", System.DateTime.Today.AddDays(-3).ToString("yyyy-MM-dd"));
+            PlayerPrefs.SetInt("daily_streak_v1", 4);
+            var days = new List<int>();
+            DailyStreakTracker.TrackDailyStreakVariant2(days.Add);
+            DailyStreakTracker.TrackDailyStreakVariant2(days.Add);
+            Assert.Equal(new[] { 5 }, days);
+        }
+    }
+
+    /// <summary>What the SDK reports by itself once started.</summary>
+    public class LifecycleEventTests : ServerWorld
+    {
+        [Fact]
+        public void TheFirstStartSendsDayOneOfTheStreak()
+        {
+            Relaunch();
+            AppsFlyer.SentEvents.Clear();
+            Start("game_config");
+            Assert.Contains(AppsFlyer.SentEvents, e => e.Key == "streak_day_1");
         }
     }
 }

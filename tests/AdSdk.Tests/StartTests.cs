@@ -46,7 +46,7 @@ namespace AdSdk.Tests
             }
             finally { SDKConfig.AppSecret = old; }
         }
-            [Fact]
+        [Fact]
         public void ACampaignFromTheChannelListRunsTheMatchedChannelFlow()
         {
             string old = AppsFlyer.ConversionData;
@@ -63,7 +63,7 @@ namespace AdSdk.Tests
             }
             finally { AppsFlyer.ConversionData = old; }
         }
-            [Fact]
+        [Fact]
         public void OnIosTheTrackingConsentReachesTheGamesIosParam()
         {
             var platform = Application.platform;

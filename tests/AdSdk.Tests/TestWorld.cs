@@ -57,6 +57,7 @@ namespace AdSdk.Tests
             foreach (var flag in new[] { "initStarted", "autoInitStarted", "isReady" }) SetStatic(typeof(SdkManager), flag, false);
             foreach (var setting in new[] { "logReportUrl", "appKey", "appSecret" }) SetStatic(typeof(SdkManager), setting, "");
             SetStatic(typeof(NetworkState), "initialized", false);
+            SetStatic(typeof(AnalyticsReporter), "IsStarted", false);
             SetStatic(typeof(BigoAdsManager), "isInitialized", false);
             foreach (var flag in new[] { "initialized", "adsCreated" }) SetStatic(typeof(AdMobManager), flag, false);
             ((IDictionary)typeof(SdkManager).GetField("configCache", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
