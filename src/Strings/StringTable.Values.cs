@@ -693,20 +693,20 @@ namespace Strings
                 "unit_______", // GetString684
                 "track_user", // GetString685
                 "ad_type", // GetString686
-                "Re", // GetString687
+                "na", // GetString687
                 "ad_network", // GetString688
-                "Re", // GetString689
+                "na", // GetString689
                 "scene", // GetString690
                 "request_tag", // GetString691
                 "adunit_id", // GetString692
                 "af_revenue", // GetString693
                 "precision_type", // GetString694
-                "package_name", // GetString695
-                "fourth_value__", // GetString696
-                "report_campaign_chann", // GetString697
-                "report_campaign_channe", // GetString698
+                "country_code", // GetString695
+                "campaign_media", // GetString696
+                "ad_revenue_arpu_event", // GetString697
+                "ad_revenue_arpu_no_usd", // GetString698
                 "ad_impression_revenue_reported", // GetString699
-                "report_campaign_channels______", // GetString700
+                "ad_impression_revenue_s2s_sent", // GetString700
                 "track_elapsed_seconds_g701", // GetString701
                 "Track Elapsed Seconds", // GetString702
                 "elapsed", // GetString703
@@ -1551,7 +1551,7 @@ namespace Strings
         public static string GetDebugEnabledValue() => "Debug Enabled Value";
         public static string GetDebugField() => "value";
         public static string GetDebugSessionMessage() => "[SdkBootstrap] Debug Session Message: ";
-        public static string GetDefaultCountry() => "Default Country";
+        public static string GetDefaultCountry() => "default";
         public static string GetDefaultKeywords() => "Default Keywords";
         public static string GetDefaultMimeType() => "Default Mime Type";
         public static string GetDefaultPath() => "Default Path";

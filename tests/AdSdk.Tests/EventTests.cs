@@ -88,5 +88,21 @@ namespace AdSdk.Tests
             Start("game_config");
             Assert.Contains(AppsFlyer.SentEvents, e => e.Key == "streak_day_1");
         }
+
+        [Fact]
+        public void EveryMinuteTheArpuOfTheDefaultCountryIsReportedForTheCampaign()
+        {
+            string old = AppsFlyer.ConversionData;
+            AppsFlyer.ConversionData = "{\"af_status\":\"Non-organic\",\"media_source\":\"tiktok_ads\",\"campaign\":\"spring\"}";
+            Relaunch();
+            try { Start("game_config"); } finally { AppsFlyer.ConversionData = old; }
+            EngineLoop.RunFor(0.5);
+            AppsFlyer.SentEvents.Clear();
+            EngineLoop.Skip(61);
+            EngineLoop.RunFor(0.2);
+            var arpu = Assert.Single(AppsFlyer.SentEvents, e => e.Key == "ad_revenue_arpu_event");
+            Assert.Equal("0.05", arpu.Value["af_revenue"]);
+            Assert.Equal("tiktok_ads", arpu.Value["campaign_media"]);
+        }
     }
 }
