@@ -472,12 +472,12 @@ namespace Strings
                 "", // CachedString463
                 "", // CachedString464
                 "", // CachedString465
-                "[RemoteLogBridge] Attach Instance Log Hook.: ", // CachedString466
-                "Attach Instance Log Hook..........: ", // CachedString467
-                "On Event Logged............: ", // CachedString468
-                "RemoteL", // CachedString469
-                "RemoteLogBridge..", // CachedString470
-                "RemoteLogBri", // CachedString471
+                "[RemoteLogBridge] Game log assembly not found", // CachedString466
+                "[RemoteLogBridge] Game hook attached", // CachedString467
+                "[RemoteLogBridge] Game event ", // CachedString468
+                "GameLog", // CachedString469
+                "GameLog.EventHook", // CachedString470
+                "OnTrackEvent", // CachedString471
                 "", // CachedString472
                 "", // CachedString473
                 "[RemoteLogBridge] Attach Declared Static Log Hook: ", // CachedString474

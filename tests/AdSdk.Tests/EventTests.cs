@@ -90,6 +90,17 @@ namespace AdSdk.Tests
         }
 
         [Fact]
+        public void TheGamesOwnLogHookBecomesEvents()
+        {
+            GameLog.EventHook.OnTrackEvent = null;
+            Relaunch();
+            Start("game_config");
+            AppsFlyer.SentEvents.Clear();
+            GameLog.EventHook.OnTrackEvent("boss_won", new Dictionary<string, string> { { "boss", "dragon" } });
+            Assert.Equal("dragon", Assert.Single(AppsFlyer.SentEvents, e => e.Key == "boss_won").Value["boss"]);
+        }
+
+        [Fact]
         public void EveryMinuteTheArpuOfTheDefaultCountryIsReportedForTheCampaign()
         {
             string old = AppsFlyer.ConversionData;

@@ -61,6 +61,7 @@ namespace AdSdk.Tests
             SetStatic(typeof(BigoAdsManager), "isInitialized", false);
             foreach (var flag in new[] { "initialized", "adsCreated" }) SetStatic(typeof(AdMobManager), flag, false);
             ((IDictionary)typeof(SdkManager).GetField("configCache", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+            ((IList)typeof(UnityTimer.Timer).GetField("timers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
             foreach (var list in new[] { "appOpenAdapters", "bannerAds", "interstitialAds", "rewardedAds" })
                 ((IList)typeof(PrisaZaADCOMPONENT).GetField(list, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         }
