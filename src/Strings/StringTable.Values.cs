@@ -397,7 +397,7 @@ namespace Strings
                 "report_launch_b_g388", // CachedString388
                 "Report Launch B", // CachedString389
                 "none", // CachedString390
-                "report_st", // CachedString391
+                "app_start", // CachedString391
                 "report_session_f_g392", // CachedString392
                 "report_session_f_g393", // CachedString393
                 "Report Session F", // CachedString394
@@ -683,11 +683,11 @@ namespace Strings
                 "session_start_time", // GetString674
                 "campaign_id", // GetString675
                 "report_session_end", // GetString676
-                "report_mobile_data_usage_g677", // GetString677
-                "Report Mobile Data Usage", // GetString678
-                "mobile_data_baseline", // GetString679
-                "unix_seconds_offset_g", // GetString680
-                "report_mobile_data_usage", // GetString681
+                "is_sdk", // GetString677
+                "1", // GetString678
+                "session_start", // GetString679
+                "session_end", // GetString680
+                "session_end", // GetString681
                 "name______", // GetString682
                 "value____", // GetString683
                 "unit_______", // GetString684
@@ -764,10 +764,10 @@ namespace Strings
                 "rev_multiple", // GetString755
                 "Send Impr", // GetString756
                 "send_impression_revenue_event", // GetString757
-                "report_log_url_g758", // GetString758
-                "Report Log Url", // GetString759
-                "log_report_url", // GetString760
-                "report_log_url", // GetString761
+                "is_sdk", // GetString758
+                "1", // GetString759
+                "log_url", // GetString760
+                "sdk_log_url", // GetString761
                 "index", // GetString762
                 "report_log_endpoint_g763", // GetString763
                 "Report Log Endpoint", // GetString764

@@ -90,6 +90,22 @@ namespace AdSdk.Tests
         }
 
         [Fact]
+        public void TheStartReportsTheLaunchAndLogUrlAndABackgroundingEndsTheSession()
+        {
+            Relaunch();
+            AppsFlyer.SentEvents.Clear();
+            Start("game_config");
+            Assert.Contains(AppsFlyer.SentEvents, e => e.Key == "app_start");
+            Assert.Equal(SDKConfig.LogReportUrl, Assert.Single(AppsFlyer.SentEvents, e => e.Key == "sdk_log_url").Value["log_url"]);
+            AppsFlyer.SentEvents.Clear();
+            EngineLoop.Pause(true);
+            var end = Assert.Single(AppsFlyer.SentEvents, e => e.Key == "session_end");
+            Assert.True(long.Parse(end.Value["session_end"]) >= long.Parse(end.Value["session_start"]));
+            EngineLoop.Pause(false);
+            Assert.Equal("app_start", AppsFlyer.SentEvents.Last().Key);
+        }
+
+        [Fact]
         public void TheGamesOwnLogHookBecomesEvents()
         {
             GameLog.EventHook.OnTrackEvent = null;
