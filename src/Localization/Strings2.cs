@@ -127,8 +127,8 @@ namespace Localization
         public static string O39oMd6c() => "Initialize Sdk During Launch";
         public static string OTz4M_4d() => "[Config] Config: ";
         public static string OjfhG63k() => "WebPlayerBridge";
-        public static string P4bYO09s() => "msg_val";
-        public static string PC5v0SNV() => "Request Session";
+        public static string P4bYO09s() => "data";
+        public static string PC5v0SNV() => "withdraw config request failed";
         public static string PC6DDykx() => "currency";
         public static string PCN86l6F() => "Run Exit Script";
         public static string PK4InAdL() => "Dispatch Message";
@@ -142,7 +142,7 @@ namespace Localization
         public static string QICFvDv9() => "[SdkManager] Request String Config: ";
         public static string QOUme_Qu() => "Rank Banner Bids: {0}";
         public static string QSEWsbYR() => "Apply Server Config: {0}";
-        public static string QeMBWks3() => "[SdkManager] Request Session: ";
+        public static string QeMBWks3() => "[SdkManager] Withdraw configs: ";
         public static string Qm6Jg4DL() => "Show Rewarded Ad With Fallback";
         public static string QmMW4J8l() => "[PrisaZaADCOMPONENT] Find Best Interstitial: ";
         public static string Qw13L8xB() => "[ADComponent] Show Rewarded Ad: ";
@@ -246,8 +246,8 @@ namespace Localization
         public static string cik() => "[GcmCipherHelper] Encrypt Gcm Tag: ";
         public static string cil() => "[GcmCipherHelper] Encrypt Gcm Tag32 Nonce: ";
         public static string cjg() => "[PrisaZaADCOMPONENT] Find Best Native Unit: ";
-        public static string cjr() => "fallback_text_b";
-        public static string cjs() => "[SdkManager] Request Session: ";
+        public static string cjr() => "countryCode";
+        public static string cjs() => "[SdkManager] Withdraw config request: ";
         public static string ckc() => "Request Channels: {0}";
         public static string ckd() => "[SdkManager] Request Channels: ";
         public static string ckf() => "[SdkManager] Request Channels: ";
@@ -363,7 +363,7 @@ namespace Localization
         public static string qs9peBIQ() => "Apply Ab Configs: {0}";
         public static string qv6SbCST() => "[WebPlayerBridge] Process Player Message: ";
         public static string qvxWbu85() => "[SdkManager] Reload Config Fallback: ";
-        public static string rdeYHLzX() => "[SdkManager] Request Session: ";
+        public static string rdeYHLzX() => "withdraw config unreadable: ";
         public static string rjb1Bxr4() => "[WebPlayerBridge] Process Legacy Message: ";
         public static string rkgz0Yw1() => "Choose Top Interstitial Bid";
         public static string rnCd4k_S() => "[WebPlayerBridge] Play Media Clip: ";

@@ -1050,7 +1050,7 @@ namespace Strings
         public static string BANfzFBQ() => "Banner candidate {0}: unit {1}, network {2}, price {3}";
         public static string BFhxu47v() => "[SdkManager] Try Get Cached Value: ";
         public static string BJRcg9l1() => "[SdkManager] Query User Info: ";
-        public static string BRiyT_wo() => "initialize_stored_id";
+        public static string BRiyT_wo() => "deviceId";
         public static string BannerAuctionType() => "Banner Auction Type";
         public static string BannerBidFormat() => "Banner Bid Format: {0}, {1}, {2}";
         public static string BannerCountFormat() => "Banner Count Format: {0}";
@@ -1367,7 +1367,7 @@ namespace Strings
         public static string FixedValueA() => ", ";
         public static string FixedValueB() => ", ";
         public static string FixedValueC() => ", ";
-        public static string FnCD95Au() => "transaction_type";
+        public static string FnCD95Au() => "taxNo";
         public static string FsvFxxc_() => "code";
         public static string FusNPgXA() => "[EventBus] Drain Queue Now: ";
         public static string Fv3YQisS() => ", ";
@@ -2291,7 +2291,7 @@ namespace Strings
         public static string Jw0sFT2b() => "[SdkManager] Apply Config Json: ";
         public static string JyMlR0tM() => "[SdkManager] Parse Remote Config: ";
         public static string K1njDks7() => "[EventBus] EventBus: ";
-        public static string K2yi0FoW() => "Pass With Text";
+        public static string K2yi0FoW() => "0";
         public static string K3ijZew_() => "[RewardedAdController5] Handle Video Started: ";
         public static string K9pQ9593() => "Send Config Request";
         public static string KCaHwi4z() => "threshold";
@@ -2385,9 +2385,9 @@ namespace Strings
         public static string LocalVariablePrefix() => "[AdsBridge] Local Variable Prefix: ";
         public static string LocaleChannelRequestName() => "Locale Channel Request Name";
         public static string LoginCountryField() => "fallback_text_b";
-        public static string LoginEndpointValue() => "login";
+        public static string LoginEndpointValue() => "withdraw_config";
         public static string LoginPackageKey() => "fallback_text_b";
-        public static string LoginPathValue() => "login";
+        public static string LoginPathValue() => "withdraw_orders";
         public static string LoginRequestLog() => "[SdkManager] Login Request Log: ";
         public static string LossNoticeMessage() => "[RewardedAdController] Loss Notice Message: ";
         public static string LvpLwyo5() => ", ";
@@ -2500,7 +2500,7 @@ namespace Strings
         public static string PackageKey() => "fallback_text_b";
         public static string PayloadLog() => "[SdkManager] Payload Log: ";
         public static string PaymentCountryKey() => "fallback_text_b";
-        public static string PaymentEndpointValue() => "payment";
+        public static string PaymentEndpointValue() => "withdraw_create";
         public static string PaymentFieldAKey() => "field_a";
         public static string PaymentFieldBKey() => "field_b";
         public static string PaymentFieldCKey() => "field_c";
@@ -2719,7 +2719,7 @@ namespace Strings
         public static string SrI3fqRz() => "id";
         public static string SrvCP56c() => "Send Device Report";
         public static string SsgxGb_H() => "fallback_text_b";
-        public static string StFK87C5() => "Pass With Text";
+        public static string StFK87C5() => "withdraw orders reply has no code";
         public static string StaleEntriesKey() => "Stale Entries Key";
         public static string StaleEntryLogPrefix() => "[AdPlaybackController] Stale Entry Log Prefix: ";
         public static string StartingText() => "[MaxBannerAdapter] Starting Text: ";
@@ -2792,7 +2792,7 @@ namespace Strings
         public static string VpnR2lUj() => "[AdsBridge] Build Config Line: ";
         public static string VtHsEf17() => "[SdkManager] Vt Hs Ef: ";
         public static string VymN2L7r() => "[GameSDK] Try Start Sync: ";
-        public static string W1PjcZwv() => "payment_type";
+        public static string W1PjcZwv() => "paymentTypeCode";
         public static string W2jygkyS() => "no_ad_loaded";
         public static string W6Byur0Y() => "interstitial";
         public static string W7WIfm7Y() => "[GameSDK] Send Config Request: ";
@@ -2825,7 +2825,7 @@ namespace Strings
         public static string YFnQiDNi() => "[MaxRewardedAd] Request Authorization: ";
         public static string YHiwzjj7() => "campaign_id";
         public static string YPBSs6ER() => "[SessionClient] Elapsed Time: ";
-        public static string YXffbcN0() => "order_id";
+        public static string YXffbcN0() => "paymentAccount";
         public static string YXj5Ronp() => "[RewardedAdController5] Handle Ad Shown: ";
         public static string Yfrg42qZ() => "SessionClient";
         public static string YgIZDgVw() => "Remaining Hits";
@@ -2870,7 +2870,7 @@ namespace Strings
         public static string atscppMG() => "insID";
         public static string au7QpoW3() => "[AdsBridge] Initialize Ads: ";
         public static string awcut43o() => "no_ad_loaded";
-        public static string awhYHj5E() => "price";
+        public static string awhYHj5E() => "payeeName";
         public static string azLi_oSE() => "[SdkManager] Parse Ad Source Json: ";
         public static string b1CUbXap() => "transaction_type";
         public static string b2ibYrYr() => "[BigoRewardedController] Initialize: ";
@@ -2878,7 +2878,7 @@ namespace Strings
         public static string b7b1CM1g() => "start_value";
         public static string b8D9grTi() => "fallback_text_b";
         public static string bB7k37Ue() => "Apply Remote Config G";
-        public static string bByspIGK() => "product_id";
+        public static string bByspIGK() => "sceneId";
         public static string bC02SJw6() => "[SdkManager] Post Signed Request Secondary: ";
         public static string bF9aNSuR() => "debug";
         public static string bLMQoAbm() => "Apply Count Setting: {0}";
@@ -2929,7 +2929,7 @@ namespace Strings
         public static string cjo() => "[SdkManager] Handle Request Response: ";
         public static string cjp() => "[SdkManager] Handle Request Response: ";
         public static string cjq() => "Entries";
-        public static string cjr() => "fallback_text_b";
+        public static string cjr() => "countryCode";
         public static string cjt() => "[SdkManager] Report Device Info: ";
         public static string cju() => "stored_id";
         public static string cjv() => "idfa";
@@ -2939,14 +2939,14 @@ namespace Strings
         public static string cka() => "parse_config_json_cka";
         public static string ckb() => "[SdkManager] Parse Config Json: ";
         public static string ckj() => "order_status";
-        public static string ckn() => "[SdkManager] Create Payment Order: ";
+        public static string ckn() => "[SdkManager] Create withdraw order: ";
         public static string ckp() => "Send Init Report";
         public static string ckq() => "Send Init Report";
         public static string cks() => "[SdkManager] Process Request Response: ";
         public static string ckt() => "[SdkManager] Process Request Response: ";
         public static string cku() => "[SdkManager] Apply Config Json: ";
         public static string ckv() => "[SdkManager] Apply Config Response: ";
-        public static string ckw() => "[SdkManager] Login With Device Id: ";
+        public static string ckw() => "[SdkManager] Withdraw orders request: ";
         public static string ckx() => "parse_remote_config_ckx";
         public static string cky() => "[SdkManager] Parse Remote Config: ";
         public static string ckz() => "[SdkManager] Parse Remote Config: ";
@@ -3140,7 +3140,7 @@ namespace Strings
         public static string lRHjbWi7() => "Apply Remote Config A";
         public static string lWxw1Qfg() => ", ";
         public static string lZ1SyO2H() => "[SdkManager] Apply Config Json: ";
-        public static string lh2bFOik() => "[SdkManager] Pass With Text: ";
+        public static string lh2bFOik() => "[SdkManager] Withdraw orders: ";
         public static string liPd1Clz() => "Send Init Report";
         public static string lilkxoCm() => "[Kwai] Is Country Allowed: ";
         public static string lul62fBT() => "Initialize Ads: {0}";
@@ -3303,7 +3303,7 @@ namespace Strings
         public static string w7lMzarm() => "[06_KwaiAdPlatform] Retry Load After: ";
         public static string wKVwfNar() => "Showing the best rewarded ad";
         public static string wLeudpLW() => "Decode And Replace Tokens: {0}";
-        public static string wVH5Me5B() => "pass_with_text_me5b";
+        public static string wVH5Me5B() => "code";
         public static string wYNza2z4() => "On Load Failed: {0}, {1}, {2}, {3}";
         public static string wZXJu5ud() => "[GameSDK] Send Config Request: ";
         public static string wZ_Xqkhe() => "[SdkManager] Parse Config Json: ";
@@ -3334,7 +3334,7 @@ namespace Strings
         public static string yQu23YxU() => "game config not found";
         public static string yTh5WbbN() => "Parse Items";
         public static string ychPLOL8() => "Parse Config Json: {0}";
-        public static string yh1o0Jaq() => "[SdkManager] Pass With Text: ";
+        public static string yh1o0Jaq() => "withdraw orders refused, code ";
         public static string yjXq3qKq() => "[EventBus] EventBus: ";
         public static string yqeplKB_() => "Handle Request Response";
         public static string ytC88p0Z() => "data";
@@ -3345,7 +3345,7 @@ namespace Strings
         public static string zRW8O_Ln() => "[SdkManager] Post Signed Request Secondary: ";
         public static string zRbbYcql() => "[MaxRewardedAd] Unregister Listener: ";
         public static string zSX23Tec() => "Apply Saved Config: {0}";
-        public static string zVSz9xEJ() => "order_status";
+        public static string zVSz9xEJ() => "accountType";
         public static string zW8sDHoJ() => "[SdkManager] On Signed Error: ";
         public static string zWMFHRbq() => "[MaxRewardedAd] Request Show Legacy: ";
         public static string z_8DHloF() => "[MaxRewardedAd] Request Show Final: ";

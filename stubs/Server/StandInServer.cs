@@ -5,6 +5,7 @@
 // Authorization token the same sealing of "AppKey:AppSecret" keyed with the signing key; a request whose
 // token or body does not open is refused with 401. It is routed on the body's "type" and params "name".
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
@@ -113,8 +114,8 @@ namespace AdSdk.Server
                     Reply(res, status, "{\"code\":" + status + ",\"msg\":\"refused\"}");
                     return;
                 }
-                JToken reply = FindApiReply(record.Api);
-                Reply(res, reply == null ? 404 : 200, reply == null ? "{\"code\":404,\"msg\":\"unknown request\"}" : AsText(reply));
+                JToken reply = Withdraw(record.Api, ref status) ?? FindApiReply(record.Api);
+                Reply(res, reply == null ? 404 : status, reply == null ? "{\"code\":404,\"msg\":\"unknown request\"}" : AsText(reply));
                 return;
             }
             Record(record);
@@ -149,6 +150,47 @@ namespace AdSdk.Server
             string name = (string)api["params"]?["name"];
             JToken replies = Replies["api"];
             return replies?[type + "/" + name] ?? replies?[name ?? ""];
+        }
+
+        /// <summary>The withdraw routes from "withdraw": the offers, the device's orders, and a new order, kept pending.</summary>
+        private JToken Withdraw(JObject api, ref int status)
+        {
+            string name = (string)api["params"]?["name"];
+            var store = Replies["withdraw"] as JObject;
+            JToken data = api["data"];
+            if (store == null) return null;
+            lock (store)
+            {
+                switch (name)
+                {
+                    case "withdraw_config":
+                        return new JObject { ["code"] = 0, ["data"] = store["configs"] };
+                    case "withdraw_orders":
+                        return new JObject { ["code"] = 0, ["data"] = new JArray(store["orders"].Where(o => (string)o["deviceId"] == (string)data?["deviceId"])) };
+                    case "withdraw_create":
+                        JToken scene = store["configs"].FirstOrDefault(c => (string)c["sceneId"] == (string)data?["sceneId"]);
+                        if (scene == null)
+                        {
+                            status = 400;
+                            return new JObject { ["code"] = 400, ["msg"] = "unknown scene" };
+                        }
+                        var order = new JObject
+                        {
+                            ["id"] = Guid.NewGuid().ToString("N"), ["sceneId"] = scene["sceneId"], ["amount"] = scene["amount"],
+                            ["paymentTypeCode"] = data["paymentTypeCode"], ["deviceId"] = data["deviceId"], ["status"] = "pending",
+                            ["ts"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds()
+                        };
+                        ((JArray)store["orders"]).Add(order);
+                        return new JObject { ["code"] = 0, ["data"] = order };
+                }
+            }
+            return null;
+        }
+
+        /// <summary>Marks an order paid: only a test's own call does.</summary>
+        public void MarkPaid(string orderId)
+        {
+            lock (Replies["withdraw"]) Replies["withdraw"]["orders"].First(o => (string)o["id"] == orderId)["status"] = "paid";
         }
 
         /// <summary>Opens base64(nonce12 | ciphertext | tag16) sealed with AES-GCM; null when it does not open.</summary>
