@@ -30,8 +30,8 @@ namespace AdSdk
 
         public bool IsReady => hasManifest && !isBusy && fileStore != null;
 
-        /// <param name="autoLoad">Ask for the first ad at once.</param>
-        public AdUnitLoader(bool autoLoad)
+        /// <param name="skipRefresh">Don't ask for an ad until told to; by default the first is asked for at once.</param>
+        public AdUnitLoader(bool skipRefresh)
         {
             cachedReports = new Queue<ReportModels.Envelope>();
             connection = new Downloader();
@@ -46,7 +46,7 @@ namespace AdSdk
             downloader.Errored += () => Failed?.Invoke(405, "player error");
             downloader.MessageReceived += message => lastMessage = message;
             CleanupOldFilesAndRestore();
-            if (autoLoad)
+            if (!skipRefresh)
             {
                 TrySendNext();
             }

@@ -27,8 +27,14 @@ namespace AdSdk
         /// <summary>Listens to the page (once).</summary>
         public virtual void Initialize()
         {
-            WebView.MessageReceived -= DispatchMessageOverride;
-            WebView.MessageReceived += DispatchMessageOverride;
+            WebView.MessageReceived -= DispatchMessage;
+            WebView.MessageReceived += DispatchMessage;
+        }
+
+        /// <summary>A message from the page: a player reads its own, the rest goes on to the owner.</summary>
+        protected virtual void DispatchMessage(string message)
+        {
+            DispatchMessageOverride(message);
         }
 
         /// <summary>Opens the view on a page at the given place (0 = full screen) and runs the script given with it.</summary>

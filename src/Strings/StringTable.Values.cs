@@ -1025,7 +1025,7 @@ namespace Strings
         public static string AddressV6ErrorPrefix() => "[DeviceInfoReporter] Local Ip Address Family: ";
         public static string AkM1_puF() => "[SdkManager] Apply Saved Config: ";
         public static string AkYBETXe() => "Banner candidate {0}: unit {1}, network {2}, price {3}";
-        public static string AllEntriesKey() => "All Entries Key";
+        public static string AllEntriesKey() => "creativeView";
         public static string AllEntryLogPrefix() => "[AdPlaybackController] All Entry Log Prefix: ";
         public static string AllPagesLogPrefix() => "[AdPlaybackController] All Pages Log Prefix: ";
         public static string AlreadyInitializedMessage() => "[BdYBSHbx3W] Already Initialized Message: ";
@@ -1169,7 +1169,7 @@ namespace Strings
         public static string CuXo5ZDQ() => "[MaxRewardedAd] Request Show Once: ";
         public static string CurrencyField() => "currency";
         public static string CurrencyKey() => "currency";
-        public static string CurrentEntriesKey() => "Current Entries Key";
+        public static string CurrentEntriesKey() => "start";
         public static string CurrentEntryLogPrefix() => "[AdPlaybackController] Current Entry Log Prefix: ";
         public static string CurrentPageLogPrefix() => "[AdPlaybackController] Current Page Log Prefix: ";
         public static string D3b6vJgm() => "[SdkManager] Mark Ready And Notify: ";
@@ -1334,7 +1334,7 @@ namespace Strings
         public static string Ev_CTW3H() => "[Tracker] request failed: ";
         public static string ExZ939kp() => "obj";
         public static string ExpandedPrefixText() => "[MaxBannerAdapter] Expanded Prefix Text: ";
-        public static string ExtraEntriesKey() => "Extra Entries Key";
+        public static string ExtraEntriesKey() => "pause";
         public static string ExtraEntryLogPrefix() => "[AdPlaybackController] Extra Entry Log Prefix: ";
         public static string ExtraInfoField() => "extra_info";
         public static string ExtrasSuffix() => "[BdYBSHbx3W] Extras Suffix: ";
@@ -1356,7 +1356,7 @@ namespace Strings
         public static string FilterValueC() => "Is Other Platform N";
         public static string FilterValueD() => "Is Other Platform N";
         public static string FilterValueE() => "Is Other Platform T";
-        public static string FilteredEntriesKey() => "Filtered Entries Key";
+        public static string FilteredEntriesKey() => "unmute";
         public static string FilteredEntryLogPrefix() => "[AdPlaybackController] Filtered Entry Log Prefix: ";
         public static string FinishInitMessage() => "[SdkManager] Finish Init Message: ";
         public static string FinishedLog() => "[AdsBridge] Finished Log: ";
@@ -1554,7 +1554,7 @@ namespace Strings
         public static string GetDefaultCountry() => "default";
         public static string GetDefaultKeywords() => "Default Keywords";
         public static string GetDefaultMimeType() => "Default Mime Type";
-        public static string GetDefaultPath() => "Default Path";
+        public static string GetDefaultPath() => "/ads/bid";
         public static string GetDeltaValueKey() => "start_value_2";
         public static string GetDetailHeader() => "[DebugLogger] Detail Header: ";
         public static string GetDetailSendSeparator() => "[DebugLogger] Detail Send Separator: ";
@@ -1745,7 +1745,7 @@ namespace Strings
         public static string GetLevelKey9() => "deviceinfo";
         public static string GetLevelTypeKey() => "level_type_value";
         public static string GetLevelTypeValue() => "Level Type Value";
-        public static string GetLimitKey() => "limit_value";
+        public static string GetLimitKey() => "inhouse_daily_limit";
         public static string GetListLogPrefix() => "[SdkManager] List Log Prefix: ";
         public static string GetListLogSeparator() => "[SdkManager] List Log Separator: ";
         public static string GetListenerLogTail() => "[AppOpenAdManager] Listener Log Tail: ";
@@ -2176,9 +2176,9 @@ namespace Strings
         public static string GetTrackingField() => "media_source";
         public static string GetUnregisterMessage() => "[RewardAdController] Unregister Message: ";
         public static string GetUnsupportedVersionMessage() => "[RewardAdController] Unsupported Version Message: ";
-        public static string GetUrlKey() => "url_value";
+        public static string GetUrlKey() => "inhouse_url";
         public static string GetUrlOverrideKey() => "url_value";
-        public static string GetUrlPrefix() => "Url Prefix";
+        public static string GetUrlPrefix() => "http://localhost:8931";
         public static string GetUsageFormat1() => "Usage Format";
         public static string GetUsageFormat2() => "Usage Format";
         public static string GetUsageFormat3() => "Usage Format";
@@ -2286,7 +2286,7 @@ namespace Strings
         public static string JenhLStf() => "[MaxRewardedAd] Handle Ad Load Failed: ";
         public static string JoE3t5wB() => "[AdsBridge] Build Config Encoded: ";
         public static string JqGRE5RK() => "Dispatch Config Items";
-        public static string Js5jqEpG() => "Reload Assets Cache";
+        public static string Js5jqEpG() => "resume";
         public static string Jv42wtct() => "[AdsBridge] Build Config Encoded: ";
         public static string Jw0sFT2b() => "[SdkManager] Apply Config Json: ";
         public static string JyMlR0tM() => "[SdkManager] Parse Remote Config: ";
@@ -2483,7 +2483,7 @@ namespace Strings
         public static string OjFDSfqm() => "Save";
         public static string OkDecsVj() => "[SdkManager] Ok Decs Vj: ";
         public static string OpenLinkLogPrefix() => "[AdPlaybackController] Open Link Log Prefix: ";
-        public static string OptionalEntriesKey() => "Optional Entries Key";
+        public static string OptionalEntriesKey() => "mute";
         public static string OptionalEntryLogPrefix() => "[AdPlaybackController] Optional Entry Log Prefix: ";
         public static string OqdbVXPY() => "[RewardedAdController5] Initialize: ";
         public static string OrderIdKey() => "order_id";
@@ -2514,7 +2514,7 @@ namespace Strings
         public static string PaymentUserIdKey() => "initialize_stored_id";
         public static string Pdm2U04m() => "[SdkManager] Parse Remote Config: ";
         public static string PendingCallbackMessage() => "[SdkManager] Pending Callback Message: ";
-        public static string PendingEntriesKey() => "Pending Entries Key";
+        public static string PendingEntriesKey() => "start";
         public static string PendingEntryLogPrefix() => "[AdPlaybackController] Pending Entry Log Prefix: ";
         public static string PendingPageLogPrefix() => "[AdPlaybackController] Pending Page Log Prefix: ";
         public static string PendingReadyLog() => "[AdsBridge] Pending Ready Log: ";
@@ -2644,7 +2644,7 @@ namespace Strings
         public static string RunnerNameA() => "Ensure Instance At";
         public static string RunnerNameB() => "Ensure Instance Of";
         public static string RunnerNameC() => "Ensure Instance Named";
-        public static string RxmjfZ5i() => "Reload Assets Filtered";
+        public static string RxmjfZ5i() => "firstQuartile";
         public static string S0a9G8tD() => ", ";
         public static string S2dReAfx() => "[SdkManager] Config Dictionary: ";
         public static string S63awbYV() => "Apply Config Response: {0}";
@@ -2720,7 +2720,7 @@ namespace Strings
         public static string SrvCP56c() => "Send Device Report";
         public static string SsgxGb_H() => "fallback_text_b";
         public static string StFK87C5() => "withdraw orders reply has no code";
-        public static string StaleEntriesKey() => "Stale Entries Key";
+        public static string StaleEntriesKey() => "skip";
         public static string StaleEntryLogPrefix() => "[AdPlaybackController] Stale Entry Log Prefix: ";
         public static string StartingText() => "[MaxBannerAdapter] Starting Text: ";
         public static string StatusText() => "Status Text";
@@ -2740,7 +2740,7 @@ namespace Strings
         public static string TargetAttributeName() => "bitrate";
         public static string TargetLogLabel() => "Target Log Label";
         public static string TdUu5b3A() => "[RewardedAdController5] Handle Reward Trace: ";
-        public static string TempEntriesKey() => "Temp Entries Key";
+        public static string TempEntriesKey() => "complete";
         public static string TempEntryLogPrefix() => "[AdPlaybackController] Temp Entry Log Prefix: ";
         public static string TfTGvnX2() => "[SdkManager] Parse Items: ";
         public static string ThPrMh7m() => "interstitial";
@@ -3073,7 +3073,7 @@ namespace Strings
         public static string g2XJjKnZ() => "Send Config Request";
         public static string g61RSC3n() => "Set Config Url";
         public static string g6jMpSH6() => "[SdkManager] Report Device Info: ";
-        public static string g7cmUbZ4() => "Reload Assets Cache Option";
+        public static string g7cmUbZ4() => "midpoint";
         public static string gBewCv5r() => "Select Best Rewarded Ad: {0}, {1}";
         public static string gCObQQcl() => "fallback_text_b";
         public static string gDYgqiDV() => "[MaxRewardedAd] Handle Ad Clicked: ";
@@ -3232,7 +3232,7 @@ namespace Strings
         public static string rrxO6shv() => "[AdsBridge] Build Config Line: ";
         public static string s0cO9a9L() => "[SplashAd] On Clicked: ";
         public static string s3Wizg9M() => "[Kwai] Start Ads Init: ";
-        public static string s3kjrkep() => "Clear Stored Assets";
+        public static string s3kjrkep() => "close";
         public static string sG0oIMMt() => "Show Rewarded With Callbacks";
         public static string sHWykuuc() => "[GameSDK] Try Start Sync Checked: ";
         public static string sKTSZi9G() => "Pick App Open Ad: {0}, {1}";

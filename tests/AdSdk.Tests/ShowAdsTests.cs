@@ -70,13 +70,6 @@ namespace AdSdk.Tests
             Assert.Contains(AppsFlyer.SentEvents, e => e.Value != null && e.Value.Values.Contains("admob-inter-1") && e.Value.ContainsKey("af_revenue"));
         }
 
-        private void EditNetworks(System.Action<Newtonsoft.Json.Linq.JObject> edit)
-        {
-            var networks = Newtonsoft.Json.Linq.JObject.Parse((string)Server.Replies["api"]["device_report"][0]["variables"][5]["value"]);
-            edit(networks);
-            Server.Replies["api"]["device_report"][0]["variables"][5]["value"] = networks.ToString(Newtonsoft.Json.Formatting.None);
-        }
-
         [Fact]
         public void ANetworkSwitchedOffOrWithAnEmptyUnitLoadsNothing()
         {

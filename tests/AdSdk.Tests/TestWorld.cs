@@ -66,6 +66,14 @@ namespace AdSdk.Tests
                 ((IList)typeof(PrisaZaADCOMPONENT).GetField(list, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         }
 
+        /// <summary>Edits the per-network list the server hands out.</summary>
+        protected void EditNetworks(Action<Newtonsoft.Json.Linq.JObject> edit)
+        {
+            var networks = Newtonsoft.Json.Linq.JObject.Parse((string)Server.Replies["api"]["device_report"][0]["variables"][5]["value"]);
+            edit(networks);
+            Server.Replies["api"]["device_report"][0]["variables"][5]["value"] = networks.ToString(Newtonsoft.Json.Formatting.None);
+        }
+
         protected (bool? started, bool ok, string config) Start(string configName)
         {
             bool? started = null;

@@ -98,7 +98,7 @@ namespace AdSdk
             }
         }
 
-        protected virtual void DispatchMessage(string message)
+        protected override void DispatchMessage(string message)
         {
             base.DispatchMessageOverride(message);
             
