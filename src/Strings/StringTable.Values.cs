@@ -1130,7 +1130,7 @@ namespace Strings
         public static string ChannelNormalizedPrefix() => "[SdkManager] Channel Normalized Prefix: ";
         public static string ChannelNormalizedSeparator() => "[SdkManager] Channel Normalized Separator: ";
         public static string ChannelRemovedMessage() => "[SdkManager] Channel Removed Message: ";
-        public static string ChannelTypeKey() => "Channel Type Key";
+        public static string ChannelTypeKey() => "networkNameStr";
         public static string Ci6iAPmf() => "[AdsBridge] Build Config Summary: ";
         public static string ClearCacheMessage() => "[SdkManager] Clear Cache Message: ";
         public static string ClickEntryLogPrefix() => "[AdPlaybackController] Click Entry Log Prefix: ";
@@ -2285,7 +2285,7 @@ namespace Strings
         public static string JeNQfloa() => "[SdkManager] Apply Config Response: ";
         public static string JenhLStf() => "[MaxRewardedAd] Handle Ad Load Failed: ";
         public static string JoE3t5wB() => "[AdsBridge] Build Config Encoded: ";
-        public static string JqGRE5RK() => "Dispatch Config Items";
+        public static string JqGRE5RK() => "networkNameStr";
         public static string Js5jqEpG() => "resume";
         public static string Jv42wtct() => "[AdsBridge] Build Config Encoded: ";
         public static string Jw0sFT2b() => "[SdkManager] Apply Config Json: ";

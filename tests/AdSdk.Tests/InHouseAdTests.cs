@@ -11,9 +11,14 @@ namespace AdSdk.Tests
 
         public InHouseAdTests() : base(8931) { }
 
-        private void StartWithoutTheAdmobPromo()
+        private void StartWithoutTheAdmobPromo(string dailyCap = "20")
         {
-            EditNetworks(networks => networks["data"][0]["insID"] = "");
+            EditNetworks(networks =>
+            {
+                networks["data"][0]["insID"] = "";
+                networks["data"][0]["videoID"] = "";
+                networks["data"].Last()["maxDisplay"] = dailyCap;
+            });
             Relaunch();
             WebView.Pages.Clear();
             Start("game_config");
@@ -48,6 +53,35 @@ namespace AdSdk.Tests
             var paths = Server.ReceivedCopy().Select(r => r.Path).ToList();
             Assert.Contains("/pixel/impression", paths);
             Assert.Contains("/pixel/complete", paths);
+        }
+
+        [Fact]
+        public void AnInHouseRewardedAdGivesTheRewardWhenPlayedThrough()
+        {
+            StartWithoutTheAdmobPromo();
+            bool? reward = null;
+            bool closed = false;
+            sdk.ShowRewardVideo("chest", r => reward = r, () => closed = true);
+            EngineLoop.RunFor(0.3);
+            PlayThrough();
+            Assert.True(EngineLoop.RunUntil(() => closed, 3));
+            Assert.True(reward);
+            Assert.Contains(Server.ReceivedCopy(), r => r.Path == "/pixel/complete");
+        }
+
+        [Fact]
+        public void PastTheDailyCapTheInHouseAdIsNotPlayed()
+        {
+            StartWithoutTheAdmobPromo(dailyCap: "1");
+            bool first = false, second = false;
+            sdk.ShowInter("level_end", () => first = true);
+            EngineLoop.RunFor(0.3);
+            PlayThrough();
+            Assert.True(EngineLoop.RunUntil(() => first, 3));
+            EngineLoop.RunFor(1);
+            sdk.ShowInter("level_end", () => second = true);
+            Assert.True(EngineLoop.RunUntil(() => second, 3), "the in-house ad was chosen again");
+            Assert.Single(Server.ReceivedCopy(), r => r.Path == "/pixel/impression");
         }
     }
 }
