@@ -48,7 +48,7 @@ namespace AdSdk
             CleanupOldFilesAndRestore();
             if (!skipRefresh)
             {
-                TrySendNext();
+                CoroutineManager.Instance.StartRoutine(WaitForSend());
             }
         }
 

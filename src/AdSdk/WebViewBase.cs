@@ -13,6 +13,7 @@ namespace AdSdk
         private readonly Action<string> messageReceived;
         private Action mediaReady;
         private List<string> allowedUrls = new List<string>();
+        private static WebViewBase front;
 
         public string Title;
 
@@ -27,8 +28,17 @@ namespace AdSdk
         /// <summary>Listens to the page (once).</summary>
         public virtual void Initialize()
         {
-            WebView.MessageReceived -= DispatchMessage;
-            WebView.MessageReceived += DispatchMessage;
+            WebView.MessageReceived -= OnPageMessage;
+            WebView.MessageReceived += OnPageMessage;
+        }
+
+        /// <summary>The plugin has one page on screen: its messages are for the view that opened it last.</summary>
+        private void OnPageMessage(string message)
+        {
+            if (front == this)
+            {
+                DispatchMessage(message);
+            }
         }
 
         /// <summary>A message from the page: a player reads its own, the rest goes on to the owner.</summary>
@@ -46,6 +56,7 @@ namespace AdSdk
                 return;
             }
             IsOpen = true;
+            front = this;
             WebView.Load(url);
             if (!string.IsNullOrEmpty(script))
             {

@@ -54,10 +54,13 @@ namespace AdSdk.Tests
         protected static void Relaunch()
         {
             SetStatic(typeof(PrisaZa_Utility), "_isInit", false);
+            foreach (var handlers in new[] { "AdConfigReceived", "AdSourceLoaded", "DataReceived", "InitCompleted", "InitCompleted2" }) SetStatic(typeof(SdkManager), handlers, null);
             foreach (var flag in new[] { "initStarted", "autoInitStarted", "isReady" }) SetStatic(typeof(SdkManager), flag, false);
             foreach (var setting in new[] { "logReportUrl", "appKey", "appSecret" }) SetStatic(typeof(SdkManager), setting, "");
             SetStatic(typeof(NetworkState), "initialized", false);
             SetStatic(typeof(AnalyticsReporter), "IsStarted", false);
+            SetStatic(typeof(DailyUsageLimiter), "_loaded", false);
+            ((IDictionary)typeof(DailyUsageLimiter).GetField("_entries", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
             SetStatic(typeof(BigoAdsManager), "isInitialized", false);
             foreach (var flag in new[] { "initialized", "adsCreated" }) SetStatic(typeof(AdMobManager), flag, false);
             ((IDictionary)typeof(SdkManager).GetField("configCache", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();

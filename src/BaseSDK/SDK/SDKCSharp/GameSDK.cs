@@ -329,6 +329,11 @@ namespace AdSdk
                 };
                 AnalyticsReporter.DispatchBatched(StringTable.U4W2rPGC(), properties);
                 record = JsonConvert.DeserializeObject<ReportModels.Envelope>(response);
+                global::Logger.bt(record.Title);
+                global::Logger.bt(record.Sections[0].pCRwY9Ny[0].wUkehWh9);
+                global::Logger.g_oiGbQX(StringTable.xXuBSW4J() + record.Sections[0].DblyIFb7);
+                SetManifest(record);
+                PlayerPrefs.SetString(LastRecordPrefsKey, response);
             }
             catch (Exception e)
             {
@@ -342,11 +347,6 @@ namespace AdSdk
                 return;
             }
 
-            global::Logger.bt(record.Title);
-            global::Logger.bt(record.Sections[0].pCRwY9Ny[0].wUkehWh9);
-            global::Logger.g_oiGbQX(StringTable.xXuBSW4J() + record.Sections[0].DblyIFb7);
-            PlayerPrefs.SetString(LastRecordPrefsKey, response);
-            SetManifest(record);
             cachedReports.Enqueue(record);
             if (cachedReports.Count > MaxCachedReports)
             {
