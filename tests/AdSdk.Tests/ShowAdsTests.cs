@@ -50,6 +50,21 @@ namespace AdSdk.Tests
         }
 
         [Fact]
+        public void ShowSplashShowsTheLoadedAppOpenAdThenHides()
+        {
+            SDKConfig.AdmobSplashUnitId = "admob-open-1";
+            try
+            {
+                StartAndLoad();
+                Assert.True(EngineLoop.RunUntil(() => sdk.IsSplashReady(), 5), "no splash loaded");
+                bool hidden = false;
+                sdk.ShowSplash(() => hidden = true);
+                Assert.True(EngineLoop.RunUntil(() => hidden, 5));
+            }
+            finally { SDKConfig.AdmobSplashUnitId = ""; }
+        }
+
+        [Fact]
         public void ShowSplashWithNothingLoadedHidesAtOnce()
         {
             Relaunch();
