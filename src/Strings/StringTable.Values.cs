@@ -817,7 +817,7 @@ namespace Strings
                 "session_start_time", // GetString808
                 "campaign_id", // GetString809
                 "report_session_end", // GetString810
-                "Dispa", // GetString811
+                "dispa", // GetString811
                 "sdk_version_name", // GetString812
                 "request_uuid_v4", // GetString813
                 "config", // GetString814
@@ -1886,7 +1886,7 @@ namespace Strings
         public static string GetPauseTypeKey() => "pause_type_value";
         public static string GetPauseTypeValue() => "Pause Type Value";
         public static string GetPaymentCountryField() => "fallback_text_b";
-        public static string GetPaymentDeviceIdField() => "Payment Device Id Field";
+        public static string GetPaymentDeviceIdField() => "payment_device_id_field";
         public static string GetPaymentLogPrefix() => "[SdkManager] Payment Log Prefix: ";
         public static string GetPaymentTypeField() => "payment_type";
         public static string GetPendingActionLog() => "[SdkManager] Pending Action Log: ";
@@ -1918,7 +1918,7 @@ namespace Strings
         public static string GetPrepareLogTail() => "[AppOpenAdManager] Prepare Log Tail: ";
         public static string GetPreparedCheckLogHead() => "[AppOpenAdManager] Prepared Check Log Head: ";
         public static string GetPreparedCheckLogTail() => "[AppOpenAdManager] Prepared Check Log Tail: ";
-        public static string GetPriceField() => "Price Field";
+        public static string GetPriceField() => "price_field";
         public static string GetPriceLogFormat() => "Price Log Format: {0}, {1}, {2}";
         public static string GetPrimaryFormat() => "Primary Format: {0}, {1}, {2}";
         public static string GetPrimaryUrl() => "primary_url_yurl";
@@ -2186,7 +2186,7 @@ namespace Strings
         public static string GetUsageFormat5() => "Usage Format";
         public static string GetUserKey() => "User Key";
         public static string GetValueKey() => "value";
-        public static string GetVerifyDeviceIdField() => "Verify Device Id Field";
+        public static string GetVerifyDeviceIdField() => "verify_device_id_field";
         public static string GetVerifyLogPrefix() => "[SdkManager] Verify Log Prefix: ";
         public static string GetVersionText() => "Version Text";
         public static string GetVideoEndMessage() => "[RewardAdController] Video End Message: ";
@@ -2576,7 +2576,7 @@ namespace Strings
         public static string RegistrationLogPrefix() => "[AdsBridge] Registration Log Prefix: ";
         public static string RegistrationPackageKey() => "fallback_text_b";
         public static string RegistrationRequestLog() => "[SdkManager] Registration Request Log: ";
-        public static string RegistrationUserIdKey() => "Registration User Id Key";
+        public static string RegistrationUserIdKey() => "registration_user_id_key";
         public static string ReloadingText() => "[MaxBannerAdapter] Reloading Text: ";
         public static string RemoteActivePrefix() => "[AdsBridge] Remote Active Prefix: ";
         public static string RemoteActiveSeparator() => "[AdsBridge] Remote Active Separator: ";
