@@ -1399,7 +1399,7 @@ namespace Strings
         public static string GetAllowedUrl() => "allowed_url_durl";
         public static string GetAlreadyInitializedText() => "[AdSdk] Already Initialized Text: ";
         public static string GetAlreadyReportingLog() => "[SdkManager] Already Reporting Log: ";
-        public static string GetAltTypeValue() => "Alt Type Value";
+        public static string GetAltTypeValue() => "1";
         public static string GetAlternateSessionMessage() => "[SdkBootstrap] Alternate Session Message: ";
         public static string GetAppIdKeyA() => "Apply Default Settings";
         public static string GetAppIdKeyB() => "Apply Settings From Map";
@@ -1559,8 +1559,8 @@ namespace Strings
         public static string GetDetailHeader() => "[DebugLogger] Detail Header: ";
         public static string GetDetailSendSeparator() => "[DebugLogger] Detail Send Separator: ";
         public static string GetDetailSeparator() => "[DebugLogger] Detail Separator: ";
-        public static string GetDetailedEventName() => "detailed_event_name";
-        public static string GetDeviceEventName() => "device_event_name";
+        public static string GetDetailedEventName() => "ad_show_result";
+        public static string GetDeviceEventName() => "ad_load_result";
         public static string GetDeviceIdField() => "device_id";
         public static string GetDeviceKey() => "Device Key";
         public static string GetDeviceReportLogPrefix() => "[SdkManager] Device Report Log Prefix: ";
@@ -1629,7 +1629,7 @@ namespace Strings
         public static string GetExperimentKey9() => "device_id";
         public static string GetExperimentTypeKey() => "experiment_type_value";
         public static string GetExperimentTypeValue() => "Experiment Type Value";
-        public static string GetExtraKey() => "type";
+        public static string GetExtraKey() => "reason";
         public static string GetFailureLabel() => "Failure Label";
         public static string GetFetchConfigName() => "query";
         public static string GetFifthValue() => "topon";
@@ -1732,7 +1732,7 @@ namespace Strings
         public static string GetLabelText() => "Label Text";
         public static string GetLabelTextB() => "Label B";
         public static string GetLevelEventFormat() => "Level Event Format: {0}";
-        public static string GetLevelEventName() => "level_event_name";
+        public static string GetLevelEventName() => "ad_show_request";
         public static string GetLevelFormEventName() => "level_form_event_name";
         public static string GetLevelKey1() => "sid";
         public static string GetLevelKey2() => "userid";
@@ -2021,7 +2021,7 @@ namespace Strings
         public static string GetRevenueTypeKey() => "revenue_type_value";
         public static string GetRevenueTypeValue() => "Revenue Type Value";
         public static string GetRewardCountFormat() => "Reward Count Format: {0}";
-        public static string GetRewardEventName() => "reward_event_name";
+        public static string GetRewardEventName() => "ad_revenue";
         public static string GetRewardLogHead() => "[AppOpenAdManager] Reward Log Head: ";
         public static string GetRewardLogTail() => "[AppOpenAdManager] Reward Log Tail: ";
         public static string GetRewardMessage() => "[RewardAdController] Reward Message: ";
@@ -2057,7 +2057,7 @@ namespace Strings
         public static string GetScriptSuffixC() => "[VideoWebView] Run Third Script: ";
         public static string GetSdkLabel() => "Sdk Label";
         public static string GetSdkVersionText() => "Sdk Version Text";
-        public static string GetSeasonEventName() => "season_event_name";
+        public static string GetSeasonEventName() => "ad_load_request";
         public static string GetSecondValue() => "bigo";
         public static string GetSecondaryFormat() => "Secondary Format: {0}, {1}, {2}";
         public static string GetSecondaryUrl() => "Secondary Url";
@@ -2071,7 +2071,7 @@ namespace Strings
         public static string GetSessionMessage() => "[SdkBootstrap] Session Message: ";
         public static string GetSessionRefreshName() => "query";
         public static string GetSessionResetName() => "bizconfig";
-        public static string GetSettingsEventName() => "settings_event_name";
+        public static string GetSettingsEventName() => "ad_show_failed";
         public static string GetSettingsLogPrefix() => "[SdkManager] Settings Log Prefix: ";
         public static string GetSettingsLogSeparator() => "[SdkManager] Settings Log Separator: ";
         public static string GetSettingsReloadName() => "query";
@@ -2191,7 +2191,7 @@ namespace Strings
         public static string GetVersionText() => "Version Text";
         public static string GetVideoEndMessage() => "[RewardAdController] Video End Message: ";
         public static string GetVideoErrorMessage() => "[RewardAdController] Video Error Message: ";
-        public static string GetVideoEventName() => "video_event_name";
+        public static string GetVideoEventName() => "ad_click";
         public static string GetVideoMimeType() => "Video Mime Type";
         public static string GetVideoStartMessage() => "[RewardAdController] Video Start Message: ";
         public static string GetVideoUnitKey1() => "videoID_1";
