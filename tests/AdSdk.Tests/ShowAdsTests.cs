@@ -86,6 +86,22 @@ namespace AdSdk.Tests
         }
 
         [Fact]
+        public void OnIosMaxStartsAndBringsTheBannerAndTheOtherFormats()
+        {
+            var platform = Application.platform;
+            try
+            {
+                Application.platform = RuntimePlatform.IPhonePlayer;
+                Relaunch();
+                Start("game_config");
+                var banners = (System.Collections.IList)typeof(PrisaZaADCOMPONENT).GetField("bannerAds", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+                Assert.True(EngineLoop.RunUntil(() => banners.Count > 0, 10), "no MAX banner on iOS");
+                Assert.True(EngineLoop.RunUntil(() => sdk.IsVideoReady(), 5));
+            }
+            finally { Application.platform = platform; }
+        }
+
+        [Fact]
         public void ANetworkSwitchedOffOrWithAnEmptyUnitLoadsNothing()
         {
             EditNetworks(networks =>

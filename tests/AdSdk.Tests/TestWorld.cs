@@ -59,6 +59,8 @@ namespace AdSdk.Tests
             foreach (var setting in new[] { "logReportUrl", "appKey", "appSecret" }) SetStatic(typeof(SdkManager), setting, "");
             SetStatic(typeof(NetworkState), "initialized", false);
             SetStatic(typeof(AnalyticsReporter), "IsStarted", false);
+            SetStatic(typeof(PrisaZaADCOMPONENT), "isInitialized", false);
+            SetStatic(typeof(AdsInitializer), "isInitialized", false);
             SetStatic(typeof(DailyUsageLimiter), "_loaded", false);
             ((IDictionary)typeof(DailyUsageLimiter).GetField("_entries", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
             SetStatic(typeof(BigoAdsManager), "isInitialized", false);
