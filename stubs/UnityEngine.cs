@@ -108,6 +108,12 @@ namespace UnityEngine
             foreach (var b in Behaviours.ToArray()) b.Call("OnApplicationPause", paused);
         }
 
+        /// <summary>Sends OnApplicationQuit to every live behaviour, as the engine does before the app exits.</summary>
+        public static void Quit()
+        {
+            foreach (var b in Behaviours.ToArray()) b.Call("OnApplicationQuit");
+        }
+
         /// <summary>Destroys every object of the world (between tests).</summary>
         public static void Reset()
         {

@@ -680,9 +680,9 @@ namespace Strings
                 "report_launch_g671", // GetString671
                 "Report Launch", // GetString672
                 "report_launch", // GetString673
-                "session_start_time", // GetString674
+                "session_seconds", // GetString674
                 "campaign_id", // GetString675
-                "report_session_end", // GetString676
+                "app_exit", // GetString676
                 "is_sdk", // GetString677
                 "1", // GetString678
                 "session_start", // GetString679

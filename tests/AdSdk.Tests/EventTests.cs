@@ -90,7 +90,7 @@ namespace AdSdk.Tests
         }
 
         [Fact]
-        public void TheStartReportsTheLaunchAndLogUrlAndABackgroundingEndsTheSession()
+        public void TheStartReportsTheLaunchAndLogUrlABackgroundingAndTheExitOnce()
         {
             Relaunch();
             AppsFlyer.SentEvents.Clear();
@@ -103,6 +103,10 @@ namespace AdSdk.Tests
             Assert.True(long.Parse(end.Value["session_end"]) >= long.Parse(end.Value["session_start"]));
             EngineLoop.Pause(false);
             Assert.Equal("app_start", AppsFlyer.SentEvents.Last().Key);
+            EngineLoop.Quit();
+            EngineLoop.Quit();
+            var exit = Assert.Single(AppsFlyer.SentEvents, e => e.Key == "app_exit");
+            Assert.Equal(AnalyticsReporter.CampaignId, exit.Value["campaign_id"]);
         }
 
         [Fact]

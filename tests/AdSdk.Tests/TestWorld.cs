@@ -59,6 +59,8 @@ namespace AdSdk.Tests
             foreach (var setting in new[] { "logReportUrl", "appKey", "appSecret" }) SetStatic(typeof(SdkManager), setting, "");
             SetStatic(typeof(NetworkState), "initialized", false);
             SetStatic(typeof(AnalyticsReporter), "IsStarted", false);
+            SetStatic(typeof(AnalyticsReporter), "sessionEndSent", false);
+            SetStatic(typeof(HttpRequestTool), "_isShuttingDown", false);
             SetStatic(typeof(PrisaZaADCOMPONENT), "isInitialized", false);
             SetStatic(typeof(AdsInitializer), "isInitialized", false);
             SetStatic(typeof(DailyUsageLimiter), "_loaded", false);

@@ -13,6 +13,7 @@ namespace AdSdk
 
         private void OnApplicationQuit()
         {
+            AnalyticsReporter.ReportSessionEnd2();
             EventBus.Instance.Clear();
         }
 
