@@ -658,16 +658,16 @@ namespace Strings
                 "streak_day_{0}", // CachedString649
                 "report_stage_end_g650", // CachedString650
                 "Report Stage End", // CachedString651
-                "Report Stage End: {0}", // CachedString652
+                "stage_end_{0}", // CachedString652
                 "report_level_end_g653", // CachedString653
                 "Report Level End", // CachedString654
-                "Report Level End: {0}", // CachedString655
+                "level_end_{0}", // CachedString655
                 "report_level_start_g656", // CachedString656
                 "Report Level Start", // CachedString657
-                "Report Level Start: {0}", // CachedString658
+                "level_start_{0}", // CachedString658
                 "report_stage_skip_g659", // GetString659
                 "Report Stage Skip", // GetString660
-                "Report Stage Skip: {0}", // GetString661
+                "stage_skip_{0}", // GetString661
                 "", // GetString662
                 "", // GetString663
                 "Report Stage Complete...........: ", // GetString664
@@ -858,7 +858,7 @@ namespace Strings
                 "Report Network Type Change", // GetString849
                 "report_network_type_change_g850", // GetString850
                 "Report Network Type Change", // GetString851
-                "Report Network Type Change: {0}", // GetString852
+                "network_type_change_{0}", // GetString852
                 "[AnalyticsReporter] Init Apps Flyer: ", // GetString853
                 "Init Apps Flyer", // GetString854
                 "[AnalyticsReporter] Init Apps Flyer: ", // GetString855
@@ -955,7 +955,7 @@ namespace Strings
                 "Track Stored Level", // GetString946
                 "track_stored_level_g947", // GetString947
                 "Track Stored Level", // GetString948
-                "Track Stored Level: {0}", // GetString949
+                "track_stored_level_{0}", // GetString949
                 "log_report_", // GetString950
                 "report_log_repor", // GetString951
                 "revenue_multiple", // GetString952
@@ -1410,13 +1410,13 @@ namespace Strings
         public static string GetAppKeyKeyB() => "Apply Settings From Map";
         public static string GetAppKeyKeyC() => "Apply Boot Settings";
         public static string GetAppKeyKeyD() => "Apply User Settings";
-        public static string GetAppLaunchEventName() => "app_launch_event_name";
+        public static string GetAppLaunchEventName() => "app_launch";
         public static string GetAppSecret() => "";
         public static string GetAssignedMessage() => "[CodeControl] Assigned Message: ";
         public static string GetAttributionStatusPrefix() => "[AnalyticsReporter] Attribution Status Prefix: ";
         public static string GetAuthorizationLogPrefix() => "[AnalyticsReporter] Authorization Log Prefix: ";
         public static string GetAvailabilityLogTail() => "[AppOpenAdManager] Availability Log Tail: ";
-        public static string GetBannerEventName() => "banner_event_name";
+        public static string GetBannerEventName() => "banner";
         public static string GetBannerKey1() => "ad_image_index";
         public static string GetBannerKey2() => "ad_template_id";
         public static string GetBannerKey3() => "ad_creative_id";
@@ -1429,7 +1429,7 @@ namespace Strings
         public static string GetBannerTypeKey() => "banner_type_value";
         public static string GetBannerTypeValue() => "Banner Type Value";
         public static string GetBidderName() => "Bidder Name";
-        public static string GetBoostEventName() => "boost_event_name";
+        public static string GetBoostEventName() => "boost";
         public static string GetBoostKey1() => "format_of_displayed_ad";
         public static string GetBoostKey2() => "app_language";
         public static string GetBoostKey3() => "app_version_code";
@@ -1449,10 +1449,10 @@ namespace Strings
         public static string GetCampaignField() => "campaign";
         public static string GetCanShowLogHead() => "[AppOpenAdManager] Can Show Log Head: ";
         public static string GetCanShowLogTail() => "[AppOpenAdManager] Can Show Log Tail: ";
-        public static string GetChannelEventName1() => "channel_event_name";
-        public static string GetChannelEventName2() => "channel_event_name";
-        public static string GetChannelEventName3() => "channel_event_name";
-        public static string GetChannelEventName4() => "channel_event_name";
+        public static string GetChannelEventName1() => "channel_1";
+        public static string GetChannelEventName2() => "channel_2";
+        public static string GetChannelEventName3() => "channel_3";
+        public static string GetChannelEventName4() => "channel_4";
         public static string GetChannelKey1() => "channel_value";
         public static string GetChannelKey10() => "fourth_value";
         public static string GetChannelKey2() => "channel_value_2";
@@ -1482,7 +1482,7 @@ namespace Strings
         public static string GetCompleteLogHead() => "[AppOpenAdManager] Complete Log Head: ";
         public static string GetCompleteLogTail() => "[AppOpenAdManager] Complete Log Tail: ";
         public static string GetConfigCountFormat() => "Config Count Format: {0}";
-        public static string GetConfigEventName() => "config_event_name";
+        public static string GetConfigEventName() => "config";
         public static string GetConfigInvokeErrorPrefix() => "[SdkManager] Config Invoke Error Prefix: ";
         public static string GetConfigInvokeErrorSeparator() => "[SdkManager] Config Invoke Error Separator: ";
         public static string GetConfigKey1() => "total_upload";
@@ -1528,7 +1528,7 @@ namespace Strings
         public static string GetCountryFieldAlt() => "fallback_text_b";
         public static string GetCountryLogPrefix() => "[AdSdk] Country Log Prefix: ";
         public static string GetCountryPrefixText() => "[AdSdk] Country Prefix Text: ";
-        public static string GetCrashEventName() => "crash_event_name";
+        public static string GetCrashEventName() => "crash";
         public static string GetCrashKey1() => "crash_id";
         public static string GetCrashKey2() => "device_model";
         public static string GetCrashKey3() => "platform";
@@ -1567,12 +1567,12 @@ namespace Strings
         public static string GetDeviceReportLogSuffix() => "[SdkManager] Device Report Log Suffix: ";
         public static string GetDeviceReportName() => "query";
         public static string GetDeviceReportPath() => "device_report";
-        public static string GetDeviceStatusEventName() => "device_status_event_name";
+        public static string GetDeviceStatusEventName() => "device_status";
         public static string GetDeviceStatusKey() => "device_status_value";
         public static string GetDeviceStatusValue() => "Device Status Value";
         public static string GetDictJsonLogPrefix() => "[SdkManager] Dict Json Log Prefix: ";
         public static string GetDictJsonLogSeparator() => "[SdkManager] Dict Json Log Separator: ";
-        public static string GetDictionaryEventName() => "dictionary_event_name";
+        public static string GetDictionaryEventName() => "dictionary";
         public static string GetDictionaryEventNameB() => "send_dictionary_event";
         public static string GetDictionaryListLogPrefix() => "[SdkManager] Dictionary List Log Prefix: ";
         public static string GetDictionaryListLogSeparator() => "[SdkManager] Dictionary List Log Separator: ";
@@ -1593,7 +1593,7 @@ namespace Strings
         public static string GetEmptyUrlError() => "[SdkManager] Empty Url Error: ";
         public static string GetEntrySendSeparator() => "Entry Send Separator";
         public static string GetEntrySeparator() => "Entry Separator";
-        public static string GetErrorEventName() => "error_event_name";
+        public static string GetErrorEventName() => "error";
         public static string GetErrorFormat() => "Error Format: {0}, {1}";
         public static string GetErrorKey1() => "acc_id";
         public static string GetErrorKey2() => "app_applicationid";
@@ -1604,7 +1604,7 @@ namespace Strings
         public static string GetErrorKey7() => "ad_platform";
         public static string GetErrorKey8() => "device_id";
         public static string GetErrorKey9() => "deviceinfo";
-        public static string GetErrorLogEventName() => "error_log_event_name";
+        public static string GetErrorLogEventName() => "error_log";
         public static string GetErrorLogFormat() => "Error Log Format: {0}";
         public static string GetErrorLogKey() => "error_log_value";
         public static string GetErrorLogUrlKey() => "log_report_url";
@@ -1616,7 +1616,7 @@ namespace Strings
         public static string GetExemptNetwork1() => "AppLovin";
         public static string GetExemptNetwork2() => "max";
         public static string GetExemptNetworkPart() => "applovin";
-        public static string GetExperimentEventName() => "experiment_event_name";
+        public static string GetExperimentEventName() => "experiment";
         public static string GetExperimentKey1() => "experiment_id";
         public static string GetExperimentKey10() => "extra";
         public static string GetExperimentKey2() => "variant";
@@ -1640,7 +1640,7 @@ namespace Strings
         public static string GetFrameHeader() => "Frame Header";
         public static string GetFrameSendSeparator() => "Frame Send Separator";
         public static string GetFrameSeparator() => "Frame Separator";
-        public static string GetGameEventName() => "game_event_name";
+        public static string GetGameEventName() => "game";
         public static string GetGameKey1() => "game_id";
         public static string GetGameKey2() => "level";
         public static string GetGameKey3() => "mode";
@@ -1653,8 +1653,8 @@ namespace Strings
         public static string GetGameTypeKey() => "game_type_value";
         public static string GetGameTypeValue() => "Game Type Value";
         public static string GetHeaderLabel() => "[RewardAdController] Header Label: ";
-        public static string GetHeartbeatEventName() => "heartbeat_event_name";
-        public static string GetHelpEventName() => "help_event_name";
+        public static string GetHeartbeatEventName() => "heartbeat";
+        public static string GetHelpEventName() => "help";
         public static string GetHelpKey1() => "music";
         public static string GetHelpKey2() => "valid_ad";
         public static string GetHelpKey3() => "click_valid_state";
@@ -1677,11 +1677,11 @@ namespace Strings
         public static string GetInitResultFormat() => "Init Result Format: {0}, {1}, {2}";
         public static string GetInitializeMessage() => "[RewardAdController] Initialize Message: ";
         public static string GetInitializedText() => "[InterstitialAdController3] Initialized Text: ";
-        public static string GetInstallEventName() => "install_event_name";
-        public static string GetInstallEventName1() => "install_event_name";
-        public static string GetInstallEventName2() => "install_event_name";
-        public static string GetInstallEventName3() => "install_event_name";
-        public static string GetInstallEventName4() => "install_event_name";
+        public static string GetInstallEventName() => "install";
+        public static string GetInstallEventName1() => "install_1";
+        public static string GetInstallEventName2() => "install_2";
+        public static string GetInstallEventName3() => "install_3";
+        public static string GetInstallEventName4() => "install_4";
         public static string GetInstallKey1() => "install_value";
         public static string GetInstallKey10() => "value_d";
         public static string GetInstallKey2() => "install_value";
@@ -1711,7 +1711,7 @@ namespace Strings
         public static string GetInterstitialReloadFormat() => "Interstitial Reload Format: {0}, {1}, {2}, {3}";
         public static string GetInterstitialRetryPendingText() => "[AdSdk] Interstitial Retry Pending Text: ";
         public static string GetInvalidLimitMessage() => "[SdkBootstrap] Invalid Limit Message: ";
-        public static string GetInventoryEventName() => "inventory_event_name";
+        public static string GetInventoryEventName() => "inventory";
         public static string GetInventoryKey1() => "item_id";
         public static string GetInventoryKey2() => "price";
         public static string GetInventoryKey3() => "category";
@@ -1731,9 +1731,9 @@ namespace Strings
         public static string GetLabelSeparator() => "Label Separator";
         public static string GetLabelText() => "Label Text";
         public static string GetLabelTextB() => "Label B";
-        public static string GetLevelEventFormat() => "Level Event Format: {0}";
+        public static string GetLevelEventFormat() => "level_{0}";
         public static string GetLevelEventName() => "ad_show_request";
-        public static string GetLevelFormEventName() => "level_form_event_name";
+        public static string GetLevelFormEventName() => "level_form";
         public static string GetLevelKey1() => "sid";
         public static string GetLevelKey2() => "userid";
         public static string GetLevelKey3() => "siteid";
@@ -1780,16 +1780,16 @@ namespace Strings
         public static string GetLoadedText() => "[InterstitialAdController3] Loaded Text: ";
         public static string GetLoadingMessage() => "[RewardAdController] Loading Message: ";
         public static string GetLogEndpointKey() => "log_report_url";
-        public static string GetLogEventName() => "log_event_name";
+        public static string GetLogEventName() => "log";
         public static string GetLogPrefix() => "[AdSdk] ";
-        public static string GetLogSetupEventName() => "log_setup_event_name";
+        public static string GetLogSetupEventName() => "log_setup";
         public static string GetLogSetupKey() => "log_setup_value";
         public static string GetLogSetupValue() => "Log Setup Value";
         public static string GetLogTag() => "AdSdk";
         public static string GetLogTagKey() => "log_tag_value";
         public static string GetLogTagValue() => "Log Tag Value";
         public static string GetLogUrlKey() => "log_report_url";
-        public static string GetLoginEventName() => "login_event_name";
+        public static string GetLoginEventName() => "login";
         public static string GetLoginKey1() => "login_type";
         public static string GetLoginKey10() => "extra";
         public static string GetLoginKey2() => "http_referrer";
@@ -1807,7 +1807,7 @@ namespace Strings
         public static string GetMediationAutoInitField() => "mediation_auto_init_field_ield";
         public static string GetMediationAutoInitFormat() => "Mediation Auto Init Format: {0}";
         public static string GetMediatorText() => "Mediator Text";
-        public static string GetMenuEventName() => "menu_event_name";
+        public static string GetMenuEventName() => "menu";
         public static string GetMenuKey1() => "ad_platform";
         public static string GetMenuKey2() => "channelname";
         public static string GetMenuKey3() => "applicationid";
@@ -1840,7 +1840,7 @@ namespace Strings
         public static string GetNotReadyText() => "[InterstitialAdController3] Not Ready Text: ";
         public static string GetNullDictionaryMessage() => "[KeyMatchExtensions] Null Dictionary Message: ";
         public static string GetNumberFormat() => "{0}";
-        public static string GetOfferEventName() => "offer_event_name";
+        public static string GetOfferEventName() => "offer";
         public static string GetOfferKey1() => "time";
         public static string GetOfferKey2() => "ad_platform";
         public static string GetOfferKey3() => "ad_source";
@@ -1853,7 +1853,7 @@ namespace Strings
         public static string GetOfferTypeKey() => "offer_type_value";
         public static string GetOfferTypeValue() => "Offer Type Value";
         public static string GetOpenOptions() => "Open Options";
-        public static string GetOrderEventName() => "order_event_name";
+        public static string GetOrderEventName() => "order";
         public static string GetOrderIdField() => "order_id";
         public static string GetOrderKey1() => "acc_id";
         public static string GetOrderKey2() => "country_code";
@@ -1871,7 +1871,7 @@ namespace Strings
         public static string GetPairSeparator() => "Pair Separator";
         public static string GetParamSeparator() => "[DataReq] Param Separator: ";
         public static string GetPatchMethod() => "PATCH";
-        public static string GetPauseEventName() => "pause_event_name";
+        public static string GetPauseEventName() => "pause";
         public static string GetPauseKey1() => "session_id";
         public static string GetPauseKey2() => "reason";
         public static string GetPauseKey3() => "scene";
@@ -1895,7 +1895,7 @@ namespace Strings
         public static string GetPlacementName2() => "Placement Name";
         public static string GetPlayScriptPrefix() => "[VideoWebView] Play Script Prefix: ";
         public static string GetPlayScriptSuffix() => "[VideoWebView] Play Script Suffix: ";
-        public static string GetPlayerEventName() => "player_event_name";
+        public static string GetPlayerEventName() => "player";
         public static string GetPlayerKey1() => "first_open_channel";
         public static string GetPlayerKey10() => "charg_day";
         public static string GetPlayerKey2() => "first_use_http_referrer";
@@ -1907,7 +1907,7 @@ namespace Strings
         public static string GetPlayerKey8() => "config_interval_time";
         public static string GetPlayerKey9() => "format_of_displayed_ad";
         public static string GetPlayerStatsDetailKey() => "detail";
-        public static string GetPlayerStatsEventName() => "player_stats_event_name";
+        public static string GetPlayerStatsEventName() => "player_stats";
         public static string GetPlayerStatsLevelKey() => "level";
         public static string GetPlayerStatsNameKey() => "name";
         public static string GetPlayerStatsValueKey() => "value";
@@ -1923,11 +1923,11 @@ namespace Strings
         public static string GetPrimaryFormat() => "Primary Format: {0}, {1}, {2}";
         public static string GetPrimaryUrl() => "primary_url_yurl";
         public static string GetProductIdField() => "product_id";
-        public static string GetProfileEventName() => "profile_event_name";
-        public static string GetProfileEventName1() => "profile_event_name";
-        public static string GetProfileEventName2() => "profile_event_name";
-        public static string GetProfileEventName3() => "profile_event_name";
-        public static string GetProfileEventName4() => "profile_event_name";
+        public static string GetProfileEventName() => "profile";
+        public static string GetProfileEventName1() => "profile_1";
+        public static string GetProfileEventName2() => "profile_2";
+        public static string GetProfileEventName3() => "profile_3";
+        public static string GetProfileEventName4() => "profile_4";
         public static string GetProfileKey1() => "profile_value";
         public static string GetProfileKey10() => "fourth_value";
         public static string GetProfileKey2() => "profile_value_2";
@@ -1946,7 +1946,7 @@ namespace Strings
         public static string GetProfileValue5() => "Profile Value";
         public static string GetProfileValue6() => "Profile Value";
         public static string GetProfileValue8() => "Profile Value";
-        public static string GetProgressEventName() => "progress_event_name";
+        public static string GetProgressEventName() => "progress";
         public static string GetProgressKey1() => "live_id";
         public static string GetProgressKey10() => "placement_param";
         public static string GetProgressKey2() => "fail_url";
@@ -1959,7 +1959,7 @@ namespace Strings
         public static string GetProgressKey9() => "status_code";
         public static string GetProgressTypeKey() => "progress_type_value";
         public static string GetProgressTypeValue() => "Progress Type Value";
-        public static string GetPurchaseEventName() => "purchase_event_name";
+        public static string GetPurchaseEventName() => "purchase";
         public static string GetPurchaseKey1() => "acc_id";
         public static string GetPurchaseKey2() => "app_applicationid";
         public static string GetPurchaseKey3() => "sid";
@@ -1975,7 +1975,7 @@ namespace Strings
         public static string GetQueuedChunkIndexKey() => "index";
         public static string GetRangeDeltaKey() => "seconds_source";
         public static string GetRangeEndKey() => "end";
-        public static string GetRangeEventName() => "range_event_name";
+        public static string GetRangeEventName() => "range";
         public static string GetRangeKey1() => "Range Key";
         public static string GetRangeKey2() => "Range Key";
         public static string GetRangeKey3() => "Range Key";
@@ -1996,7 +1996,7 @@ namespace Strings
         public static string GetRegisterLogPrefix() => "[SdkManager] Register Log Prefix: ";
         public static string GetRegisterMessage() => "[RewardAdController] Register Message: ";
         public static string GetRegisterText() => "[InterstitialAdController3] Register Text: ";
-        public static string GetRegistrationEventName() => "registration_event_name";
+        public static string GetRegistrationEventName() => "registration";
         public static string GetRegistrationKey() => "registration_value";
         public static string GetRegistrationValue() => "Registration Value";
         public static string GetRelationHeader() => "Relation Header";
@@ -2007,7 +2007,7 @@ namespace Strings
         public static string GetReportErrorFormat() => "Report Error Format: {0}";
         public static string GetRequestFailedMessage() => "Request Failed Message";
         public static string GetResultLogFormat() => "Result Log Format: {0}, {1}";
-        public static string GetRevenueEventName() => "revenue_event_name";
+        public static string GetRevenueEventName() => "revenue";
         public static string GetRevenueKey1() => "country_code";
         public static string GetRevenueKey2() => "ad_source";
         public static string GetRevenueKey3() => "ad_platform";
@@ -2029,14 +2029,14 @@ namespace Strings
         public static string GetRewardPriceFormat() => "Reward Price Format: {0}, {1}";
         public static string GetRewardReloadFormat() => "Reward Reload Format: {0}, {1}, {2}, {3}";
         public static string GetRewardRetryPendingText() => "[AdSdk] Reward Retry Pending Text: ";
-        public static string GetRoundEventName() => "round_event_name";
+        public static string GetRoundEventName() => "round";
         public static string GetRoundIndexKey() => "index";
         public static string GetRoundNameKey() => "name";
         public static string GetRoundResultKey() => "result";
         public static string GetRoundValueKey() => "value";
         public static string GetSafeInvokeErrorPrefix() => "[SdkManager] Safe Invoke Error Prefix: ";
         public static string GetSafeInvokeErrorSeparator() => "[SdkManager] Safe Invoke Error Separator: ";
-        public static string GetScoreEventName() => "score_event_name";
+        public static string GetScoreEventName() => "score";
         public static string GetScoreKey1() => "acc_id";
         public static string GetScoreKey10() => "extra";
         public static string GetScoreKey2() => "active_channel";
@@ -2078,7 +2078,7 @@ namespace Strings
         public static string GetSetupLogHead() => "[AppOpenAdManager] Setup Log Head: ";
         public static string GetSetupLogTail() => "[AppOpenAdManager] Setup Log Tail: ";
         public static string GetSeventhValue() => "vosaco";
-        public static string GetShortEventName() => "short_event_name";
+        public static string GetShortEventName() => "short";
         public static string GetShowCountFormat() => "Show Count Format: {0}";
         public static string GetShowErrorLogFormat() => "Show Error Log Format: {0}";
         public static string GetShowMissEventA() => "Show Ad When Ready";
@@ -2108,7 +2108,7 @@ namespace Strings
         public static string GetShowingText() => "[InterstitialAdController3] Showing Text: ";
         public static string GetShownKey() => "number_format";
         public static string GetSixthValue() => "self";
-        public static string GetSocialEventName() => "social_event_name";
+        public static string GetSocialEventName() => "social";
         public static string GetSocialKey1() => "user_id";
         public static string GetSocialKey2() => "action";
         public static string GetSocialKey3() => "channel";
@@ -2126,7 +2126,7 @@ namespace Strings
         public static string GetSpanKey5() => "Span Key";
         public static string GetSpanTypeKey() => "Span Type Key";
         public static string GetSpanTypeValue() => "Span Type Value";
-        public static string GetStartEventName() => "start_event_name";
+        public static string GetStartEventName() => "start";
         public static string GetStartKey() => "start_value";
         public static string GetStartUrl() => "Start Url";
         public static string GetStartValue() => "Start Value";
@@ -2134,7 +2134,7 @@ namespace Strings
         public static string GetStateLogHead() => "[AppOpenAdManager] State Log Head: ";
         public static string GetStateLogTail() => "[AppOpenAdManager] State Log Tail: ";
         public static string GetStatusLogFormat() => "Status Log Format: {0}, {1}";
-        public static string GetStoreEventName() => "store_event_name";
+        public static string GetStoreEventName() => "store";
         public static string GetStoreKey1() => "acc_id";
         public static string GetStoreKey2() => "app_author";
         public static string GetStoreKey3() => "app_applicationid";
@@ -2146,7 +2146,7 @@ namespace Strings
         public static string GetStoreKey9() => "apps";
         public static string GetStoreTypeKey() => "store_type_value";
         public static string GetStoreTypeValue() => "Store Type Value";
-        public static string GetString989() => "Report Stage Change: {0}";
+        public static string GetString989() => "stage_change_{0}";
         public static string GetStringConfigLogPrefix() => "[SdkManager] String Config Log Prefix: ";
         public static string GetStringConfigLogSeparator() => "[SdkManager] String Config Log Separator: ";
         public static string GetTertiaryUrl() => "Tertiary Url";
@@ -2158,7 +2158,7 @@ namespace Strings
         public static string GetTestModeValueC() => "Apply Boot Settings";
         public static string GetThirdValue() => "kwai";
         public static string GetTimerMessage() => "[CodeControl] Timer Message: ";
-        public static string GetTimingEventName() => "timing_event_name";
+        public static string GetTimingEventName() => "timing";
         public static string GetTimingKey1() => "impression_id";
         public static string GetTimingKey2() => "active_channel";
         public static string GetTimingKey3() => "user_first_date";
@@ -2821,7 +2821,7 @@ namespace Strings
         public static string XuDVsVW2() => "show_request";
         public static string XvfCCwwV() => "[SdkManager] Report Device Info: ";
         public static string Xyijv9NQ() => "[SdkManager] Parse Remote Config: ";
-        public static string Y9b6DVfc() => "Report Price Floor Change: {0}";
+        public static string Y9b6DVfc() => "price_floor_change_{0}";
         public static string YFnQiDNi() => "[MaxRewardedAd] Request Authorization: ";
         public static string YHiwzjj7() => "campaign_id";
         public static string YPBSs6ER() => "[SessionClient] Elapsed Time: ";
