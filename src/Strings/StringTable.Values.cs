@@ -3183,7 +3183,7 @@ namespace Strings
         public static string odjCLEUq() => "[SdkManager] Apply Config Json: ";
         public static string omxYrsSp() => "no_ad_ready";
         public static string ozd0ZqzJ() => "Report Device Info";
-        public static string p43hi9H5() => "report_startup_event";
+        public static string p43hi9H5() => "att_authorized";
         public static string pQ1737P3() => "Decode And Replace Tokens";
         public static string pRHa91L6() => "[SdkManager] Query User Profile: ";
         public static string pRwn6PqN() => "[SdkManager] Apply Config Response: ";

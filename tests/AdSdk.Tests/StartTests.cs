@@ -72,12 +72,35 @@ namespace AdSdk.Tests
                 Application.platform = RuntimePlatform.IPhonePlayer;
                 Unity.Advertisement.IosSupport.ATTrackingStatusBinding.Reset();
                 Unity.Advertisement.IosSupport.ATTrackingStatusBinding.Answer = Unity.Advertisement.IosSupport.ATTrackingStatusBinding.AuthorizationTrackingStatus.DENIED;
+                AppsFlyer.SentEvents.Clear();
                 int status = -1;
                 Relaunch();
                 PrisaZa_Utility.Instance.RegistIosParam(s => status = s);
                 Start("game_config");
                 Assert.True(EngineLoop.RunUntil(() => status >= 0, 5));
                 Assert.Equal(2, status);
+                Assert.DoesNotContain(AppsFlyer.SentEvents, e => e.Key == "att_authorized");
+            }
+            finally { Application.platform = platform; }
+        }
+
+        [Fact]
+        public void OnIosAnAuthorisedConsentIsReportedToAppsFlyer()
+        {
+            var platform = Application.platform;
+            try
+            {
+                Application.platform = RuntimePlatform.IPhonePlayer;
+                Unity.Advertisement.IosSupport.ATTrackingStatusBinding.Reset();
+                Unity.Advertisement.IosSupport.ATTrackingStatusBinding.Answer = Unity.Advertisement.IosSupport.ATTrackingStatusBinding.AuthorizationTrackingStatus.AUTHORIZED;
+                AppsFlyer.SentEvents.Clear();
+                int status = -1;
+                Relaunch();
+                PrisaZa_Utility.Instance.RegistIosParam(s => status = s);
+                Start("game_config");
+                Assert.True(EngineLoop.RunUntil(() => status >= 0, 5));
+                Assert.Equal(3, status);
+                Assert.Contains(AppsFlyer.SentEvents, e => e.Key == "att_authorized");
             }
             finally { Application.platform = platform; }
         }
