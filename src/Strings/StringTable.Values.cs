@@ -357,7 +357,7 @@ namespace Strings
                 "on Conversion Data Succe", // CachedString348
                 "on Conversion Data Success...............: ", // CachedString349
                 "conversion_dat", // CachedString350
-                "on_conversion_data_succes", // CachedString351
+                "af_conversion_data_loaded", // CachedString351
                 "media_source", // CachedString352
                 "campaign", // CachedString353
                 "campaign_id", // CachedString354

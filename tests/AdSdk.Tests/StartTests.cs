@@ -53,11 +53,13 @@ namespace AdSdk.Tests
             try
             {
                 Server.Replies["api"]["channel_config"]["must_af_callback"] = 1;
-                AppsFlyer.ConversionData = "{\"af_status\":\"Non-organic\",\"media_source\":\"tiktok_ads\",\"campaign\":\"spring\"}";
+                AppsFlyer.ConversionData = "{\"af_status\":\"Non-organic\",\"media_source\":\"tiktok_ads\",\"campaign\":\"spring\",\"deep_link_sub1\":\"level-7\"}";
                 Relaunch();
                 var start = Start("game_config");
                 Assert.True(start.ok);
                 Assert.Equal("tiktok_ads", AnalyticsReporter.CampaignId);
+                Assert.Equal("level-7", PlayerPrefs.GetString("stored_deep_link"));
+                Assert.Contains(AppsFlyer.SentEvents, e => e.Key == "af_conversion_data_loaded");
                 var report = Server.ReceivedCopy().First(r => r.Api != null && (string)r.Api["params"]["name"] == "device_report");
                 Assert.Equal("tiktok_ads", (string)report.Api["data"][Strings.StringTable.GetCampaignField()]);
             }
