@@ -656,29 +656,29 @@ namespace Strings
                 "Stored Value Or Default D", // CachedString647
                 "is_sdk", // CachedString648
                 "streak_day_{0}", // CachedString649
-                "report_stage_end_g650", // CachedString650
-                "Report Stage End", // CachedString651
+                "is_sdk", // CachedString650
+                "1", // CachedString651
                 "stage_end_{0}", // CachedString652
-                "report_level_end_g653", // CachedString653
-                "Report Level End", // CachedString654
+                "is_sdk", // CachedString653
+                "1", // CachedString654
                 "level_end_{0}", // CachedString655
-                "report_level_start_g656", // CachedString656
-                "Report Level Start", // CachedString657
+                "is_sdk", // CachedString656
+                "1", // CachedString657
                 "level_start_{0}", // CachedString658
-                "report_stage_skip_g659", // GetString659
-                "Report Stage Skip", // GetString660
+                "is_sdk", // GetString659
+                "1", // GetString660
                 "stage_skip_{0}", // GetString661
                 "", // GetString662
                 "", // GetString663
                 "Report Stage Complete...........: ", // GetString664
                 "", // GetString665
                 "", // GetString666
-                "report_sdk_config_g667", // GetString667
-                "Report Sdk Config", // GetString668
+                "is_sdk", // GetString667
+                "1", // GetString668
                 "log_report_url", // GetString669
                 "report_sdk_config", // GetString670
-                "report_launch_g671", // GetString671
-                "Report Launch", // GetString672
+                "is_sdk", // GetString671
+                "1", // GetString672
                 "report_launch", // GetString673
                 "session_seconds", // GetString674
                 "campaign_id", // GetString675
@@ -707,15 +707,15 @@ namespace Strings
                 "ad_revenue_arpu_no_usd", // GetString698
                 "ad_impression_revenue_reported", // GetString699
                 "ad_impression_revenue_s2s_sent", // GetString700
-                "track_elapsed_seconds_g701", // GetString701
-                "Track Elapsed Seconds", // GetString702
+                "is_sdk", // GetString701
+                "1", // GetString702
                 "elapsed", // GetString703
                 "track_elapsed_seconds", // GetString704
                 "session_star", // GetString705
                 "campaign_id____", // GetString706
                 "report_session_", // GetString707
-                "report_range_metrics_g708", // GetString708
-                "Report Range Metrics", // GetString709
+                "is_sdk", // GetString708
+                "1", // GetString709
                 "name", // GetString710
                 "min_value", // GetString711
                 "max_value", // GetString712
@@ -725,8 +725,8 @@ namespace Strings
                 "stage", // GetString716
                 "Report Ad Revenue", // GetString717
                 ", ", // GetString718
-                "report_ad_revenue_g719", // GetString719
-                "Report Ad Revenue", // GetString720
+                "is_sdk", // GetString719
+                "1", // GetString720
                 "source", // GetString721
                 "network", // GetString722
                 "unit_id", // GetString723
@@ -769,14 +769,14 @@ namespace Strings
                 "log_url", // GetString760
                 "sdk_log_url", // GetString761
                 "index", // GetString762
-                "report_log_endpoint_g763", // GetString763
-                "Report Log Endpoint", // GetString764
+                "is_sdk", // GetString763
+                "1", // GetString764
                 "log_report_url", // GetString765
                 "", // GetString766
                 "value", // GetString767
                 "Send Ad Event", // GetString768
-                "send_ad_event_g769", // GetString769
-                "Send Ad Event", // GetString770
+                "is_sdk", // GetString769
+                "1", // GetString770
                 "source", // GetString771
                 "network", // GetString772
                 "ad_format", // GetString773
@@ -787,8 +787,8 @@ namespace Strings
                 "placement", // GetString778
                 "extra", // GetString779
                 "send_ad_event", // GetString780
-                "report_install_info_g781", // GetString781
-                "Report Install Info", // GetString782
+                "is_sdk", // GetString781
+                "1", // GetString782
                 "mobile_data_baseline", // GetString783
                 "unix_seconds_offset_g", // GetString784
                 "report_install_info", // GetString785
@@ -798,8 +798,8 @@ namespace Strings
                 ", ", // GetString789
                 "Init Apps Flyer.........: ", // GetString790
                 "Init App", // GetString791
-                "report_tutorial_start_g792", // GetString792
-                "Report Tutorial Start", // GetString793
+                "is_sdk", // GetString792
+                "1", // GetString793
                 "report_tutorial_start", // GetString794
                 "total_revenue", // GetString795
                 "0.00", // GetString796
@@ -810,8 +810,8 @@ namespace Strings
                 "af_purchase", // GetString801
                 "0.00000", // GetString802
                 "Accumulated ad revenue: {0}", // GetString803
-                "report_login_g804", // GetString804
-                "Report Login", // GetString805
+                "is_sdk", // GetString804
+                "1", // GetString805
                 "report_login", // GetString806
                 "[AnalyticsReporter] Revenue threshold too low: ", // GetString807
                 "session_start_time", // GetString808
@@ -825,8 +825,8 @@ namespace Strings
                 "Send Apps", // GetString816
                 "config_value", // GetString817
                 "Send Revenue Debug Event", // GetString818
-                "send_revenue_debug_event_g819", // GetString819
-                "Send Revenue Debug Event", // GetString820
+                "is_sdk", // GetString819
+                "1", // GetString820
                 "category", // GetString821
                 "network", // GetString822
                 "action", // GetString823
@@ -842,8 +842,8 @@ namespace Strings
                 "config", // GetString833
                 " event ", // GetString834
                 " params: ", // GetString835
-                "report_initial_session_g836", // GetString836
-                "Report Initial Session", // GetString837
+                "is_sdk", // GetString836
+                "1", // GetString837
                 "report_initial_session", // GetString838
                 "[AdsBridge] Initialize Once: ", // GetString839
                 "[AnalyticsReporter] Init Apps Flyer Tracking: ", // GetString840
@@ -856,8 +856,8 @@ namespace Strings
                 "[AdsBridge] Start Tracking Once: ", // GetString847
                 "[AnalyticsReporter] Initialize: ", // GetString848
                 "Report Network Type Change", // GetString849
-                "report_network_type_change_g850", // GetString850
-                "Report Network Type Change", // GetString851
+                "is_sdk", // GetString850
+                "1", // GetString851
                 "network_type_change_{0}", // GetString852
                 "[AnalyticsReporter] Init Apps Flyer: ", // GetString853
                 "Init Apps Flyer", // GetString854
@@ -875,8 +875,8 @@ namespace Strings
                 "AppLovinMAX", // GetString866
                 "revenue_multiple", // GetString867
                 "AppLovin", // GetString868
-                "send_refund_details_g869", // GetString869
-                "Send Refund Details", // GetString870
+                "is_sdk", // GetString869
+                "1", // GetString870
                 "ad_type", // GetString871
                 "network", // GetString872
                 "placement", // GetString873
@@ -891,8 +891,8 @@ namespace Strings
                 "Send Purchase Details", // GetString882
                 "Send Purchase Details", // GetString883
                 ", ", // GetString884
-                "send_purchase_details_g885", // GetString885
-                "Send Purchase Details", // GetString886
+                "is_sdk", // GetString885
+                "1", // GetString886
                 "ad_type", // GetString887
                 "network", // GetString888
                 "placement", // GetString889
@@ -911,8 +911,8 @@ namespace Strings
                 "end_value______", // GetString902
                 "report_duration_delta____", // GetString903
                 "multiple_obj", // GetString904
-                "send_revenue_breakdown_g905", // GetString905
-                "Send Revenue Breakdown", // GetString906
+                "is_sdk", // GetString905
+                "1", // GetString906
                 "ad_type", // GetString907
                 "network", // GetString908
                 "placement", // GetString909
@@ -924,8 +924,8 @@ namespace Strings
                 "extra_info", // GetString915
                 "send_revenue_breakdown", // GetString916
                 "config_value", // GetString917
-                "report_purchase_g918", // GetString918
-                "Report Purchase", // GetString919
+                "is_sdk", // GetString918
+                "1", // GetString919
                 "source", // GetString920
                 "network", // GetString921
                 "unit_id", // GetString922
@@ -937,8 +937,8 @@ namespace Strings
                 "extra", // GetString928
                 "report_purchase", // GetString929
                 "multiple_obj", // GetString930
-                "log_impression_event_g931", // GetString931
-                "Log Impression Event", // GetString932
+                "is_sdk", // GetString931
+                "1", // GetString932
                 "ad_platform", // GetString933
                 "ad_network", // GetString934
                 "ad_source", // GetString935
@@ -953,8 +953,8 @@ namespace Strings
                 "campaign_id", // GetString944
                 "report_exit_time", // GetString945
                 "Track Stored Level", // GetString946
-                "track_stored_level_g947", // GetString947
-                "Track Stored Level", // GetString948
+                "is_sdk", // GetString947
+                "1", // GetString948
                 "track_stored_level_{0}", // GetString949
                 "log_report_", // GetString950
                 "report_log_repor", // GetString951
@@ -962,8 +962,8 @@ namespace Strings
                 "AppLovin", // GetString953
                 "max", // GetString954
                 "applovin", // GetString955
-                "send_impression_details_g956", // GetString956
-                "Send Impression Details", // GetString957
+                "is_sdk", // GetString956
+                "1", // GetString957
                 "ad_type", // GetString958
                 "network", // GetString959
                 "placement", // GetString960
@@ -975,8 +975,8 @@ namespace Strings
                 "extra_info", // GetString966
                 "send_impression_details", // GetString967
                 "config_value", // GetString968
-                "send_ad_revenue_event_g969", // GetString969
-                "Send Ad Revenue Event", // GetString970
+                "is_sdk", // GetString969
+                "1", // GetString970
                 "category", // GetString971
                 "network", // GetString972
                 "action", // GetString973
@@ -993,8 +993,8 @@ namespace Strings
                 "report_session_end", // GetString984
                 "chunk_index", // GetString985
                 "Report Stage Change", // GetString986
-                "report_stage_change_g987", // GetString987
-                "Report Stage Change", // GetString988
+                "is_sdk", // GetString987
+                "1", // GetString988
             };
         }
 
@@ -1386,7 +1386,7 @@ namespace Strings
         public static string GetAdConfigParseWarning() => "[SdkManager] Ad Config Parse Warning: ";
         public static string GetAdFormat() => "Ad Format";
         public static string GetAdInfoSeparator() => "[AppOpenAdManager] Ad Info Separator: ";
-        public static string GetAdLoadDurationKey() => "start_time";
+        public static string GetAdLoadDurationKey() => "duration";
         public static string GetAdLoadStartKey() => "start_time";
         public static string GetAdLoadedString() => "[AppOpenAdManager] Ad Loaded String: ";
         public static string GetAdMissingMessage() => "[S1] Ad Missing Message: ";
@@ -1453,16 +1453,16 @@ namespace Strings
         public static string GetChannelEventName2() => "channel_2";
         public static string GetChannelEventName3() => "channel_3";
         public static string GetChannelEventName4() => "channel_4";
-        public static string GetChannelKey1() => "channel_value";
-        public static string GetChannelKey10() => "fourth_value";
-        public static string GetChannelKey2() => "channel_value_2";
-        public static string GetChannelKey3() => "channel_value";
-        public static string GetChannelKey4() => "first_value";
-        public static string GetChannelKey5() => "channel_value_2";
-        public static string GetChannelKey6() => "channel_value";
-        public static string GetChannelKey7() => "second_value";
-        public static string GetChannelKey8() => "channel_value_2";
-        public static string GetChannelKey9() => "third_value";
+        public static string GetChannelKey1() => "channel_param_1";
+        public static string GetChannelKey10() => "channel_param_10";
+        public static string GetChannelKey2() => "channel_param_2";
+        public static string GetChannelKey3() => "channel_param_3";
+        public static string GetChannelKey4() => "channel_param_4";
+        public static string GetChannelKey5() => "channel_param_5";
+        public static string GetChannelKey6() => "channel_param_6";
+        public static string GetChannelKey7() => "channel_param_7";
+        public static string GetChannelKey8() => "channel_param_8";
+        public static string GetChannelKey9() => "channel_param_9";
         public static string GetChannelLogPrefix() => "[SdkManager] Channel Log Prefix: ";
         public static string GetChannelValue1() => "Channel Value";
         public static string GetChannelValue2() => "Channel Value";
@@ -1682,16 +1682,16 @@ namespace Strings
         public static string GetInstallEventName2() => "install_2";
         public static string GetInstallEventName3() => "install_3";
         public static string GetInstallEventName4() => "install_4";
-        public static string GetInstallKey1() => "install_value";
-        public static string GetInstallKey10() => "value_d";
-        public static string GetInstallKey2() => "install_value";
-        public static string GetInstallKey3() => "install_value";
-        public static string GetInstallKey4() => "value_a";
-        public static string GetInstallKey5() => "install_value";
-        public static string GetInstallKey6() => "install_value";
-        public static string GetInstallKey7() => "value_b";
-        public static string GetInstallKey8() => "install_value";
-        public static string GetInstallKey9() => "value_c";
+        public static string GetInstallKey1() => "install_param_1";
+        public static string GetInstallKey10() => "install_param_10";
+        public static string GetInstallKey2() => "install_param_2";
+        public static string GetInstallKey3() => "install_param_3";
+        public static string GetInstallKey4() => "install_param_4";
+        public static string GetInstallKey5() => "install_param_5";
+        public static string GetInstallKey6() => "install_param_6";
+        public static string GetInstallKey7() => "install_param_7";
+        public static string GetInstallKey8() => "install_param_8";
+        public static string GetInstallKey9() => "install_param_9";
         public static string GetInstallTypeKey() => "install_type_value";
         public static string GetInstallTypeValue() => "Install Type Value";
         public static string GetInstallValue1() => "Install Value";
@@ -1982,7 +1982,7 @@ namespace Strings
         public static string GetRangeKey4() => "Range Key";
         public static string GetRangeKey5() => "Range Key";
         public static string GetRangeNameKey() => "name";
-        public static string GetRangeSpanKey() => "start";
+        public static string GetRangeSpanKey() => "span";
         public static string GetRangeStartKey() => "start";
         public static string GetRangeTypeKey() => "range_type_value";
         public static string GetRangeTypeValue() => "Range Type Value";
@@ -3098,7 +3098,7 @@ namespace Strings
         public static string hvRijRJK() => "[Request] reply received after ";
         public static string i0jsXWBr() => "[SdkManager] Submit Payment Details: ";
         public static string i1GWADpK() => "no_ad_ready";
-        public static string i3SdomOI() => "placement";
+        public static string i3SdomOI() => "country";
         public static string i59emrZn() => "Set Budget: {0}, {1}";
         public static string iKzc9n53() => "Initialize Sdk";
         public static string iMDAxEli() => "[SdkManager] Report Device Info: ";
@@ -3148,7 +3148,7 @@ namespace Strings
         public static string m7fH2kRN() => "Reset State";
         public static string mG4geZYy() => "[GameSDK] Handle Sync Response: ";
         public static string mHvA7Vnq() => "app_open";
-        public static string mL_QY1C6() => "start_value";
+        public static string mL_QY1C6() => "elapsed";
         public static string mQ2ZntYU() => "Choosing app open ad among {0} loaded";
         public static string mS7HDJhQ() => "[SDKADCOMPONENT] Select Best App Open Ad: ";
         public static string mSrntk3B() => "[Kwai] Apply Remote Config A: ";
