@@ -908,8 +908,8 @@ namespace Strings
                 "elap", // GetString899
                 "report_play_", // GetString900
                 "", // GetString901
-                "end_value______", // GetString902
-                "report_duration_delta____", // GetString903
+                "load_end_second", // GetString902
+                "load_duration_measurement", // GetString903
                 "multiple_obj", // GetString904
                 "is_sdk", // GetString905
                 "1", // GetString906
@@ -1578,7 +1578,7 @@ namespace Strings
         public static string GetDictionaryListLogSeparator() => "[SdkManager] Dictionary List Log Separator: ";
         public static string GetDictionaryTypeKey() => "dictionary_type_value";
         public static string GetDictionaryTypeValue() => "Dictionary Type Value";
-        public static string GetDiffKey() => "Diff Key";
+        public static string GetDiffKey() => "duration";
         public static string GetDisabledFormat() => "Disabled Format: {0}";
         public static string GetDismissLogHead() => "[AppOpenAdManager] Dismiss Log Head: ";
         public static string GetDismissLogTail() => "[AppOpenAdManager] Dismiss Log Tail: ";
@@ -1634,7 +1634,7 @@ namespace Strings
         public static string GetFetchConfigName() => "query";
         public static string GetFifthValue() => "topon";
         public static string GetFirstValue() => "admob";
-        public static string GetFloatEventName() => "Float Event Name";
+        public static string GetFloatEventName() => "ad_load_time";
         public static string GetFourthUrl() => "Fourth Url";
         public static string GetFourthValue() => "max";
         public static string GetFrameHeader() => "Frame Header";
@@ -1819,7 +1819,7 @@ namespace Strings
         public static string GetMenuKey9() => "extra";
         public static string GetMenuTypeKey() => "menu_type_value";
         public static string GetMenuTypeValue() => "Menu Type Value";
-        public static string GetMinKey() => "Min Key";
+        public static string GetMinKey() => "start_time";
         public static string GetMissingConfigError() => "[SdkManager] Missing Config Error: ";
         public static string GetMustAfCallbackField() => "must_af_callback_field_ield";
         public static string GetMustAfCallbackFormat() => "Must Af Callback Format: {0}";

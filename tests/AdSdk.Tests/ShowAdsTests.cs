@@ -57,6 +57,8 @@ namespace AdSdk.Tests
             {
                 StartAndLoad();
                 Assert.True(EngineLoop.RunUntil(() => sdk.IsSplashReady(), 5), "no splash loaded");
+                var loadTime = AppsFlyer.SentEvents.Last(e => e.Key == Strings.StringTable.GetFloatEventName()).Value;
+                Assert.True(float.Parse(loadTime["duration"], System.Globalization.CultureInfo.InvariantCulture) >= 0);
                 bool hidden = false;
                 sdk.ShowSplash(() => hidden = true);
                 Assert.True(EngineLoop.RunUntil(() => hidden, 5));
