@@ -90,16 +90,16 @@ namespace Strings
                 "", // GetString81
                 "[InterstitialAdController2] Log Signal Sixteen: ", // GetString82
                 "Handle Show Failed.........................: ", // GetString83
-                "Ad: {0}", // GetString84
+                "err {0}", // GetString84
                 "[InterstitialAdController2] Is Ad Ready For Display: ", // GetString85
                 "", // GetString86
                 "Log Signal Three.........: ", // GetString87
                 "Handle Clicked.............: ", // GetString88
-                "Handle Ad Paid: {0}, {1}, {2}.................................................", // GetString89
+                "Paid event: precision={0}, currency={1}, value in micros={2} (interstitial ad)", // GetString89
                 "[InterstitialAdController2] Log Signal Four: ", // GetString90
                 "Show With Completion", // GetString91
                 "[InterstitialAdController2] Reward Amount C: ", // GetString92
-                "Handle Loaded: {0}......................", // GetString93
+                "Interstitial failed to load, error: {0}.", // GetString93
                 "[InterstitialAdController2] Handle Loaded..............: ", // GetString94
                 "Handle Loaded.........: ", // GetString95
                 "Set Ad Config Gamma.............: ", // GetString96
@@ -131,7 +131,7 @@ namespace Strings
                 "", // GetString122
                 "Unregister Listener........: ", // GetString123
                 "[AppOpenAdController] Is Ad Ready A: ", // GetString124
-                "Handle Ad Loaded: {0}....................", // GetString125
+                "App open ad failed to load, error: {0}...", // GetString125
                 "[AppOpenAdController] Handle Ad Loaded............: ", // GetString126
                 "Handle Ad Loaded.......: ", // GetString127
                 "Tag A", // GetString128
@@ -148,7 +148,7 @@ namespace Strings
                 "[AppOpenAdController] Initialize Request: ", // GetString139
                 "[AppOpenAdController] Is Ad Ready B...................: ", // GetString140
                 "", // GetString141
-                "Handle Ad Paid: {0}, {1}, {2}..................................................", // GetString142
+                "Paid event: precision={0}, currency={1}, value micros={2} (app open ad, AdMob).", // GetString142
                 "Handle Full Screen Failed...................: ", // GetString143
                 "Show Ad With Placement B", // GetString144
                 "", // GetString145
@@ -224,7 +224,7 @@ namespace Strings
                 "limit_value", // GetString215
                 "[mqQkracIFJxjqHT] Apply Remote Config: ", // GetString216
                 "show_value", // GetString217
-                "Apply Remote Config", // GetString218
+                "1", // GetString218
                 "country_value", // GetString219
                 ", ", // GetString220
                 ", ", // GetString221
@@ -242,7 +242,7 @@ namespace Strings
                 "limit_value", // GetString233
                 "[mqQkracIFJxjqHT] Apply Legacy Config: ", // GetString234
                 "show_value", // GetString235
-                "Apply Legacy Config", // GetString236
+                "1", // GetString236
                 "country_value", // GetString237
                 ", ", // GetString238
                 ", ", // GetString239
@@ -257,9 +257,9 @@ namespace Strings
                 "", // GetString248
                 "", // GetString249
                 "[mqQkracIFJxjqHT] Is Country Allowed......................: ", // GetString250
-                "Is Country Allow", // GetString251
-                "Is Country A", // GetString252
-                "Is Country Allow", // GetString253
+                "Checked country ", // GetString251
+                " is allowed.", // GetString252
+                " is not allowed.", // GetString253
                 "Initialize..........: ", // GetString254
                 "", // GetString255
                 "", // GetString256
@@ -338,7 +338,7 @@ namespace Strings
                 "[AppsFlyerAdapter] Process Conversion Payload: ", // CachedString329
                 "[AppsFlyerAdapter] Process Conversion Payload: ", // CachedString330
                 "payload", // CachedString331
-                "process_conversion_payload", // CachedString332
+                "af_conversion_data_loaded", // CachedString332
                 "Process Conversion Payload", // CachedString333
                 "Process Conversion Payload", // CachedString334
                 "Process Conversion Payload", // CachedString335
@@ -347,16 +347,16 @@ namespace Strings
                 "null", // CachedString338
                 "null", // CachedString339
                 "null", // CachedString340
-                "process_conversion_payload_g341", // CachedString341
+                "is_first_launch", // CachedString341
                 "null", // CachedString342
                 "deep_link", // CachedString343
-                "on App Open Attribut", // CachedString344
+                "onAppOpenAttribution", // CachedString344
                 "on App Open Attribution...............: ", // CachedString345
                 "[AppsFlyerAdapter] Report Init Status A: ", // CachedString346
                 "[AppsFlyerAdapter] Report Init Status A: ", // CachedString347
-                "on Conversion Data Succe", // CachedString348
+                "onConversionDataSuccess:", // CachedString348
                 "on Conversion Data Success...............: ", // CachedString349
-                "conversion_dat", // CachedString350
+                "conversionData", // CachedString350
                 "af_conversion_data_loaded", // CachedString351
                 "media_source", // CachedString352
                 "campaign", // CachedString353
@@ -367,39 +367,39 @@ namespace Strings
                 "stored_deep_link", // CachedString358
                 "[AppsFlyerAdapter] Report Attribution C: ", // CachedString359
                 "[AppsFlyerAdapter] Report Attribution C: ", // CachedString360
-                "on App Open Attribution Fai", // CachedString361
+                "onAppOpenAttributionFailure", // CachedString361
                 "on App Open Attribution Failure.....: ", // CachedString362
                 "[AppsFlyerAdapter] Report Attribution D: ", // CachedString363
                 "[AppsFlyerAdapter] Report Attribution D: ", // CachedString364
-                "on Conversion Data Fail........: ", // CachedString365
+                "onConversionDataFail with error: ", // CachedString365
                 "on Conversion Data Fail..................: ", // CachedString366
                 "[AppsFlyerAdapter] Report Attribution A: ", // CachedString367
                 "[AppsFlyerAdapter] Report Attribution A: ", // CachedString368
                 "[AppsFlyerAdapter] Handle Init Failure: ", // CachedString369
                 "[AppsFlyerAdapter] Handle Init Failure: ", // CachedString370
-                "Format Summary: {0}, {1}, {2}.....................", // CachedString371
-                "Format Detailed: {0}, {1}, {2}", // CachedString372
-                "Format Brief: {0}, {1}, {2}", // CachedString373
-                "Format Wide: {0}, {1}, {2}", // CachedString374
+                "{0} = {1} (revision {2}), stored by the shell SDK.", // CachedString371
+                "{0}={1} (rev {2})", // CachedString372
+                "{0}: {1}", // CachedString373
+                "{0,-24} {1,-32} r{2}", // CachedString374
                 "Format Numbere", // CachedString375
                 "Format Numbere", // CachedString376
-                "report_inst", // CachedString377
-                "report_insta", // CachedString378
+                "sdk_version", // CachedString377
+                "install_flag", // CachedString378
                 "Report Dev", // CachedString379
-                "mobile_dat", // CachedString380
-                "unix_seconds_o", // CachedString381
-                "track_se", // CachedString382
-                "report_launch_a_g383", // CachedString383
-                "report_launch_a_g384", // CachedString384
+                "data_bytes", // CachedString380
+                "unix_timestamp", // CachedString381
+                "sess_end", // CachedString382
+                "sdk_version", // CachedString383
+                "install_flag", // CachedString384
                 "Report Launch A", // CachedString385
-                "track_se", // CachedString386
-                "report_launch_b_g387", // CachedString387
-                "report_launch_b_g388", // CachedString388
+                "app_open", // CachedString386
+                "sdk_version", // CachedString387
+                "install_flag", // CachedString388
                 "Report Launch B", // CachedString389
                 "none", // CachedString390
                 "app_start", // CachedString391
-                "report_session_f_g392", // CachedString392
-                "report_session_f_g393", // CachedString393
+                "sdk_version", // CachedString392
+                "install_flag", // CachedString393
                 "Report Session F", // CachedString394
                 "Build Device Inf", // CachedString395
                 "Build Device Inf", // CachedString396
@@ -411,8 +411,8 @@ namespace Strings
                 "Build Devi", // CachedString402
                 "Build Dev", // CachedString403
                 "", // CachedString404
-                "Attach Changed Ho", // CachedString405
-                "Delete All Entries", // CachedString406
+                "SecureDataStorage", // CachedString405
+                "metadata.json", // CachedString406
                 "[SecureDataStorage] Delete All Entries: ", // CachedString407
                 "[SecureDataStorage] Delete All Entries: ", // CachedString408
                 "[SecureDataStorage] Delete Entry: ", // CachedString409
@@ -422,18 +422,18 @@ namespace Strings
                 "Remove Entry........: ", // CachedString413
                 "Remove Entry................: ", // CachedString414
                 ": ", // CachedString415
-                "Load Keys....", // CachedString416
-                "Clear All Files", // CachedString417
+                "metadata.json", // CachedString416
+                "metadata.json", // CachedString417
                 "[SecureDataStorage] Clear All Files: ", // CachedString418
                 "[SecureDataStorage] Clear All Files: ", // CachedString419
-                "y", // CachedString420
+                "o", // CachedString420
                 "[SecureDataStorage] Save.......: ", // CachedString421
                 "[SecureDataStorage] Save..: ", // CachedString422
                 "Clear Indexed Files.........: ", // CachedString423
                 "Clear Indexed Files.....: ", // CachedString424
                 "Process Queue......: ", // CachedString425
                 "Prune Expired Entries: {0}.............................", // CachedString426
-                "File", // CachedString427
+                ".dat", // CachedString427
                 "", // CachedString428
                 "", // CachedString429
                 "", // CachedString430
@@ -561,23 +561,23 @@ namespace Strings
                 "Stored Value Or Default B", // CachedString552
                 "Static Text A", // CachedString553
                 "Static Text N", // CachedString554
-                "Os Version Label", // CachedString555
+                " / ", // CachedString555
                 "Config Value A", // CachedString556
-                "Mobil", // CachedString557
+                "Guest", // CachedString557
                 "Or Create Stored Token C", // CachedString558
                 "Or Create Stored Token C", // CachedString559
                 "Or Create Stored Token C", // CachedString560
-                "Or Create Stored Token C", // CachedString561
-                "Or Create Stored Token C", // CachedString562
-                "Sto", // CachedString563
+                "00000000-0000-0000-0000-000000000000", // CachedString561
+                "unknown", // CachedString562
+                " / ", // CachedString563
                 "Local Ip Address ", // CachedString564
                 "Static Text AF", // CachedString565
                 "Stored Value Or Default G", // CachedString566
                 "Or Create Stored Token B", // CachedString567
                 "Or Create Stored Token B", // CachedString568
                 "Or Create Stored Token B", // CachedString569
-                "Or Create Stored Token B", // CachedString570
-                "Or Create Stored Token B", // CachedString571
+                "00000000-0000-0000-0000-000000000000", // CachedString570
+                "unknown", // CachedString571
                 "Connection Label G", // CachedString572
                 "Connection Label G", // CachedString573
                 "Connection Label G", // CachedString574
@@ -592,51 +592,51 @@ namespace Strings
                 "[MobileData] Local Ip Address A: ", // CachedString583
                 "zh-CN", // CachedString584
                 "zh-TW", // CachedString585
-                "La", // CachedString586
-                "La", // CachedString587
-                "La", // CachedString588
-                "La", // CachedString589
+                "ja", // CachedString586
+                "ko", // CachedString587
+                "th", // CachedString588
+                "vi", // CachedString589
                 "id", // CachedString590
-                "La", // CachedString591
+                "en", // CachedString591
                 "en", // CachedString592
-                "La", // CachedString593
-                "La", // CachedString594
-                "La", // CachedString595
-                "La", // CachedString596
-                "La", // CachedString597
-                "La", // CachedString598
-                "La", // CachedString599
-                "La", // CachedString600
-                "La", // CachedString601
-                "La", // CachedString602
-                "La", // CachedString603
-                "La", // CachedString604
-                "La", // CachedString605
-                "La", // CachedString606
-                "La", // CachedString607
-                "La", // CachedString608
-                "La", // CachedString609
-                "La", // CachedString610
-                "La", // CachedString611
-                "La", // CachedString612
-                "La", // CachedString613
-                "La", // CachedString614
-                "La", // CachedString615
-                "La", // CachedString616
-                "La", // CachedString617
-                "La", // CachedString618
-                "La", // CachedString619
-                "La", // CachedString620
-                "La", // CachedString621
-                "La", // CachedString622
-                "{0}, {1}, {2}", // CachedString623
+                "fr", // CachedString593
+                "de", // CachedString594
+                "it", // CachedString595
+                "es", // CachedString596
+                "pt", // CachedString597
+                "ru", // CachedString598
+                "nl", // CachedString599
+                "sv", // CachedString600
+                "no", // CachedString601
+                "da", // CachedString602
+                "fi", // CachedString603
+                "pl", // CachedString604
+                "hu", // CachedString605
+                "cs", // CachedString606
+                "sk", // CachedString607
+                "ro", // CachedString608
+                "uk", // CachedString609
+                "bg", // CachedString610
+                "hr", // CachedString611
+                "sl", // CachedString612
+                "el", // CachedString613
+                "ar", // CachedString614
+                "he", // CachedString615
+                "tr", // CachedString616
+                "af", // CachedString617
+                "et", // CachedString618
+                "lv", // CachedString619
+                "lt", // CachedString620
+                "eu", // CachedString621
+                "ca", // CachedString622
+                "{1}x{2} ({0})", // CachedString623
                 "Connection Label C", // CachedString624
                 "Connection Label C", // CachedString625
                 "Connection Label C", // CachedString626
                 "Connection Type Label", // CachedString627
                 "Connection Type Label", // CachedString628
                 "Connection Type Label", // CachedString629
-                "Os Version Label E", // CachedString630
+                " / ", // CachedString630
                 "MobileData.", // CachedString631
                 "MobileDa", // CachedString632
                 "MobileDa", // CachedString633
@@ -649,7 +649,7 @@ namespace Strings
                 "Static Text H", // CachedString640
                 "Static Text AC", // CachedString641
                 "N", // CachedString642
-                "Os Version Label F", // CachedString643
+                " / ", // CachedString643
                 "Static Text M", // CachedString644
                 "Static Text AG", // CachedString645
                 "Locale Tag C", // CachedString646
@@ -676,10 +676,10 @@ namespace Strings
                 "is_sdk", // GetString667
                 "1", // GetString668
                 "log_report_url", // GetString669
-                "report_sdk_config", // GetString670
+                "sdk_config", // GetString670
                 "is_sdk", // GetString671
                 "1", // GetString672
-                "report_launch", // GetString673
+                "app_launch", // GetString673
                 "session_seconds", // GetString674
                 "campaign_id", // GetString675
                 "app_exit", // GetString676
@@ -688,10 +688,10 @@ namespace Strings
                 "session_start", // GetString679
                 "session_end", // GetString680
                 "session_end", // GetString681
-                "name______", // GetString682
-                "value____", // GetString683
-                "unit_______", // GetString684
-                "track_user", // GetString685
+                "field_name", // GetString682
+                "field_val", // GetString683
+                "field_units", // GetString684
+                "user_value", // GetString685
                 "ad_type", // GetString686
                 "na", // GetString687
                 "ad_network", // GetString688
@@ -710,21 +710,21 @@ namespace Strings
                 "is_sdk", // GetString701
                 "1", // GetString702
                 "elapsed", // GetString703
-                "track_elapsed_seconds", // GetString704
-                "session_star", // GetString705
-                "campaign_id____", // GetString706
-                "report_session_", // GetString707
+                "elapsed_seconds", // GetString704
+                "session_time", // GetString705
+                "campaign_status", // GetString706
+                "session_end_sec", // GetString707
                 "is_sdk", // GetString708
                 "1", // GetString709
                 "name", // GetString710
                 "min_value", // GetString711
                 "max_value", // GetString712
                 "min_value_2", // GetString713
-                "report_range_metrics", // GetString714
-                "config_value", // GetString715
-                "stage", // GetString716
-                "Report Ad Revenue", // GetString717
-                ", ", // GetString718
+                "page_load_time", // GetString714
+                "dollar_rate", // GetString715
+                "AppLovin", // GetString716
+                "max", // GetString717
+                "applovin", // GetString718
                 "is_sdk", // GetString719
                 "1", // GetString720
                 "source", // GetString721
@@ -736,7 +736,7 @@ namespace Strings
                 "currency", // GetString727
                 "precision", // GetString728
                 "extra", // GetString729
-                "report_ad_revenue", // GetString730
+                "ad_revenue_report", // GetString730
                 "sdk_vars", // GetString731
                 "country_iso", // GetString732
                 "ad_position", // GetString733
@@ -744,13 +744,13 @@ namespace Strings
                 "level_name", // GetString735
                 "progress", // GetString736
                 "result", // GetString737
-                "report_progress", // GetString738
+                "level_progress", // GetString738
                 "dollar_rate", // GetString739
-                "Report Ad Revenue", // GetString740
-                "Report Ad Revenue", // GetString741
-                ", ", // GetString742
+                "AppLovin", // GetString740
+                "max", // GetString741
+                "applovin", // GetString742
                 "", // GetString743
-                "Report Ad Revenue", // GetString744
+                "ad_revenue", // GetString744
                 "name", // GetString745
                 "network", // GetString746
                 "key", // GetString747
@@ -760,10 +760,10 @@ namespace Strings
                 "source", // GetString751
                 "impression_data", // GetString752
                 "extra", // GetString753
-                "report_ad_revenue", // GetString754
+                "ad_revenue_report", // GetString754
                 "rev_multiple", // GetString755
-                "Send Impr", // GetString756
-                "send_impression_revenue_event", // GetString757
+                "MAXBidder", // GetString756
+                "impression_revenue_event_sent", // GetString757
                 "is_sdk", // GetString758
                 "1", // GetString759
                 "log_url", // GetString760
@@ -774,7 +774,7 @@ namespace Strings
                 "log_report_url", // GetString765
                 "", // GetString766
                 "value", // GetString767
-                "Send Ad Event", // GetString768
+                "AppLovin", // GetString768
                 "is_sdk", // GetString769
                 "1", // GetString770
                 "source", // GetString771
@@ -786,21 +786,21 @@ namespace Strings
                 "detail", // GetString777
                 "placement", // GetString778
                 "extra", // GetString779
-                "send_ad_event", // GetString780
+                "ad_event", // GetString780
                 "is_sdk", // GetString781
                 "1", // GetString782
                 "mobile_data_baseline", // GetString783
                 "unix_seconds_offset_g", // GetString784
-                "report_install_info", // GetString785
+                "install_info", // GetString785
                 "Init Apps Flyer......: ", // GetString786
                 "Init Apps Flyer.", // GetString787
                 "[AnalyticsReporter] Init Apps Flyer......: ", // GetString788
-                ", ", // GetString789
-                "Init Apps Flyer.........: ", // GetString790
-                "Init App", // GetString791
+                "\\D", // GetString789
+                "AppsFlyer iOS app id set: ", // GetString790
+                " input: ", // GetString791
                 "is_sdk", // GetString792
                 "1", // GetString793
-                "report_tutorial_start", // GetString794
+                "tutorial_start", // GetString794
                 "total_revenue", // GetString795
                 "0.00", // GetString796
                 "[AnalyticsReporter] Stored revenue unreadable", // GetString797
@@ -812,19 +812,19 @@ namespace Strings
                 "Accumulated ad revenue: {0}", // GetString803
                 "is_sdk", // GetString804
                 "1", // GetString805
-                "report_login", // GetString806
+                "login", // GetString806
                 "[AnalyticsReporter] Revenue threshold too low: ", // GetString807
                 "session_start_time", // GetString808
                 "campaign_id", // GetString809
-                "report_session_end", // GetString810
+                "session_end", // GetString810
                 "dispa", // GetString811
                 "sdk_version_name", // GetString812
                 "request_uuid_v4", // GetString813
                 "config", // GetString814
-                "Send Apps Flyer Event...: ", // GetString815
-                "Send Apps", // GetString816
+                " Sending AppsFlyer event: ", // GetString815
+                " params: ", // GetString816
                 "config_value", // GetString817
-                "Send Revenue Debug Event", // GetString818
+                "AppLovin", // GetString818
                 "is_sdk", // GetString819
                 "1", // GetString820
                 "category", // GetString821
@@ -836,7 +836,7 @@ namespace Strings
                 "label", // GetString827
                 "source", // GetString828
                 "extra", // GetString829
-                "send_revenue_debug_event", // GetString830
+                "revenue_debug", // GetString830
                 "sdk_version_name", // GetString831
                 "request_id", // GetString832
                 "config", // GetString833
@@ -844,7 +844,7 @@ namespace Strings
                 " params: ", // GetString835
                 "is_sdk", // GetString836
                 "1", // GetString837
-                "report_initial_session", // GetString838
+                "first_session", // GetString838
                 "[AdsBridge] Initialize Once: ", // GetString839
                 "[AnalyticsReporter] Init Apps Flyer Tracking: ", // GetString840
                 "Init Apps Flyer Tracking", // GetString841
@@ -886,10 +886,10 @@ namespace Strings
                 "scene", // GetString877
                 "source", // GetString878
                 "extra_info", // GetString879
-                "send_refund_details", // GetString880
-                "Send Purchase Details", // GetString881
-                "Send Purchase Details", // GetString882
-                "Send Purchase Details", // GetString883
+                "refund_details", // GetString880
+                "dollar_rate", // GetString881
+                "AppLovin", // GetString882
+                "max", // GetString883
                 ", ", // GetString884
                 "is_sdk", // GetString885
                 "1", // GetString886
@@ -902,11 +902,11 @@ namespace Strings
                 "scene", // GetString893
                 "source", // GetString894
                 "extra_info", // GetString895
-                "send_purchase_details", // GetString896
+                "purchase_revenue", // GetString896
                 "last_level_report", // GetString897
                 "level_{0}", // GetString898
-                "elap", // GetString899
-                "report_play_", // GetString900
+                "secs", // GetString899
+                "play_seconds", // GetString900
                 "", // GetString901
                 "load_end_second", // GetString902
                 "load_duration_measurement", // GetString903
@@ -922,7 +922,7 @@ namespace Strings
                 "scene", // GetString913
                 "source", // GetString914
                 "extra_info", // GetString915
-                "send_revenue_breakdown", // GetString916
+                "revenue_breakdown", // GetString916
                 "config_value", // GetString917
                 "is_sdk", // GetString918
                 "1", // GetString919
@@ -935,7 +935,7 @@ namespace Strings
                 "currency", // GetString926
                 "precision", // GetString927
                 "extra", // GetString928
-                "report_purchase", // GetString929
+                "purchase", // GetString929
                 "multiple_obj", // GetString930
                 "is_sdk", // GetString931
                 "1", // GetString932
@@ -948,16 +948,16 @@ namespace Strings
                 "precision", // GetString939
                 "country_code", // GetString940
                 "placement", // GetString941
-                "log_impression_event", // GetString942
+                "impression_log", // GetString942
                 "session_start_time", // GetString943
                 "campaign_id", // GetString944
-                "report_exit_time", // GetString945
+                "app_exit", // GetString945
                 "Track Stored Level", // GetString946
                 "is_sdk", // GetString947
                 "1", // GetString948
                 "track_stored_level_{0}", // GetString949
-                "log_report_", // GetString950
-                "report_log_repor", // GetString951
+                "logging_url", // GetString950
+                "sdk_log_endpoint", // GetString951
                 "revenue_multiple", // GetString952
                 "AppLovin", // GetString953
                 "max", // GetString954
@@ -973,7 +973,7 @@ namespace Strings
                 "scene", // GetString964
                 "source", // GetString965
                 "extra_info", // GetString966
-                "send_impression_details", // GetString967
+                "impression_revenue", // GetString967
                 "config_value", // GetString968
                 "is_sdk", // GetString969
                 "1", // GetString970
@@ -986,11 +986,11 @@ namespace Strings
                 "label", // GetString977
                 "source", // GetString978
                 "extra", // GetString979
-                "send_ad_revenue_event", // GetString980
+                "ad_revenue_event", // GetString980
                 "", // GetString981
                 "session_start_time", // GetString982
                 "campaign_id", // GetString983
-                "report_session_end", // GetString984
+                "session_end", // GetString984
                 "chunk_index", // GetString985
                 "Report Stage Change", // GetString986
                 "is_sdk", // GetString987
@@ -1015,7 +1015,7 @@ namespace Strings
         public static string AdErrorFormat() => "Ad Error Format: {0}, {1}";
         public static string AdMissingLogText() => "[RewardedAdController2] Ad Missing Log Text: ";
         public static string AdNetworkName() => "Ad Network Name";
-        public static string AdSourceField() => "Ad Source Field";
+        public static string AdSourceField() => "source";
         public static string AdSourceParseError() => "[AdsBridge] Ad Source Parse Error: ";
         public static string AdSourceParseErrorPrefix() => "[SdkManager] Ad Source Parse Error Prefix: ";
         public static string AdSourceTextParseErrorPrefix() => "[SdkManager] Ad Source Text Parse Error Prefix: ";
@@ -1029,11 +1029,11 @@ namespace Strings
         public static string AllEntryLogPrefix() => "[AdPlaybackController] All Entry Log Prefix: ";
         public static string AllPagesLogPrefix() => "[AdPlaybackController] All Pages Log Prefix: ";
         public static string AlreadyInitializedMessage() => "[BdYBSHbx3W] Already Initialized Message: ";
-        public static string Amb943Li() => "parse_remote_config_43li";
+        public static string Amb943Li() => "mmp_channel";
         public static string AmountUnavailableSuffix() => "[RewardedAdController] Amount Unavailable Suffix: ";
         public static string AppIdFieldKey() => "fallback_text_b";
-        public static string AppOpenListType() => "App Open List Type";
-        public static string As6re2Qz() => "Parse Items";
+        public static string AppOpenListType() => "app_open";
+        public static string As6re2Qz() => "income";
         public static string AttachingText() => "[MaxBannerAdapter] Attaching Text: ";
         public static string Atz8tfG2() => "http://localhost:8931/track/open";
         public static string AuthCountryField() => "fallback_text_b";
@@ -1055,7 +1055,7 @@ namespace Strings
         public static string BannerBidFormat() => "Banner Bid Format: {0}, {1}, {2}";
         public static string BannerCountFormat() => "Banner Count Format: {0}";
         public static string BannerExtrasPrefix() => "[BdYBSHbx3W] Banner Extras Prefix: ";
-        public static string BannerListType() => "Banner List Type";
+        public static string BannerListType() => "banner";
         public static string BannerNotReadyError() => "[BdYBSHbx3W] Banner Not Ready Error: ";
         public static string BannerNotReadyLabel() => "Banner Not Ready Label";
         public static string BannerNotReadyPlacement() => "Banner Not Ready Placement";
@@ -1079,13 +1079,13 @@ namespace Strings
         public static string BofNhcSp() => "Bof Nhc Sp";
         public static string BrGc0XfV() => "Select Best Rewarded Ad: {0}, {1}";
         public static string BujmI1QC() => "[GameSDK] Send Config Request: ";
-        public static string BujsCH99() => "report_elapsed";
+        public static string BujsCH99() => "elapsed_time";
         public static string BvvJOwrT() => "[SdkManager] Parse Items: ";
         public static string Bxfp4crv() => "http://localhost:8931/track/ad_event";
         public static string C1I4kgIY() => "application/json";
         public static string C21dAPKd() => "http://localhost:8931/track/event";
         public static string C5TbqtQz() => "[DailyUsageLimiter] Save: ";
-        public static string CBnrKiCJ() => "Refresh Config";
+        public static string CBnrKiCJ() => "channel_config";
         public static string CIt7coXj() => "[SdkManager] On Config Text: ";
         public static string CK9aJeCS() => "Interstitial winner {0}: unit {1}, network {2}, price {3}";
         public static string CO2L1TMK() => "[06_KwaiAdPlatform] Load Ad: ";
@@ -1094,7 +1094,7 @@ namespace Strings
         public static string CRbVo03W() => "Initializing ad networks";
         public static string CWZ6Q9XJ() => "Fail With Reason";
         public static string C_8rXVZT() => "[SdkManager] Apply Config Json: ";
-        public static string CacheCountFormat() => "Cache Count Format: {0}";
+        public static string CacheCountFormat() => "A/B configs cached: {0}";
         public static string CacheFilePattern() => "Cache File Pattern";
         public static string CacheKeyValue() => "ad_source_cache";
         public static string CacheSubfolder() => "[AdPlaybackController] Cache Subfolder: ";
@@ -1121,8 +1121,8 @@ namespace Strings
         public static string ChannelCheckPrefix() => "[AdsBridge] Channel Check Prefix: ";
         public static string ChannelCheckResultFormat() => "Channel Check Result Format: {0}, {1}";
         public static string ChannelCheckSeparator() => "[AdsBridge] Channel Check Separator: ";
-        public static string ChannelKey() => "Channel Key";
-        public static string ChannelListRequestName() => "Channel List Request Name";
+        public static string ChannelKey() => "mmp_channel";
+        public static string ChannelListRequestName() => "channel_config";
         public static string ChannelMatchLowered() => "[SdkManager] Channel Match Lowered: ";
         public static string ChannelMatchPrefix() => "[SdkManager] Channel Match Prefix: ";
         public static string ChannelMatchResultFormat() => "Channel Match Result Format: {0}, {1}";
@@ -1154,7 +1154,7 @@ namespace Strings
         public static string ConfigListFormat() => "Config List Format: {0}";
         public static string ConfigListKey() => "list_value";
         public static string ConfigListMissing() => "[AdsBridge] Config List Missing: ";
-        public static string ConfigListRequestName() => "Config List Request Name";
+        public static string ConfigListRequestName() => "config_list";
         public static string ConfigListRequestTypeValue() => "config_list";
         public static string ConfigRequestKeyValue() => "channel_config";
         public static string ConfigureLogPrefix() => "[RewardedAdController2] Configure Log Prefix: ";
@@ -1162,7 +1162,7 @@ namespace Strings
         public static string ConfigurePrefix() => "[RewardedAdController] Configure Prefix: ";
         public static string ContentCachedCountFormat() => "Content Cached Count Format: {0}";
         public static string CountryField() => "fallback_text_b";
-        public static string Cqt3mslQ() => "npb_iv_v_iy";
+        public static string Cqt3mslQ() => "channel_config";
         public static string CreativeIdText() => "Creative Id Text";
         public static string CredentialSeparator() => "[SdkManager] Credential Separator: ";
         public static string CryYU393() => "Fallback Settings";
@@ -1190,7 +1190,7 @@ namespace Strings
         public static string DefaultIdfa() => "Default Idfa";
         public static string DefaultIdfv() => "Default Idfv";
         public static string DefaultQuery() => "query";
-        public static string DefaultRequestName() => "Default Request Name";
+        public static string DefaultRequestName() => "config_list";
         public static string DefaultServiceName() => "bizconfig";
         public static string DescriptionFormat01() => "Description Format: {0}";
         public static string DescriptionFormat02() => "Description Format: {0}";
@@ -1227,7 +1227,7 @@ namespace Strings
         public static string DeviceInfoLogSuffix() => "[SdkManager] Device Info Log Suffix: ";
         public static string DeviceInfoRequestKey() => "Device Info Request Key";
         public static string DiLOv90x() => "[RewardedAdController5] Initialize Ad With Delay Alt: ";
-        public static string Di_jlGoy() => "Decode And Replace Tokens";
+        public static string Di_jlGoy() => "";
         public static string DialogAfrikaans() => "Afrikaans";
         public static string DialogArabic() => "العربية";
         public static string DialogBasque() => "Euskara";
@@ -1284,9 +1284,9 @@ namespace Strings
         public static string DispatchErrorFormat() => "Dispatch Error Format: {0}";
         public static string DisplayedText() => "[MaxBannerAdapter] Displayed Text: ";
         public static string DkKpCxfv() => "Dk Kp Cxfv: {0}, {1}";
-        public static string DkLcgJkb() => "Dk Lcg Jkb";
+        public static string DkLcgJkb() => "ecpm";
         public static string Ds5ChPLr() => "Select Best Rewarded Ad: {0}, {1}";
-        public static string DtQzE2DF() => "Parse Items";
+        public static string DtQzE2DF() => "price";
         public static string E37j78hY() => "no_ad_ready";
         public static string E5E1K1LG() => "[SdkManager] Apply Config Json: ";
         public static string E5Y4FoVm() => "[SdkManager] Send Signed Request: ";
@@ -1294,11 +1294,11 @@ namespace Strings
         public static string ECLnMqmW() => "Interstitial candidate {0}: unit {1}, network {2}, price {3}";
         public static string EKIzkNiD() => "[SdkManager] Handle Request Response: ";
         public static string ERK7mSOk() => "[SdkManager] Handle Ad Source Json: ";
-        public static string ERclSJXQ() => "Broadcast Auction Result";
+        public static string ERclSJXQ() => "reward";
         public static string EWWLlEhR() => "[MaxRewardedAd] Request Show Once: ";
         public static string EZBNoqgw() => "events";
         public static string E_BgCQ5I() => "[SdkManager] Process Request Response: ";
-        public static string EcMCIP71() => ", ";
+        public static string EcMCIP71() => "[ASSETURI]";
         public static string EmnNUljk() => "No app open ad loaded, skipping show";
         public static string EmptyAdSourceTextWarning() => "[SdkManager] Empty Ad Source Text Warning: ";
         public static string EmptyAdSourceWarning() => "[AdsBridge] Empty Ad Source Warning: ";
@@ -1328,7 +1328,7 @@ namespace Strings
         public static string EntryNodePath() => "MediaFile";
         public static string EnvironmentLogPrefix() => "[AdPlaybackController] Environment Log Prefix: ";
         public static string EnvironmentLogSuffix() => "[AdPlaybackController] Environment Log Suffix: ";
-        public static string ErrorCodeFormat() => "Error Code Format: {0}, {1}";
+        public static string ErrorCodeFormat() => "code {0}: {1}";
         public static string ErrorDetailFormat() => "Error Detail Format: {0}, {1}";
         public static string ErrorReportMessage() => "[SdkManager] Error Report Message: ";
         public static string Ev_CTW3H() => "[Tracker] request failed: ";
@@ -1351,11 +1351,11 @@ namespace Strings
         public static string FegJSKMN() => "Unregister Listener: {0}, {1}";
         public static string FetchRequestNameValue() => "revenue_threshold";
         public static string FetchRequestType() => "Request Type";
-        public static string FilterValueA() => "Is Other Platform J";
-        public static string FilterValueB() => "Is Other Platform K";
-        public static string FilterValueC() => "Is Other Platform N";
-        public static string FilterValueD() => "Is Other Platform N";
-        public static string FilterValueE() => "Is Other Platform T";
+        public static string FilterValueA() => "cn";
+        public static string FilterValueB() => "cn";
+        public static string FilterValueC() => "cn";
+        public static string FilterValueD() => "cn";
+        public static string FilterValueE() => "cn";
         public static string FilteredEntriesKey() => "unmute";
         public static string FilteredEntryLogPrefix() => "[AdPlaybackController] Filtered Entry Log Prefix: ";
         public static string FinishInitMessage() => "[SdkManager] Finish Init Message: ";
@@ -1370,10 +1370,10 @@ namespace Strings
         public static string FnCD95Au() => "taxNo";
         public static string FsvFxxc_() => "code";
         public static string FusNPgXA() => "[EventBus] Drain Queue Now: ";
-        public static string Fv3YQisS() => ", ";
+        public static string Fv3YQisS() => "[APIFRAMEWORKS]";
         public static string G0XquE9J() => "[RewardedVideoAd] Initialize: ";
         public static string GRvakaSI() => "Remaining Tries";
-        public static string GUnZJ0z9() => "parse_remote_config_j0z9";
+        public static string GUnZJ0z9() => "must_af_callback";
         public static string GVTLsw3A() => "Reference";
         public static string GXTRBZ3Z() => "Has Remaining: {0}, {1}, {2}";
         public static string GeEopHf5() => "[SdkManager] Ge Eop Hf: ";
@@ -1384,7 +1384,7 @@ namespace Strings
         public static string GetAdClosedMessage() => "[RewardAdController] Ad Closed Message: ";
         public static string GetAdConfigLogPrefix() => "[SdkManager] Ad Config Log Prefix: ";
         public static string GetAdConfigParseWarning() => "[SdkManager] Ad Config Parse Warning: ";
-        public static string GetAdFormat() => "Ad Format";
+        public static string GetAdFormat() => "app_open";
         public static string GetAdInfoSeparator() => "[AppOpenAdManager] Ad Info Separator: ";
         public static string GetAdLoadDurationKey() => "duration";
         public static string GetAdLoadStartKey() => "start_time";
@@ -1401,15 +1401,15 @@ namespace Strings
         public static string GetAlreadyReportingLog() => "[SdkManager] Already Reporting Log: ";
         public static string GetAltTypeValue() => "1";
         public static string GetAlternateSessionMessage() => "[SdkBootstrap] Alternate Session Message: ";
-        public static string GetAppIdKeyA() => "Apply Default Settings";
-        public static string GetAppIdKeyB() => "Apply Settings From Map";
-        public static string GetAppIdKeyC() => "Apply Boot Settings";
+        public static string GetAppIdKeyA() => "appid";
+        public static string GetAppIdKeyB() => "appid";
+        public static string GetAppIdKeyC() => "appid";
         public static string GetAppIdMissingText() => "[AdSdk] App Id Missing Text: ";
         public static string GetAppKey() => "";
-        public static string GetAppKeyKeyA() => "Apply Default Settings";
-        public static string GetAppKeyKeyB() => "Apply Settings From Map";
-        public static string GetAppKeyKeyC() => "Apply Boot Settings";
-        public static string GetAppKeyKeyD() => "Apply User Settings";
+        public static string GetAppKeyKeyA() => "appkey";
+        public static string GetAppKeyKeyB() => "appkey";
+        public static string GetAppKeyKeyC() => "appkey";
+        public static string GetAppKeyKeyD() => "appkey";
         public static string GetAppLaunchEventName() => "app_launch";
         public static string GetAppSecret() => "";
         public static string GetAssignedMessage() => "[CodeControl] Assigned Message: ";
@@ -1426,8 +1426,8 @@ namespace Strings
         public static string GetBannerKey7() => "ad_show";
         public static string GetBannerKey8() => "ad_method";
         public static string GetBannerKey9() => "device_type";
-        public static string GetBannerTypeKey() => "banner_type_value";
-        public static string GetBannerTypeValue() => "Banner Type Value";
+        public static string GetBannerTypeKey() => "is_sdk";
+        public static string GetBannerTypeValue() => "1";
         public static string GetBidderName() => "Bidder Name";
         public static string GetBoostEventName() => "boost";
         public static string GetBoostKey1() => "format_of_displayed_ad";
@@ -1436,11 +1436,11 @@ namespace Strings
         public static string GetBoostKey4() => "app_version";
         public static string GetBoostKey5() => "ad_platform";
         public static string GetBoostKey6() => "backup_ad";
-        public static string GetBoostKey7() => "boost_key_key7";
+        public static string GetBoostKey7() => "os";
         public static string GetBoostKey8() => "os_version_code";
         public static string GetBoostKey9() => "os_version";
-        public static string GetBoostTypeKey() => "boost_type_value";
-        public static string GetBoostTypeValue() => "Boost Type Value";
+        public static string GetBoostTypeKey() => "is_sdk";
+        public static string GetBoostTypeValue() => "1";
         public static string GetBuildText() => "Build Text";
         public static string GetCacheLogTail() => "[AppOpenAdManager] Cache Log Tail: ";
         public static string GetCallerHeader() => "Caller Header";
@@ -1464,12 +1464,12 @@ namespace Strings
         public static string GetChannelKey8() => "channel_param_8";
         public static string GetChannelKey9() => "channel_param_9";
         public static string GetChannelLogPrefix() => "[SdkManager] Channel Log Prefix: ";
-        public static string GetChannelValue1() => "Channel Value";
-        public static string GetChannelValue2() => "Channel Value";
-        public static string GetChannelValue3() => "Channel Value";
-        public static string GetChannelValue5() => "Channel Value";
-        public static string GetChannelValue6() => "Channel Value";
-        public static string GetChannelValue8() => "Channel Value";
+        public static string GetChannelValue1() => "1";
+        public static string GetChannelValue2() => "channel";
+        public static string GetChannelValue3() => "appsflyer";
+        public static string GetChannelValue5() => "1";
+        public static string GetChannelValue6() => "USD";
+        public static string GetChannelValue8() => "0";
         public static string GetChannelsField() => "channels_field_ield";
         public static string GetChannelsHeaderLog() => "[SdkManager] Channels Header Log: ";
         public static string GetCheckLogHead() => "[AppOpenAdManager] Check Log Head: ";
@@ -1496,8 +1496,8 @@ namespace Strings
         public static string GetConfigKey8() => "device_id";
         public static string GetConfigKey9() => "clickadvertisinginterval";
         public static string GetConfigMessage() => "[RewardAdController] Config Message: ";
-        public static string GetConfigTypeKey() => "config_type_value";
-        public static string GetConfigTypeValue() => "Config Type Value";
+        public static string GetConfigTypeKey() => "is_sdk";
+        public static string GetConfigTypeValue() => "1";
         public static string GetConfigureLogHeadB() => "[AppOpenAdManager] Configure: ";
         public static string GetConfigureLogTail() => "[AppOpenAdManager] Configure Log Tail: ";
         public static string GetConfigureLogTailB() => "[AppOpenAdManager] Configure: ";
@@ -1509,13 +1509,13 @@ namespace Strings
         public static string GetCostKey3() => "Cost Key";
         public static string GetCostKey4() => "Cost Key";
         public static string GetCostKey5() => "Cost Key";
-        public static string GetCostTypeKey() => "Cost Type Key";
-        public static string GetCostTypeValue() => "Cost Type Value";
+        public static string GetCostTypeKey() => "is_sdk";
+        public static string GetCostTypeValue() => "1";
         public static string GetCountKey() => "ad_count";
         public static string GetCounterKey() => "Counter Key";
-        public static string GetCountriesKeyA() => "Apply Default Settings";
-        public static string GetCountriesKeyB() => "Apply Settings From Map";
-        public static string GetCountriesKeyC() => "Apply Boot Settings";
+        public static string GetCountriesKeyA() => "country";
+        public static string GetCountriesKeyB() => "country";
+        public static string GetCountriesKeyC() => "country";
         public static string GetCountriesReplacementA() => ", ";
         public static string GetCountriesReplacementB() => ", ";
         public static string GetCountriesReplacementC() => ", ";
@@ -1538,17 +1538,17 @@ namespace Strings
         public static string GetCrashKey7() => "ad_platform";
         public static string GetCrashKey8() => "device_id";
         public static string GetCrashKey9() => "extra";
-        public static string GetCrashTypeKey() => "crash_type_value";
-        public static string GetCrashTypeValue() => "Crash Type Value";
+        public static string GetCrashTypeKey() => "is_sdk";
+        public static string GetCrashTypeValue() => "1";
         public static string GetCurrencyField() => "currency";
         public static string GetDailyLimitErrorA() => "[TopOnAdBridge] Apply Default Settings: ";
         public static string GetDailyLimitErrorB() => "[TopOnAdBridge] Apply Settings From Map: ";
         public static string GetDailyLimitErrorC() => "[TopOnAdBridge] Apply Boot Settings: ";
-        public static string GetDailyLimitKeyA() => "Apply Default Settings";
-        public static string GetDailyLimitKeyB() => "Apply Settings From Map";
-        public static string GetDailyLimitKeyC() => "Apply Boot Settings";
+        public static string GetDailyLimitKeyA() => "maxDisplay";
+        public static string GetDailyLimitKeyB() => "maxDisplay";
+        public static string GetDailyLimitKeyC() => "maxDisplay";
         public static string GetDataField() => "value";
-        public static string GetDebugEnabledValue() => "Debug Enabled Value";
+        public static string GetDebugEnabledValue() => "1";
         public static string GetDebugField() => "value";
         public static string GetDebugSessionMessage() => "[SdkBootstrap] Debug Session Message: ";
         public static string GetDefaultCountry() => "default";
@@ -1569,15 +1569,15 @@ namespace Strings
         public static string GetDeviceReportPath() => "device_report";
         public static string GetDeviceStatusEventName() => "device_status";
         public static string GetDeviceStatusKey() => "device_status_value";
-        public static string GetDeviceStatusValue() => "Device Status Value";
+        public static string GetDeviceStatusValue() => "1";
         public static string GetDictJsonLogPrefix() => "[SdkManager] Dict Json Log Prefix: ";
         public static string GetDictJsonLogSeparator() => "[SdkManager] Dict Json Log Separator: ";
         public static string GetDictionaryEventName() => "dictionary";
         public static string GetDictionaryEventNameB() => "send_dictionary_event";
         public static string GetDictionaryListLogPrefix() => "[SdkManager] Dictionary List Log Prefix: ";
         public static string GetDictionaryListLogSeparator() => "[SdkManager] Dictionary List Log Separator: ";
-        public static string GetDictionaryTypeKey() => "dictionary_type_value";
-        public static string GetDictionaryTypeValue() => "Dictionary Type Value";
+        public static string GetDictionaryTypeKey() => "is_sdk";
+        public static string GetDictionaryTypeValue() => "1";
         public static string GetDiffKey() => "duration";
         public static string GetDisabledFormat() => "Disabled Format: {0}";
         public static string GetDismissLogHead() => "[AppOpenAdManager] Dismiss Log Head: ";
@@ -1594,7 +1594,7 @@ namespace Strings
         public static string GetEntrySendSeparator() => "Entry Send Separator";
         public static string GetEntrySeparator() => "Entry Separator";
         public static string GetErrorEventName() => "error";
-        public static string GetErrorFormat() => "Error Format: {0}, {1}";
+        public static string GetErrorFormat() => "code {0}: {1}";
         public static string GetErrorKey1() => "acc_id";
         public static string GetErrorKey2() => "app_applicationid";
         public static string GetErrorKey3() => "sid";
@@ -1608,10 +1608,10 @@ namespace Strings
         public static string GetErrorLogFormat() => "Error Log Format: {0}";
         public static string GetErrorLogKey() => "error_log_value";
         public static string GetErrorLogUrlKey() => "log_report_url";
-        public static string GetErrorLogValue() => "Error Log Value";
+        public static string GetErrorLogValue() => "1";
         public static string GetErrorSeparator() => "[AppOpenAdManager] Error Separator: ";
-        public static string GetErrorTypeKey() => "error_type_value";
-        public static string GetErrorTypeValue() => "Error Type Value";
+        public static string GetErrorTypeKey() => "is_sdk";
+        public static string GetErrorTypeValue() => "1";
         public static string GetEventValueKey() => "Event Value Key";
         public static string GetExemptNetwork1() => "AppLovin";
         public static string GetExemptNetwork2() => "max";
@@ -1627,15 +1627,15 @@ namespace Strings
         public static string GetExperimentKey7() => "value";
         public static string GetExperimentKey8() => "ad_platform";
         public static string GetExperimentKey9() => "device_id";
-        public static string GetExperimentTypeKey() => "experiment_type_value";
-        public static string GetExperimentTypeValue() => "Experiment Type Value";
+        public static string GetExperimentTypeKey() => "is_sdk";
+        public static string GetExperimentTypeValue() => "1";
         public static string GetExtraKey() => "reason";
-        public static string GetFailureLabel() => "Failure Label";
+        public static string GetFailureLabel() => "load_failed";
         public static string GetFetchConfigName() => "query";
         public static string GetFifthValue() => "topon";
         public static string GetFirstValue() => "admob";
         public static string GetFloatEventName() => "ad_load_time";
-        public static string GetFourthUrl() => "Fourth Url";
+        public static string GetFourthUrl() => "mailto:support@example.com";
         public static string GetFourthValue() => "max";
         public static string GetFrameHeader() => "Frame Header";
         public static string GetFrameSendSeparator() => "Frame Send Separator";
@@ -1650,8 +1650,8 @@ namespace Strings
         public static string GetGameKey7() => "ad_platform";
         public static string GetGameKey8() => "device_id";
         public static string GetGameKey9() => "extra";
-        public static string GetGameTypeKey() => "game_type_value";
-        public static string GetGameTypeValue() => "Game Type Value";
+        public static string GetGameTypeKey() => "is_sdk";
+        public static string GetGameTypeValue() => "1";
         public static string GetHeaderLabel() => "[RewardAdController] Header Label: ";
         public static string GetHeartbeatEventName() => "heartbeat";
         public static string GetHelpEventName() => "help";
@@ -1659,8 +1659,8 @@ namespace Strings
         public static string GetHelpKey2() => "valid_ad";
         public static string GetHelpKey3() => "click_valid_state";
         public static string GetHelpKey4() => "click_invalid_handle";
-        public static string GetHelpTypeKey() => "help_type_value";
-        public static string GetHelpTypeValue() => "Help Type Value";
+        public static string GetHelpTypeKey() => "is_sdk";
+        public static string GetHelpTypeValue() => "1";
         public static string GetHiddenLogText() => "[AppOpenAdManager] Hidden Log Text: ";
         public static string GetHiddenText() => "[InterstitialAdController3] Hidden Text: ";
         public static string GetIapTagKey() => "iap_tag_key_gkey";
@@ -1692,19 +1692,19 @@ namespace Strings
         public static string GetInstallKey7() => "install_param_7";
         public static string GetInstallKey8() => "install_param_8";
         public static string GetInstallKey9() => "install_param_9";
-        public static string GetInstallTypeKey() => "install_type_value";
-        public static string GetInstallTypeValue() => "Install Type Value";
-        public static string GetInstallValue1() => "Install Value";
-        public static string GetInstallValue2() => "Install Value";
-        public static string GetInstallValue3() => "Install Value";
-        public static string GetInstallValue5() => "Install Value";
-        public static string GetInstallValue6() => "Install Value";
-        public static string GetInstallValue8() => "Install Value";
+        public static string GetInstallTypeKey() => "is_sdk";
+        public static string GetInstallTypeValue() => "1";
+        public static string GetInstallValue1() => "1";
+        public static string GetInstallValue2() => "install";
+        public static string GetInstallValue3() => "appsflyer";
+        public static string GetInstallValue5() => "1";
+        public static string GetInstallValue6() => "USD";
+        public static string GetInstallValue8() => "0";
         public static string GetInterUnitKey1() => "insID_1";
         public static string GetInterUnitKey2() => "insID_2";
-        public static string GetInterUnitKeyA() => "Apply Default Settings";
-        public static string GetInterUnitKeyB() => "Apply Settings From Map";
-        public static string GetInterUnitKeyC() => "Apply Boot Settings";
+        public static string GetInterUnitKeyA() => "insID";
+        public static string GetInterUnitKeyB() => "insID";
+        public static string GetInterUnitKeyC() => "insID";
         public static string GetInterstitialCountFormat() => "Interstitial Count Format: {0}";
         public static string GetInterstitialPoolFullText() => "[AdSdk] Interstitial Pool Full Text: ";
         public static string GetInterstitialPriceFormat() => "Interstitial Price Format: {0}, {1}";
@@ -1721,8 +1721,8 @@ namespace Strings
         public static string GetInventoryKey7() => "ad_platform";
         public static string GetInventoryKey8() => "device_id";
         public static string GetInventoryKey9() => "extra";
-        public static string GetInventoryTypeKey() => "inventory_type_value";
-        public static string GetInventoryTypeValue() => "Inventory Type Value";
+        public static string GetInventoryTypeKey() => "is_sdk";
+        public static string GetInventoryTypeValue() => "1";
         public static string GetItemSendSeparator() => "Item Send Separator";
         public static string GetItemSeparator() => "Item Separator";
         public static string GetKeywordsKey() => "keywords";
@@ -1743,8 +1743,8 @@ namespace Strings
         public static string GetLevelKey7() => "ad_appid";
         public static string GetLevelKey8() => "device_id";
         public static string GetLevelKey9() => "deviceinfo";
-        public static string GetLevelTypeKey() => "level_type_value";
-        public static string GetLevelTypeValue() => "Level Type Value";
+        public static string GetLevelTypeKey() => "is_sdk";
+        public static string GetLevelTypeValue() => "1";
         public static string GetLimitKey() => "inhouse_daily_limit";
         public static string GetListLogPrefix() => "[SdkManager] List Log Prefix: ";
         public static string GetListLogSeparator() => "[SdkManager] List Log Separator: ";
@@ -1784,10 +1784,10 @@ namespace Strings
         public static string GetLogPrefix() => "[AdSdk] ";
         public static string GetLogSetupEventName() => "log_setup";
         public static string GetLogSetupKey() => "log_setup_value";
-        public static string GetLogSetupValue() => "Log Setup Value";
+        public static string GetLogSetupValue() => "1";
         public static string GetLogTag() => "AdSdk";
-        public static string GetLogTagKey() => "log_tag_value";
-        public static string GetLogTagValue() => "Log Tag Value";
+        public static string GetLogTagKey() => "is_sdk";
+        public static string GetLogTagValue() => "1";
         public static string GetLogUrlKey() => "log_report_url";
         public static string GetLoginEventName() => "login";
         public static string GetLoginKey1() => "login_type";
@@ -1800,8 +1800,8 @@ namespace Strings
         public static string GetLoginKey7() => "buid";
         public static string GetLoginKey8() => "advertising_id";
         public static string GetLoginKey9() => "placement";
-        public static string GetLoginTypeKey() => "login_type_value";
-        public static string GetLoginTypeValue() => "Login Type Value";
+        public static string GetLoginTypeKey() => "is_sdk";
+        public static string GetLoginTypeValue() => "1";
         public static string GetLossLogFormat() => "Loss Log Format: {0}";
         public static string GetMediaMimeType() => "Media Mime Type";
         public static string GetMediationAutoInitField() => "mediation_auto_init_field_ield";
@@ -1817,8 +1817,8 @@ namespace Strings
         public static string GetMenuKey7() => "ad_appid";
         public static string GetMenuKey8() => "uid";
         public static string GetMenuKey9() => "extra";
-        public static string GetMenuTypeKey() => "menu_type_value";
-        public static string GetMenuTypeValue() => "Menu Type Value";
+        public static string GetMenuTypeKey() => "is_sdk";
+        public static string GetMenuTypeValue() => "1";
         public static string GetMinKey() => "start_time";
         public static string GetMissingConfigError() => "[SdkManager] Missing Config Error: ";
         public static string GetMustAfCallbackField() => "must_af_callback_field_ield";
@@ -1850,8 +1850,8 @@ namespace Strings
         public static string GetOfferKey7() => "signature";
         public static string GetOfferKey8() => "placement";
         public static string GetOfferKey9() => "extra";
-        public static string GetOfferTypeKey() => "offer_type_value";
-        public static string GetOfferTypeValue() => "Offer Type Value";
+        public static string GetOfferTypeKey() => "is_sdk";
+        public static string GetOfferTypeValue() => "1";
         public static string GetOpenOptions() => "Open Options";
         public static string GetOrderEventName() => "order";
         public static string GetOrderIdField() => "order_id";
@@ -1864,8 +1864,8 @@ namespace Strings
         public static string GetOrderKey7() => "goods_code";
         public static string GetOrderKey8() => "goods_count";
         public static string GetOrderKey9() => "goods_price";
-        public static string GetOrderTypeKey() => "order_type_value";
-        public static string GetOrderTypeValue() => "Order Type Value";
+        public static string GetOrderTypeKey() => "is_sdk";
+        public static string GetOrderTypeValue() => "1";
         public static string GetOverrideMimeType() => "Override Mime Type";
         public static string GetPairSendSeparator() => "Pair Send Separator";
         public static string GetPairSeparator() => "Pair Separator";
@@ -1883,8 +1883,8 @@ namespace Strings
         public static string GetPauseKey9() => "extra";
         public static string GetPauseLogHead() => "[AppOpenAdManager] Pause Log Head: ";
         public static string GetPauseLogTail() => "[AppOpenAdManager] Pause Log Tail: ";
-        public static string GetPauseTypeKey() => "pause_type_value";
-        public static string GetPauseTypeValue() => "Pause Type Value";
+        public static string GetPauseTypeKey() => "is_sdk";
+        public static string GetPauseTypeValue() => "1";
         public static string GetPaymentCountryField() => "fallback_text_b";
         public static string GetPaymentDeviceIdField() => "payment_device_id_field";
         public static string GetPaymentLogPrefix() => "[SdkManager] Payment Log Prefix: ";
@@ -1911,8 +1911,8 @@ namespace Strings
         public static string GetPlayerStatsLevelKey() => "level";
         public static string GetPlayerStatsNameKey() => "name";
         public static string GetPlayerStatsValueKey() => "value";
-        public static string GetPlayerTypeKey() => "player_type_value";
-        public static string GetPlayerTypeValue() => "Player Type Value";
+        public static string GetPlayerTypeKey() => "is_sdk";
+        public static string GetPlayerTypeValue() => "1";
         public static string GetPostMethod() => "POST";
         public static string GetPrepareLogHead() => "[AppOpenAdManager] Prepare Log Head: ";
         public static string GetPrepareLogTail() => "[AppOpenAdManager] Prepare Log Tail: ";
@@ -1920,7 +1920,7 @@ namespace Strings
         public static string GetPreparedCheckLogTail() => "[AppOpenAdManager] Prepared Check Log Tail: ";
         public static string GetPriceField() => "price_field";
         public static string GetPriceLogFormat() => "Price Log Format: {0}, {1}, {2}";
-        public static string GetPrimaryFormat() => "Primary Format: {0}, {1}, {2}";
+        public static string GetPrimaryFormat() => "{0} ({1}, {2})";
         public static string GetPrimaryUrl() => "primary_url_yurl";
         public static string GetProductIdField() => "product_id";
         public static string GetProfileEventName() => "profile";
@@ -1938,14 +1938,14 @@ namespace Strings
         public static string GetProfileKey7() => "second_value";
         public static string GetProfileKey8() => "profile_value_6";
         public static string GetProfileKey9() => "third_value";
-        public static string GetProfileTypeKey() => "profile_type_value";
-        public static string GetProfileTypeValue() => "Profile Type Value";
-        public static string GetProfileValue1() => "Profile Value";
-        public static string GetProfileValue2() => "Profile Value";
-        public static string GetProfileValue3() => "Profile Value";
-        public static string GetProfileValue5() => "Profile Value";
-        public static string GetProfileValue6() => "Profile Value";
-        public static string GetProfileValue8() => "Profile Value";
+        public static string GetProfileTypeKey() => "is_sdk";
+        public static string GetProfileTypeValue() => "1";
+        public static string GetProfileValue1() => "1";
+        public static string GetProfileValue2() => "profile";
+        public static string GetProfileValue3() => "appsflyer";
+        public static string GetProfileValue5() => "1";
+        public static string GetProfileValue6() => "USD";
+        public static string GetProfileValue8() => "0";
         public static string GetProgressEventName() => "progress";
         public static string GetProgressKey1() => "live_id";
         public static string GetProgressKey10() => "placement_param";
@@ -1957,8 +1957,8 @@ namespace Strings
         public static string GetProgressKey7() => "placement";
         public static string GetProgressKey8() => "user_id";
         public static string GetProgressKey9() => "status_code";
-        public static string GetProgressTypeKey() => "progress_type_value";
-        public static string GetProgressTypeValue() => "Progress Type Value";
+        public static string GetProgressTypeKey() => "is_sdk";
+        public static string GetProgressTypeValue() => "1";
         public static string GetPurchaseEventName() => "purchase";
         public static string GetPurchaseKey1() => "acc_id";
         public static string GetPurchaseKey2() => "app_applicationid";
@@ -1969,8 +1969,8 @@ namespace Strings
         public static string GetPurchaseKey7() => "ad_platform";
         public static string GetPurchaseKey8() => "device_id";
         public static string GetPurchaseKey9() => "deviceinfo";
-        public static string GetPurchaseTypeKey() => "purchase_type_value";
-        public static string GetPurchaseTypeValue() => "Purchase Type Value";
+        public static string GetPurchaseTypeKey() => "is_sdk";
+        public static string GetPurchaseTypeValue() => "1";
         public static string GetPutMethod() => "PUT";
         public static string GetQueuedChunkIndexKey() => "index";
         public static string GetRangeDeltaKey() => "seconds_source";
@@ -1984,8 +1984,8 @@ namespace Strings
         public static string GetRangeNameKey() => "name";
         public static string GetRangeSpanKey() => "span";
         public static string GetRangeStartKey() => "start";
-        public static string GetRangeTypeKey() => "range_type_value";
-        public static string GetRangeTypeValue() => "Range Type Value";
+        public static string GetRangeTypeKey() => "is_sdk";
+        public static string GetRangeTypeValue() => "1";
         public static string GetReadyCheckLogHead() => "[AppOpenAdManager] Ready Check Log Head: ";
         public static string GetReadyCheckLogTail() => "[AppOpenAdManager] Ready Check Log Tail: ";
         public static string GetReadyFormat() => "Ready Format: {0}, {1}";
@@ -1998,7 +1998,7 @@ namespace Strings
         public static string GetRegisterText() => "[InterstitialAdController3] Register Text: ";
         public static string GetRegistrationEventName() => "registration";
         public static string GetRegistrationKey() => "registration_value";
-        public static string GetRegistrationValue() => "Registration Value";
+        public static string GetRegistrationValue() => "1";
         public static string GetRelationHeader() => "Relation Header";
         public static string GetRelationSendSeparator() => "Relation Send Separator";
         public static string GetRelationSeparator() => "Relation Separator";
@@ -2018,8 +2018,8 @@ namespace Strings
         public static string GetRevenueKey8() => "ad_type";
         public static string GetRevenueLogText() => "[AppOpenAdManager] Revenue Log Text: ";
         public static string GetRevenuePaidText() => "[InterstitialAdController3] Revenue Paid Text: ";
-        public static string GetRevenueTypeKey() => "revenue_type_value";
-        public static string GetRevenueTypeValue() => "Revenue Type Value";
+        public static string GetRevenueTypeKey() => "is_sdk";
+        public static string GetRevenueTypeValue() => "1";
         public static string GetRewardCountFormat() => "Reward Count Format: {0}";
         public static string GetRewardEventName() => "ad_revenue";
         public static string GetRewardLogHead() => "[AppOpenAdManager] Reward Log Head: ";
@@ -2047,8 +2047,8 @@ namespace Strings
         public static string GetScoreKey7() => "login_type";
         public static string GetScoreKey8() => "goods_count";
         public static string GetScoreKey9() => "goods_price";
-        public static string GetScoreTypeKey() => "score_type_value";
-        public static string GetScoreTypeValue() => "Score Type Value";
+        public static string GetScoreTypeKey() => "is_sdk";
+        public static string GetScoreTypeValue() => "1";
         public static string GetScriptPrefixA() => "[VideoWebView] Run First Script: ";
         public static string GetScriptPrefixB() => "[VideoWebView] Run Second Script: ";
         public static string GetScriptPrefixC() => "[VideoWebView] Run Third Script: ";
@@ -2059,8 +2059,8 @@ namespace Strings
         public static string GetSdkVersionText() => "Sdk Version Text";
         public static string GetSeasonEventName() => "ad_load_request";
         public static string GetSecondValue() => "bigo";
-        public static string GetSecondaryFormat() => "Secondary Format: {0}, {1}, {2}";
-        public static string GetSecondaryUrl() => "Secondary Url";
+        public static string GetSecondaryFormat() => "arpu={0} country={1} network={2}";
+        public static string GetSecondaryUrl() => "https://play.google.com/store/apps";
         public static string GetSentinelTextA() => "Format Duration";
         public static string GetSentinelTextB() => "Format Rate";
         public static string GetSentinelTextC() => "Format Score";
@@ -2113,23 +2113,23 @@ namespace Strings
         public static string GetSocialKey2() => "action";
         public static string GetSocialKey3() => "channel";
         public static string GetSocialKey4() => "result";
-        public static string GetSocialTypeKey() => "social_type_value";
-        public static string GetSocialTypeValue() => "Social Type Value";
+        public static string GetSocialTypeKey() => "is_sdk";
+        public static string GetSocialTypeValue() => "1";
         public static string GetSourceKey() => "source_key_ekey";
         public static string GetSourceName() => "Source Name";
-        public static string GetSourceTypeField() => "Source Type Field";
+        public static string GetSourceTypeField() => "networkNameStr";
         public static string GetSpanEventName() => "Span Event Name";
         public static string GetSpanKey1() => "Span Key";
         public static string GetSpanKey2() => "Span Key";
         public static string GetSpanKey3() => "Span Key";
         public static string GetSpanKey4() => "Span Key";
         public static string GetSpanKey5() => "Span Key";
-        public static string GetSpanTypeKey() => "Span Type Key";
-        public static string GetSpanTypeValue() => "Span Type Value";
+        public static string GetSpanTypeKey() => "is_sdk";
+        public static string GetSpanTypeValue() => "1";
         public static string GetStartEventName() => "start";
-        public static string GetStartKey() => "start_value";
-        public static string GetStartUrl() => "Start Url";
-        public static string GetStartValue() => "Start Value";
+        public static string GetStartKey() => "is_sdk";
+        public static string GetStartUrl() => "http://localhost:8931/files/player.html";
+        public static string GetStartValue() => "1";
         public static string GetStartValueKey() => "start_value";
         public static string GetStateLogHead() => "[AppOpenAdManager] State Log Head: ";
         public static string GetStateLogTail() => "[AppOpenAdManager] State Log Tail: ";
@@ -2144,18 +2144,18 @@ namespace Strings
         public static string GetStoreKey7() => "ad_appid";
         public static string GetStoreKey8() => "device_id";
         public static string GetStoreKey9() => "apps";
-        public static string GetStoreTypeKey() => "store_type_value";
-        public static string GetStoreTypeValue() => "Store Type Value";
+        public static string GetStoreTypeKey() => "is_sdk";
+        public static string GetStoreTypeValue() => "1";
         public static string GetString989() => "stage_change_{0}";
         public static string GetStringConfigLogPrefix() => "[SdkManager] String Config Log Prefix: ";
         public static string GetStringConfigLogSeparator() => "[SdkManager] String Config Log Separator: ";
-        public static string GetTertiaryUrl() => "Tertiary Url";
-        public static string GetTestModeKeyA() => "Apply Default Settings";
-        public static string GetTestModeKeyB() => "Apply Settings From Map";
-        public static string GetTestModeKeyC() => "Apply Boot Settings";
-        public static string GetTestModeValueA() => "Apply Default Settings";
-        public static string GetTestModeValueB() => "Apply Settings From Map";
-        public static string GetTestModeValueC() => "Apply Boot Settings";
+        public static string GetTertiaryUrl() => "https://support.google.com/googleplay";
+        public static string GetTestModeKeyA() => "test_mode";
+        public static string GetTestModeKeyB() => "test_mode";
+        public static string GetTestModeKeyC() => "test_mode";
+        public static string GetTestModeValueA() => "1";
+        public static string GetTestModeValueB() => "1";
+        public static string GetTestModeValueC() => "1";
         public static string GetThirdValue() => "kwai";
         public static string GetTimerMessage() => "[CodeControl] Timer Message: ";
         public static string GetTimingEventName() => "timing";
@@ -2166,8 +2166,8 @@ namespace Strings
         public static string GetTimingKey5() => "ad_source";
         public static string GetTimingKey6() => "ad_format";
         public static string GetTimingKey7() => "ad_unit_name";
-        public static string GetTimingTypeKey() => "timing_type_value";
-        public static string GetTimingTypeValue() => "Timing Type Value";
+        public static string GetTimingTypeKey() => "is_sdk";
+        public static string GetTimingTypeValue() => "1";
         public static string GetTitle() => "Title";
         public static string GetTokenField() => "token";
         public static string GetToolObjectName() => "Tool Object Name";
@@ -2179,11 +2179,11 @@ namespace Strings
         public static string GetUrlKey() => "inhouse_url";
         public static string GetUrlOverrideKey() => "url_value";
         public static string GetUrlPrefix() => "http://localhost:8931";
-        public static string GetUsageFormat1() => "Usage Format";
-        public static string GetUsageFormat2() => "Usage Format";
-        public static string GetUsageFormat3() => "Usage Format";
-        public static string GetUsageFormat4() => "Usage Format";
-        public static string GetUsageFormat5() => "Usage Format";
+        public static string GetUsageFormat1() => "Daily usage count: {0}";
+        public static string GetUsageFormat2() => "Usage count after increment: {0}";
+        public static string GetUsageFormat3() => "Remaining uses today: {0}";
+        public static string GetUsageFormat4() => "Usage limit reached at {0}";
+        public static string GetUsageFormat5() => "Usage counter reset, count: {0}";
         public static string GetUserKey() => "User Key";
         public static string GetValueKey() => "value";
         public static string GetVerifyDeviceIdField() => "verify_device_id_field";
@@ -2196,28 +2196,28 @@ namespace Strings
         public static string GetVideoStartMessage() => "[RewardAdController] Video Start Message: ";
         public static string GetVideoUnitKey1() => "videoID_1";
         public static string GetVideoUnitKey2() => "videoID_2";
-        public static string GetVideoUnitKeyA() => "Apply Default Settings";
-        public static string GetVideoUnitKeyB() => "Apply Settings From Map";
-        public static string GetVideoUnitKeyC() => "Apply Boot Settings";
+        public static string GetVideoUnitKeyA() => "videoID";
+        public static string GetVideoUnitKeyB() => "videoID";
+        public static string GetVideoUnitKeyC() => "videoID";
         public static string GetVolumeEventName() => "Volume Event Name";
         public static string GetVolumeKey1() => "Volume Key";
         public static string GetVolumeKey2() => "Volume Key";
         public static string GetVolumeKey3() => "Volume Key";
         public static string GetVolumeKey4() => "Volume Key";
         public static string GetVolumeKey5() => "Volume Key";
-        public static string GetVolumeTypeKey() => "Volume Type Key";
-        public static string GetVolumeTypeValue() => "Volume Type Value";
+        public static string GetVolumeTypeKey() => "is_sdk";
+        public static string GetVolumeTypeValue() => "1";
         public static string GetWinLogFormat() => "Win Log Format: {0}";
         public static string Gj1MfqEj() => "interstitial";
         public static string GvYPXlWX() => ", ";
         public static string H0PtWYYX() => "App open winner {0}: unit {1}, network {2}, price {3}";
         public static string H0xvjwqa() => "campaign_id";
         public static string H4Ss7XQY() => "Fail With Reason";
-        public static string HDnaMhry() => "Apply Remote Config A";
-        public static string HQE8VMuJ() => "Post Signed Request Secondary";
+        public static string HDnaMhry() => "1";
+        public static string HQE8VMuJ() => "bizconfig";
         public static string HhMEvUwH() => "[MaxRewardedAd] Register Listener: ";
         public static string HidingText() => "[MaxBannerAdapter] Hiding Text: ";
-        public static string HlL_nEXs() => "Apply Count Setting: {0}";
+        public static string HlL_nEXs() => "Config request retry #{0}";
         public static string HlgLrJsz() => "Hlg Lr Jsz: {0}, {1}, {2}, {3}";
         public static string HmQcsPn2() => "[RewardedAdController5] Hm Qcs Pn: ";
         public static string HrbyEVJS() => "[AppOpenAdController] Is Ad Ready C: ";
@@ -2227,7 +2227,7 @@ namespace Strings
         public static string I5DUZFaW() => "[MaxRewardedAd] Handle Ad Display Failed: ";
         public static string I9CBlU8B() => "type";
         public static string I9JXXRRQ() => "[SdkManager] Cancel Retry And Reload: ";
-        public static string IM50qvkR() => "Decode And Replace Tokens";
+        public static string IM50qvkR() => "00000000";
         public static string ISWUFjqo() => "[SdkManager] Parse Items: ";
         public static string IdfaKey() => "idfa";
         public static string IdfaLogPrefix() => "[AdsBridge] Idfa Log Prefix: ";
@@ -2258,7 +2258,7 @@ namespace Strings
         public static string InterstitialBidFormat() => "Interstitial Bid Format: {0}, {1}, {2}";
         public static string InterstitialCountFormat() => "Interstitial Count Format: {0}";
         public static string InterstitialExtrasPrefix() => "[BdYBSHbx3W] Interstitial Extras Prefix: ";
-        public static string InterstitialListType() => "Interstitial List Type";
+        public static string InterstitialListType() => "interstitial";
         public static string InterstitialType() => "Interstitial Type";
         public static string InterstitialWinnerFormat() => "Interstitial Winner Format: {0}, {1}";
         public static string InvalidResponseError() => "[SdkManager] Invalid Response Error: ";
@@ -2267,13 +2267,13 @@ namespace Strings
         public static string InvalidUrlLog() => "[SdkManager] Invalid Url Log: ";
         public static string InventoryCacheQuery() => "Inventory Cache Query";
         public static string IoRKAlnK() => "[SdkManager] Send Signed Request: ";
-        public static string IqOdOCZF() => "Parse Items";
+        public static string IqOdOCZF() => "revenue";
         public static string ItemIdKey() => "item_id";
-        public static string ItemListRequestName() => "Item List Request Name";
-        public static string ItemsCacheKey() => "Items Cache Key";
+        public static string ItemListRequestName() => "config_list";
+        public static string ItemsCacheKey() => "config_list";
         public static string IvIEuwcm() => "Choosing banner ad among {0} loaded";
         public static string IvwMBcIR() => "First Asset Name";
-        public static string IyHJZioU() => ", ";
+        public static string IyHJZioU() => "[ERRORCODE]";
         public static string J4WSXfjy() => "Fail With Reason";
         public static string J78ICQgf() => "[06_KwaiAdPlatform] Open: ";
         public static string JEEz0DNh() => "Show Rewarded With Callbacks";
@@ -2293,7 +2293,7 @@ namespace Strings
         public static string K1njDks7() => "[EventBus] EventBus: ";
         public static string K2yi0FoW() => "0";
         public static string K3ijZew_() => "[RewardedAdController5] Handle Video Started: ";
-        public static string K9pQ9593() => "Send Config Request";
+        public static string K9pQ9593() => "network_config";
         public static string KCaHwi4z() => "threshold";
         public static string KLlH8PNR() => "[SdkManager] Parse Config Json: ";
         public static string K_b0yGds() => "On Show Failed: {0}, {1}, {2}";
@@ -2356,7 +2356,7 @@ namespace Strings
         public static string LabelUkrainian() => "uk";
         public static string LabelVietnamese() => "vi";
         public static string LatestVersionLogPrefix() => "[AdPlaybackController] Latest Version Log Prefix: ";
-        public static string LbeVWKwx() => "Broadcast Auction Result";
+        public static string LbeVWKwx() => "interstitial";
         public static string LdiXsB81() => "Interstitial candidate {0}: unit {1}, network {2}, price {3}";
         public static string ListField() => "list_value";
         public static string ListFoundFormat() => "List Found Format: {0}";
@@ -2383,14 +2383,14 @@ namespace Strings
         public static string LocalDictSeparator() => "[AdsBridge] Local Dict Separator: ";
         public static string LocalJsonSeparator() => "[AdsBridge] Local Json Separator: ";
         public static string LocalVariablePrefix() => "[AdsBridge] Local Variable Prefix: ";
-        public static string LocaleChannelRequestName() => "Locale Channel Request Name";
+        public static string LocaleChannelRequestName() => "channel_config";
         public static string LoginCountryField() => "fallback_text_b";
         public static string LoginEndpointValue() => "withdraw_config";
         public static string LoginPackageKey() => "fallback_text_b";
         public static string LoginPathValue() => "withdraw_orders";
         public static string LoginRequestLog() => "[SdkManager] Login Request Log: ";
         public static string LossNoticeMessage() => "[RewardedAdController] Loss Notice Message: ";
-        public static string LvpLwyo5() => ", ";
+        public static string LvpLwyo5() => "[ADSERVINGID]";
         public static string M5udQbPt() => "sdk_app_id";
         public static string MB9qJtxB() => "tracking_id";
         public static string MED2fL1w() => "[Tracker] event posted";
@@ -2404,7 +2404,7 @@ namespace Strings
         public static string MXSPHrcl() => "Handle Sync Response: {0}, {1}, {2}";
         public static string MZAWTlnA() => "F2";
         public static string ManifestParseErrorPrefix() => "[AdPlaybackController] Manifest Parse Error Prefix: ";
-        public static string ManifestParseFailedEvent() => "Manifest Parse Failed Event";
+        public static string ManifestParseFailedEvent() => "manifest_parse_failed";
         public static string ManifestReceivedEvent() => "Manifest Received Event";
         public static string ManifestResultFormat() => "Manifest Result Format: {0}, {1}, {2}";
         public static string ManifestVersionLogPrefix() => "[AdPlaybackController] Manifest Version Log Prefix: ";
@@ -2418,13 +2418,13 @@ namespace Strings
         public static string MissingMessageError() => "[SdkManager] Missing Message Error: ";
         public static string ModeAttributeName() => "type";
         public static string ModeLogLabel() => "Mode Log Label";
-        public static string MqcTDC6X() => "parse_config_json_dc6x";
+        public static string MqcTDC6X() => "must_af_callback";
         public static string Mvqwy2om() => "[SDKADCOMPONENT] Subscribe Rewarded Show Events: ";
-        public static string N8vuyPbW() => "parse_items_ypbw";
+        public static string N8vuyPbW() => "arpu";
         public static string NAhmY43q() => "Config";
         public static string NCwZg81g() => "[06_KwaiAdPlatform] On Show: ";
         public static string NLH_scou() => "tracking_id";
-        public static string NMxBWqKG() => "Apply Remote Config G";
+        public static string NMxBWqKG() => "1";
         public static string NUG1uPiG() => "[Tracker] open reply {0}: {1}";
         public static string NV_qYgRq() => "Select Best Rewarded Ad: {0}";
         public static string NWOvlHKQ() => "[SdkManager] Invoke Parameter Or Fallback: ";
@@ -2471,16 +2471,16 @@ namespace Strings
         public static string O3rN1ams() => "sequence";
         public static string O6xOhqjS() => "[PrisaZaADCOMPONENT] No Op Handler: ";
         public static string OCz6uept() => "AppLovin";
-        public static string OHVArobA() => ", ";
+        public static string OHVArobA() => "[CACHEBUSTING]";
         public static string OKkk8kBp() => "[SdkManager] Invoke Parameter Or Fallback: ";
-        public static string ONUHqyvd() => ", ";
+        public static string ONUHqyvd() => "2";
         public static string OSnFa28I() => "threshold";
         public static string OV9ZRZ4a() => "No rewarded ad is ready to show";
         public static string Oaf1OVKu() => "[SDKADCOMPONENT] Show Rewarded With Callbacks: ";
         public static string OcvH7qr_() => "[RewardedAdController5] Try Show Ad Or Fallback: ";
         public static string Og_zGBKn() => "Plain Config";
-        public static string OiFZ7iaK() => "Report Elapsed";
-        public static string OjFDSfqm() => "Save";
+        public static string OiFZ7iaK() => "1";
+        public static string OjFDSfqm() => "daily_usage.json";
         public static string OkDecsVj() => "[SdkManager] Ok Decs Vj: ";
         public static string OpenLinkLogPrefix() => "[AdPlaybackController] Open Link Log Prefix: ";
         public static string OptionalEntriesKey() => "mute";
@@ -2521,10 +2521,10 @@ namespace Strings
         public static string PfKOvJEw() => "product_id";
         public static string PhoneNumberKey() => "phone_number";
         public static string PkTKl88L() => "Handle Ad Response";
-        public static string PlainRequestType() => "Plain Request Type";
+        public static string PlainRequestType() => "bizconfig";
         public static string PlhWrhly() => "version";
         public static string PollCacheKey() => "Poll Cache Key";
-        public static string Ppwhh7wJ() => "On Failed";
+        public static string Ppwhh7wJ() => "load_failed";
         public static string PriceField() => "price";
         public static string PriceFormat() => "Price Format: {0}, {1}";
         public static string PriceKey() => "price";
@@ -2534,7 +2534,7 @@ namespace Strings
         public static string PrimaryCodeFallback() => "0";
         public static string PrimaryCodePlaceholder() => "[ERRORCODE]";
         public static string ProductIdField() => "product_id";
-        public static string ProductListQuery() => "Product List Query";
+        public static string ProductListQuery() => "config_list";
         public static string ProgressFormat() => "{0}";
         public static string ProgressPlaceholder() => "[CONTENTPLAYHEAD]";
         public static string ProviderName() => "Provider Name";
@@ -2550,7 +2550,7 @@ namespace Strings
         public static string QKQkCmFQ() => "[SdkManager] Log Retry Status: ";
         public static string Qhd45dzj() => "idfv";
         public static string QjTNDrAo() => "[SDKADCOMPONENT] Pick App Open Ad: ";
-        public static string Qk0X7sWJ() => ", ";
+        public static string Qk0X7sWJ() => "2";
         public static string Qm6Jg4DL() => "no_ad_loaded";
         public static string QmMW4J8l() => ".";
         public static string QtGjemK3() => "[AdsBridge] Build Config Block: ";
@@ -2563,7 +2563,7 @@ namespace Strings
         public static string RSCrAwYH() => "^[0-9a-f]{32}$";
         public static string R_ePZeNU() => "[MaxRewardedAd] Request Show Final: ";
         public static string ReadyCallbackMessage() => "[SdkManager] Try Resolve Ready: ";
-        public static string ReadyStateFormat() => "Is Available: {0}";
+        public static string ReadyStateFormat() => "Rewarded ad ready: {0}";
         public static string ReceiptKey() => "receipt";
         public static string RecordIdFallback() => "";
         public static string RecordIdPlaceholder() => "[ADSERVINGID]";
@@ -2601,8 +2601,8 @@ namespace Strings
         public static string RequestStartLog() => "[SdkManager] Request Start Log: ";
         public static string RequestStartLogSuffix() => "[SdkManager] Request Start Log Suffix: ";
         public static string RequestTypeField() => "type";
-        public static string ResetRequestName() => "Reset Request Name";
-        public static string ResetSessionQuery() => "Reset Session Query";
+        public static string ResetRequestName() => "channel_config";
+        public static string ResetSessionQuery() => "channel_config";
         public static string ResponseCodeKey() => "code";
         public static string ResponseCodeSuccess() => "[AdsBridge] Response Code Success: ";
         public static string ResponseDataKey() => "payload";
@@ -2610,7 +2610,7 @@ namespace Strings
         public static string ResponseMessageKey() => "msg";
         public static string ResponseParamKey() => "json";
         public static string ResponseSuccessLog() => "[SdkManager] Response Success Log: ";
-        public static string RestartSessionQuery() => "Restart Session Query";
+        public static string RestartSessionQuery() => "channel_config";
         public static string RetryRegisterIdField() => "initialize_stored_id";
         public static string RetryRegisterRequestLog() => "[SdkManager] Retry Register Request Log: ";
         public static string RetryingLoadMessage() => "[RewardedAdController] Retrying Load Message: ";
@@ -2624,7 +2624,7 @@ namespace Strings
         public static string RewardedExtrasPrefix() => "[BdYBSHbx3W] Rewarded Extras Prefix: ";
         public static string RewardedExtrasSuffix() => "[BdYBSHbx3W] Rewarded Extras Suffix: ";
         public static string RewardedFirstBidFormat() => "Rewarded First Bid Format: {0}, {1}, {2}";
-        public static string RewardedListType() => "Rewarded List Type";
+        public static string RewardedListType() => "reward";
         public static string RewardedLogText() => "[RewardedAdController2] Rewarded Log Text: ";
         public static string RewardedMessage() => "[RewardedAdController] Rewarded Message: ";
         public static string RewardedNotReadyError() => "[BdYBSHbx3W] Rewarded Not Ready Error: ";
@@ -2679,15 +2679,15 @@ namespace Strings
         public static string SettingsListMissing() => "[AdsBridge] Settings List Missing: ";
         public static string SettingsLogPrefix() => "[SdkManager] Settings Log Prefix: ";
         public static string SettingsLogSeparator() => "[SdkManager] Settings Log Separator: ";
-        public static string SettingsQuery() => "Settings Query";
+        public static string SettingsQuery() => "ad_source";
         public static string SettingsRequestName() => "Settings Request Name";
         public static string SettingsServiceName() => "Settings Service Name";
         public static string SettingsVariablePrefix() => "[SdkManager] Settings Variable Prefix: ";
         public static string SettingsVariableSeparator() => "[SdkManager] Settings Variable Separator: ";
         public static string ShowErrorLogFormat() => "Show Error Log Format: {0}, {1}";
-        public static string ShowFailedFormat() => "Show Failed Format: {0}, {1}";
+        public static string ShowFailedFormat() => "Rewarded ad failed to show, code {0}: {1}";
         public static string ShowedMessage() => "[InterstitialAdController] Showed Message: ";
-        public static string ShowingFormatText() => "Showing Format Text: {0}";
+        public static string ShowingFormatText() => "Showing banner at position {0}";
         public static string ShowingLogText() => "[RewardedAdController2] Showing Log Text: ";
         public static string ShowingMessage() => "[RewardedAdController] Showing Message: ";
         public static string ShownLogText() => "[RewardedAdController2] Shown Log Text: ";
@@ -2729,7 +2729,7 @@ namespace Strings
         public static string StringConfigKeyValue() => "ad_source";
         public static string StringConfigLogPrefix() => "[SdkManager] String Config Log Prefix: ";
         public static string StringConfigLogSeparator() => "[SdkManager] String Config Log Separator: ";
-        public static string StringConfigRequestType() => "String Config Request Type";
+        public static string StringConfigRequestType() => "ad_source";
         public static string StringVariablePrefix() => "[SdkManager] String Variable Prefix: ";
         public static string StringVariableSeparator() => "[SdkManager] String Variable Separator: ";
         public static string SuccessCodeMessage() => "[SdkManager] Success Code Message: ";
@@ -2775,7 +2775,7 @@ namespace Strings
         public static string V9ekEbkR() => "[SdkManager] Try Get Cached Value: ";
         public static string VHM_PyXf() => "[SdkManager] Send Init Report: ";
         public static string VI6dYsng() => "[SdkManager] Apply Config Json: ";
-        public static string VMKxWQbd() => "Apply Remote Config G";
+        public static string VMKxWQbd() => "enable";
         public static string VXWMoTUv() => "[SdkManager] Post Signed Request Secondary: ";
         public static string VariableJsonSeparator() => "[SdkManager] Variable Json Separator: ";
         public static string VariablePrefix() => "[SdkManager] Variable Prefix: ";
@@ -2796,7 +2796,7 @@ namespace Strings
         public static string W2jygkyS() => "no_ad_loaded";
         public static string W6Byur0Y() => "interstitial";
         public static string W7WIfm7Y() => "[GameSDK] Send Config Request: ";
-        public static string W8OX_a0n() => ", ";
+        public static string W8OX_a0n() => "[IFATYPE]";
         public static string WC7hnrbT() => "[SDKADCOMPONENT] Show Rewarded With Callbacks: ";
         public static string WDOcDkYS() => "Pick Best Rewarded Ad: {0}, {1}";
         public static string WJLYsDht() => "Show Rewarded With Callbacks";
@@ -2805,7 +2805,7 @@ namespace Strings
         public static string We1fAICB() => "[AnalyticsReporter] On Tracking Authorization Changed: ";
         public static string WinNoticeMessage() => "[RewardedAdController] Win Notice Message: ";
         public static string WkD4mbxY() => "Request New Ad";
-        public static string WrBEGN62() => "report_log_endpoint";
+        public static string WrBEGN62() => "sdk_log_url";
         public static string X1aAr8co() => "[EventBus] EventBus: ";
         public static string X7VEg26R() => "Send Init Report";
         public static string XAipStxW() => "Show Rewarded With Callbacks";
@@ -2815,8 +2815,8 @@ namespace Strings
         public static string XMkgl2SN() => "[SdkManager] Remove Ad Source Observer: ";
         public static string XTBK9i3A() => " rewarded ad clicked";
         public static string XVdYfIWI() => "{0} has no bid, price set to {1}";
-        public static string XdpqYfmc() => "Xdpq Yfmc";
-        public static string Xi2vTBD4() => "track_custom_event";
+        public static string XdpqYfmc() => "reward";
+        public static string Xi2vTBD4() => "custom_event";
         public static string Xp0XfOjv() => "request_type";
         public static string XuDVsVW2() => "show_request";
         public static string XvfCCwwV() => "[SdkManager] Report Device Info: ";
@@ -2830,13 +2830,13 @@ namespace Strings
         public static string Yfrg42qZ() => "SessionClient";
         public static string YgIZDgVw() => "Remaining Hits";
         public static string YptB25Bx() => "app_open";
-        public static string YqPNiLuc() => ", ";
+        public static string YqPNiLuc() => "[CONTENTPLAYHEAD]";
         public static string Z6WHNdD9() => "[AdsBridge] Is Country Allowed: ";
         public static string ZB_FDK3w() => "[SdkManager] Post Signed Request Secondary: ";
         public static string ZFrj0iAW() => "[SdkManager] Log Init Error: ";
         public static string ZH6vOxHs() => "{0} won the auction, second price: {1}, second bidder: {2}";
         public static string ZN9DdnPb() => "RewardedAdController5";
-        public static string ZWdqilr2() => "Select Best App Open Ad";
+        public static string ZWdqilr2() => "app_open";
         public static string ZXoEabvs() => "Set Budget";
         public static string ZavWcCzR() => "Choosing interstitial ad among {0} loaded";
         public static string ZiW17A27() => "[Tracker] click id saved: ";
@@ -2848,7 +2848,7 @@ namespace Strings
         public static string _3uTFW3c() => "Request Show Safe";
         public static string _8h3bcnU() => "Bigo";
         public static string _A4dEaip() => "[AdsBridge] Show Ads: ";
-        public static string _IZnPHX_() => ", ";
+        public static string _IZnPHX_() => "[ADSERVINGID]";
         public static string _JT6kGDm() => "[RewardedAdController5] Try Show Ad: ";
         public static string _cof44Sl() => "Try Show Ad Or Fallback";
         public static string _dxYEAC9() => "videoID";
@@ -2862,7 +2862,7 @@ namespace Strings
         public static string aPHGJz7p() => "[SdkManager] On Config Failed: ";
         public static string abPkE5Mo() => "Duration";
         public static string acaAtDjl() => "Empty Cleanup: {0}, {1}, {2}, {3}";
-        public static string ahbSVLi7() => "Apply Remote Config A";
+        public static string ahbSVLi7() => "insID";
         public static string akQsZ0mX() => "[RewardedAdController5] Initialize Ad With Negative Delay: ";
         public static string akR3Av_A() => "idfa";
         public static string anWGcK0m() => "[MaxRewardedAd] Request New Ad: ";
@@ -2877,18 +2877,18 @@ namespace Strings
         public static string b2pvEgsP() => "ret";
         public static string b7b1CM1g() => "start_value";
         public static string b8D9grTi() => "fallback_text_b";
-        public static string bB7k37Ue() => "Apply Remote Config G";
+        public static string bB7k37Ue() => "maxDisplay";
         public static string bByspIGK() => "sceneId";
         public static string bC02SJw6() => "[SdkManager] Post Signed Request Secondary: ";
         public static string bF9aNSuR() => "debug";
-        public static string bLMQoAbm() => "Apply Count Setting: {0}";
+        public static string bLMQoAbm() => "Config request retry count: {0}";
         public static string bS_yBseL() => "[SdkManager] Parse Config Json: ";
         public static string bSc1MCbJ() => "Select Best App Open Ad: {0}, {1}";
         public static string bTenH3v5() => "[SdkManager] Send Signed Request: ";
         public static string bZYBtRkZ() => "[SdkManager] Send Init Report: ";
         public static string b_m6qeTR() => "[SdkManager] On Config Text: ";
         public static string ba3uQSkL() => "[SdkManager] Initialize Sdk: ";
-        public static string bcK3j3cB() => "Apply Remote Config G";
+        public static string bcK3j3cB() => "country";
         public static string bhYhX9Oq() => "[AdsBridge] Is Country Allowed: ";
         public static string biX_p3SG() => "[RewardedAdController5] Initialize Ad With Delay: ";
         public static string bmonT70f() => "is_sdk";
@@ -2901,10 +2901,10 @@ namespace Strings
         public static string cOoXKCOM() => "No interstitial ad is ready to show";
         public static string cSZIZWQ8() => "[SdkManager] Entries: ";
         public static string cWpCn55N() => "Update Price: {0}, {1}";
-        public static string cdz() => "xne_b2f4_j";
+        public static string cdz() => "is_sdk";
         public static string ced() => "name";
         public static string cee() => "label";
-        public static string cfr() => "Decode And Replace Tokens Alt: {0}";
+        public static string cfr() => "{0}";
         public static string cgb() => "[Tracker] open reply received";
         public static string cgf() => "adsdk-track-salt";
         public static string cgp() => "Handle Load Failed: {0}, {1}";
@@ -2915,13 +2915,13 @@ namespace Strings
         public static string cio() => "[SdkManager] Apply Float Setting: ";
         public static string cip() => "[SdkManager] Log Hint: ";
         public static string ciq() => "obj";
-        public static string cir() => "Parse Items: {0}";
+        public static string cir() => "Config list item: {0}";
         public static string cis() => "[SdkManager] Parse Items: ";
         public static string ciy() => "Fail With Reason";
         public static string ciz() => "Fail With Reason";
         public static string cja() => "amount";
         public static string cjd() => "[SdkManager] Invoke Cached Value: ";
-        public static string cje() => "Send Signed Request";
+        public static string cje() => "bizconfig";
         public static string cjf() => "utm_source";
         public static string cjg() => ".";
         public static string cjh() => "Send Device Report";
@@ -2966,9 +2966,9 @@ namespace Strings
         public static string cnl() => "Load Ad: {0}, {1}, {2}, {3}, {4}";
         public static string cnp() => "Reference";
         public static string cnr() => "[Kwai] Is Country Allowed: ";
-        public static string cnt() => "Apply Remote Config G";
-        public static string cnu() => "Apply Remote Config A";
-        public static string cnv() => "Apply Remote Config A";
+        public static string cnt() => "videoID";
+        public static string cnu() => "videoID";
+        public static string cnv() => "maxDisplay";
         public static string cnw() => "[Kwai] Initialize Ads: ";
         public static string col() => "Initialize";
         public static string cp749XiO() => "[SdkManager] Parse Items: ";
@@ -2984,13 +2984,13 @@ namespace Strings
         public static string cqi() => "[MaxRewardedAd] Handle Ad Hidden: ";
         public static string cqk() => "Status Text";
         public static string cri() => ", ";
-        public static string crj() => ", ";
-        public static string crk() => ", ";
+        public static string crj() => "[IFA]";
+        public static string crk() => "[CACHEBUSTING]";
         public static string crl() => "code";
-        public static string crm() => ", ";
-        public static string crn() => ", ";
-        public static string cro() => ", ";
-        public static string crp() => ", ";
+        public static string crm() => "[CONTENTPLAYHEAD]";
+        public static string crn() => "[IFA]";
+        public static string cro() => "[LIMITADTRACKING]";
+        public static string crp() => "[APIFRAMEWORKS]";
         public static string crw() => "[GameSDK] Reload Assets Cache: ";
         public static string csZDFThp() => "[AdsBridge] Show Ads: ";
         public static string csf() => "TrackingEvents/Tracking";
@@ -3011,7 +3011,7 @@ namespace Strings
         public static string cwf() => "No rewarded ad loaded, skipping show";
         public static string cwh() => "app_open";
         public static string cwi() => "No app open ad is ready to show";
-        public static string cwj() => "Broadcast Auction Result";
+        public static string cwj() => "app_open";
         public static string cwk() => "[SDKADCOMPONENT] Ensure Host Object: ";
         public static string cwo() => "Set Limit";
         public static string cwq() => "Set Quota";
@@ -3032,7 +3032,7 @@ namespace Strings
         public static string dBMclPTH() => "Process Request Response";
         public static string dEOZwE1O() => "[GameSDK] Log User Profile Url: ";
         public static string dIxvqfH3() => "[SdkManager] On Signed Response: ";
-        public static string dTaPY8HB() => ", ";
+        public static string dTaPY8HB() => "0";
         public static string dUHU8U9K() => "[SdkManager] On Signed Error: ";
         public static string dUu0WsYR() => "[SdkManager] Invoke Parameter Safe: ";
         public static string d_jyYHGM() => "interstitial";
@@ -3056,14 +3056,14 @@ namespace Strings
         public static string ezgw40SZ() => "[SdkManager] Handle Request Response: ";
         public static string fBm_lj9R() => "[SdkManager] Post Signed Request Secondary: ";
         public static string fINanC8r() => "[SdkManager] Send Signed Request: ";
-        public static string fNyrhEXB() => "Parse Items: {0}";
+        public static string fNyrhEXB() => "Config item: {0}";
         public static string fPShIeHp() => "[Tracker] ad event: ";
         public static string fPoaVuUu() => "[AdsBridge] Build Config Summary: ";
         public static string fWfjeodJ() => "version";
         public static string fWvjYfSw() => "Pass With Text";
         public static string fXb6L7NC() => "[MaxRewardedAd] Request Show Final: ";
         public static string fbDyMHXw() => "[SdkManager] Parse Ad Source Json: ";
-        public static string fnbuoGx3() => "Apply Float Setting: {0}";
+        public static string fnbuoGx3() => "Request timeout set to {0} s";
         public static string fpcOrflB() => "AppLovin";
         public static string ft8z8yHK() => "[Kwai] Initialize Ads: ";
         public static string fvg_tvxv() => "[SdkManager] Send Signed Request: ";
@@ -3086,7 +3086,7 @@ namespace Strings
         public static string h9IEnhsS() => "App open candidate {0}: unit {1}, network {2}, price {3}";
         public static string hAIyXNYb() => "[Tracker] open: ";
         public static string hM2Q0s47() => "response";
-        public static string hT7Z3LbD() => ", ";
+        public static string hT7Z3LbD() => "[IFATYPE]";
         public static string hTClp_h0() => "[SdkManager] Process Request Response: ";
         public static string hXkuYeBQ() => "[MaxRewardedAd] Request Show Safe: ";
         public static string hYmDPgjg() => "[SdkManager] Parse Items: ";
@@ -3107,12 +3107,12 @@ namespace Strings
         public static string ii14_khQ() => "On Load Failed Handler: {0}, {1}, {2}";
         public static string ing79xOS() => "[SdkManager] On Config Text: ";
         public static string iqyYX0g8() => "Empty Cleanup: {0}, {1}, {2}, {3}";
-        public static string j0VuzxcZ() => ", ";
+        public static string j0VuzxcZ() => "[LIMITADTRACKING]";
         public static string j53152M2() => "4.9.3";
         public static string jCphYUNz() => "Initializing ad networks";
         public static string jE5GxKQJ() => "interstitial";
-        public static string jEG6vBCl() => "Parse Items: {0}";
-        public static string jEijKouh() => "Broadcast Auction Result";
+        public static string jEG6vBCl() => "Ad source item: {0}";
+        public static string jEijKouh() => "banner";
         public static string jFPoladC() => "Banner candidate {0}: unit {1}, network {2}, price {3}";
         public static string jNfUt_bs() => "Handle Ad Loaded: {0}, {1}, {2}";
         public static string jTD_jebg() => "Show Rewarded With Callbacks";
@@ -3132,20 +3132,20 @@ namespace Strings
         public static string kl1oNKck() => "[SdkManager] Log Queued Status: ";
         public static string kqzZ_AbO() => "[SdkManager] Parse Items: ";
         public static string kslgq502() => "fallback_text_b";
-        public static string ktQ2A4df() => ", ";
+        public static string ktQ2A4df() => "aaid";
         public static string kyTF8rRc() => "[GameSDK] Clear Stored Assets: ";
         public static string lEhUYc_b() => "parameters";
         public static string lHGjoqgy() => "[MaxRewardedAd] Request Show Safe: ";
         public static string lKpm56Ne() => "[MaxRewardedAd] Handle Revenue Paid: ";
-        public static string lRHjbWi7() => "Apply Remote Config A";
-        public static string lWxw1Qfg() => ", ";
+        public static string lRHjbWi7() => "country";
+        public static string lWxw1Qfg() => "[ERRORCODE]";
         public static string lZ1SyO2H() => "[SdkManager] Apply Config Json: ";
         public static string lh2bFOik() => "[SdkManager] Withdraw orders: ";
         public static string liPd1Clz() => "Send Init Report";
         public static string lilkxoCm() => "[Kwai] Is Country Allowed: ";
         public static string lul62fBT() => "Initialize Ads: {0}";
         public static string lzI755yH() => "Apply Saved Config: {0}";
-        public static string m7fH2kRN() => "Reset State";
+        public static string m7fH2kRN() => "channel_config";
         public static string mG4geZYy() => "[GameSDK] Handle Sync Response: ";
         public static string mHvA7Vnq() => "app_open";
         public static string mL_QY1C6() => "elapsed";
@@ -3153,9 +3153,9 @@ namespace Strings
         public static string mS7HDJhQ() => "[SDKADCOMPONENT] Select Best App Open Ad: ";
         public static string mSrntk3B() => "[Kwai] Apply Remote Config A: ";
         public static string moCmNQbk() => ".";
-        public static string msBDtqtn() => "report_startup_event";
+        public static string msBDtqtn() => "app_startup";
         public static string mxZz_Iqp() => "[06_KwaiAdPlatform] On Closed: ";
-        public static string mz7hlH3B() => "Parse Items";
+        public static string mz7hlH3B() => "ltv";
         public static string mzuJMouB() => "idfa";
         public static string n3Ra5Fa2() => "obj";
         public static string n6Gwg7xa() => "VideoClicks";
@@ -3170,7 +3170,7 @@ namespace Strings
         public static string nhwh0RuJ() => "[SdkManager] Apply Config Response: ";
         public static string nnBuT1fh() => "user_id";
         public static string noObHTrZ() => "On Show Error: {0}, {1}";
-        public static string npbIvVIy() => "Send Config Request";
+        public static string npbIvVIy() => "ad_source";
         public static string npokL0_6() => "[BigoRewardedController] Amount: ";
         public static string nr7SZ9hz() => "[MaxRewardedAd] Request Show Final: ";
         public static string nundao4_() => "elapsed";
@@ -3184,13 +3184,13 @@ namespace Strings
         public static string omxYrsSp() => "no_ad_ready";
         public static string ozd0ZqzJ() => "Report Device Info";
         public static string p43hi9H5() => "att_authorized";
-        public static string pQ1737P3() => "Decode And Replace Tokens";
+        public static string pQ1737P3() => "";
         public static string pRHa91L6() => "[SdkManager] Query User Profile: ";
         public static string pRwn6PqN() => "[SdkManager] Apply Config Response: ";
         public static string pWf9FcQm() => "[SDKADCOMPONENT] Select Best Rewarded Ad: ";
         public static string pXoNFPNb() => "[GameSDK] Cleanup Stale Files: ";
         public static string plTPdbRS() => "apply_config_response_dbrs";
-        public static string pnQw5GBv() => "Parse Items";
+        public static string pnQw5GBv() => "payout";
         public static string prsUBHKA() => "Notify Adapters: {0}";
         public static string puIt9QOd() => "[SplashAd] On Dismissed: ";
         public static string q0guOICy() => "[SdkManager] Send Device Report: ";
@@ -3200,7 +3200,7 @@ namespace Strings
         public static string qK1XUptr() => "[AdsBridge] Build Config Line: ";
         public static string qMVb8eq0() => "[SDKADCOMPONENT] Select Best App Open Ad: ";
         public static string qRz28L1L() => "Reference";
-        public static string qS0f61M0() => ", ";
+        public static string qS0f61M0() => "[ASSETURI]";
         public static string qXFTWile() => "[SdkManager] Complete Init: ";
         public static string qXNdjn9d() => "[AdsBridge] Show Ads: ";
         public static string qYvXwUFn() => "app_open";
@@ -3218,7 +3218,7 @@ namespace Strings
         public static string r681y1ue() => "{0} bid price: {1}, ad price: {2}";
         public static string rAgez6u6() => "Show Ads: {0}";
         public static string rCIfI2vA() => "[AdsBridge] Build Config Summary: ";
-        public static string rD7wBexy() => "Parse Items: {0}";
+        public static string rD7wBexy() => "Channel item: {0}";
         public static string rEvODBOC() => "report_ad_revenue_dboc";
         public static string rITzaF5W() => "[SdkManager] Initialize Sdk: ";
         public static string rNKANtgh() => "[SdkManager] Log Alert Status: ";
@@ -3252,7 +3252,7 @@ namespace Strings
         public static string tDM8myLk() => "Wrapper/VASTAdTagURI";
         public static string tFVidUL1() => "[SdkManager] On Signed Error: ";
         public static string tGOA8cPA() => "fallback_text_b";
-        public static string tQ6y8wyx() => "Apply Remote Config A";
+        public static string tQ6y8wyx() => "enable";
         public static string tZFJJxfR() => "POST";
         public static string tc9GzKZf() => "[06_KwaiAdPlatform] On Click: ";
         public static string teHfUOtv() => "level";
@@ -3265,16 +3265,16 @@ namespace Strings
         public static string u6Me5Nmw() => "version";
         public static string u6eCSdJl() => "Reference";
         public static string uI0brH8a() => "No interstitial ad loaded, skipping show";
-        public static string uM0xVgBA() => "Apply Remote Config G";
+        public static string uM0xVgBA() => "insID";
         public static string uNrtwsfK() => "[MaxRewardedAd] Request Show Safe: ";
         public static string uTBvV1Lj() => "Pick Best Rewarded Ad: {0}";
-        public static string ube68TNk() => "send_config_request_8tnk";
+        public static string ube68TNk() => "retry";
         public static string ugiE_kO6() => "[AdsBridge] Build Config Summary: ";
         public static string ujUVkbBB() => "Interstitial auction result: ";
         public static string ukSou9qO() => "request_id";
         public static string ulO7j_Wr() => "Handle Sync Response";
         public static string ulh2rsDC() => "Interstitial auction result: ";
-        public static string umaM9_Hl() => "apply_config_response_9_hl";
+        public static string umaM9_Hl() => "mmp_channel";
         public static string unRQEzya() => "[SdkManager] Apply Config Response: ";
         public static string uoOo9jut() => "Choosing banner ad among {0} loaded";
         public static string up4Pkhd4() => "[GameSDK] Cleanup Old Files And Restore: ";
@@ -3302,13 +3302,13 @@ namespace Strings
         public static string w6RPZt58() => "banner";
         public static string w7lMzarm() => "[06_KwaiAdPlatform] Retry Load After: ";
         public static string wKVwfNar() => "Showing the best rewarded ad";
-        public static string wLeudpLW() => "Decode And Replace Tokens: {0}";
+        public static string wLeudpLW() => "{0}";
         public static string wVH5Me5B() => "code";
         public static string wYNza2z4() => "On Load Failed: {0}, {1}, {2}, {3}";
         public static string wZXJu5ud() => "[GameSDK] Send Config Request: ";
         public static string wZ_Xqkhe() => "[SdkManager] Parse Config Json: ";
         public static string wicn9Nxw() => "Send Init Report";
-        public static string wq9pMM_3() => "Decode And Replace Tokens";
+        public static string wq9pMM_3() => "";
         public static string wquP8x2d() => "request_id";
         public static string wyz6nGt3() => "Parse Remote Config: {0}";
         public static string wzapj83V() => "Request Show Legacy";
@@ -3320,19 +3320,19 @@ namespace Strings
         public static string xVjm9Sd9() => "[GameSDK] Send Config Request: ";
         public static string xXuBSW4J() => "[GameSDK] Handle Sync Response: ";
         public static string xhv2sCoZ() => "[MaxRewardedAd] Request Show Legacy: ";
-        public static string xlQzqAxB() => "report_log_endpoint";
+        public static string xlQzqAxB() => "sdk_log_url";
         public static string xmYN5Nku() => "[RewardedAdController5] Unregister Listener: ";
-        public static string xneB2f4J() => "Report Log Endpoint";
-        public static string xvYFvWK6() => "Decode And Replace Tokens";
+        public static string xneB2f4J() => "1";
+        public static string xvYFvWK6() => "0";
         public static string y3ukqPVd() => "interstitial";
         public static string y9JTSNVK() => "reward";
-        public static string yD0t9aVI() => "Apply Float Setting: {0}";
+        public static string yD0t9aVI() => "Retry delay set to {0} s";
         public static string yD5UWF9o() => "Send Config Request";
-        public static string yIQfL00K() => "Request Config Data";
+        public static string yIQfL00K() => "settings";
         public static string yO7f9YRh() => "{0} loaded, unit: {1}, price: {2}";
         public static string yOAikdN6() => "[SdkManager] Invoke Parameter Safe: ";
         public static string yQu23YxU() => "game config not found";
-        public static string yTh5WbbN() => "Parse Items";
+        public static string yTh5WbbN() => "value";
         public static string ychPLOL8() => "Parse Config Json: {0}";
         public static string yh1o0Jaq() => "withdraw orders refused, code ";
         public static string yjXq3qKq() => "[EventBus] EventBus: ";
