@@ -36,7 +36,7 @@ namespace Strings
                 "[Caijingnaozi] Country Code: ", // GetString27
                 "[Caijingnaozi] Country Code....: ", // GetString28
                 "Idfa............: ", // GetString29
-                "Idfv", // GetString30
+                "idfv", // GetString30
                 "[Caijingnaozi] Idfv: ", // GetString31
                 "Idfv............: ", // GetString32
                 "", // GetString33
@@ -50,7 +50,7 @@ namespace Strings
                 "[InterstitialAdController2] Is Interstitial Ready: ", // GetString41
                 "[InterstitialAdController2] Log Signal Thirty Two: ", // GetString42
                 "[InterstitialAdController2] Is Ad Showable: ", // GetString43
-                "Show With Placement Callback", // GetString44
+                "show_at_placement", // GetString44
                 "Unregister Listener.......: ", // GetString45
                 "Close..........", // GetString46
                 "", // GetString47
@@ -58,16 +58,16 @@ namespace Strings
                 "", // GetString49
                 "", // GetString50
                 "", // GetString51
-                "Show With Action", // GetString52
+                "show_with_action", // GetString52
                 "", // GetString53
                 "", // GetString54
                 "", // GetString55
                 "", // GetString56
                 "", // GetString57
-                "Show Default Placement", // GetString58
+                "show_default", // GetString58
                 "Handle Impression.....................: ", // GetString59
                 "", // GetString60
-                "AppOpenAdMan", // GetString61
+                "app_open_ads", // GetString61
                 "", // GetString62
                 "", // GetString63
                 "", // GetString64
@@ -97,13 +97,13 @@ namespace Strings
                 "Handle Clicked.............: ", // GetString88
                 "Paid event: precision={0}, currency={1}, value in micros={2} (interstitial ad)", // GetString89
                 "[InterstitialAdController2] Log Signal Four: ", // GetString90
-                "Show With Completion", // GetString91
+                "show_with_callback", // GetString91
                 "[InterstitialAdController2] Reward Amount C: ", // GetString92
                 "Interstitial failed to load, error: {0}.", // GetString93
                 "[InterstitialAdController2] Handle Loaded..............: ", // GetString94
                 "Handle Loaded.........: ", // GetString95
                 "Set Ad Config Gamma.............: ", // GetString96
-                "Ad Status Text...", // GetString97
+                "interstitial_idle", // GetString97
                 "", // GetString98
                 "", // GetString99
                 "", // GetString100
@@ -113,18 +113,18 @@ namespace Strings
                 "[InterstitialAdController2] Log Signal Six: ", // GetString104
                 "", // GetString105
                 "[InterstitialAdController2] Set Ad Config Mu: ", // GetString106
-                "Reload Interstitial Epsilon", // GetString107
-                "Reload Interstitial", // GetString108
-                "Show With Action Retry", // GetString109
-                "Show Primary Ad", // GetString110
-                "Show Without Callback", // GetString111
+                "reload_after_close", // GetString107
+                "reload", // GetString108
+                "show_retry", // GetString109
+                "show_primary", // GetString110
+                "show", // GetString111
                 "[InterstitialAdController2] Set Ad Config Alt: ", // GetString112
                 "", // GetString113
                 "", // GetString114
                 "", // GetString115
                 "Handle Reward A...........: ", // GetString116
                 "Set Unit Config A................: ", // GetString117
-                "Show Ad Default A", // GetString118
+                "show_default", // GetString118
                 "[AppOpenAdController] Reset Request E: ", // GetString119
                 "", // GetString120
                 "", // GetString121
@@ -134,14 +134,14 @@ namespace Strings
                 "App open ad failed to load, error: {0}...", // GetString125
                 "[AppOpenAdController] Handle Ad Loaded............: ", // GetString126
                 "Handle Ad Loaded.......: ", // GetString127
-                "Tag A", // GetString128
+                "admob_app_open", // GetString128
                 "", // GetString129
                 "", // GetString130
                 "", // GetString131
                 "[AppOpenAdController] Set Unit Config E: ", // GetString132
                 "", // GetString133
                 "Handle Full Screen Opened...................: ", // GetString134
-                "Show Ad Default B", // GetString135
+                "show_with_callback", // GetString135
                 "[AppOpenAdController] Estimated Value A: ", // GetString136
                 "Handle Ad Clicked...........: ", // GetString137
                 "", // GetString138
@@ -150,13 +150,13 @@ namespace Strings
                 "", // GetString141
                 "Paid event: precision={0}, currency={1}, value micros={2} (app open ad, AdMob).", // GetString142
                 "Handle Full Screen Failed...................: ", // GetString143
-                "Show Ad With Placement B", // GetString144
+                "not_ready", // GetString144
                 "", // GetString145
                 "[AppOpenAdController] Set Unit Config D: ", // GetString146
                 "Handle Impression Recorded.............: ", // GetString147
-                "Reference.........", // GetString148
+                "admob_app_open_ad_", // GetString148
                 "", // GetString149
-                "Show Ad With Default Placement A", // GetString150
+                "show_default_placement", // GetString150
                 "", // GetString151
                 "Handle Full Screen Closed...................: ", // GetString152
                 "", // GetString153
@@ -164,7 +164,7 @@ namespace Strings
                 "", // GetString155
                 "[AppOpenAdController] Set Unit Config C: ", // GetString156
                 "Initialize...........: ", // GetString157
-                "Load Ad D", // GetString158
+                "reload", // GetString158
                 "", // GetString159
                 "", // GetString160
                 "", // GetString161
@@ -175,7 +175,7 @@ namespace Strings
                 "", // GetString166
                 "", // GetString167
                 "", // GetString168
-                "Load Ad A", // GetString169
+                "first_load", // GetString169
                 "", // GetString170
                 "", // GetString171
                 "", // GetString172
@@ -186,7 +186,7 @@ namespace Strings
                 "", // GetString177
                 "", // GetString178
                 "", // GetString179
-                "For", // GetString180
+                "max", // GetString180
                 "[mqQkracIFJxjqHT] Request All Ads: ", // GetString181
                 "[mqQkracIFJxjqHT] Request All Ads: ", // GetString182
                 "Request All Ads: {0}", // GetString183
@@ -266,7 +266,7 @@ namespace Strings
                 "", // GetString257
                 "", // GetString258
                 "Rewarded Ad Clicked........: ", // GetString259
-                "Reference........", // GetString260
+                "admob_app_open_v2", // GetString260
                 "", // GetString261
                 "", // GetString262
                 "On Rewarded Ad Close Handle................: ", // GetString263
@@ -339,10 +339,10 @@ namespace Strings
                 "[AppsFlyerAdapter] Process Conversion Payload: ", // CachedString330
                 "payload", // CachedString331
                 "af_conversion_data_loaded", // CachedString332
-                "Process Conversion Payload", // CachedString333
-                "Process Conversion Payload", // CachedString334
-                "Process Conversion Payload", // CachedString335
-                "Process Conversion Payload", // CachedString336
+                "", // CachedString333
+                "", // CachedString334
+                "", // CachedString335
+                "", // CachedString336
                 "null", // CachedString337
                 "null", // CachedString338
                 "null", // CachedString339
@@ -381,35 +381,35 @@ namespace Strings
                 "{0}={1} (rev {2})", // CachedString372
                 "{0}: {1}", // CachedString373
                 "{0,-24} {1,-32} r{2}", // CachedString374
-                "Format Numbere", // CachedString375
-                "Format Numbere", // CachedString376
+                "shell_key_list", // CachedString375
+                "shell_kv_store", // CachedString376
                 "sdk_version", // CachedString377
                 "install_flag", // CachedString378
-                "Report Dev", // CachedString379
+                "last_flush", // CachedString379
                 "data_bytes", // CachedString380
                 "unix_timestamp", // CachedString381
                 "sess_end", // CachedString382
                 "sdk_version", // CachedString383
                 "install_flag", // CachedString384
-                "Report Launch A", // CachedString385
-                "app_open", // CachedString386
+                "launch_report", // CachedString385
+                "category", // CachedString386
                 "sdk_version", // CachedString387
                 "install_flag", // CachedString388
-                "Report Launch B", // CachedString389
+                "launch_report_b", // CachedString389
                 "none", // CachedString390
                 "app_start", // CachedString391
                 "sdk_version", // CachedString392
                 "install_flag", // CachedString393
-                "Report Session F", // CachedString394
-                "Build Device Inf", // CachedString395
-                "Build Device Inf", // CachedString396
-                "Build Device Info Js", // CachedString397
+                "session_report", // CachedString394
+                "sdk_value_suffix", // CachedString395
+                "sdk_value_prefix", // CachedString396
+                "device_identifier_id", // CachedString397
                 "app_version_name_str", // CachedString398
-                "Build Device In", // CachedString399
-                "Build Device", // CachedString400
-                "Build D", // CachedString401
-                "Build Devi", // CachedString402
-                "Build Dev", // CachedString403
+                "oaid_identifier", // CachedString399
+                "android_imei", // CachedString400
+                "wifimac", // CachedString401
+                "device_uid", // CachedString402
+                "adjust_id", // CachedString403
                 "", // CachedString404
                 "SecureDataStorage", // CachedString405
                 "metadata.json", // CachedString406
@@ -552,43 +552,43 @@ namespace Strings
                 "Remot", // CachedString543
                 "public_ip_", // CachedString544
                 "Remote Config.: ", // CachedString545
-                "Sta", // CachedString546
-                "Local Ip Address G", // CachedString547
+                "key", // CachedString546
+                "127.0.0.1", // CachedString547
                 "[MobileData] Local Ip Address G: ", // CachedString548
-                "Static Text AJ", // CachedString549
+                "", // CachedString549
                 "cellular", // CachedString550
                 "wifi", // CachedString551
-                "Stored Value Or Default B", // CachedString552
-                "Static Text A", // CachedString553
-                "Static Text N", // CachedString554
+                "", // CachedString552
+                "", // CachedString553
+                "", // CachedString554
                 " / ", // CachedString555
-                "Config Value A", // CachedString556
+                "", // CachedString556
                 "Guest", // CachedString557
-                "Or Create Stored Token C", // CachedString558
-                "Or Create Stored Token C", // CachedString559
-                "Or Create Stored Token C", // CachedString560
+                "editor_token", // CachedString558
+                "", // CachedString559
+                "stored_token", // CachedString560
                 "00000000-0000-0000-0000-000000000000", // CachedString561
                 "unknown", // CachedString562
                 " / ", // CachedString563
                 "Local Ip Address ", // CachedString564
-                "Static Text AF", // CachedString565
+                "", // CachedString565
                 "Stored Value Or Default G", // CachedString566
-                "Or Create Stored Token B", // CachedString567
-                "Or Create Stored Token B", // CachedString568
-                "Or Create Stored Token B", // CachedString569
+                "editor_token", // CachedString567
+                "", // CachedString568
+                "stored_token", // CachedString569
                 "00000000-0000-0000-0000-000000000000", // CachedString570
                 "unknown", // CachedString571
-                "Connection Label G", // CachedString572
-                "Connection Label G", // CachedString573
-                "Connection Label G", // CachedString574
-                "Static Text J", // CachedString575
-                "Static Text L", // CachedString576
+                "mobile", // CachedString572
+                "wifi", // CachedString573
+                "none", // CachedString574
+                "", // CachedString575
+                "", // CachedString576
                 "Stored Pair Or Fallback B", // CachedString577
                 "Stored Pair Or Fallback B", // CachedString578
                 "Stored Value Or Default F", // CachedString579
-                "Platform Tag B", // CachedString580
-                "Static Text Q.", // CachedString581
-                "Local Ip Address A", // CachedString582
+                "android", // CachedString580
+                "unknown_device", // CachedString581
+                "127.0.0.1", // CachedString582
                 "[MobileData] Local Ip Address A: ", // CachedString583
                 "zh-CN", // CachedString584
                 "zh-TW", // CachedString585
@@ -630,30 +630,30 @@ namespace Strings
                 "eu", // CachedString621
                 "ca", // CachedString622
                 "{1}x{2} ({0})", // CachedString623
-                "Connection Label C", // CachedString624
-                "Connection Label C", // CachedString625
-                "Connection Label C", // CachedString626
-                "Connection Type Label", // CachedString627
-                "Connection Type Label", // CachedString628
-                "Connection Type Label", // CachedString629
+                "mobile", // CachedString624
+                "wifi", // CachedString625
+                "none", // CachedString626
+                "mobile", // CachedString627
+                "wifi", // CachedString628
+                "none", // CachedString629
                 " / ", // CachedString630
-                "MobileData.", // CachedString631
-                "MobileDa", // CachedString632
-                "MobileDa", // CachedString633
-                "MobileData..", // CachedString634
+                "device_guid", // CachedString631
+                "pair_one", // CachedString632
+                "pair_two", // CachedString633
+                "stored_value", // CachedString634
                 "Stored Pair Or Fallback C", // CachedString635
                 "Stored Pair Or Fallback C", // CachedString636
-                "Tag Value D", // CachedString637
-                "Stored Pair Or Fallback F", // CachedString638
-                "Stored Pair Or Fallback F", // CachedString639
-                "Static Text H", // CachedString640
-                "Static Text AC", // CachedString641
+                "", // CachedString637
+                "", // CachedString638
+                "", // CachedString639
+                "", // CachedString640
+                "", // CachedString641
                 "N", // CachedString642
                 " / ", // CachedString643
-                "Static Text M", // CachedString644
+                "", // CachedString644
                 "Static Text AG", // CachedString645
-                "Locale Tag C", // CachedString646
-                "Stored Value Or Default D", // CachedString647
+                "en-US", // CachedString646
+                "", // CachedString647
                 "is_sdk", // CachedString648
                 "streak_day_{0}", // CachedString649
                 "is_sdk", // CachedString650
@@ -793,7 +793,7 @@ namespace Strings
                 "unix_seconds_offset_g", // GetString784
                 "install_info", // GetString785
                 "Init Apps Flyer......: ", // GetString786
-                "Init Apps Flyer.", // GetString787
+                "AppsFlyerHandler", // GetString787
                 "[AnalyticsReporter] Init Apps Flyer......: ", // GetString788
                 "\\D", // GetString789
                 "AppsFlyer iOS app id set: ", // GetString790
@@ -847,7 +847,7 @@ namespace Strings
                 "first_session", // GetString838
                 "[AdsBridge] Initialize Once: ", // GetString839
                 "[AnalyticsReporter] Init Apps Flyer Tracking: ", // GetString840
-                "Init Apps Flyer Tracking", // GetString841
+                "AppsFlyerTracker", // GetString841
                 "[AnalyticsReporter] Init Apps Flyer Tracking: ", // GetString842
                 ", ", // GetString843
                 ", ", // GetString844
@@ -855,12 +855,12 @@ namespace Strings
                 "[AnalyticsReporter] Init Apps Flyer Tracking: ", // GetString846
                 "[AdsBridge] Start Tracking Once: ", // GetString847
                 "[AnalyticsReporter] Initialize: ", // GetString848
-                "Report Network Type Change", // GetString849
+                "last_network_type", // GetString849
                 "is_sdk", // GetString850
                 "1", // GetString851
                 "network_type_change_{0}", // GetString852
                 "[AnalyticsReporter] Init Apps Flyer: ", // GetString853
-                "Init Apps Flyer", // GetString854
+                "AppsFlyerAdapter", // GetString854
                 "[AnalyticsReporter] Init Apps Flyer: ", // GetString855
                 ", ", // GetString856
                 ", ", // GetString857
@@ -952,7 +952,7 @@ namespace Strings
                 "session_start_time", // GetString943
                 "campaign_id", // GetString944
                 "app_exit", // GetString945
-                "Track Stored Level", // GetString946
+                "last_level", // GetString946
                 "is_sdk", // GetString947
                 "1", // GetString948
                 "track_stored_level_{0}", // GetString949
@@ -992,7 +992,7 @@ namespace Strings
                 "campaign_id", // GetString983
                 "session_end", // GetString984
                 "chunk_index", // GetString985
-                "Report Stage Change", // GetString986
+                "last_stage", // GetString986
                 "is_sdk", // GetString987
                 "1", // GetString988
             };
@@ -1003,7 +1003,7 @@ namespace Strings
         public static string AI_zkvhG() => "[SdkManager] Remove Ad Source Observer: ";
         public static string AK4GHb6K() => "[SdkManager] Send Signed Request: ";
         public static string AKYaWrN0() => "[RewardedAdController5] Initialize: ";
-        public static string AS0M2s2z() => "Request Product List";
+        public static string AS0M2s2z() => "bizconfig";
         public static string AXcTNBxx() => "Cleanup Stale Files";
         public static string AbortedClickEntryLogPrefix() => "[AdPlaybackController] Aborted Click Entry Log Prefix: ";
         public static string AbtC36f0() => "[AdsBridge] Handle Init Result: ";
@@ -1014,14 +1014,14 @@ namespace Strings
         public static string ActiveVariableSeparator() => "[SdkManager] Active Variable Separator: ";
         public static string AdErrorFormat() => "Ad Error Format: {0}, {1}";
         public static string AdMissingLogText() => "[RewardedAdController2] Ad Missing Log Text: ";
-        public static string AdNetworkName() => "Ad Network Name";
+        public static string AdNetworkName() => "Bigo";
         public static string AdSourceField() => "source";
         public static string AdSourceParseError() => "[AdsBridge] Ad Source Parse Error: ";
         public static string AdSourceParseErrorPrefix() => "[SdkManager] Ad Source Parse Error Prefix: ";
         public static string AdSourceTextParseErrorPrefix() => "[SdkManager] Ad Source Text Parse Error Prefix: ";
-        public static string AdUnitIdText() => "Ad Unit Id Text";
-        public static string AdapterNameText() => "Adapter Name Text";
-        public static string AdapterTypeText() => "Adapter Type Text";
+        public static string AdUnitIdText() => "";
+        public static string AdapterNameText() => "MaxBannerAdapter";
+        public static string AdapterTypeText() => "banner";
         public static string AddressV6ErrorPrefix() => "[DeviceInfoReporter] Local Ip Address Family: ";
         public static string AkM1_puF() => "[SdkManager] Apply Saved Config: ";
         public static string AkYBETXe() => "Banner candidate {0}: unit {1}, network {2}, price {3}";
@@ -1051,7 +1051,7 @@ namespace Strings
         public static string BFhxu47v() => "[SdkManager] Try Get Cached Value: ";
         public static string BJRcg9l1() => "[SdkManager] Query User Info: ";
         public static string BRiyT_wo() => "deviceId";
-        public static string BannerAuctionType() => "Banner Auction Type";
+        public static string BannerAuctionType() => "app_open";
         public static string BannerBidFormat() => "Banner Bid Format: {0}, {1}, {2}";
         public static string BannerCountFormat() => "Banner Count Format: {0}";
         public static string BannerExtrasPrefix() => "[BdYBSHbx3W] Banner Extras Prefix: ";
@@ -1060,9 +1060,9 @@ namespace Strings
         public static string BannerNotReadyLabel() => "Banner Not Ready Label";
         public static string BannerNotReadyPlacement() => "Banner Not Ready Placement";
         public static string BannerNotReadyValue() => "Banner Not Ready Value";
-        public static string BannerShowLabel() => "Banner Show Label";
-        public static string BannerShowPlacement() => "Banner Show Placement";
-        public static string BannerShowValue() => "Banner Show Value";
+        public static string BannerShowLabel() => "banner_show";
+        public static string BannerShowPlacement() => "banner";
+        public static string BannerShowValue() => "1";
         public static string BannerShownText() => "[MaxBannerAdapter] Banner Shown Text: ";
         public static string BannerWinnerFormat() => "Banner Winner Format: {0}";
         public static string BfDec8lr() => "order_id";
@@ -1070,13 +1070,13 @@ namespace Strings
         public static string BidLossLogFormat() => "Bid Loss Log Format: {0}, {1}";
         public static string BidWinFormat() => "Bid Win Format: {0}, {1}";
         public static string BidWinLogFormat() => "Bid Win Log Format: {0}, {1}";
-        public static string BidderName() => "Bidder Name";
+        public static string BidderName() => "AdSdk";
         public static string BidsEventKey() => "json_string";
         public static string BindingWinnerMessage() => "[BdYBSHbx3W] Binding Winner Message: ";
-        public static string BizConfigReloadName() => "Biz Config Reload Name";
-        public static string BizConfigRequestName() => "Biz Config Request Name";
-        public static string BmxboHdF() => "Set Quota";
-        public static string BofNhcSp() => "Bof Nhc Sp";
+        public static string BizConfigReloadName() => "bizconfig";
+        public static string BizConfigRequestName() => "bizconfig";
+        public static string BmxboHdF() => "limit must be -1 or more";
+        public static string BofNhcSp() => "key must not be empty";
         public static string BrGc0XfV() => "Select Best Rewarded Ad: {0}, {1}";
         public static string BujmI1QC() => "[GameSDK] Send Config Request: ";
         public static string BujsCH99() => "elapsed_time";
@@ -1085,14 +1085,14 @@ namespace Strings
         public static string C1I4kgIY() => "application/json";
         public static string C21dAPKd() => "http://localhost:8931/track/event";
         public static string C5TbqtQz() => "[DailyUsageLimiter] Save: ";
-        public static string CBnrKiCJ() => "channel_config";
+        public static string CBnrKiCJ() => "bizconfig";
         public static string CIt7coXj() => "[SdkManager] On Config Text: ";
         public static string CK9aJeCS() => "Interstitial winner {0}: unit {1}, network {2}, price {3}";
         public static string CO2L1TMK() => "[06_KwaiAdPlatform] Load Ad: ";
         public static string CPN20Xm2() => "VideoClicks/ClickThrough";
         public static string CPOQMFF_() => "[SDKADCOMPONENT] Show Rewarded With Callbacks: ";
         public static string CRbVo03W() => "Initializing ad networks";
-        public static string CWZ6Q9XJ() => "Fail With Reason";
+        public static string CWZ6Q9XJ() => "request refused";
         public static string C_8rXVZT() => "[SdkManager] Apply Config Json: ";
         public static string CacheCountFormat() => "A/B configs cached: {0}";
         public static string CacheFilePattern() => "Cache File Pattern";
@@ -1122,7 +1122,7 @@ namespace Strings
         public static string ChannelCheckResultFormat() => "Channel Check Result Format: {0}, {1}";
         public static string ChannelCheckSeparator() => "[AdsBridge] Channel Check Separator: ";
         public static string ChannelKey() => "mmp_channel";
-        public static string ChannelListRequestName() => "channel_config";
+        public static string ChannelListRequestName() => "bizconfig";
         public static string ChannelMatchLowered() => "[SdkManager] Channel Match Lowered: ";
         public static string ChannelMatchPrefix() => "[SdkManager] Channel Match Prefix: ";
         public static string ChannelMatchResultFormat() => "Channel Match Result Format: {0}, {1}";
@@ -1145,7 +1145,7 @@ namespace Strings
         public static string CollapsedPrefixText() => "[MaxBannerAdapter] Collapsed Prefix Text: ";
         public static string CompleteInitMessage() => "[SdkManager] Complete Init Message: ";
         public static string CompletionMessage() => "[SdkManager] Completion Message: ";
-        public static string ComponentObjectName() => "Component Object Name";
+        public static string ComponentObjectName() => "AdComponent";
         public static string ConfigContentPrefix() => "[SdkManager] Config Content Prefix: ";
         public static string ConfigDataLogPrefix() => "[SdkManager] Config Data Log Prefix: ";
         public static string ConfigErrorFormat() => "Config Error Format: {0}";
@@ -1154,7 +1154,7 @@ namespace Strings
         public static string ConfigListFormat() => "Config List Format: {0}";
         public static string ConfigListKey() => "list_value";
         public static string ConfigListMissing() => "[AdsBridge] Config List Missing: ";
-        public static string ConfigListRequestName() => "config_list";
+        public static string ConfigListRequestName() => "bizconfig";
         public static string ConfigListRequestTypeValue() => "config_list";
         public static string ConfigRequestKeyValue() => "channel_config";
         public static string ConfigureLogPrefix() => "[RewardedAdController2] Configure Log Prefix: ";
@@ -1163,9 +1163,9 @@ namespace Strings
         public static string ContentCachedCountFormat() => "Content Cached Count Format: {0}";
         public static string CountryField() => "fallback_text_b";
         public static string Cqt3mslQ() => "channel_config";
-        public static string CreativeIdText() => "Creative Id Text";
+        public static string CreativeIdText() => "";
         public static string CredentialSeparator() => "[SdkManager] Credential Separator: ";
-        public static string CryYU393() => "Fallback Settings";
+        public static string CryYU393() => "bizconfig";
         public static string CuXo5ZDQ() => "[MaxRewardedAd] Request Show Once: ";
         public static string CurrencyField() => "currency";
         public static string CurrencyKey() => "currency";
@@ -1175,22 +1175,22 @@ namespace Strings
         public static string D3b6vJgm() => "[SdkManager] Mark Ready And Notify: ";
         public static string D4O3o1QP() => "[GameSDK] Reload Assets Cache Option: ";
         public static string D5OQaKiY() => "[SdkManager] Process Request Response: ";
-        public static string D6ga9WLd() => "Try Show Ad Fallback";
+        public static string D6ga9WLd() => "fallback_show";
         public static string D6q3r5xm() => "[SplashAd] Is Available: ";
         public static string D7I3RzT5() => "InLine";
         public static string DCDudTUK() => "No interstitial ad loaded, skipping show";
         public static string DKRN_pJq() => "On Sdk Initialized: {0}, {1}, {2}, {3}, {4}";
         public static string DOvPKfet() => "[main] main: ";
         public static string DataField() => "data";
-        public static string DeAtGz0w() => "Report Pending";
+        public static string DeAtGz0w() => "init pending";
         public static string DebugFlagKey() => "is_debug";
         public static string DefaultCacheKey() => "bizconfig";
         public static string DefaultChannelValue() => "organic";
         public static string DefaultFirstName() => "Default First Name";
-        public static string DefaultIdfa() => "Default Idfa";
-        public static string DefaultIdfv() => "Default Idfv";
+        public static string DefaultIdfa() => "00000000-0000-0000-0000-000000000000";
+        public static string DefaultIdfv() => "";
         public static string DefaultQuery() => "query";
-        public static string DefaultRequestName() => "config_list";
+        public static string DefaultRequestName() => "bizconfig";
         public static string DefaultServiceName() => "bizconfig";
         public static string DescriptionFormat01() => "Description Format: {0}";
         public static string DescriptionFormat02() => "Description Format: {0}";
@@ -1223,9 +1223,9 @@ namespace Strings
         public static string DeviceIdField() => "initialize_stored_id";
         public static string DeviceIdKey() => "device_id";
         public static string DeviceIdPlaceholder() => "[IFA]";
-        public static string DeviceInfoCacheKey() => "Device Info Cache Key";
+        public static string DeviceInfoCacheKey() => "query";
         public static string DeviceInfoLogSuffix() => "[SdkManager] Device Info Log Suffix: ";
-        public static string DeviceInfoRequestKey() => "Device Info Request Key";
+        public static string DeviceInfoRequestKey() => "device_report";
         public static string DiLOv90x() => "[RewardedAdController5] Initialize Ad With Delay Alt: ";
         public static string Di_jlGoy() => "";
         public static string DialogAfrikaans() => "Afrikaans";
@@ -1303,12 +1303,12 @@ namespace Strings
         public static string EmptyAdSourceTextWarning() => "[SdkManager] Empty Ad Source Text Warning: ";
         public static string EmptyAdSourceWarning() => "[AdsBridge] Empty Ad Source Warning: ";
         public static string EmptyApiUrlError() => "[AdsBridge] Empty Api Url Error: ";
-        public static string EmptyKeyError() => "Empty Key Error";
+        public static string EmptyKeyError() => "empty key";
         public static string EmptyKeyLog() => "[SdkManager] Empty Key Log: ";
         public static string EmptyResponseLog() => "[SdkManager] Empty Response Log: ";
         public static string EmptyResponsePrefix() => "[SdkManager] Empty Response Prefix: ";
-        public static string EmptyResponseReason() => "Empty Response Reason";
-        public static string EmptyResponseStatus() => "Empty Response Status";
+        public static string EmptyResponseReason() => "empty";
+        public static string EmptyResponseStatus() => "empty";
         public static string EncryptedAuthHeader() => "Authorization";
         public static string EncryptedAuthScheme() => "Bearer ";
         public static string EncryptedBodyPrefix() => "[SdkManager] Encrypted Body Prefix: ";
@@ -1338,19 +1338,19 @@ namespace Strings
         public static string ExtraEntryLogPrefix() => "[AdPlaybackController] Extra Entry Log Prefix: ";
         public static string ExtraInfoField() => "extra_info";
         public static string ExtrasSuffix() => "[BdYBSHbx3W] Extras Suffix: ";
-        public static string F8WZht0D() => "Send Init Report";
+        public static string F8WZht0D() => "organic";
         public static string FB5nN_CP() => "[SdkManager] Send Signed Request: ";
         public static string FDXXSTDI() => "[SdkManager] Report Device Info: ";
         public static string FNmYBmD5() => "App open candidate {0}: unit {1}, network {2}, price {3}";
         public static string FRoEvtW_() => "Apply Config Json: {0}";
         public static string FSmZxzcW() => "MediaFiles";
         public static string FYML3e5F() => "[SdkManager] Parse Config Json: ";
-        public static string FallbackAddress() => "Fallback Address";
+        public static string FallbackAddress() => "127.0.0.1";
         public static string FallbackAddressErrorPrefix() => "[DeviceInfoReporter] Fallback Address Error Prefix: ";
         public static string FallbackTextKey() => "fallback_text_b";
         public static string FegJSKMN() => "Unregister Listener: {0}, {1}";
         public static string FetchRequestNameValue() => "revenue_threshold";
-        public static string FetchRequestType() => "Request Type";
+        public static string FetchRequestType() => "bizconfig";
         public static string FilterValueA() => "cn";
         public static string FilterValueB() => "cn";
         public static string FilterValueC() => "cn";
@@ -1372,13 +1372,13 @@ namespace Strings
         public static string FusNPgXA() => "[EventBus] Drain Queue Now: ";
         public static string Fv3YQisS() => "[APIFRAMEWORKS]";
         public static string G0XquE9J() => "[RewardedVideoAd] Initialize: ";
-        public static string GRvakaSI() => "Remaining Tries";
+        public static string GRvakaSI() => "key must not be empty";
         public static string GUnZJ0z9() => "must_af_callback";
-        public static string GVTLsw3A() => "Reference";
+        public static string GVTLsw3A() => "max_rewarded";
         public static string GXTRBZ3Z() => "Has Remaining: {0}, {1}, {2}";
         public static string GeEopHf5() => "[SdkManager] Ge Eop Hf: ";
         public static string GetAbConfigLogPrefix() => "[SdkManager] Ab Config Log Prefix: ";
-        public static string GetActionKey() => "Action Key";
+        public static string GetActionKey() => "action";
         public static string GetActiveKeyLogPrefix() => "[SdkManager] Active Key Log Prefix: ";
         public static string GetActiveKeyLogSeparator() => "[SdkManager] Active Key Log Separator: ";
         public static string GetAdClosedMessage() => "[RewardAdController] Ad Closed Message: ";
@@ -1391,11 +1391,11 @@ namespace Strings
         public static string GetAdLoadedString() => "[AppOpenAdManager] Ad Loaded String: ";
         public static string GetAdMissingMessage() => "[S1] Ad Missing Message: ";
         public static string GetAdRevenueMultiplierKey() => "revenue_multiple";
-        public static string GetAdSourceKey() => "Ad Source Key";
-        public static string GetAdTypeTag() => "Ad Type Tag";
+        public static string GetAdSourceKey() => "admob";
+        public static string GetAdTypeTag() => "interstitial";
         public static string GetAdUnitMissingText() => "[InterstitialAdController3] Ad Unit Missing Text: ";
         public static string GetAdapterName() => "Adapter Name";
-        public static string GetAdapterText() => "Adapter Text";
+        public static string GetAdapterText() => "AppOpenAdManager";
         public static string GetAllowedUrl() => "allowed_url_durl";
         public static string GetAlreadyInitializedText() => "[AdSdk] Already Initialized Text: ";
         public static string GetAlreadyReportingLog() => "[SdkManager] Already Reporting Log: ";
@@ -1441,11 +1441,11 @@ namespace Strings
         public static string GetBoostKey9() => "os_version";
         public static string GetBoostTypeKey() => "is_sdk";
         public static string GetBoostTypeValue() => "1";
-        public static string GetBuildText() => "Build Text";
+        public static string GetBuildText() => "1";
         public static string GetCacheLogTail() => "[AppOpenAdManager] Cache Log Tail: ";
-        public static string GetCallerHeader() => "Caller Header";
-        public static string GetCallerSendSeparator() => "Caller Send Separator";
-        public static string GetCallerSeparator() => "Caller Separator";
+        public static string GetCallerHeader() => "[caller] ";
+        public static string GetCallerSendSeparator() => ": ";
+        public static string GetCallerSeparator() => ": ";
         public static string GetCampaignField() => "campaign";
         public static string GetCanShowLogHead() => "[AppOpenAdManager] Can Show Log Head: ";
         public static string GetCanShowLogTail() => "[AppOpenAdManager] Can Show Log Tail: ";
@@ -1474,7 +1474,7 @@ namespace Strings
         public static string GetChannelsHeaderLog() => "[SdkManager] Channels Header Log: ";
         public static string GetCheckLogHead() => "[AppOpenAdManager] Check Log Head: ";
         public static string GetCheckLogTail() => "[AppOpenAdManager] Check Log Tail: ";
-        public static string GetCheckpointCounterKey() => "Checkpoint Counter Key";
+        public static string GetCheckpointCounterKey() => "use_ad_count";
         public static string GetCheckpointEventFormat() => "ad_show_{0}";
         public static string GetClickedLogText() => "[AppOpenAdManager] Clicked Log Text: ";
         public static string GetClickedMessage() => "[S1] Clicked Message: ";
@@ -1503,16 +1503,16 @@ namespace Strings
         public static string GetConfigureLogTailB() => "[AppOpenAdManager] Configure: ";
         public static string GetConfigureMessage() => "[S1] Configure Message: ";
         public static string GetConfigureText() => "[InterstitialAdController3] Configure Text: ";
-        public static string GetCostEventName() => "Cost Event Name";
-        public static string GetCostKey1() => "Cost Key";
-        public static string GetCostKey2() => "Cost Key";
-        public static string GetCostKey3() => "Cost Key";
-        public static string GetCostKey4() => "Cost Key";
-        public static string GetCostKey5() => "Cost Key";
+        public static string GetCostEventName() => "cost_time";
+        public static string GetCostKey1() => "name";
+        public static string GetCostKey2() => "start_time";
+        public static string GetCostKey3() => "end_time";
+        public static string GetCostKey4() => "duration";
+        public static string GetCostKey5() => "type";
         public static string GetCostTypeKey() => "is_sdk";
         public static string GetCostTypeValue() => "1";
         public static string GetCountKey() => "ad_count";
-        public static string GetCounterKey() => "Counter Key";
+        public static string GetCounterKey() => "ad_save_times";
         public static string GetCountriesKeyA() => "country";
         public static string GetCountriesKeyB() => "country";
         public static string GetCountriesKeyC() => "country";
@@ -1552,8 +1552,8 @@ namespace Strings
         public static string GetDebugField() => "value";
         public static string GetDebugSessionMessage() => "[SdkBootstrap] Debug Session Message: ";
         public static string GetDefaultCountry() => "default";
-        public static string GetDefaultKeywords() => "Default Keywords";
-        public static string GetDefaultMimeType() => "Default Mime Type";
+        public static string GetDefaultKeywords() => "game";
+        public static string GetDefaultMimeType() => "video/mp4";
         public static string GetDefaultPath() => "/ads/bid";
         public static string GetDeltaValueKey() => "start_value_2";
         public static string GetDetailHeader() => "[DebugLogger] Detail Header: ";
@@ -1562,7 +1562,7 @@ namespace Strings
         public static string GetDetailedEventName() => "ad_show_result";
         public static string GetDeviceEventName() => "ad_load_result";
         public static string GetDeviceIdField() => "device_id";
-        public static string GetDeviceKey() => "Device Key";
+        public static string GetDeviceKey() => "device";
         public static string GetDeviceReportLogPrefix() => "[SdkManager] Device Report Log Prefix: ";
         public static string GetDeviceReportLogSuffix() => "[SdkManager] Device Report Log Suffix: ";
         public static string GetDeviceReportName() => "query";
@@ -1587,12 +1587,12 @@ namespace Strings
         public static string GetDisplayFailedText() => "[InterstitialAdController3] Display Failed Text: ";
         public static string GetDisplayedLogText() => "[AppOpenAdManager] Displayed Log Text: ";
         public static string GetDisplayedText() => "[InterstitialAdController3] Displayed Text: ";
-        public static string GetEditorKeywords() => "Editor Keywords";
+        public static string GetEditorKeywords() => "test";
         public static string GetEighthValue() => "_daily_shows";
         public static string GetEmptyAdConfigWarning() => "[SdkManager] Empty Ad Config Warning: ";
         public static string GetEmptyUrlError() => "[SdkManager] Empty Url Error: ";
-        public static string GetEntrySendSeparator() => "Entry Send Separator";
-        public static string GetEntrySeparator() => "Entry Separator";
+        public static string GetEntrySendSeparator() => ": ";
+        public static string GetEntrySeparator() => ": ";
         public static string GetErrorEventName() => "error";
         public static string GetErrorFormat() => "code {0}: {1}";
         public static string GetErrorKey1() => "acc_id";
@@ -1612,7 +1612,7 @@ namespace Strings
         public static string GetErrorSeparator() => "[AppOpenAdManager] Error Separator: ";
         public static string GetErrorTypeKey() => "is_sdk";
         public static string GetErrorTypeValue() => "1";
-        public static string GetEventValueKey() => "Event Value Key";
+        public static string GetEventValueKey() => "value";
         public static string GetExemptNetwork1() => "AppLovin";
         public static string GetExemptNetwork2() => "max";
         public static string GetExemptNetworkPart() => "applovin";
@@ -1637,9 +1637,9 @@ namespace Strings
         public static string GetFloatEventName() => "ad_load_time";
         public static string GetFourthUrl() => "mailto:support@example.com";
         public static string GetFourthValue() => "max";
-        public static string GetFrameHeader() => "Frame Header";
-        public static string GetFrameSendSeparator() => "Frame Send Separator";
-        public static string GetFrameSeparator() => "Frame Separator";
+        public static string GetFrameHeader() => "[frame] ";
+        public static string GetFrameSendSeparator() => ": ";
+        public static string GetFrameSeparator() => ": ";
         public static string GetGameEventName() => "game";
         public static string GetGameKey1() => "game_id";
         public static string GetGameKey2() => "level";
@@ -1723,14 +1723,14 @@ namespace Strings
         public static string GetInventoryKey9() => "extra";
         public static string GetInventoryTypeKey() => "is_sdk";
         public static string GetInventoryTypeValue() => "1";
-        public static string GetItemSendSeparator() => "Item Send Separator";
-        public static string GetItemSeparator() => "Item Separator";
+        public static string GetItemSendSeparator() => ": ";
+        public static string GetItemSeparator() => ": ";
         public static string GetKeywordsKey() => "keywords";
-        public static string GetLabelKey() => "Label Key";
-        public static string GetLabelSendSeparator() => "Label Send Separator";
-        public static string GetLabelSeparator() => "Label Separator";
-        public static string GetLabelText() => "Label Text";
-        public static string GetLabelTextB() => "Label B";
+        public static string GetLabelKey() => "label";
+        public static string GetLabelSendSeparator() => ": ";
+        public static string GetLabelSeparator() => ": ";
+        public static string GetLabelText() => "rewarded";
+        public static string GetLabelTextB() => "interstitial";
         public static string GetLevelEventFormat() => "level_{0}";
         public static string GetLevelEventName() => "ad_show_request";
         public static string GetLevelFormEventName() => "level_form";
@@ -1750,15 +1750,15 @@ namespace Strings
         public static string GetListLogSeparator() => "[SdkManager] List Log Separator: ";
         public static string GetListenerLogTail() => "[AppOpenAdManager] Listener Log Tail: ";
         public static string GetListenerText() => "[InterstitialAdController3] Listener Text: ";
-        public static string GetLoadEventA() => "Begin Ad Load";
-        public static string GetLoadEventB() => "Run Ad Load";
-        public static string GetLoadEventC() => "Initiate Ad Load";
-        public static string GetLoadEventD() => "Perform Ad Load";
-        public static string GetLoadFailedEventText() => "Load Failed Event Text";
+        public static string GetLoadEventA() => "first_load";
+        public static string GetLoadEventB() => "reload";
+        public static string GetLoadEventC() => "retry_load";
+        public static string GetLoadEventD() => "reload_after_close";
+        public static string GetLoadFailedEventText() => "load_failed";
         public static string GetLoadFailedLogFormat() => "Load Failed Log Format: {0}, {1}, {2}, {3}";
         public static string GetLoadFailedLogText() => "[AppOpenAdManager] Load Failed Log Text: ";
         public static string GetLoadFailedMessage() => "[RewardAdController] Load Failed Message: ";
-        public static string GetLoadFailedStage() => "Load Failed Stage";
+        public static string GetLoadFailedStage() => "load_failed";
         public static string GetLoadFailedText() => "[InterstitialAdController3] Load Failed Text: ";
         public static string GetLoadLogFormat() => "Load Log Format: {0}, {1}, {2}, {3}";
         public static string GetLoadSkipLogHeadA() => "[AppOpenAdManager] Begin Ad Load: ";
@@ -1803,10 +1803,10 @@ namespace Strings
         public static string GetLoginTypeKey() => "is_sdk";
         public static string GetLoginTypeValue() => "1";
         public static string GetLossLogFormat() => "Loss Log Format: {0}";
-        public static string GetMediaMimeType() => "Media Mime Type";
+        public static string GetMediaMimeType() => "video/mp4";
         public static string GetMediationAutoInitField() => "mediation_auto_init_field_ield";
         public static string GetMediationAutoInitFormat() => "Mediation Auto Init Format: {0}";
-        public static string GetMediatorText() => "Mediator Text";
+        public static string GetMediatorText() => "AdMob";
         public static string GetMenuEventName() => "menu";
         public static string GetMenuKey1() => "ad_platform";
         public static string GetMenuKey2() => "channelname";
@@ -1824,7 +1824,7 @@ namespace Strings
         public static string GetMustAfCallbackField() => "must_af_callback_field_ield";
         public static string GetMustAfCallbackFormat() => "Must Af Callback Format: {0}";
         public static string GetNetworkLabel() => "[RewardAdController] Network Label: ";
-        public static string GetNetworkName() => "Network Name";
+        public static string GetNetworkName() => "Kwai";
         public static string GetNoBidLogFormat() => "No Bid Log Format: {0}, {1}";
         public static string GetNoCallbackRequiredLog() => "[SdkManager] No Callback Required Log: ";
         public static string GetNoCallbackRequiredLogAlt() => "[SdkManager] No Callback Required Log Alt: ";
@@ -1835,8 +1835,8 @@ namespace Strings
         public static string GetNotReadyMessageC() => "[SessionTracker] Elapsed C: ";
         public static string GetNotReadyMessageD() => "[SessionTracker] Elapsed G: ";
         public static string GetNotReadyMessageE() => "[SessionTracker] Amount: ";
-        public static string GetNotReadyReason() => "Not Ready Reason";
-        public static string GetNotReadyReasonB() => "Connect B";
+        public static string GetNotReadyReason() => "not_ready";
+        public static string GetNotReadyReasonB() => "not_connected";
         public static string GetNotReadyText() => "[InterstitialAdController3] Not Ready Text: ";
         public static string GetNullDictionaryMessage() => "[KeyMatchExtensions] Null Dictionary Message: ";
         public static string GetNumberFormat() => "{0}";
@@ -1852,7 +1852,7 @@ namespace Strings
         public static string GetOfferKey9() => "extra";
         public static string GetOfferTypeKey() => "is_sdk";
         public static string GetOfferTypeValue() => "1";
-        public static string GetOpenOptions() => "Open Options";
+        public static string GetOpenOptions() => "";
         public static string GetOrderEventName() => "order";
         public static string GetOrderIdField() => "order_id";
         public static string GetOrderKey1() => "acc_id";
@@ -1866,9 +1866,9 @@ namespace Strings
         public static string GetOrderKey9() => "goods_price";
         public static string GetOrderTypeKey() => "is_sdk";
         public static string GetOrderTypeValue() => "1";
-        public static string GetOverrideMimeType() => "Override Mime Type";
-        public static string GetPairSendSeparator() => "Pair Send Separator";
-        public static string GetPairSeparator() => "Pair Separator";
+        public static string GetOverrideMimeType() => "video/mp4";
+        public static string GetPairSendSeparator() => ": ";
+        public static string GetPairSeparator() => ": ";
         public static string GetParamSeparator() => "[DataReq] Param Separator: ";
         public static string GetPatchMethod() => "PATCH";
         public static string GetPauseEventName() => "pause";
@@ -1892,7 +1892,7 @@ namespace Strings
         public static string GetPendingActionLog() => "[SdkManager] Pending Action Log: ";
         public static string GetPendingActionLogAlt() => "[SdkManager] Pending Action Log Alt: ";
         public static string GetPermissionResultPrefix() => "[AdsBridge] Permission Result Prefix: ";
-        public static string GetPlacementName2() => "Placement Name";
+        public static string GetPlacementName2() => "rewarded";
         public static string GetPlayScriptPrefix() => "[VideoWebView] Play Script Prefix: ";
         public static string GetPlayScriptSuffix() => "[VideoWebView] Play Script Suffix: ";
         public static string GetPlayerEventName() => "player";
@@ -1975,12 +1975,12 @@ namespace Strings
         public static string GetQueuedChunkIndexKey() => "index";
         public static string GetRangeDeltaKey() => "seconds_source";
         public static string GetRangeEndKey() => "end";
-        public static string GetRangeEventName() => "range";
-        public static string GetRangeKey1() => "Range Key";
-        public static string GetRangeKey2() => "Range Key";
-        public static string GetRangeKey3() => "Range Key";
-        public static string GetRangeKey4() => "Range Key";
-        public static string GetRangeKey5() => "Range Key";
+        public static string GetRangeEventName() => "range_time";
+        public static string GetRangeKey1() => "name";
+        public static string GetRangeKey2() => "start_time";
+        public static string GetRangeKey3() => "end_time";
+        public static string GetRangeKey4() => "duration";
+        public static string GetRangeKey5() => "type";
         public static string GetRangeNameKey() => "name";
         public static string GetRangeSpanKey() => "span";
         public static string GetRangeStartKey() => "start";
@@ -1989,9 +1989,9 @@ namespace Strings
         public static string GetReadyCheckLogHead() => "[AppOpenAdManager] Ready Check Log Head: ";
         public static string GetReadyCheckLogTail() => "[AppOpenAdManager] Ready Check Log Tail: ";
         public static string GetReadyFormat() => "Ready Format: {0}, {1}";
-        public static string GetReferenceName() => "Reference Name";
-        public static string GetReferenceText() => "Reference Text";
-        public static string GetRegionKey() => "Region Key";
+        public static string GetReferenceName() => "kwai_rewarded";
+        public static string GetReferenceText() => "session_tracker";
+        public static string GetRegionKey() => "region";
         public static string GetRegisterAgainLogPrefix() => "[SdkManager] Register Again Log Prefix: ";
         public static string GetRegisterLogPrefix() => "[SdkManager] Register Log Prefix: ";
         public static string GetRegisterMessage() => "[RewardAdController] Register Message: ";
@@ -1999,9 +1999,9 @@ namespace Strings
         public static string GetRegistrationEventName() => "registration";
         public static string GetRegistrationKey() => "registration_value";
         public static string GetRegistrationValue() => "1";
-        public static string GetRelationHeader() => "Relation Header";
-        public static string GetRelationSendSeparator() => "Relation Send Separator";
-        public static string GetRelationSeparator() => "Relation Separator";
+        public static string GetRelationHeader() => "[relation] ";
+        public static string GetRelationSendSeparator() => ": ";
+        public static string GetRelationSeparator() => ": ";
         public static string GetRemoteChannelsErrorFormat() => "Remote Channels Error Format: {0}";
         public static string GetRemoteChannelsLogFormat() => "Remote Channels Log Format: {0}";
         public static string GetReportErrorFormat() => "Report Error Format: {0}";
@@ -2055,19 +2055,19 @@ namespace Strings
         public static string GetScriptSuffixA() => "[VideoWebView] Run First Script: ";
         public static string GetScriptSuffixB() => "[VideoWebView] Run Second Script: ";
         public static string GetScriptSuffixC() => "[VideoWebView] Run Third Script: ";
-        public static string GetSdkLabel() => "Sdk Label";
-        public static string GetSdkVersionText() => "Sdk Version Text";
+        public static string GetSdkLabel() => "1.0.0";
+        public static string GetSdkVersionText() => "1.0.0";
         public static string GetSeasonEventName() => "ad_load_request";
         public static string GetSecondValue() => "bigo";
         public static string GetSecondaryFormat() => "arpu={0} country={1} network={2}";
         public static string GetSecondaryUrl() => "https://play.google.com/store/apps";
-        public static string GetSentinelTextA() => "Format Duration";
-        public static string GetSentinelTextB() => "Format Rate";
-        public static string GetSentinelTextC() => "Format Score";
-        public static string GetSentinelTextD() => "Format Size";
-        public static string GetSeparator() => "Separator";
+        public static string GetSentinelTextA() => "0s";
+        public static string GetSentinelTextB() => "0%";
+        public static string GetSentinelTextC() => "0";
+        public static string GetSentinelTextD() => "0x0";
+        public static string GetSeparator() => ": ";
         public static string GetSessionFailureWarning() => "[SdkManager] Session Failure Warning: ";
-        public static string GetSessionKey() => "Session Key";
+        public static string GetSessionKey() => "session";
         public static string GetSessionMessage() => "[SdkBootstrap] Session Message: ";
         public static string GetSessionRefreshName() => "query";
         public static string GetSessionResetName() => "bizconfig";
@@ -2081,10 +2081,10 @@ namespace Strings
         public static string GetShortEventName() => "short";
         public static string GetShowCountFormat() => "Show Count Format: {0}";
         public static string GetShowErrorLogFormat() => "Show Error Log Format: {0}";
-        public static string GetShowMissEventA() => "Show Ad When Ready";
-        public static string GetShowMissEventB() => "Queue Ad Show";
-        public static string GetShowMissEventC() => "Defer Ad Show";
-        public static string GetShowMissEventD() => "Request Ad Show";
+        public static string GetShowMissEventA() => "not_ready";
+        public static string GetShowMissEventB() => "queued";
+        public static string GetShowMissEventC() => "deferred";
+        public static string GetShowMissEventD() => "requested";
         public static string GetShowMissLogHeadA() => "[AppOpenAdManager] Show Ad When Ready: ";
         public static string GetShowMissLogHeadB() => "[AppOpenAdManager] Queue Ad Show: ";
         public static string GetShowMissLogHeadC() => "[AppOpenAdManager] Defer Ad Show: ";
@@ -2116,14 +2116,14 @@ namespace Strings
         public static string GetSocialTypeKey() => "is_sdk";
         public static string GetSocialTypeValue() => "1";
         public static string GetSourceKey() => "source_key_ekey";
-        public static string GetSourceName() => "Source Name";
+        public static string GetSourceName() => "Vosaco";
         public static string GetSourceTypeField() => "networkNameStr";
-        public static string GetSpanEventName() => "Span Event Name";
-        public static string GetSpanKey1() => "Span Key";
-        public static string GetSpanKey2() => "Span Key";
-        public static string GetSpanKey3() => "Span Key";
-        public static string GetSpanKey4() => "Span Key";
-        public static string GetSpanKey5() => "Span Key";
+        public static string GetSpanEventName() => "span_time";
+        public static string GetSpanKey1() => "name";
+        public static string GetSpanKey2() => "start_time";
+        public static string GetSpanKey3() => "end_time";
+        public static string GetSpanKey4() => "duration";
+        public static string GetSpanKey5() => "type";
         public static string GetSpanTypeKey() => "is_sdk";
         public static string GetSpanTypeValue() => "1";
         public static string GetStartEventName() => "start";
@@ -2168,9 +2168,9 @@ namespace Strings
         public static string GetTimingKey7() => "ad_unit_name";
         public static string GetTimingTypeKey() => "is_sdk";
         public static string GetTimingTypeValue() => "1";
-        public static string GetTitle() => "Title";
+        public static string GetTitle() => "Video";
         public static string GetTokenField() => "token";
-        public static string GetToolObjectName() => "Tool Object Name";
+        public static string GetToolObjectName() => "HttpRequestTool";
         public static string GetTotalCountFormat() => "Total Count Format: {0}, {1}";
         public static string GetTrackedSessionMessage() => "[SdkBootstrap] Tracked Session Message: ";
         public static string GetTrackingField() => "media_source";
@@ -2184,27 +2184,27 @@ namespace Strings
         public static string GetUsageFormat3() => "Remaining uses today: {0}";
         public static string GetUsageFormat4() => "Usage limit reached at {0}";
         public static string GetUsageFormat5() => "Usage counter reset, count: {0}";
-        public static string GetUserKey() => "User Key";
+        public static string GetUserKey() => "user";
         public static string GetValueKey() => "value";
         public static string GetVerifyDeviceIdField() => "verify_device_id_field";
         public static string GetVerifyLogPrefix() => "[SdkManager] Verify Log Prefix: ";
-        public static string GetVersionText() => "Version Text";
+        public static string GetVersionText() => "1.0.0";
         public static string GetVideoEndMessage() => "[RewardAdController] Video End Message: ";
         public static string GetVideoErrorMessage() => "[RewardAdController] Video Error Message: ";
         public static string GetVideoEventName() => "ad_click";
-        public static string GetVideoMimeType() => "Video Mime Type";
+        public static string GetVideoMimeType() => "video/mp4";
         public static string GetVideoStartMessage() => "[RewardAdController] Video Start Message: ";
         public static string GetVideoUnitKey1() => "videoID_1";
         public static string GetVideoUnitKey2() => "videoID_2";
         public static string GetVideoUnitKeyA() => "videoID";
         public static string GetVideoUnitKeyB() => "videoID";
         public static string GetVideoUnitKeyC() => "videoID";
-        public static string GetVolumeEventName() => "Volume Event Name";
-        public static string GetVolumeKey1() => "Volume Key";
-        public static string GetVolumeKey2() => "Volume Key";
-        public static string GetVolumeKey3() => "Volume Key";
-        public static string GetVolumeKey4() => "Volume Key";
-        public static string GetVolumeKey5() => "Volume Key";
+        public static string GetVolumeEventName() => "volume_time";
+        public static string GetVolumeKey1() => "volume";
+        public static string GetVolumeKey2() => "total_time";
+        public static string GetVolumeKey3() => "void_time";
+        public static string GetVolumeKey4() => "duration";
+        public static string GetVolumeKey5() => "type";
         public static string GetVolumeTypeKey() => "is_sdk";
         public static string GetVolumeTypeValue() => "1";
         public static string GetWinLogFormat() => "Win Log Format: {0}";
@@ -2212,7 +2212,7 @@ namespace Strings
         public static string GvYPXlWX() => ", ";
         public static string H0PtWYYX() => "App open winner {0}: unit {1}, network {2}, price {3}";
         public static string H0xvjwqa() => "campaign_id";
-        public static string H4Ss7XQY() => "Fail With Reason";
+        public static string H4Ss7XQY() => "empty response";
         public static string HDnaMhry() => "1";
         public static string HQE8VMuJ() => "bizconfig";
         public static string HhMEvUwH() => "[MaxRewardedAd] Register Listener: ";
@@ -2239,14 +2239,14 @@ namespace Strings
         public static string InitAlreadyStarted() => "[AdsBridge] Init Already Started: ";
         public static string InitCampaignKey() => "campaign_id";
         public static string InitCountryKey() => "fallback_text_b";
-        public static string InitEndpoint() => "Init Endpoint";
+        public static string InitEndpoint() => "device_report";
         public static string InitHeaderSeparator() => "[RewardedAdController] Init Header Separator: ";
         public static string InitIdfaKey() => "idfa";
         public static string InitIdfvKey() => "idfv";
         public static string InitNetworkPrefix() => "[RewardedAdController] Init Network Prefix: ";
         public static string InitRequestLogPrefix() => "[AdsBridge] Init Request Log Prefix: ";
         public static string InitRequestLogSuffix() => "[AdsBridge] Init Request Log Suffix: ";
-        public static string InitRequestName() => "Init Request Name";
+        public static string InitRequestName() => "query";
         public static string InitTrackingKey() => "tracking_id";
         public static string InitUserIdKey() => "user_id";
         public static string InitVersionKey() => "version";
@@ -2254,34 +2254,34 @@ namespace Strings
         public static string InitializedText() => "[MaxBannerAdapter] Initialized Text: ";
         public static string InitializingMessage() => "[InterstitialAdController] Initializing Message: ";
         public static string InsecureUrlMessage() => "[SdkManager] Insecure Url Message: ";
-        public static string InterstitialAuctionType() => "Interstitial Auction Type";
+        public static string InterstitialAuctionType() => "banner";
         public static string InterstitialBidFormat() => "Interstitial Bid Format: {0}, {1}, {2}";
         public static string InterstitialCountFormat() => "Interstitial Count Format: {0}";
         public static string InterstitialExtrasPrefix() => "[BdYBSHbx3W] Interstitial Extras Prefix: ";
         public static string InterstitialListType() => "interstitial";
-        public static string InterstitialType() => "Interstitial Type";
+        public static string InterstitialType() => "interstitial";
         public static string InterstitialWinnerFormat() => "Interstitial Winner Format: {0}, {1}";
         public static string InvalidResponseError() => "[SdkManager] Invalid Response Error: ";
         public static string InvalidResponseParamKey() => "json";
         public static string InvalidResponsePrefix() => "[SdkManager] Invalid Response Prefix: ";
         public static string InvalidUrlLog() => "[SdkManager] Invalid Url Log: ";
-        public static string InventoryCacheQuery() => "Inventory Cache Query";
+        public static string InventoryCacheQuery() => "bizconfig";
         public static string IoRKAlnK() => "[SdkManager] Send Signed Request: ";
         public static string IqOdOCZF() => "revenue";
         public static string ItemIdKey() => "item_id";
-        public static string ItemListRequestName() => "config_list";
-        public static string ItemsCacheKey() => "config_list";
+        public static string ItemListRequestName() => "bizconfig";
+        public static string ItemsCacheKey() => "bizconfig";
         public static string IvIEuwcm() => "Choosing banner ad among {0} loaded";
         public static string IvwMBcIR() => "First Asset Name";
         public static string IyHJZioU() => "[ERRORCODE]";
-        public static string J4WSXfjy() => "Fail With Reason";
+        public static string J4WSXfjy() => "request failed";
         public static string J78ICQgf() => "[06_KwaiAdPlatform] Open: ";
-        public static string JEEz0DNh() => "Show Rewarded With Callbacks";
+        public static string JEEz0DNh() => "reward_not_ready";
         public static string JLw5KiNl() => "App open auction result: ";
         public static string JMGqjS1X() => "value";
-        public static string JParGEMB() => "Has Remaining";
+        public static string JParGEMB() => "key must not be empty";
         public static string JPfs2But() => "stored_id";
-        public static string JduO96JA() => "Ensure Host Object";
+        public static string JduO96JA() => "AdComponent";
         public static string JeNQfloa() => "[SdkManager] Apply Config Response: ";
         public static string JenhLStf() => "[MaxRewardedAd] Handle Ad Load Failed: ";
         public static string JoE3t5wB() => "[AdsBridge] Build Config Encoded: ";
@@ -2297,12 +2297,12 @@ namespace Strings
         public static string KCaHwi4z() => "threshold";
         public static string KLlH8PNR() => "[SdkManager] Parse Config Json: ";
         public static string K_b0yGds() => "On Show Failed: {0}, {1}, {2}";
-        public static string KasGaOZ1() => "Default Settings";
+        public static string KasGaOZ1() => "bizconfig";
         public static string KeptFileSuffix() => ", ";
         public static string KeyLogLabel() => "Key Log Label";
         public static string KeySeparator() => ":";
         public static string KhCtOx_o() => "[RewardedAdController5] Initialize Ad With Negative Delay: ";
-        public static string KmWch0Ns() => "Load Ad";
+        public static string KmWch0Ns() => "";
         public static string KyQldlCn() => "[RewardedAdController5] Ky Qldl Cn: ";
         public static string L0wjT5e0() => "[MaxRewardedAd] Can Show Ad: ";
         public static string L7a8Psac() => "log_report_url";
@@ -2368,7 +2368,7 @@ namespace Strings
         public static string ListVariableSeparator() => "[SdkManager] List Variable Separator: ";
         public static string Lj1mAh5Z() => "[SdkManager] Device Status: ";
         public static string Ln5kvoj6() => "[MaxRewardedAd] Request New Ad: ";
-        public static string LoadExtra() => "Load Extra";
+        public static string LoadExtra() => "";
         public static string LoadFailedFormat() => "Load Failed Format: {0}, {1}, {2}";
         public static string LoadFailedLogFormat() => "Load Failed Log Format: {0}, {1}, {2}";
         public static string LoadFailedPrefixText() => "[MaxBannerAdapter] Load Failed Prefix Text: ";
@@ -2383,7 +2383,7 @@ namespace Strings
         public static string LocalDictSeparator() => "[AdsBridge] Local Dict Separator: ";
         public static string LocalJsonSeparator() => "[AdsBridge] Local Json Separator: ";
         public static string LocalVariablePrefix() => "[AdsBridge] Local Variable Prefix: ";
-        public static string LocaleChannelRequestName() => "channel_config";
+        public static string LocaleChannelRequestName() => "bizconfig";
         public static string LoginCountryField() => "fallback_text_b";
         public static string LoginEndpointValue() => "withdraw_config";
         public static string LoginPackageKey() => "fallback_text_b";
@@ -2421,7 +2421,7 @@ namespace Strings
         public static string MqcTDC6X() => "must_af_callback";
         public static string Mvqwy2om() => "[SDKADCOMPONENT] Subscribe Rewarded Show Events: ";
         public static string N8vuyPbW() => "arpu";
-        public static string NAhmY43q() => "Config";
+        public static string NAhmY43q() => "bizconfig";
         public static string NCwZg81g() => "[06_KwaiAdPlatform] On Show: ";
         public static string NLH_scou() => "tracking_id";
         public static string NMxBWqKG() => "1";
@@ -2436,18 +2436,18 @@ namespace Strings
         public static string NativeExtrasPrefix() => "[BdYBSHbx3W] Native Extras Prefix: ";
         public static string NativeExtrasSuffix() => "[BdYBSHbx3W] Native Extras Suffix: ";
         public static string NativeFirstBidFormat() => "Native First Bid Format: {0}, {1}, {2}";
-        public static string NativeNoAdsLabel() => "Native No Ads Label";
-        public static string NativeNoAdsValue() => "Native No Ads Value";
+        public static string NativeNoAdsLabel() => "native_no_ads";
+        public static string NativeNoAdsValue() => "0";
         public static string NativeNotReadyError() => "[BdYBSHbx3W] Native Not Ready Error: ";
-        public static string NativeNotReadyLabel() => "Native Not Ready Label";
-        public static string NativeNotReadyValue() => "Native Not Ready Value";
-        public static string NativeRequestLabel() => "Native Request Label";
-        public static string NativeRequestValue() => "Native Request Value";
+        public static string NativeNotReadyLabel() => "native_not_ready";
+        public static string NativeNotReadyValue() => "0";
+        public static string NativeRequestLabel() => "native_request";
+        public static string NativeRequestValue() => "1";
         public static string NativeShowingMessage() => "[BdYBSHbx3W] Native Showing Message: ";
         public static string NativeWinnerFormat() => "Native Winner Format: {0}";
         public static string Nel8tchI() => "obj";
         public static string NetworkNameKey() => "networkNameStr";
-        public static string NetworkNameText() => "Network Name Text";
+        public static string NetworkNameText() => "AppLovin";
         public static string NkIzMSxO() => "[RewardedAdController5] Handle Ad Clicked: ";
         public static string NoBannersLabel() => "No Banners Label";
         public static string NoBannersPlacement() => "No Banners Placement";
@@ -2467,7 +2467,7 @@ namespace Strings
         public static string Ns4pQxLe() => "On Load Failed: {0}, {1}, {2}";
         public static string NullDataPrefix() => "[SdkManager] Null Data Prefix: ";
         public static string NullMessageError() => "[SdkManager] Null Message Error: ";
-        public static string O39oMd6c() => "Ensure Host Object Init";
+        public static string O39oMd6c() => "AdComponent";
         public static string O3rN1ams() => "sequence";
         public static string O6xOhqjS() => "[PrisaZaADCOMPONENT] No Op Handler: ";
         public static string OCz6uept() => "AppLovin";
@@ -2478,7 +2478,7 @@ namespace Strings
         public static string OV9ZRZ4a() => "No rewarded ad is ready to show";
         public static string Oaf1OVKu() => "[SDKADCOMPONENT] Show Rewarded With Callbacks: ";
         public static string OcvH7qr_() => "[RewardedAdController5] Try Show Ad Or Fallback: ";
-        public static string Og_zGBKn() => "Plain Config";
+        public static string Og_zGBKn() => "bizconfig";
         public static string OiFZ7iaK() => "1";
         public static string OjFDSfqm() => "daily_usage.json";
         public static string OkDecsVj() => "[SdkManager] Ok Decs Vj: ";
@@ -2488,13 +2488,13 @@ namespace Strings
         public static string OqdbVXPY() => "[RewardedAdController5] Initialize: ";
         public static string OrderIdKey() => "order_id";
         public static string OrzfAQaE() => "Handle Init Result: {0}, {1}";
-        public static string OsNameSeparator() => "Os Name Separator";
+        public static string OsNameSeparator() => " / ";
         public static string Owi_eMPM() => ", ";
         public static string OybYwSXO() => "[SdkManager] Apply Config Response: ";
         public static string P3ZtlO5x() => "request_type";
         public static string P9uiEADT() => "no_ad_ready";
         public static string PC6DDykx() => "price";
-        public static string PCTyGGJl() => "Set Threshold";
+        public static string PCTyGGJl() => "limit must be -1 or more";
         public static string PN0utpqH() => "[SdkManager] Apply Config Response: ";
         public static string PYBa817k() => "Apply Config Response: {0}";
         public static string PackageKey() => "fallback_text_b";
@@ -2520,10 +2520,10 @@ namespace Strings
         public static string PendingReadyLog() => "[AdsBridge] Pending Ready Log: ";
         public static string PfKOvJEw() => "product_id";
         public static string PhoneNumberKey() => "phone_number";
-        public static string PkTKl88L() => "Handle Ad Response";
+        public static string PkTKl88L() => "empty response";
         public static string PlainRequestType() => "bizconfig";
         public static string PlhWrhly() => "version";
-        public static string PollCacheKey() => "Poll Cache Key";
+        public static string PollCacheKey() => "bizconfig";
         public static string Ppwhh7wJ() => "load_failed";
         public static string PriceField() => "price";
         public static string PriceFormat() => "Price Format: {0}, {1}";
@@ -2534,10 +2534,10 @@ namespace Strings
         public static string PrimaryCodeFallback() => "0";
         public static string PrimaryCodePlaceholder() => "[ERRORCODE]";
         public static string ProductIdField() => "product_id";
-        public static string ProductListQuery() => "config_list";
+        public static string ProductListQuery() => "bizconfig";
         public static string ProgressFormat() => "{0}";
         public static string ProgressPlaceholder() => "[CONTENTPLAYHEAD]";
-        public static string ProviderName() => "Provider Name";
+        public static string ProviderName() => "Bigo";
         public static string Put1dUHj() => "app_open";
         public static string Pw0_Hhkl() => "No Op Handler";
         public static string PwvtxjOZ() => "[BigoRewardedController] Request Authorization: ";
@@ -2546,7 +2546,7 @@ namespace Strings
         public static string Q9NBMpaN() => "[RewardedAdController5] Initialize Ad With Delay Alt: ";
         public static string QDe0LcSh() => "Parse Config Json: {0}";
         public static string QF1QqDrK() => "[MaxRewardedAd] Handle Ad Loaded: ";
-        public static string QICFvDv9() => "Remote Settings";
+        public static string QICFvDv9() => "bizconfig";
         public static string QKQkCmFQ() => "[SdkManager] Log Retry Status: ";
         public static string Qhd45dzj() => "idfv";
         public static string QjTNDrAo() => "[SDKADCOMPONENT] Pick App Open Ad: ";
@@ -2557,7 +2557,7 @@ namespace Strings
         public static string Qw13L8xB() => "No rewarded ad is ready to show";
         public static string QwIXv1ne() => "[GameSDK] Try Start Sync Now: ";
         public static string QxZSPhjo() => "Select Best App Open Ad: {0}";
-        public static string Qzu1OVB4() => "Request Show Final";
+        public static string Qzu1OVB4() => "show_failed";
         public static string R3jObOob() => "[SdkManager] Config: ";
         public static string R8lANk5D() => "[AdsBridge] Initialize Ads: ";
         public static string RSCrAwYH() => "^[0-9a-f]{32}$";
@@ -2567,9 +2567,9 @@ namespace Strings
         public static string ReceiptKey() => "receipt";
         public static string RecordIdFallback() => "";
         public static string RecordIdPlaceholder() => "[ADSERVINGID]";
-        public static string ReferenceName() => "Reference Name";
-        public static string ReferenceText() => "Reference Text";
-        public static string RefreshCacheKey() => "Refresh Cache Key";
+        public static string ReferenceName() => "rewarded";
+        public static string ReferenceText() => "max_banner";
+        public static string RefreshCacheKey() => "bizconfig";
         public static string RefreshingText() => "[MaxBannerAdapter] Refreshing Text: ";
         public static string RegisterIdField() => "initialize_stored_id";
         public static string RegisterRequestLog() => "[SdkManager] Register Request Log: ";
@@ -2601,16 +2601,16 @@ namespace Strings
         public static string RequestStartLog() => "[SdkManager] Request Start Log: ";
         public static string RequestStartLogSuffix() => "[SdkManager] Request Start Log Suffix: ";
         public static string RequestTypeField() => "type";
-        public static string ResetRequestName() => "channel_config";
-        public static string ResetSessionQuery() => "channel_config";
+        public static string ResetRequestName() => "bizconfig";
+        public static string ResetSessionQuery() => "bizconfig";
         public static string ResponseCodeKey() => "code";
         public static string ResponseCodeSuccess() => "[AdsBridge] Response Code Success: ";
         public static string ResponseDataKey() => "payload";
-        public static string ResponseDefaultError() => "Response Default Error";
+        public static string ResponseDefaultError() => "request failed";
         public static string ResponseMessageKey() => "msg";
         public static string ResponseParamKey() => "json";
         public static string ResponseSuccessLog() => "[SdkManager] Response Success Log: ";
-        public static string RestartSessionQuery() => "channel_config";
+        public static string RestartSessionQuery() => "bizconfig";
         public static string RetryRegisterIdField() => "initialize_stored_id";
         public static string RetryRegisterRequestLog() => "[SdkManager] Retry Register Request Log: ";
         public static string RetryingLoadMessage() => "[RewardedAdController] Retrying Load Message: ";
@@ -2618,7 +2618,7 @@ namespace Strings
         public static string RevenuePaidPrefixText() => "[MaxBannerAdapter] Revenue Paid Prefix Text: ";
         public static string RevenueTrackedText() => "[MaxBannerAdapter] Revenue Tracked Text: ";
         public static string RevenueWarningText() => "[MaxBannerAdapter] Revenue Warning Text: ";
-        public static string RewardedAuctionType() => "Rewarded Auction Type";
+        public static string RewardedAuctionType() => "interstitial";
         public static string RewardedBidFormat() => "Rewarded Bid Format: {0}, {1}, {2}, {3}";
         public static string RewardedCountFormat() => "Rewarded Count Format: {0}";
         public static string RewardedExtrasPrefix() => "[BdYBSHbx3W] Rewarded Extras Prefix: ";
@@ -2628,15 +2628,15 @@ namespace Strings
         public static string RewardedLogText() => "[RewardedAdController2] Rewarded Log Text: ";
         public static string RewardedMessage() => "[RewardedAdController] Rewarded Message: ";
         public static string RewardedNotReadyError() => "[BdYBSHbx3W] Rewarded Not Ready Error: ";
-        public static string RewardedNotReadyValue() => "Rewarded Not Ready Value";
+        public static string RewardedNotReadyValue() => "0";
         public static string RewardedShowingMessage() => "[BdYBSHbx3W] Rewarded Showing Message: ";
         public static string RewardedWinnerFormat() => "Rewarded Winner Format: {0}";
-        public static string RewardsQuery() => "Rewards Query";
+        public static string RewardsQuery() => "bizconfig";
         public static string RnAgZpjL() => "[SplashAd] On Showed: ";
         public static string Rpja0MDy() => "[RewardedAdController3] On Loaded: ";
-        public static string RpnGP4SX() => "Report Device Info";
+        public static string RpnGP4SX() => "device_report";
         public static string RuZCtO_b() => "[SdkManager] Log Secondary Status: ";
-        public static string Ruily5s3() => "Report Warning";
+        public static string Ruily5s3() => "init failed";
         public static string RunnerLabelA() => "Ensure Instance At";
         public static string RunnerLabelB() => "Ensure Instance Of";
         public static string RunnerLabelC() => "Ensure Instance Named";
@@ -2657,8 +2657,8 @@ namespace Strings
         public static string STUasaV7() => "[SdkManager] Send Init Report: ";
         public static string SavedAddressCheckKey() => "public_ip_";
         public static string SavedAddressReadKey() => "public_ip_";
-        public static string SdkVersionText() => "Sdk Version Text";
-        public static string SecondaryBannerAuctionType() => "Secondary Banner Auction Type";
+        public static string SdkVersionText() => "12.0.0";
+        public static string SecondaryBannerAuctionType() => "app_open";
         public static string SecondaryBannerBidFormat() => "Secondary Banner Bid Format: {0}, {1}, {2}, {3}";
         public static string SecondaryBannerCountFormat() => "Secondary Banner Count Format: {0}";
         public static string SecondaryBannerExtrasPrefix() => "[BdYBSHbx3W] Secondary Banner Extras Prefix: ";
@@ -2670,7 +2670,7 @@ namespace Strings
         public static string SecondaryUrlFallback() => "";
         public static string SecondaryUrlPlaceholder() => "[ASSETURI]";
         public static string SecureSchemePrefix() => ", ";
-        public static string SessionRequestName() => "Session Request Name";
+        public static string SessionRequestName() => "bizconfig";
         public static string SettingsCacheKey() => "query";
         public static string SettingsErrorFormat() => "Settings Error Format: {0}";
         public static string SettingsKeyValue() => "settings";
@@ -2679,9 +2679,9 @@ namespace Strings
         public static string SettingsListMissing() => "[AdsBridge] Settings List Missing: ";
         public static string SettingsLogPrefix() => "[SdkManager] Settings Log Prefix: ";
         public static string SettingsLogSeparator() => "[SdkManager] Settings Log Separator: ";
-        public static string SettingsQuery() => "ad_source";
-        public static string SettingsRequestName() => "Settings Request Name";
-        public static string SettingsServiceName() => "Settings Service Name";
+        public static string SettingsQuery() => "bizconfig";
+        public static string SettingsRequestName() => "bizconfig";
+        public static string SettingsServiceName() => "bizconfig";
         public static string SettingsVariablePrefix() => "[SdkManager] Settings Variable Prefix: ";
         public static string SettingsVariableSeparator() => "[SdkManager] Settings Variable Separator: ";
         public static string ShowErrorLogFormat() => "Show Error Log Format: {0}, {1}";
@@ -2717,19 +2717,19 @@ namespace Strings
         public static string SourceLogSuffix() => "[AdPlaybackController] Source Log Suffix: ";
         public static string SpendText() => "[MaxBannerAdapter] Spend Text: ";
         public static string SrI3fqRz() => "id";
-        public static string SrvCP56c() => "Send Device Report";
+        public static string SrvCP56c() => "query";
         public static string SsgxGb_H() => "fallback_text_b";
         public static string StFK87C5() => "withdraw orders reply has no code";
         public static string StaleEntriesKey() => "skip";
         public static string StaleEntryLogPrefix() => "[AdPlaybackController] Stale Entry Log Prefix: ";
         public static string StartingText() => "[MaxBannerAdapter] Starting Text: ";
-        public static string StatusText() => "Status Text";
-        public static string StockQuery() => "Stock Query";
+        public static string StatusText() => "AppLovin";
+        public static string StockQuery() => "bizconfig";
         public static string StoredIdKey() => "initialize_stored_id";
         public static string StringConfigKeyValue() => "ad_source";
         public static string StringConfigLogPrefix() => "[SdkManager] String Config Log Prefix: ";
         public static string StringConfigLogSeparator() => "[SdkManager] String Config Log Separator: ";
-        public static string StringConfigRequestType() => "ad_source";
+        public static string StringConfigRequestType() => "bizconfig";
         public static string StringVariablePrefix() => "[SdkManager] String Variable Prefix: ";
         public static string StringVariableSeparator() => "[SdkManager] String Variable Separator: ";
         public static string SuccessCodeMessage() => "[SdkManager] Success Code Message: ";
@@ -2769,7 +2769,7 @@ namespace Strings
         public static string UrlAttributeName() => "delivery";
         public static string UrlLogLabel() => "Url Log Label";
         public static string UrlScheme() => "http";
-        public static string UserSettingsCacheKey() => "User Settings Cache Key";
+        public static string UserSettingsCacheKey() => "bizconfig";
         public static string UxsM7gKu() => "[GameSDK] Reload Assets Filtered: ";
         public static string V6NIcBiu() => "[SdkManager] Initialize Sdk: ";
         public static string V9ekEbkR() => "[SdkManager] Try Get Cached Value: ";
@@ -2784,7 +2784,7 @@ namespace Strings
         public static string VersionAttributeName() => "codec";
         public static string VersionKey() => "version";
         public static string VersionLogLabel() => "Version Log Label";
-        public static string VersionText() => "Version Text";
+        public static string VersionText() => "1.0.0";
         public static string Vgy8IYQz() => "[AdsBridge] Build Config Summary: ";
         public static string VkSDc7Cz() => "reward";
         public static string Vl7ZjXV_() => "Entry Items";
@@ -2799,16 +2799,16 @@ namespace Strings
         public static string W8OX_a0n() => "[IFATYPE]";
         public static string WC7hnrbT() => "[SDKADCOMPONENT] Show Rewarded With Callbacks: ";
         public static string WDOcDkYS() => "Pick Best Rewarded Ad: {0}, {1}";
-        public static string WJLYsDht() => "Show Rewarded With Callbacks";
-        public static string WW9L3EB9() => "Run When Connected";
+        public static string WJLYsDht() => "reward_show";
+        public static string WW9L3EB9() => "not_connected";
         public static string WdSU59OK() => "app_open";
         public static string We1fAICB() => "[AnalyticsReporter] On Tracking Authorization Changed: ";
         public static string WinNoticeMessage() => "[RewardedAdController] Win Notice Message: ";
-        public static string WkD4mbxY() => "Request New Ad";
+        public static string WkD4mbxY() => "reload";
         public static string WrBEGN62() => "sdk_log_url";
         public static string X1aAr8co() => "[EventBus] EventBus: ";
         public static string X7VEg26R() => "Send Init Report";
-        public static string XAipStxW() => "Show Rewarded With Callbacks";
+        public static string XAipStxW() => "1";
         public static string XBTQv0xf() => "[AdsBridge] Build Config Summary: ";
         public static string XKWu68NZ() => "type";
         public static string XKlve9zR() => "no_ad_ready";
@@ -2827,17 +2827,17 @@ namespace Strings
         public static string YPBSs6ER() => "[SessionClient] Elapsed Time: ";
         public static string YXffbcN0() => "paymentAccount";
         public static string YXj5Ronp() => "[RewardedAdController5] Handle Ad Shown: ";
-        public static string Yfrg42qZ() => "SessionClient";
-        public static string YgIZDgVw() => "Remaining Hits";
+        public static string Yfrg42qZ() => "Session";
+        public static string YgIZDgVw() => "key must not be empty";
         public static string YptB25Bx() => "app_open";
         public static string YqPNiLuc() => "[CONTENTPLAYHEAD]";
         public static string Z6WHNdD9() => "[AdsBridge] Is Country Allowed: ";
         public static string ZB_FDK3w() => "[SdkManager] Post Signed Request Secondary: ";
         public static string ZFrj0iAW() => "[SdkManager] Log Init Error: ";
         public static string ZH6vOxHs() => "{0} won the auction, second price: {1}, second bidder: {2}";
-        public static string ZN9DdnPb() => "RewardedAdController5";
+        public static string ZN9DdnPb() => "rewarded";
         public static string ZWdqilr2() => "app_open";
-        public static string ZXoEabvs() => "Set Budget";
+        public static string ZXoEabvs() => "limit must be -1 or more";
         public static string ZavWcCzR() => "Choosing interstitial ad among {0} loaded";
         public static string ZiW17A27() => "[Tracker] click id saved: ";
         public static string ZqHfXvEj() => "[AdsBridge] Zq Hf Xv Ej: ";
@@ -2845,14 +2845,14 @@ namespace Strings
         public static string ZvapFX1b() => "version";
         public static string ZxiQ0p3X() => "Choosing interstitial ad among {0} loaded";
         public static string _0hGcY1g() => "[06_KwaiAdPlatform] Initialize: ";
-        public static string _3uTFW3c() => "Request Show Safe";
+        public static string _3uTFW3c() => "not_loaded";
         public static string _8h3bcnU() => "Bigo";
         public static string _A4dEaip() => "[AdsBridge] Show Ads: ";
         public static string _IZnPHX_() => "[ADSERVINGID]";
         public static string _JT6kGDm() => "[RewardedAdController5] Try Show Ad: ";
-        public static string _cof44Sl() => "Try Show Ad Or Fallback";
+        public static string _cof44Sl() => "fallback_not_ready";
         public static string _dxYEAC9() => "videoID";
-        public static string _hE8_vVW() => "Try Show Ad";
+        public static string _hE8_vVW() => "not_ready";
         public static string _l6TVQaZ() => "[SdkManager] Initialize Sdk: ";
         public static string _rEQ2knD() => "campaign_id";
         public static string aCnAc4I4() => "Empty Cleanup: {0}, {1}, {2}, {3}";
@@ -2910,21 +2910,21 @@ namespace Strings
         public static string cgp() => "Handle Load Failed: {0}, {1}";
         public static string chy() => "[BigoRewardedController] Configure: ";
         public static string chz() => "{0} load failed, unit: {1}, code: {2}, message: {3}";
-        public static string cim() => "Report Done";
+        public static string cim() => "init already done";
         public static string cin() => "[SdkManager] Log Pending Status: ";
         public static string cio() => "[SdkManager] Apply Float Setting: ";
         public static string cip() => "[SdkManager] Log Hint: ";
         public static string ciq() => "obj";
         public static string cir() => "Config list item: {0}";
         public static string cis() => "[SdkManager] Parse Items: ";
-        public static string ciy() => "Fail With Reason";
-        public static string ciz() => "Fail With Reason";
+        public static string ciy() => "invalid response";
+        public static string ciz() => "parse failed";
         public static string cja() => "amount";
         public static string cjd() => "[SdkManager] Invoke Cached Value: ";
         public static string cje() => "bizconfig";
         public static string cjf() => "utm_source";
         public static string cjg() => ".";
-        public static string cjh() => "Send Device Report";
+        public static string cjh() => "device_report";
         public static string cjn() => "code";
         public static string cjo() => "[SdkManager] Handle Request Response: ";
         public static string cjp() => "[SdkManager] Handle Request Response: ";
@@ -2933,7 +2933,7 @@ namespace Strings
         public static string cjt() => "[SdkManager] Report Device Info: ";
         public static string cju() => "stored_id";
         public static string cjv() => "idfa";
-        public static string cjx() => "Initialize Sdk";
+        public static string cjx() => "query";
         public static string cjy() => ", ";
         public static string cjz() => ", ";
         public static string cka() => "parse_config_json_cka";
@@ -2970,7 +2970,7 @@ namespace Strings
         public static string cnu() => "videoID";
         public static string cnv() => "maxDisplay";
         public static string cnw() => "[Kwai] Initialize Ads: ";
-        public static string col() => "Initialize";
+        public static string col() => "rewarded";
         public static string cp749XiO() => "[SdkManager] Parse Items: ";
         public static string cp_851iy() => "[SdkManager] On Signed Response: ";
         public static string cpq() => "[MaxRewardedAd] Handle Reward Received: ";
@@ -2982,7 +2982,7 @@ namespace Strings
         public static string cqg() => "[MaxRewardedAd] Request Show Legacy: ";
         public static string cqh() => "[MaxRewardedAd] Request Show Legacy: ";
         public static string cqi() => "[MaxRewardedAd] Handle Ad Hidden: ";
-        public static string cqk() => "Status Text";
+        public static string cqk() => "AppLovin";
         public static string cri() => ", ";
         public static string crj() => "[IFA]";
         public static string crk() => "[CACHEBUSTING]";
@@ -3013,14 +3013,14 @@ namespace Strings
         public static string cwi() => "No app open ad is ready to show";
         public static string cwj() => "app_open";
         public static string cwk() => "[SDKADCOMPONENT] Ensure Host Object: ";
-        public static string cwo() => "Set Limit";
-        public static string cwq() => "Set Quota";
-        public static string cwr() => "Set Budget";
+        public static string cwo() => "key must not be empty";
+        public static string cwq() => "key must not be empty";
+        public static string cwr() => "key must not be empty";
         public static string cwu() => "[EventBus] EventBus: ";
         public static string cye() => "[RewardedAdController5] Handle Ad Load Failed: ";
         public static string cyf() => "[RewardedAdController5] Handle Video Error: ";
         public static string cyi() => "[RewardedAdController5] Initialize Ad With Delay: ";
-        public static string cyj() => "Ad Category";
+        public static string cyj() => "video";
         public static string cyo() => "[RewardedAdController5] Initialize Ad With Delay Alt: ";
         public static string cyz() => "[AdsBridge] Handle Init Result: ";
         public static string czb() => "[AdsBridge] Build Config Line: ";
@@ -3029,7 +3029,7 @@ namespace Strings
         public static string d4G4KgtN() => "appkey";
         public static string d7anQfLZ() => "reward";
         public static string d8rYM3Vt() => "Parse Remote Config: {0}";
-        public static string dBMclPTH() => "Process Request Response";
+        public static string dBMclPTH() => "ms";
         public static string dEOZwE1O() => "[GameSDK] Log User Profile Url: ";
         public static string dIxvqfH3() => "[SdkManager] On Signed Response: ";
         public static string dTaPY8HB() => "0";
@@ -3037,9 +3037,9 @@ namespace Strings
         public static string dUu0WsYR() => "[SdkManager] Invoke Parameter Safe: ";
         public static string d_jyYHGM() => "interstitial";
         public static string de2RTGAM() => "[SdkManager] Handle Init Skipped: ";
-        public static string dhhJH9S0() => "Spend";
+        public static string dhhJH9S0() => "key must not be empty";
         public static string di0tXLUZ() => "Banner winner {0}: unit {1}, network {2}, price {3}";
-        public static string dkq6foGf() => "Set Limit";
+        public static string dkq6foGf() => "limit must be -1 or more";
         public static string dmp16Nwv() => "[GameSDK] Log Session Url: ";
         public static string dtTH7Jw5() => "header";
         public static string dzwunqX5() => "[MaxRewardedAd] Is Available: ";
@@ -3069,9 +3069,9 @@ namespace Strings
         public static string fvg_tvxv() => "[SdkManager] Send Signed Request: ";
         public static string fy46bJoj() => "[SdkManager] Apply Config Json: ";
         public static string g065QrdO() => "[SdkManager] Send Device Report: ";
-        public static string g2RUAD3A() => "Reference";
+        public static string g2RUAD3A() => "kwai_interstitial";
         public static string g2XJjKnZ() => "Send Config Request";
-        public static string g61RSC3n() => "Set Config Url";
+        public static string g61RSC3n() => "config url not set";
         public static string g6jMpSH6() => "[SdkManager] Report Device Info: ";
         public static string g7cmUbZ4() => "midpoint";
         public static string gBewCv5r() => "Select Best Rewarded Ad: {0}, {1}";
@@ -3100,7 +3100,7 @@ namespace Strings
         public static string i1GWADpK() => "no_ad_ready";
         public static string i3SdomOI() => "country";
         public static string i59emrZn() => "Set Budget: {0}, {1}";
-        public static string iKzc9n53() => "Initialize Sdk";
+        public static string iKzc9n53() => "device_report";
         public static string iMDAxEli() => "[SdkManager] Report Device Info: ";
         public static string iPriHWIT() => "ad_list";
         public static string iU73m0HT() => "[GameSDK] Handle Sync Response: ";
@@ -3115,12 +3115,12 @@ namespace Strings
         public static string jEijKouh() => "banner";
         public static string jFPoladC() => "Banner candidate {0}: unit {1}, network {2}, price {3}";
         public static string jNfUt_bs() => "Handle Ad Loaded: {0}, {1}, {2}";
-        public static string jTD_jebg() => "Show Rewarded With Callbacks";
+        public static string jTD_jebg() => "reward_no_fill";
         public static string jX4EUqIP() => "interstitial";
         public static string jeq3UOGI() => "[MaxRewardedAd] Handle Reward Received: ";
         public static string jpS2pYaL() => "Interstitial candidate {0}: unit {1}, network {2}, price {3}";
         public static string jqyXYadk() => "[RewardedAdController5] Initialize Ad With Negative Delay: ";
-        public static string kEGQ25xL() => "Ad Tag";
+        public static string kEGQ25xL() => "rewarded";
         public static string kF3G1jU4() => "Bigo rewarded ad has not been created";
         public static string kFPcyciI() => "[MaxRewardedAd] Request Show Once: ";
         public static string kGEEkDlR() => "[SdkManager] Log Record Status: ";
@@ -3145,7 +3145,7 @@ namespace Strings
         public static string lilkxoCm() => "[Kwai] Is Country Allowed: ";
         public static string lul62fBT() => "Initialize Ads: {0}";
         public static string lzI755yH() => "Apply Saved Config: {0}";
-        public static string m7fH2kRN() => "channel_config";
+        public static string m7fH2kRN() => "bizconfig";
         public static string mG4geZYy() => "[GameSDK] Handle Sync Response: ";
         public static string mHvA7Vnq() => "app_open";
         public static string mL_QY1C6() => "elapsed";
@@ -3182,7 +3182,7 @@ namespace Strings
         public static string oZIZbDSG() => ", ";
         public static string odjCLEUq() => "[SdkManager] Apply Config Json: ";
         public static string omxYrsSp() => "no_ad_ready";
-        public static string ozd0ZqzJ() => "Report Device Info";
+        public static string ozd0ZqzJ() => "query";
         public static string p43hi9H5() => "att_authorized";
         public static string pQ1737P3() => "";
         public static string pRHa91L6() => "[SdkManager] Query User Profile: ";
@@ -3199,7 +3199,7 @@ namespace Strings
         public static string qJrhmXOA() => ", ";
         public static string qK1XUptr() => "[AdsBridge] Build Config Line: ";
         public static string qMVb8eq0() => "[SDKADCOMPONENT] Select Best App Open Ad: ";
-        public static string qRz28L1L() => "Reference";
+        public static string qRz28L1L() => "default_rewarded";
         public static string qS0f61M0() => "[ASSETURI]";
         public static string qXFTWile() => "[SdkManager] Complete Init: ";
         public static string qXNdjn9d() => "[AdsBridge] Show Ads: ";
@@ -3233,7 +3233,7 @@ namespace Strings
         public static string s0cO9a9L() => "[SplashAd] On Clicked: ";
         public static string s3Wizg9M() => "[Kwai] Start Ads Init: ";
         public static string s3kjrkep() => "close";
-        public static string sG0oIMMt() => "Show Rewarded With Callbacks";
+        public static string sG0oIMMt() => "0";
         public static string sHWykuuc() => "[GameSDK] Try Start Sync Checked: ";
         public static string sKTSZi9G() => "Pick App Open Ad: {0}, {1}";
         public static string sKrGvthg() => "[SdkManager] Apply Config Json: ";
@@ -3247,7 +3247,7 @@ namespace Strings
         public static string stXaYwWs() => "event";
         public static string stmXoAIg() => "[SdkManager] Parse Remote Config: ";
         public static string su0pB4yH() => "log_report_url";
-        public static string suOYd0A7() => "Show Rewarded With Callbacks";
+        public static string suOYd0A7() => "0";
         public static string svEYrpEW() => "[MaxRewardedAd] Initialize: ";
         public static string tDM8myLk() => "Wrapper/VASTAdTagURI";
         public static string tFVidUL1() => "[SdkManager] On Signed Error: ";
@@ -3256,14 +3256,14 @@ namespace Strings
         public static string tZFJJxfR() => "POST";
         public static string tc9GzKZf() => "[06_KwaiAdPlatform] On Click: ";
         public static string teHfUOtv() => "level";
-        public static string tgCIDqWs() => "Request Show Once";
+        public static string tgCIDqWs() => "already_showing";
         public static string tnh3DfSP() => "[RewardedAdController5] Handle Ad Closed: ";
         public static string trwt1h11() => "data_dictionary";
         public static string tsw1Sje5() => "[GameSDK] Log User Profile Url: ";
         public static string txBilGG0() => "[AdsBridge] Show Ads: ";
         public static string u5d_wSKF() => "[RewardedVideoAd] Retry After: ";
         public static string u6Me5Nmw() => "version";
-        public static string u6eCSdJl() => "Reference";
+        public static string u6eCSdJl() => "bigo_splash";
         public static string uI0brH8a() => "No interstitial ad loaded, skipping show";
         public static string uM0xVgBA() => "insID";
         public static string uNrtwsfK() => "[MaxRewardedAd] Request Show Safe: ";
@@ -3307,11 +3307,11 @@ namespace Strings
         public static string wYNza2z4() => "On Load Failed: {0}, {1}, {2}, {3}";
         public static string wZXJu5ud() => "[GameSDK] Send Config Request: ";
         public static string wZ_Xqkhe() => "[SdkManager] Parse Config Json: ";
-        public static string wicn9Nxw() => "Send Init Report";
+        public static string wicn9Nxw() => "organic";
         public static string wq9pMM_3() => "";
         public static string wquP8x2d() => "request_id";
         public static string wyz6nGt3() => "Parse Remote Config: {0}";
-        public static string wzapj83V() => "Request Show Legacy";
+        public static string wzapj83V() => "not_ready";
         public static string x1F09Kbp() => "utm_campaign";
         public static string xFumaJM6() => "Content-Type";
         public static string xPgoBC8A() => " rewarded ad dismissed";
@@ -3328,7 +3328,7 @@ namespace Strings
         public static string y9JTSNVK() => "reward";
         public static string yD0t9aVI() => "Retry delay set to {0} s";
         public static string yD5UWF9o() => "Send Config Request";
-        public static string yIQfL00K() => "settings";
+        public static string yIQfL00K() => "bizconfig";
         public static string yO7f9YRh() => "{0} loaded, unit: {1}, price: {2}";
         public static string yOAikdN6() => "[SdkManager] Invoke Parameter Safe: ";
         public static string yQu23YxU() => "game config not found";
@@ -3336,9 +3336,9 @@ namespace Strings
         public static string ychPLOL8() => "Parse Config Json: {0}";
         public static string yh1o0Jaq() => "withdraw orders refused, code ";
         public static string yjXq3qKq() => "[EventBus] EventBus: ";
-        public static string yqeplKB_() => "Handle Request Response";
+        public static string yqeplKB_() => "ms";
         public static string ytC88p0Z() => "data";
-        public static string zBKMN2rS() => "Reference";
+        public static string zBKMN2rS() => "session_client";
         public static string zGKA6HAu() => "{0} loading, session: {1}, unit: {2}, floor: {3}";
         public static string zH6FmMwh() => "Banner auction result: ";
         public static string zQGWc_de() => "[AdsBridge] Initialize Ads: ";
