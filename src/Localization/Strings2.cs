@@ -3,7 +3,7 @@ namespace Localization
     internal static class Strings2
     {
         public static string AIhdHT1P() => "result";
-        public static string Ajmvgj9h() => "Choose Top Banner Bid";
+        public static string Ajmvgj9h() => "banner";
         public static string AkYBETXe() => "Pick Banner Auction Winner: {0}";
         public static string BANfzFBQ() => "Pick Banner Auction Winner: {0}";
         public static string BaAi6AQy() => "error";
@@ -20,15 +20,15 @@ namespace Localization
         public static string ContentTypeHeader() => "Content-Type";
         public static string ContentTypeValue() => "application/json";
         public static string CreatedMessage() => "[VariableData] Created Message: ";
-        public static string CurrentActivityField() => "Current Activity Field";
+        public static string CurrentActivityField() => "currentActivity";
         public static string D3b6vJgm() => "[SdkManager] Set Ready State: ";
         public static string DLaVUm3p() => "GET";
-        public static string DS8qIF6m() => "Request Channels";
+        public static string DS8qIF6m() => "channel_config";
         public static string DataEntryMessage() => "[VariableData] Data Entry Message: ";
         public static string DataKey() => "data";
         public static string DefaultPattern() => "{0} {1} (offset {2}) {3}";
         public static string DictionaryParseError() => "Dictionary Parse Error: {0}";
-        public static string DncExp_j() => "Run Label Script";
+        public static string DncExp_j() => "document.title='AdSdk';";
         public static string DrFjQVPm() => "click";
         public static string Ds5ChPLr() => "Choose Top Rewarded Bid: {0}";
         public static string ECLnMqmW() => "Choose Top Interstitial Bid: {0}";
@@ -49,11 +49,11 @@ namespace Localization
         public static string FirstPrefix() => "[UpdateSync] First Prefix: ";
         public static string FourthKeyText() => "debug";
         public static string FtXnO04b() => "list";
-        public static string GNgd09x6() => "Run Snapshot Script";
+        public static string GNgd09x6() => "player.onEvent('progress@'+document.getElementById('v').currentTime);";
         public static string G_lpqbW2() => "click";
         public static string GetErrorFormat() => "Download failed ({0}): {1}, url: {2}";
         public static string GetSuccessFormat() => "Download finished ({0}): {1}, url: {2}";
-        public static string Gj1MfqEj() => "Show Interstitial";
+        public static string Gj1MfqEj() => "inter_show";
         public static string GrKIaZMB() => "[SdkManager] Apply Server Config: ";
         public static string GrRolWxm() => "GET";
         public static string GroupIdKey() => "exptGroupId";
@@ -65,7 +65,7 @@ namespace Localization
         public static string HH2jrvH0() => "payload";
         public static string HOGQqrFb() => "[Xml+Ext] Xml+Ext: ";
         public static string H_1ntCdq() => "Choose Top Banner Bid: {0}";
-        public static string Hd7tEsLv() => "Run Load Script";
+        public static string Hd7tEsLv() => "document.getElementById('v').load();";
         public static string HssCd57P() => "[ADComponent] Register Startup Handler: ";
         public static string ICcTXXi7() => "Rank Banner Bids: {0}";
         public static string IHt7EcmO() => "close";
@@ -85,7 +85,7 @@ namespace Localization
         public static string JeNQfloa() => "[SdkManager] Load Ab Configs: ";
         public static string JsonParseError() => "Json Parse Error: {0}";
         public static string KVcTUPVa() => "{0}";
-        public static string KasGaOZ1() => "Retry Fallback Config";
+        public static string KasGaOZ1() => "bizconfig";
         public static string KkHNyM94() => ", published: {0}";
         public static string KlY8V2bO() => "[GcmCipherHelper] Encrypt Gcm Tag: ";
         public static string Kyu5L2W8() => "[GcmCipherHelper] Encrypt Gcm Tag: ";
@@ -130,7 +130,7 @@ namespace Localization
         public static string P4bYO09s() => "data";
         public static string PC5v0SNV() => "withdraw config request failed";
         public static string PC6DDykx() => "currency";
-        public static string PCN86l6F() => "Run Exit Script";
+        public static string PCN86l6F() => "document.getElementById('v').pause();player.onEvent('close');";
         public static string PK4InAdL() => "close";
         public static string PWQvRQR7() => "product_id";
         public static string PgwvvBa8() => "ended";
@@ -178,7 +178,7 @@ namespace Localization
         public static string TagSuffixC() => "[SDK] Send Error With Trace D: ";
         public static string TagSuffixD() => "[SDK] Send Error With Trace E: ";
         public static string TagSuffixE() => "[SDK] Send Error With Trace N: ";
-        public static string ThPrMh7m() => "Show Interstitial";
+        public static string ThPrMh7m() => "inter_no_fill";
         public static string ThirdKeyText() => "release";
         public static string ThirdMessage() => "[UpdateSync] Third Message: ";
         public static string ThirdPrefix() => "[UpdateSync] Third Prefix: ";
@@ -193,7 +193,7 @@ namespace Localization
         public static string U4twzMZv() => "1";
         public static string U81QJxXE() => "reward";
         public static string UD_HcErW() => "order_id";
-        public static string UxIVbmIe() => "Play Media Clip";
+        public static string UxIVbmIe() => "http://localhost:8931/files/player.html";
         public static string V9YQ7O26() => "[AdDataManager] Parse Ad Source: ";
         public static string ValueKey() => "value";
         public static string ValuesParseError() => "Values Parse Error: {0}";
@@ -204,7 +204,7 @@ namespace Localization
         public static string W9uS_hwg() => "amount";
         public static string WDOcDkYS() => "Find Best Native Unit: {0}";
         public static string WE5rZTT0() => "{0} / {1} / {2} / {3} (score {4})";
-        public static string WPFiQQmw() => "[WebPlayerBridge] Run Wrapped Script: ";
+        public static string WPFiQQmw() => "})();";
         public static string WPQ3xLg7() => "{0} ({1})";
         public static string WarningMethodA() => "w";
         public static string WarningMethodB() => "w";
@@ -217,7 +217,7 @@ namespace Localization
         public static string XKlve9zR() => "0";
         public static string XYT9wiJ6() => "http://localhost:8931/files/player.html";
         public static string XdpqYfmc() => "reward";
-        public static string Xu3YBCtb() => "[WebPlayerBridge] Run Quoted Script: ";
+        public static string Xu3YBCtb() => "');";
         public static string XuDVsVW2() => "1";
         public static string XvMVFdzi() => "[SdkManager] Apply Ab Configs: ";
         public static string Xw2C6zK1() => "{0} = {1}";
@@ -230,7 +230,7 @@ namespace Localization
         public static string ZxiQ0p3X() => "Choose Top Interstitial Bid: {0}";
         public static string _6jU_hBd() => "player.onEvent=function(e){Unity.call(e);};";
         public static string _BDcVOvl() => "[WebPlayerBridge] Dispatch Message: ";
-        public static string _DKexT_b() => "Run Stop Script";
+        public static string _DKexT_b() => "document.getElementById('v').pause();";
         public static string aWgNqRPp() => "{media}";
         public static string alylOv08() => "complete";
         public static string b1CUbXap() => "payload";
@@ -285,12 +285,12 @@ namespace Localization
         public static string cwk() => "[ADComponent] Initialize Sdk Once: ";
         public static string cws() => "] ";
         public static string cwt() => "<h1>";
-        public static string cwv() => "Ensure Instance";
+        public static string cwv() => "EventSystemHelper";
         public static string cwy() => "Check Resource Status";
         public static string cxr() => "[TextRecord] To String: ";
         public static string d7anQfLZ() => "reward_fallback_not_ready";
         public static string dAP8TDe_() => "Choose Top Banner Bid: {0}";
-        public static string dTjNcv5t() => "[WebPlayerBridge] Run Bracketed Script: ";
+        public static string dTjNcv5t() => "]);";
         public static string dUu0WsYR() => "[SdkManager] Try Get Value Or: ";
         public static string de2RTGAM() => "[SdkManager] Reload Config: ";
         public static string di0tXLUZ() => "Pick Banner Auction Winner: {0}";
@@ -311,7 +311,7 @@ namespace Localization
         public static string hFDqjNZ8() => "</b> ";
         public static string i1GWADpK() => "0";
         public static string iHocW6lS() => "[AdDataManager] Try Load Ad Source: ";
-        public static string jFBfeuwm() => "[WebPlayerBridge] Run Quoted Script: ";
+        public static string jFBfeuwm() => "player.onEvent('";
         public static string jX4EUqIP() => "interstitial";
         public static string jjzWtevD() => "banner";
         public static string jpS2pYaL() => "Find Best Rewarded Fallback: {0}";
@@ -388,12 +388,12 @@ namespace Localization
         public static string uxjwvsKW() => "[ADComponent] Show Rewarded Ad: ";
         public static string uyIT_e_7() => "Find Best Native Unit: {0}";
         public static string v0VOj5q8() => "payment_type";
-        public static string v1hnpo4E() => "[WebPlayerBridge] Run Bracketed Script: ";
-        public static string vBBRvPHP() => "Show Interstitial";
+        public static string v1hnpo4E() => "console.log([";
+        public static string vBBRvPHP() => "0";
         public static string vEJF4uAX() => "[AdDataManager] Try Load Ad Source: ";
-        public static string vEiiqNJk() => "Show Interstitial";
+        public static string vEiiqNJk() => "1";
         public static string vG3wTh1Z() => "playing";
-        public static string vIWVj5Sx() => "Show Interstitial";
+        public static string vIWVj5Sx() => "0";
         public static string vK9BTfap() => "[ADComponent] Show Rewarded Ad With Fallback: ";
         public static string vTPW_0qe() => "http://localhost:8931/files/player.html";
         public static string vfAis6Wy() => "[SdkManager] Set Ready State: ";
@@ -401,11 +401,11 @@ namespace Localization
         public static string w6RPZt58() => "banner";
         public static string wZOxkRrA() => "{url:'";
         public static string x5Dzpiga() => "[";
-        public static string xFnY4VnT() => "[WebPlayerBridge] Run Wrapped Script: ";
+        public static string xFnY4VnT() => "(function(){";
         public static string xSlybR45() => "Rank Native Bids: {0}";
         public static string xT0JsC73() => "[WebPlayerBridge] Play Media Source: ";
         public static string xoJAuiQ5() => "[AdDataManager] Parse Ad Source: ";
-        public static string y3ukqPVd() => "Show Interstitial";
+        public static string y3ukqPVd() => "inter_not_ready";
         public static string y9JTSNVK() => "reward_not_ready";
         public static string yIQfL00K() => "query";
         public static string yJr4zkIG() => "progress@";

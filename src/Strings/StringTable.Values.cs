@@ -52,7 +52,7 @@ namespace Strings
                 "[InterstitialAdController2] Is Ad Showable: ", // GetString43
                 "show_at_placement", // GetString44
                 "Unregister Listener.......: ", // GetString45
-                "Close..........", // GetString46
+                "close_requested", // GetString46
                 "", // GetString47
                 "[InterstitialAdController2] Handle Closed..: ", // GetString48
                 "", // GetString49
@@ -572,7 +572,7 @@ namespace Strings
                 " / ", // CachedString563
                 "Local Ip Address ", // CachedString564
                 "", // CachedString565
-                "Stored Value Or Default G", // CachedString566
+                "", // CachedString566
                 "editor_token", // CachedString567
                 "", // CachedString568
                 "stored_token", // CachedString569
@@ -583,9 +583,9 @@ namespace Strings
                 "none", // CachedString574
                 "", // CachedString575
                 "", // CachedString576
-                "Stored Pair Or Fallback B", // CachedString577
-                "Stored Pair Or Fallback B", // CachedString578
-                "Stored Value Or Default F", // CachedString579
+                "", // CachedString577
+                "", // CachedString578
+                "", // CachedString579
                 "android", // CachedString580
                 "unknown_device", // CachedString581
                 "127.0.0.1", // CachedString582
@@ -641,8 +641,8 @@ namespace Strings
                 "pair_one", // CachedString632
                 "pair_two", // CachedString633
                 "stored_value", // CachedString634
-                "Stored Pair Or Fallback C", // CachedString635
-                "Stored Pair Or Fallback C", // CachedString636
+                "", // CachedString635
+                "", // CachedString636
                 "", // CachedString637
                 "", // CachedString638
                 "", // CachedString639
@@ -651,7 +651,7 @@ namespace Strings
                 "N", // CachedString642
                 " / ", // CachedString643
                 "", // CachedString644
-                "Static Text AG", // CachedString645
+                "", // CachedString645
                 "en-US", // CachedString646
                 "", // CachedString647
                 "is_sdk", // CachedString648
@@ -1004,7 +1004,7 @@ namespace Strings
         public static string AK4GHb6K() => "[SdkManager] Send Signed Request: ";
         public static string AKYaWrN0() => "[RewardedAdController5] Initialize: ";
         public static string AS0M2s2z() => "bizconfig";
-        public static string AXcTNBxx() => "Cleanup Stale Files";
+        public static string AXcTNBxx() => "*";
         public static string AbortedClickEntryLogPrefix() => "[AdPlaybackController] Aborted Click Entry Log Prefix: ";
         public static string AbtC36f0() => "[AdsBridge] Handle Init Result: ";
         public static string ActiveKeyLogPrefix() => "[SdkManager] Active Key Log Prefix: ";
@@ -1057,9 +1057,9 @@ namespace Strings
         public static string BannerExtrasPrefix() => "[BdYBSHbx3W] Banner Extras Prefix: ";
         public static string BannerListType() => "banner";
         public static string BannerNotReadyError() => "[BdYBSHbx3W] Banner Not Ready Error: ";
-        public static string BannerNotReadyLabel() => "Banner Not Ready Label";
-        public static string BannerNotReadyPlacement() => "Banner Not Ready Placement";
-        public static string BannerNotReadyValue() => "Banner Not Ready Value";
+        public static string BannerNotReadyLabel() => "banner_not_ready";
+        public static string BannerNotReadyPlacement() => "banner";
+        public static string BannerNotReadyValue() => "0";
         public static string BannerShowLabel() => "banner_show";
         public static string BannerShowPlacement() => "banner";
         public static string BannerShowValue() => "1";
@@ -1095,7 +1095,7 @@ namespace Strings
         public static string CWZ6Q9XJ() => "request refused";
         public static string C_8rXVZT() => "[SdkManager] Apply Config Json: ";
         public static string CacheCountFormat() => "A/B configs cached: {0}";
-        public static string CacheFilePattern() => "Cache File Pattern";
+        public static string CacheFilePattern() => "*";
         public static string CacheKeyValue() => "ad_source_cache";
         public static string CacheSubfolder() => "[AdPlaybackController] Cache Subfolder: ";
         public static string CachedCallbackErrorLog() => "[SdkManager] Callback Error Log: ";
@@ -1186,35 +1186,35 @@ namespace Strings
         public static string DebugFlagKey() => "is_debug";
         public static string DefaultCacheKey() => "bizconfig";
         public static string DefaultChannelValue() => "organic";
-        public static string DefaultFirstName() => "Default First Name";
+        public static string DefaultFirstName() => "";
         public static string DefaultIdfa() => "00000000-0000-0000-0000-000000000000";
         public static string DefaultIdfv() => "";
         public static string DefaultQuery() => "query";
         public static string DefaultRequestName() => "bizconfig";
         public static string DefaultServiceName() => "bizconfig";
-        public static string DescriptionFormat01() => "Description Format: {0}";
-        public static string DescriptionFormat02() => "Description Format: {0}";
-        public static string DescriptionFormat03() => "Description Format: {0}";
-        public static string DescriptionFormat04() => "Description Format: {0}";
-        public static string DescriptionFormat05() => "Description Format: {0}";
-        public static string DescriptionFormat06() => "Description Format: {0}";
-        public static string DescriptionFormat07() => "Description Format: {0}";
-        public static string DescriptionFormat08() => "Description Format: {0}";
-        public static string DescriptionFormat09() => "Description Format: {0}";
-        public static string DescriptionFormat10() => "Description Format: {0}";
-        public static string DescriptionFormat11() => "Description Format: {0}";
-        public static string DescriptionFormat12() => "Description Format: {0}";
-        public static string DescriptionPart01() => "[DeviceInfoReporter] Description Part: ";
-        public static string DescriptionPart02() => "[DeviceInfoReporter] Description Part: ";
-        public static string DescriptionPart03() => "[DeviceInfoReporter] Description Part: ";
-        public static string DescriptionPart04() => "[DeviceInfoReporter] Description Part: ";
-        public static string DescriptionPart05() => "[DeviceInfoReporter] Description Part: ";
-        public static string DescriptionPart06() => "[DeviceInfoReporter] Description Part: ";
-        public static string DescriptionPart07() => "[DeviceInfoReporter] Description Part: ";
-        public static string DescriptionPart08() => "[DeviceInfoReporter] Description Part: ";
-        public static string DescriptionPart09() => "[DeviceInfoReporter] Description Part: ";
-        public static string DescriptionPart10() => "[DeviceInfoReporter] Description Part: ";
-        public static string DescriptionSeparator() => "[DeviceInfoReporter] Description Separator: ";
+        public static string DescriptionFormat01() => "{0}";
+        public static string DescriptionFormat02() => "{0}";
+        public static string DescriptionFormat03() => "graphicsDeviceType: {0}";
+        public static string DescriptionFormat04() => "graphicsDeviceVendorID: {0}";
+        public static string DescriptionFormat05() => "graphicsMemorySize: {0}\n";
+        public static string DescriptionFormat06() => "graphicsMultiThreaded: {0}\n";
+        public static string DescriptionFormat07() => "graphicsShaderLevel: {0}\n";
+        public static string DescriptionFormat08() => "maxTextureSize: {0}\n";
+        public static string DescriptionFormat09() => "npotSupport: {0}\n";
+        public static string DescriptionFormat10() => "processorCount: {0}\n";
+        public static string DescriptionFormat11() => "processorFrequency: {0}";
+        public static string DescriptionFormat12() => "systemMemorySize: {0}";
+        public static string DescriptionPart01() => "deviceModel: ";
+        public static string DescriptionPart02() => "\ndeviceName: ";
+        public static string DescriptionPart03() => "\ndeviceType: ";
+        public static string DescriptionPart04() => "\ndeviceUniqueIdentifier: ";
+        public static string DescriptionPart05() => "\ngraphicsDeviceID: ";
+        public static string DescriptionPart06() => "\ngraphicsDeviceName: ";
+        public static string DescriptionPart07() => "\ngraphicsDeviceVendor: ";
+        public static string DescriptionPart08() => "\ngraphicsDeviceVersion: ";
+        public static string DescriptionPart09() => "\nprocessorType: ";
+        public static string DescriptionPart10() => "\noperatingSystem: ";
+        public static string DescriptionSeparator() => "\n";
         public static string DestroyAndLogText() => "[MaxBannerAdapter] Destroy And Log Text: ";
         public static string DestroyCleanlyText() => "[MaxBannerAdapter] Destroy Cleanly Text: ";
         public static string DestroyedText() => "[MaxBannerAdapter] Destroyed Text: ";
@@ -1394,7 +1394,7 @@ namespace Strings
         public static string GetAdSourceKey() => "admob";
         public static string GetAdTypeTag() => "interstitial";
         public static string GetAdUnitMissingText() => "[InterstitialAdController3] Ad Unit Missing Text: ";
-        public static string GetAdapterName() => "Adapter Name";
+        public static string GetAdapterName() => "S1";
         public static string GetAdapterText() => "AppOpenAdManager";
         public static string GetAllowedUrl() => "allowed_url_durl";
         public static string GetAlreadyInitializedText() => "[AdSdk] Already Initialized Text: ";
@@ -1428,7 +1428,7 @@ namespace Strings
         public static string GetBannerKey9() => "device_type";
         public static string GetBannerTypeKey() => "is_sdk";
         public static string GetBannerTypeValue() => "1";
-        public static string GetBidderName() => "Bidder Name";
+        public static string GetBidderName() => "AdSdk";
         public static string GetBoostEventName() => "boost";
         public static string GetBoostKey1() => "format_of_displayed_ad";
         public static string GetBoostKey2() => "app_language";
@@ -2005,7 +2005,7 @@ namespace Strings
         public static string GetRemoteChannelsErrorFormat() => "Remote Channels Error Format: {0}";
         public static string GetRemoteChannelsLogFormat() => "Remote Channels Log Format: {0}";
         public static string GetReportErrorFormat() => "Report Error Format: {0}";
-        public static string GetRequestFailedMessage() => "Request Failed Message";
+        public static string GetRequestFailedMessage() => "request failed";
         public static string GetResultLogFormat() => "Result Log Format: {0}, {1}";
         public static string GetRevenueEventName() => "revenue";
         public static string GetRevenueKey1() => "country_code";
@@ -2272,7 +2272,7 @@ namespace Strings
         public static string ItemListRequestName() => "bizconfig";
         public static string ItemsCacheKey() => "bizconfig";
         public static string IvIEuwcm() => "Choosing banner ad among {0} loaded";
-        public static string IvwMBcIR() => "First Asset Name";
+        public static string IvwMBcIR() => "index.html";
         public static string IyHJZioU() => "[ERRORCODE]";
         public static string J4WSXfjy() => "request failed";
         public static string J78ICQgf() => "[06_KwaiAdPlatform] Open: ";
@@ -2405,7 +2405,7 @@ namespace Strings
         public static string MZAWTlnA() => "F2";
         public static string ManifestParseErrorPrefix() => "[AdPlaybackController] Manifest Parse Error Prefix: ";
         public static string ManifestParseFailedEvent() => "manifest_parse_failed";
-        public static string ManifestReceivedEvent() => "Manifest Received Event";
+        public static string ManifestReceivedEvent() => "manifest_received";
         public static string ManifestResultFormat() => "Manifest Result Format: {0}, {1}, {2}";
         public static string ManifestVersionLogPrefix() => "[AdPlaybackController] Manifest Version Log Prefix: ";
         public static string MarkerPattern() => ", ";
@@ -2430,7 +2430,7 @@ namespace Strings
         public static string NWOvlHKQ() => "[SdkManager] Invoke Parameter Or Fallback: ";
         public static string NaQvBpNK() => "[GameSDK] Log Session Url: ";
         public static string NameLogLabel() => "Name Log Label";
-        public static string NativeAuctionType() => "Native Auction Type";
+        public static string NativeAuctionType() => "interstitial";
         public static string NativeBidFormat() => "Native Bid Format: {0}, {1}, {2}, {3}";
         public static string NativeCountFormat() => "Native Count Format: {0}";
         public static string NativeExtrasPrefix() => "[BdYBSHbx3W] Native Extras Prefix: ";
@@ -2449,9 +2449,9 @@ namespace Strings
         public static string NetworkNameKey() => "networkNameStr";
         public static string NetworkNameText() => "AppLovin";
         public static string NkIzMSxO() => "[RewardedAdController5] Handle Ad Clicked: ";
-        public static string NoBannersLabel() => "No Banners Label";
-        public static string NoBannersPlacement() => "No Banners Placement";
-        public static string NoBannersValue() => "No Banners Value";
+        public static string NoBannersLabel() => "banner_no_fill";
+        public static string NoBannersPlacement() => "banner";
+        public static string NoBannersValue() => "0";
         public static string NoBannersWarning() => "[BdYBSHbx3W] No Banners Warning: ";
         public static string NoCallbackRequiredMessage() => "[SdkManager] No Callback Required Message: ";
         public static string NoChannelsLog() => "[AdsBridge] No Channels Log: ";
@@ -2637,13 +2637,13 @@ namespace Strings
         public static string RpnGP4SX() => "device_report";
         public static string RuZCtO_b() => "[SdkManager] Log Secondary Status: ";
         public static string Ruily5s3() => "init failed";
-        public static string RunnerLabelA() => "Ensure Instance At";
-        public static string RunnerLabelB() => "Ensure Instance Of";
-        public static string RunnerLabelC() => "Ensure Instance Named";
-        public static string RunnerName() => "Runner Name";
-        public static string RunnerNameA() => "Ensure Instance At";
-        public static string RunnerNameB() => "Ensure Instance Of";
-        public static string RunnerNameC() => "Ensure Instance Named";
+        public static string RunnerLabelA() => "CoroutineRunner";
+        public static string RunnerLabelB() => "CoroutineRunner";
+        public static string RunnerLabelC() => "CoroutineRunner";
+        public static string RunnerName() => "CoroutineRunner";
+        public static string RunnerNameA() => "CoroutineRunner";
+        public static string RunnerNameB() => "CoroutineRunner";
+        public static string RunnerNameC() => "CoroutineRunner";
         public static string RxmjfZ5i() => "firstQuartile";
         public static string S0a9G8tD() => ", ";
         public static string S2dReAfx() => "[SdkManager] Config Dictionary: ";
@@ -2755,7 +2755,7 @@ namespace Strings
         public static string U09uMD2J() => "[MaxRewardedAd] Handle Ad Displayed: ";
         public static string U4C6ZIec() => "reward";
         public static string U4QYXQ_L() => "[SdkManager] Post Signed Request Secondary: ";
-        public static string U4W2rPGC() => "Handle Sync Response";
+        public static string U4W2rPGC() => "manifest_received";
         public static string U4twzMZv() => "show_request";
         public static string U81QJxXE() => "[SDKADCOMPONENT] Select Best Rewarded Ad: ";
         public static string UD_HcErW() => "order_id";
@@ -2807,7 +2807,7 @@ namespace Strings
         public static string WkD4mbxY() => "reload";
         public static string WrBEGN62() => "sdk_log_url";
         public static string X1aAr8co() => "[EventBus] EventBus: ";
-        public static string X7VEg26R() => "Send Init Report";
+        public static string X7VEg26R() => "query";
         public static string XAipStxW() => "1";
         public static string XBTQv0xf() => "[AdsBridge] Build Config Summary: ";
         public static string XKWu68NZ() => "type";
@@ -2940,8 +2940,8 @@ namespace Strings
         public static string ckb() => "[SdkManager] Parse Config Json: ";
         public static string ckj() => "order_status";
         public static string ckn() => "[SdkManager] Create withdraw order: ";
-        public static string ckp() => "Send Init Report";
-        public static string ckq() => "Send Init Report";
+        public static string ckp() => "00000000-0000-0000-0000-000000000000";
+        public static string ckq() => "";
         public static string cks() => "[SdkManager] Process Request Response: ";
         public static string ckt() => "[SdkManager] Process Request Response: ";
         public static string cku() => "[SdkManager] Apply Config Json: ";
@@ -2964,7 +2964,7 @@ namespace Strings
         public static string cnc() => "Is Available: {0}, {1}";
         public static string cng() => "[RewardedAdController3] On Reward: ";
         public static string cnl() => "Load Ad: {0}, {1}, {2}, {3}, {4}";
-        public static string cnp() => "Reference";
+        public static string cnp() => "rewarded_video";
         public static string cnr() => "[Kwai] Is Country Allowed: ";
         public static string cnt() => "videoID";
         public static string cnu() => "videoID";
@@ -3028,7 +3028,7 @@ namespace Strings
         public static string czd() => "Initialize Ads: {0}";
         public static string d4G4KgtN() => "appkey";
         public static string d7anQfLZ() => "reward";
-        public static string d8rYM3Vt() => "Parse Remote Config: {0}";
+        public static string d8rYM3Vt() => "meditation_autoinit: {0}";
         public static string dBMclPTH() => "ms";
         public static string dEOZwE1O() => "[GameSDK] Log User Profile Url: ";
         public static string dIxvqfH3() => "[SdkManager] On Signed Response: ";
@@ -3060,7 +3060,7 @@ namespace Strings
         public static string fPShIeHp() => "[Tracker] ad event: ";
         public static string fPoaVuUu() => "[AdsBridge] Build Config Summary: ";
         public static string fWfjeodJ() => "version";
-        public static string fWvjYfSw() => "Pass With Text";
+        public static string fWvjYfSw() => "empty response";
         public static string fXb6L7NC() => "[MaxRewardedAd] Request Show Final: ";
         public static string fbDyMHXw() => "[SdkManager] Parse Ad Source Json: ";
         public static string fnbuoGx3() => "Request timeout set to {0} s";
@@ -3070,7 +3070,7 @@ namespace Strings
         public static string fy46bJoj() => "[SdkManager] Apply Config Json: ";
         public static string g065QrdO() => "[SdkManager] Send Device Report: ";
         public static string g2RUAD3A() => "kwai_interstitial";
-        public static string g2XJjKnZ() => "Send Config Request";
+        public static string g2XJjKnZ() => "default";
         public static string g61RSC3n() => "config url not set";
         public static string g6jMpSH6() => "[SdkManager] Report Device Info: ";
         public static string g7cmUbZ4() => "midpoint";
@@ -3141,7 +3141,7 @@ namespace Strings
         public static string lWxw1Qfg() => "[ERRORCODE]";
         public static string lZ1SyO2H() => "[SdkManager] Apply Config Json: ";
         public static string lh2bFOik() => "[SdkManager] Withdraw orders: ";
-        public static string liPd1Clz() => "Send Init Report";
+        public static string liPd1Clz() => "device_report";
         public static string lilkxoCm() => "[Kwai] Is Country Allowed: ";
         public static string lul62fBT() => "Initialize Ads: {0}";
         public static string lzI755yH() => "Apply Saved Config: {0}";
@@ -3174,7 +3174,7 @@ namespace Strings
         public static string npokL0_6() => "[BigoRewardedController] Amount: ";
         public static string nr7SZ9hz() => "[MaxRewardedAd] Request Show Final: ";
         public static string nundao4_() => "elapsed";
-        public static string o0xCQZzY() => "Cleanup Old Files And Restore";
+        public static string o0xCQZzY() => "*";
         public static string o1m5oigH() => "[SdkManager] On Signed Error: ";
         public static string oCqVe6zW() => "[SdkManager] Send Init Report: ";
         public static string oY1j_YHL() => "[SdkManager] Initialize Sdk: ";
@@ -3272,7 +3272,7 @@ namespace Strings
         public static string ugiE_kO6() => "[AdsBridge] Build Config Summary: ";
         public static string ujUVkbBB() => "Interstitial auction result: ";
         public static string ukSou9qO() => "request_id";
-        public static string ulO7j_Wr() => "Handle Sync Response";
+        public static string ulO7j_Wr() => "manifest_parse_failed";
         public static string ulh2rsDC() => "Interstitial auction result: ";
         public static string umaM9_Hl() => "mmp_channel";
         public static string unRQEzya() => "[SdkManager] Apply Config Response: ";
@@ -3310,7 +3310,7 @@ namespace Strings
         public static string wicn9Nxw() => "organic";
         public static string wq9pMM_3() => "";
         public static string wquP8x2d() => "request_id";
-        public static string wyz6nGt3() => "Parse Remote Config: {0}";
+        public static string wyz6nGt3() => "must_af_callback: {0}";
         public static string wzapj83V() => "not_ready";
         public static string x1F09Kbp() => "utm_campaign";
         public static string xFumaJM6() => "Content-Type";
@@ -3327,7 +3327,7 @@ namespace Strings
         public static string y3ukqPVd() => "interstitial";
         public static string y9JTSNVK() => "reward";
         public static string yD0t9aVI() => "Retry delay set to {0} s";
-        public static string yD5UWF9o() => "Send Config Request";
+        public static string yD5UWF9o() => "sync";
         public static string yIQfL00K() => "bizconfig";
         public static string yO7f9YRh() => "{0} loaded, unit: {1}, price: {2}";
         public static string yOAikdN6() => "[SdkManager] Invoke Parameter Safe: ";
