@@ -226,8 +226,8 @@ namespace Strings
                 "show_value", // GetString217
                 "1", // GetString218
                 "country_value", // GetString219
-                ", ", // GetString220
-                ", ", // GetString221
+                " ", // GetString220
+                "", // GetString221
                 "[mqQkracIFJxjqHT] Request All Ads Once: ", // GetString222
                 "[mqQkracIFJxjqHT] Request All Ads Once: ", // GetString223
                 "Request All Ads Once: {0}", // GetString224
@@ -244,8 +244,8 @@ namespace Strings
                 "show_value", // GetString235
                 "1", // GetString236
                 "country_value", // GetString237
-                ", ", // GetString238
-                ", ", // GetString239
+                " ", // GetString238
+                "", // GetString239
                 "", // GetString240
                 "", // GetString241
                 "", // GetString242
@@ -849,8 +849,8 @@ namespace Strings
                 "[AnalyticsReporter] Init Apps Flyer Tracking: ", // GetString840
                 "AppsFlyerTracker", // GetString841
                 "[AnalyticsReporter] Init Apps Flyer Tracking: ", // GetString842
-                ", ", // GetString843
-                ", ", // GetString844
+                "\\D", // GetString843
+                "", // GetString844
                 "[AnalyticsReporter] Init Apps Flyer Tracking: ", // GetString845
                 "[AnalyticsReporter] Init Apps Flyer Tracking: ", // GetString846
                 "[AdsBridge] Start Tracking Once: ", // GetString847
@@ -862,8 +862,8 @@ namespace Strings
                 "[AnalyticsReporter] Init Apps Flyer: ", // GetString853
                 "AppsFlyerAdapter", // GetString854
                 "[AnalyticsReporter] Init Apps Flyer: ", // GetString855
-                ", ", // GetString856
-                ", ", // GetString857
+                "\\D", // GetString856
+                "", // GetString857
                 "[AnalyticsReporter] Init Apps Flyer: ", // GetString858
                 "[AnalyticsReporter] Init Apps Flyer: ", // GetString859
                 "sdk_version_name", // GetString860
@@ -890,7 +890,7 @@ namespace Strings
                 "dollar_rate", // GetString881
                 "AppLovin", // GetString882
                 "max", // GetString883
-                ", ", // GetString884
+                "applovin", // GetString884
                 "is_sdk", // GetString885
                 "1", // GetString886
                 "ad_type", // GetString887
@@ -1001,17 +1001,17 @@ namespace Strings
         public static string A7OJ8PWZ() => "idfv";
         public static string AG0J8bsG() => "Apply Config Response: {0}";
         public static string AI_zkvhG() => "[SdkManager] Remove Ad Source Observer: ";
-        public static string AK4GHb6K() => "[SdkManager] Send Signed Request: ";
+        public static string AK4GHb6K() => ":";
         public static string AKYaWrN0() => "[RewardedAdController5] Initialize: ";
         public static string AS0M2s2z() => "bizconfig";
         public static string AXcTNBxx() => "*";
         public static string AbortedClickEntryLogPrefix() => "[AdPlaybackController] Aborted Click Entry Log Prefix: ";
         public static string AbtC36f0() => "[AdsBridge] Handle Init Result: ";
         public static string ActiveKeyLogPrefix() => "[SdkManager] Active Key Log Prefix: ";
-        public static string ActiveKeyLogSeparator() => "[SdkManager] Active Key Log Separator: ";
+        public static string ActiveKeyLogSeparator() => ", ";
         public static string ActiveKeyValue() => "game_config";
         public static string ActiveVariablePrefix() => "[SdkManager] Active Variable Prefix: ";
-        public static string ActiveVariableSeparator() => "[SdkManager] Active Variable Separator: ";
+        public static string ActiveVariableSeparator() => ", ";
         public static string AdErrorFormat() => "Ad Error Format: {0}, {1}";
         public static string AdMissingLogText() => "[RewardedAdController2] Ad Missing Log Text: ";
         public static string AdNetworkName() => "Bigo";
@@ -1030,7 +1030,7 @@ namespace Strings
         public static string AllPagesLogPrefix() => "[AdPlaybackController] All Pages Log Prefix: ";
         public static string AlreadyInitializedMessage() => "[BdYBSHbx3W] Already Initialized Message: ";
         public static string Amb943Li() => "mmp_channel";
-        public static string AmountUnavailableSuffix() => "[RewardedAdController] Amount Unavailable Suffix: ";
+        public static string AmountUnavailableSuffix() => ".";
         public static string AppIdFieldKey() => "fallback_text_b";
         public static string AppOpenListType() => "app_open";
         public static string As6re2Qz() => "income";
@@ -1041,12 +1041,12 @@ namespace Strings
         public static string AuthRequestLog() => "[SdkManager] Auth Request Log: ";
         public static string AuthScheme() => "Bearer ";
         public static string AuthorizationHeader() => "token";
-        public static string AuthorizationScheme() => "[SdkManager] Authorization Scheme: ";
+        public static string AuthorizationScheme() => "Bearer ";
         public static string AuthorizationStatusFormat() => "Authorization Status Format: {0}";
         public static string B11w5Tf0() => "[SdkManager] Handle Ad Source Json: ";
         public static string B3eWVszv() => "[RewardedAdController5] Handle Ad Show Event: ";
-        public static string B80oTNrw() => ", ";
-        public static string B8hm7C2B() => ", ";
+        public static string B80oTNrw() => " ";
+        public static string B8hm7C2B() => ".json";
         public static string BANfzFBQ() => "Banner candidate {0}: unit {1}, network {2}, price {3}";
         public static string BFhxu47v() => "[SdkManager] Try Get Cached Value: ";
         public static string BJRcg9l1() => "[SdkManager] Query User Info: ";
@@ -1097,9 +1097,9 @@ namespace Strings
         public static string CacheCountFormat() => "A/B configs cached: {0}";
         public static string CacheFilePattern() => "*";
         public static string CacheKeyValue() => "ad_source_cache";
-        public static string CacheSubfolder() => "[AdPlaybackController] Cache Subfolder: ";
+        public static string CacheSubfolder() => "/cache";
         public static string CachedCallbackErrorLog() => "[SdkManager] Callback Error Log: ";
-        public static string CachedCallbackErrorSeparator() => "[SdkManager] Callback Error Separator: ";
+        public static string CachedCallbackErrorSeparator() => ", ";
         public static string CachedCountFormat() => "Count Format: {0}";
         public static string CachedItemsErrorFormat() => "Items Error Format: {0}";
         public static string CachedItemsKey() => "value";
@@ -1107,31 +1107,31 @@ namespace Strings
         public static string CachedItemsMissingMessage() => "[SdkManager] Items Missing Message: ";
         public static string CachedManifestLogPrefix() => "[AdPlaybackController] Manifest Log Prefix: ";
         public static string CachedValueAltErrorPrefix() => "[SdkManager] Value Alt Error Prefix: ";
-        public static string CachedValueAltErrorSeparator() => "[SdkManager] Value Alt Error Separator: ";
+        public static string CachedValueAltErrorSeparator() => ", ";
         public static string CachedValueErrorPrefix() => "[SdkManager] Value Error Prefix: ";
-        public static string CachedValueErrorSeparator() => "[SdkManager] Value Error Separator: ";
+        public static string CachedValueErrorSeparator() => ", ";
         public static string CampaignKey() => "campaign_id";
         public static string CfARjJSg() => "[GameSDK] Import Session: ";
         public static string CfhzLy72() => "Cfhz Ly";
         public static string ChRwsqzy() => "device_id";
         public static string ChannelCheckLogPrefix() => "[SdkManager] Channel Check Log Prefix: ";
-        public static string ChannelCheckLogSeparator() => "[SdkManager] Channel Check Log Separator: ";
+        public static string ChannelCheckLogSeparator() => ", ";
         public static string ChannelCheckLogTarget() => "[SdkManager] Channel Check Log Target: ";
         public static string ChannelCheckNormalized() => "[AdsBridge] Channel Check Normalized: ";
         public static string ChannelCheckPrefix() => "[AdsBridge] Channel Check Prefix: ";
         public static string ChannelCheckResultFormat() => "Channel Check Result Format: {0}, {1}";
-        public static string ChannelCheckSeparator() => "[AdsBridge] Channel Check Separator: ";
+        public static string ChannelCheckSeparator() => ", ";
         public static string ChannelKey() => "mmp_channel";
         public static string ChannelListRequestName() => "bizconfig";
         public static string ChannelMatchLowered() => "[SdkManager] Channel Match Lowered: ";
         public static string ChannelMatchPrefix() => "[SdkManager] Channel Match Prefix: ";
         public static string ChannelMatchResultFormat() => "Channel Match Result Format: {0}, {1}";
-        public static string ChannelMatchSeparator() => "[SdkManager] Channel Match Separator: ";
+        public static string ChannelMatchSeparator() => ", ";
         public static string ChannelNormalizedPrefix() => "[SdkManager] Channel Normalized Prefix: ";
-        public static string ChannelNormalizedSeparator() => "[SdkManager] Channel Normalized Separator: ";
+        public static string ChannelNormalizedSeparator() => ", ";
         public static string ChannelRemovedMessage() => "[SdkManager] Channel Removed Message: ";
         public static string ChannelTypeKey() => "networkNameStr";
-        public static string Ci6iAPmf() => "[AdsBridge] Build Config Summary: ";
+        public static string Ci6iAPmf() => ", appId=";
         public static string ClearCacheMessage() => "[SdkManager] Clear Cache Message: ";
         public static string ClickEntryLogPrefix() => "[AdPlaybackController] Click Entry Log Prefix: ";
         public static string ClickedLogText() => "[RewardedAdController2] Clicked Log Text: ";
@@ -1164,7 +1164,7 @@ namespace Strings
         public static string CountryField() => "fallback_text_b";
         public static string Cqt3mslQ() => "channel_config";
         public static string CreativeIdText() => "";
-        public static string CredentialSeparator() => "[SdkManager] Credential Separator: ";
+        public static string CredentialSeparator() => ":";
         public static string CryYU393() => "bizconfig";
         public static string CuXo5ZDQ() => "[MaxRewardedAd] Request Show Once: ";
         public static string CurrencyField() => "currency";
@@ -1224,7 +1224,7 @@ namespace Strings
         public static string DeviceIdKey() => "device_id";
         public static string DeviceIdPlaceholder() => "[IFA]";
         public static string DeviceInfoCacheKey() => "query";
-        public static string DeviceInfoLogSuffix() => "[SdkManager] Device Info Log Suffix: ";
+        public static string DeviceInfoLogSuffix() => ".";
         public static string DeviceInfoRequestKey() => "device_report";
         public static string DiLOv90x() => "[RewardedAdController5] Initialize Ad With Delay Alt: ";
         public static string Di_jlGoy() => "";
@@ -1271,14 +1271,14 @@ namespace Strings
         public static string DialogUkrainian() => "Українська";
         public static string DialogVietnamese() => "Tiếng Việt";
         public static string DictJsonLogPrefix() => "[SdkManager] Dict Json Log Prefix: ";
-        public static string DictJsonLogSeparator() => "[SdkManager] Dict Json Log Separator: ";
+        public static string DictJsonLogSeparator() => ", ";
         public static string DictJsonVariableKeyValue() => "net_config";
         public static string DictJsonVariablePrefix() => "[SdkManager] Dict Json Variable Prefix: ";
-        public static string DictJsonVariableSeparator() => "[SdkManager] Dict Json Variable Separator: ";
+        public static string DictJsonVariableSeparator() => ", ";
         public static string DictionaryListLogPrefix() => "[SdkManager] Dictionary List Log Prefix: ";
-        public static string DictionaryListLogSeparator() => "[SdkManager] Dictionary List Log Separator: ";
+        public static string DictionaryListLogSeparator() => ", ";
         public static string DictionaryVariablePrefix() => "[SdkManager] Dictionary Variable Prefix: ";
-        public static string DictionaryVariableSeparator() => "[SdkManager] Dictionary Variable Separator: ";
+        public static string DictionaryVariableSeparator() => ", ";
         public static string DismissedLogText() => "[RewardedAdController2] Dismissed Log Text: ";
         public static string DismissedMessage() => "[InterstitialAdController] Dismissed Message: ";
         public static string DispatchErrorFormat() => "Dispatch Error Format: {0}";
@@ -1289,7 +1289,7 @@ namespace Strings
         public static string DtQzE2DF() => "price";
         public static string E37j78hY() => "no_ad_ready";
         public static string E5E1K1LG() => "[SdkManager] Apply Config Json: ";
-        public static string E5Y4FoVm() => "[SdkManager] Send Signed Request: ";
+        public static string E5Y4FoVm() => "Bearer ";
         public static string E8o4WQm0() => "[PrisaZaADCOMPONENT] Empty Cleanup: ";
         public static string ECLnMqmW() => "Interstitial candidate {0}: unit {1}, network {2}, price {3}";
         public static string EKIzkNiD() => "[SdkManager] Handle Request Response: ";
@@ -1321,13 +1321,13 @@ namespace Strings
         public static string EncryptedPlainType() => "bizconfig";
         public static string EncryptedRequestIdField() => "name";
         public static string EncryptedRequestStartLog() => "[SdkManager] Encrypted Request Start Log: ";
-        public static string EncryptedRequestStartLogSuffix() => "[SdkManager] Encrypted Request Start Log Suffix: ";
+        public static string EncryptedRequestStartLogSuffix() => ".";
         public static string EncryptedTokenLog() => "[SdkManager] Encrypted Token Log: ";
         public static string EncryptedTypeField() => "type";
         public static string EncryptedUrlScheme() => "http";
         public static string EntryNodePath() => "MediaFile";
         public static string EnvironmentLogPrefix() => "[AdPlaybackController] Environment Log Prefix: ";
-        public static string EnvironmentLogSuffix() => "[AdPlaybackController] Environment Log Suffix: ";
+        public static string EnvironmentLogSuffix() => ".";
         public static string ErrorCodeFormat() => "code {0}: {1}";
         public static string ErrorDetailFormat() => "Error Detail Format: {0}, {1}";
         public static string ErrorReportMessage() => "[SdkManager] Error Report Message: ";
@@ -1337,7 +1337,7 @@ namespace Strings
         public static string ExtraEntriesKey() => "pause";
         public static string ExtraEntryLogPrefix() => "[AdPlaybackController] Extra Entry Log Prefix: ";
         public static string ExtraInfoField() => "extra_info";
-        public static string ExtrasSuffix() => "[BdYBSHbx3W] Extras Suffix: ";
+        public static string ExtrasSuffix() => ".";
         public static string F8WZht0D() => "organic";
         public static string FB5nN_CP() => "[SdkManager] Send Signed Request: ";
         public static string FDXXSTDI() => "[SdkManager] Report Device Info: ";
@@ -1380,12 +1380,12 @@ namespace Strings
         public static string GetAbConfigLogPrefix() => "[SdkManager] Ab Config Log Prefix: ";
         public static string GetActionKey() => "action";
         public static string GetActiveKeyLogPrefix() => "[SdkManager] Active Key Log Prefix: ";
-        public static string GetActiveKeyLogSeparator() => "[SdkManager] Active Key Log Separator: ";
+        public static string GetActiveKeyLogSeparator() => ", ";
         public static string GetAdClosedMessage() => "[RewardAdController] Ad Closed Message: ";
         public static string GetAdConfigLogPrefix() => "[SdkManager] Ad Config Log Prefix: ";
         public static string GetAdConfigParseWarning() => "[SdkManager] Ad Config Parse Warning: ";
         public static string GetAdFormat() => "app_open";
-        public static string GetAdInfoSeparator() => "[AppOpenAdManager] Ad Info Separator: ";
+        public static string GetAdInfoSeparator() => ", ";
         public static string GetAdLoadDurationKey() => "duration";
         public static string GetAdLoadStartKey() => "start_time";
         public static string GetAdLoadedString() => "[AppOpenAdManager] Ad Loaded String: ";
@@ -1396,7 +1396,7 @@ namespace Strings
         public static string GetAdUnitMissingText() => "[InterstitialAdController3] Ad Unit Missing Text: ";
         public static string GetAdapterName() => "S1";
         public static string GetAdapterText() => "AppOpenAdManager";
-        public static string GetAllowedUrl() => "allowed_url_durl";
+        public static string GetAllowedUrl() => "http://localhost:8931/";
         public static string GetAlreadyInitializedText() => "[AdSdk] Already Initialized Text: ";
         public static string GetAlreadyReportingLog() => "[SdkManager] Already Reporting Log: ";
         public static string GetAltTypeValue() => "1";
@@ -1415,7 +1415,7 @@ namespace Strings
         public static string GetAssignedMessage() => "[CodeControl] Assigned Message: ";
         public static string GetAttributionStatusPrefix() => "[AnalyticsReporter] Attribution Status Prefix: ";
         public static string GetAuthorizationLogPrefix() => "[AnalyticsReporter] Authorization Log Prefix: ";
-        public static string GetAvailabilityLogTail() => "[AppOpenAdManager] Availability Log Tail: ";
+        public static string GetAvailabilityLogTail() => ".";
         public static string GetBannerEventName() => "banner";
         public static string GetBannerKey1() => "ad_image_index";
         public static string GetBannerKey2() => "ad_template_id";
@@ -1442,13 +1442,13 @@ namespace Strings
         public static string GetBoostTypeKey() => "is_sdk";
         public static string GetBoostTypeValue() => "1";
         public static string GetBuildText() => "1";
-        public static string GetCacheLogTail() => "[AppOpenAdManager] Cache Log Tail: ";
+        public static string GetCacheLogTail() => ".";
         public static string GetCallerHeader() => "[caller] ";
         public static string GetCallerSendSeparator() => ": ";
         public static string GetCallerSeparator() => ": ";
         public static string GetCampaignField() => "campaign";
         public static string GetCanShowLogHead() => "[AppOpenAdManager] Can Show Log Head: ";
-        public static string GetCanShowLogTail() => "[AppOpenAdManager] Can Show Log Tail: ";
+        public static string GetCanShowLogTail() => ".";
         public static string GetChannelEventName1() => "channel_1";
         public static string GetChannelEventName2() => "channel_2";
         public static string GetChannelEventName3() => "channel_3";
@@ -1470,21 +1470,21 @@ namespace Strings
         public static string GetChannelValue5() => "1";
         public static string GetChannelValue6() => "USD";
         public static string GetChannelValue8() => "0";
-        public static string GetChannelsField() => "channels_field_ield";
+        public static string GetChannelsField() => "mmp_channel";
         public static string GetChannelsHeaderLog() => "[SdkManager] Channels Header Log: ";
         public static string GetCheckLogHead() => "[AppOpenAdManager] Check Log Head: ";
-        public static string GetCheckLogTail() => "[AppOpenAdManager] Check Log Tail: ";
+        public static string GetCheckLogTail() => ".";
         public static string GetCheckpointCounterKey() => "use_ad_count";
         public static string GetCheckpointEventFormat() => "ad_show_{0}";
         public static string GetClickedLogText() => "[AppOpenAdManager] Clicked Log Text: ";
         public static string GetClickedMessage() => "[S1] Clicked Message: ";
         public static string GetClickedText() => "[InterstitialAdController3] Clicked Text: ";
         public static string GetCompleteLogHead() => "[AppOpenAdManager] Complete Log Head: ";
-        public static string GetCompleteLogTail() => "[AppOpenAdManager] Complete Log Tail: ";
+        public static string GetCompleteLogTail() => ".";
         public static string GetConfigCountFormat() => "Config Count Format: {0}";
         public static string GetConfigEventName() => "config";
         public static string GetConfigInvokeErrorPrefix() => "[SdkManager] Config Invoke Error Prefix: ";
-        public static string GetConfigInvokeErrorSeparator() => "[SdkManager] Config Invoke Error Separator: ";
+        public static string GetConfigInvokeErrorSeparator() => ", ";
         public static string GetConfigKey1() => "total_upload";
         public static string GetConfigKey10() => "extra";
         public static string GetConfigKey2() => "last_use_overtime";
@@ -1499,7 +1499,7 @@ namespace Strings
         public static string GetConfigTypeKey() => "is_sdk";
         public static string GetConfigTypeValue() => "1";
         public static string GetConfigureLogHeadB() => "[AppOpenAdManager] Configure: ";
-        public static string GetConfigureLogTail() => "[AppOpenAdManager] Configure Log Tail: ";
+        public static string GetConfigureLogTail() => ".";
         public static string GetConfigureLogTailB() => "[AppOpenAdManager] Configure: ";
         public static string GetConfigureMessage() => "[S1] Configure Message: ";
         public static string GetConfigureText() => "[InterstitialAdController3] Configure Text: ";
@@ -1516,12 +1516,12 @@ namespace Strings
         public static string GetCountriesKeyA() => "country";
         public static string GetCountriesKeyB() => "country";
         public static string GetCountriesKeyC() => "country";
-        public static string GetCountriesReplacementA() => ", ";
-        public static string GetCountriesReplacementB() => ", ";
-        public static string GetCountriesReplacementC() => ", ";
-        public static string GetCountriesSearchA() => ", ";
-        public static string GetCountriesSearchB() => ", ";
-        public static string GetCountriesSearchC() => ", ";
+        public static string GetCountriesReplacementA() => "";
+        public static string GetCountriesReplacementB() => "";
+        public static string GetCountriesReplacementC() => "";
+        public static string GetCountriesSearchA() => " ";
+        public static string GetCountriesSearchB() => " ";
+        public static string GetCountriesSearchC() => " ";
         public static string GetCountryBlockedText() => "[AdSdk] Country Blocked Text: ";
         public static string GetCountryCodeError() => "[Caijingnaozi] Country Code Error: ";
         public static string GetCountryField() => "fallback_text_b";
@@ -1557,31 +1557,31 @@ namespace Strings
         public static string GetDefaultPath() => "/ads/bid";
         public static string GetDeltaValueKey() => "start_value_2";
         public static string GetDetailHeader() => "[DebugLogger] Detail Header: ";
-        public static string GetDetailSendSeparator() => "[DebugLogger] Detail Send Separator: ";
-        public static string GetDetailSeparator() => "[DebugLogger] Detail Separator: ";
+        public static string GetDetailSendSeparator() => ", ";
+        public static string GetDetailSeparator() => ", ";
         public static string GetDetailedEventName() => "ad_show_result";
         public static string GetDeviceEventName() => "ad_load_result";
         public static string GetDeviceIdField() => "device_id";
         public static string GetDeviceKey() => "device";
         public static string GetDeviceReportLogPrefix() => "[SdkManager] Device Report Log Prefix: ";
-        public static string GetDeviceReportLogSuffix() => "[SdkManager] Device Report Log Suffix: ";
+        public static string GetDeviceReportLogSuffix() => ".";
         public static string GetDeviceReportName() => "query";
         public static string GetDeviceReportPath() => "device_report";
         public static string GetDeviceStatusEventName() => "device_status";
         public static string GetDeviceStatusKey() => "device_status_value";
         public static string GetDeviceStatusValue() => "1";
         public static string GetDictJsonLogPrefix() => "[SdkManager] Dict Json Log Prefix: ";
-        public static string GetDictJsonLogSeparator() => "[SdkManager] Dict Json Log Separator: ";
+        public static string GetDictJsonLogSeparator() => ", ";
         public static string GetDictionaryEventName() => "dictionary";
         public static string GetDictionaryEventNameB() => "send_dictionary_event";
         public static string GetDictionaryListLogPrefix() => "[SdkManager] Dictionary List Log Prefix: ";
-        public static string GetDictionaryListLogSeparator() => "[SdkManager] Dictionary List Log Separator: ";
+        public static string GetDictionaryListLogSeparator() => ", ";
         public static string GetDictionaryTypeKey() => "is_sdk";
         public static string GetDictionaryTypeValue() => "1";
         public static string GetDiffKey() => "duration";
         public static string GetDisabledFormat() => "Disabled Format: {0}";
         public static string GetDismissLogHead() => "[AppOpenAdManager] Dismiss Log Head: ";
-        public static string GetDismissLogTail() => "[AppOpenAdManager] Dismiss Log Tail: ";
+        public static string GetDismissLogTail() => ".";
         public static string GetDismissedMessage() => "[S1] Dismissed Message: ";
         public static string GetDisplayFailedLogText() => "[AppOpenAdManager] Display Failed Log Text: ";
         public static string GetDisplayFailedText() => "[InterstitialAdController3] Display Failed Text: ";
@@ -1609,7 +1609,7 @@ namespace Strings
         public static string GetErrorLogKey() => "error_log_value";
         public static string GetErrorLogUrlKey() => "log_report_url";
         public static string GetErrorLogValue() => "1";
-        public static string GetErrorSeparator() => "[AppOpenAdManager] Error Separator: ";
+        public static string GetErrorSeparator() => ", ";
         public static string GetErrorTypeKey() => "is_sdk";
         public static string GetErrorTypeValue() => "1";
         public static string GetEventValueKey() => "value";
@@ -1663,15 +1663,15 @@ namespace Strings
         public static string GetHelpTypeValue() => "1";
         public static string GetHiddenLogText() => "[AppOpenAdManager] Hidden Log Text: ";
         public static string GetHiddenText() => "[InterstitialAdController3] Hidden Text: ";
-        public static string GetIapTagKey() => "iap_tag_key_gkey";
+        public static string GetIapTagKey() => "revenue_type";
         public static string GetIdfaField() => "idfa";
         public static string GetIdfaLogPrefix() => "[SdkManager] Idfa Log Prefix: ";
         public static string GetIdfvField() => "idfv";
         public static string GetIdfvLogPrefix() => "[SdkManager] Idfv Log Prefix: ";
-        public static string GetInfoSeparator() => "[AppOpenAdManager] Info Separator: ";
+        public static string GetInfoSeparator() => ", ";
         public static string GetInitConfigLogHead() => "[AppOpenAdManager] Init Config Log Head: ";
-        public static string GetInitConfigLogTail() => "[AppOpenAdManager] Init Config Log Tail: ";
-        public static string GetInitLogTail() => "[AppOpenAdManager] Init Log Tail: ";
+        public static string GetInitConfigLogTail() => ".";
+        public static string GetInitLogTail() => ".";
         public static string GetInitMessage() => "[S1] Init Message: ";
         public static string GetInitRequestName() => "query";
         public static string GetInitResultFormat() => "Init Result Format: {0}, {1}, {2}";
@@ -1747,8 +1747,8 @@ namespace Strings
         public static string GetLevelTypeValue() => "1";
         public static string GetLimitKey() => "inhouse_daily_limit";
         public static string GetListLogPrefix() => "[SdkManager] List Log Prefix: ";
-        public static string GetListLogSeparator() => "[SdkManager] List Log Separator: ";
-        public static string GetListenerLogTail() => "[AppOpenAdManager] Listener Log Tail: ";
+        public static string GetListLogSeparator() => ", ";
+        public static string GetListenerLogTail() => ".";
         public static string GetListenerText() => "[InterstitialAdController3] Listener Text: ";
         public static string GetLoadEventA() => "first_load";
         public static string GetLoadEventB() => "reload";
@@ -1765,14 +1765,14 @@ namespace Strings
         public static string GetLoadSkipLogHeadB() => "[AppOpenAdManager] Run Ad Load: ";
         public static string GetLoadSkipLogHeadC() => "[AppOpenAdManager] Initiate Ad Load: ";
         public static string GetLoadSkipLogHeadD() => "[AppOpenAdManager] Perform Ad Load: ";
-        public static string GetLoadSkipLogTail() => "[AppOpenAdManager] Load Skip Log Tail: ";
+        public static string GetLoadSkipLogTail() => ".";
         public static string GetLoadSkipLogTailA() => "[AppOpenAdManager] Begin Ad Load: ";
         public static string GetLoadSkipLogTailB() => "[AppOpenAdManager] Run Ad Load: ";
         public static string GetLoadSkipLogTailC() => "[AppOpenAdManager] Initiate Ad Load: ";
         public static string GetLoadSkipLogTailD() => "[AppOpenAdManager] Perform Ad Load: ";
         public static string GetLoadSkippedText() => "[InterstitialAdController3] Load Skipped Text: ";
         public static string GetLoadedCheckLogHead() => "[AppOpenAdManager] Loaded Check Log Head: ";
-        public static string GetLoadedCheckLogTail() => "[AppOpenAdManager] Loaded Check Log Tail: ";
+        public static string GetLoadedCheckLogTail() => ".";
         public static string GetLoadedFormat() => "Loaded Format: {0}, {1}, {2}";
         public static string GetLoadedLogFormat() => "Loaded Log Format: {0}, {1}, {2}";
         public static string GetLoadedLogText() => "[AppOpenAdManager] Loaded Log Text: ";
@@ -1804,7 +1804,7 @@ namespace Strings
         public static string GetLoginTypeValue() => "1";
         public static string GetLossLogFormat() => "Loss Log Format: {0}";
         public static string GetMediaMimeType() => "video/mp4";
-        public static string GetMediationAutoInitField() => "mediation_auto_init_field_ield";
+        public static string GetMediationAutoInitField() => "meditation_autoinit";
         public static string GetMediationAutoInitFormat() => "Mediation Auto Init Format: {0}";
         public static string GetMediatorText() => "AdMob";
         public static string GetMenuEventName() => "menu";
@@ -1821,7 +1821,7 @@ namespace Strings
         public static string GetMenuTypeValue() => "1";
         public static string GetMinKey() => "start_time";
         public static string GetMissingConfigError() => "[SdkManager] Missing Config Error: ";
-        public static string GetMustAfCallbackField() => "must_af_callback_field_ield";
+        public static string GetMustAfCallbackField() => "must_af_callback";
         public static string GetMustAfCallbackFormat() => "Must Af Callback Format: {0}";
         public static string GetNetworkLabel() => "[RewardAdController] Network Label: ";
         public static string GetNetworkName() => "Kwai";
@@ -1869,7 +1869,7 @@ namespace Strings
         public static string GetOverrideMimeType() => "video/mp4";
         public static string GetPairSendSeparator() => ": ";
         public static string GetPairSeparator() => ": ";
-        public static string GetParamSeparator() => "[DataReq] Param Separator: ";
+        public static string GetParamSeparator() => "=";
         public static string GetPatchMethod() => "PATCH";
         public static string GetPauseEventName() => "pause";
         public static string GetPauseKey1() => "session_id";
@@ -1882,7 +1882,7 @@ namespace Strings
         public static string GetPauseKey8() => "device_id";
         public static string GetPauseKey9() => "extra";
         public static string GetPauseLogHead() => "[AppOpenAdManager] Pause Log Head: ";
-        public static string GetPauseLogTail() => "[AppOpenAdManager] Pause Log Tail: ";
+        public static string GetPauseLogTail() => ".";
         public static string GetPauseTypeKey() => "is_sdk";
         public static string GetPauseTypeValue() => "1";
         public static string GetPaymentCountryField() => "fallback_text_b";
@@ -1893,8 +1893,8 @@ namespace Strings
         public static string GetPendingActionLogAlt() => "[SdkManager] Pending Action Log Alt: ";
         public static string GetPermissionResultPrefix() => "[AdsBridge] Permission Result Prefix: ";
         public static string GetPlacementName2() => "rewarded";
-        public static string GetPlayScriptPrefix() => "[VideoWebView] Play Script Prefix: ";
-        public static string GetPlayScriptSuffix() => "[VideoWebView] Play Script Suffix: ";
+        public static string GetPlayScriptPrefix() => "player.load({url:'";
+        public static string GetPlayScriptSuffix() => "',type:'video/mp4',alternate:false});";
         public static string GetPlayerEventName() => "player";
         public static string GetPlayerKey1() => "first_open_channel";
         public static string GetPlayerKey10() => "charg_day";
@@ -1915,13 +1915,13 @@ namespace Strings
         public static string GetPlayerTypeValue() => "1";
         public static string GetPostMethod() => "POST";
         public static string GetPrepareLogHead() => "[AppOpenAdManager] Prepare Log Head: ";
-        public static string GetPrepareLogTail() => "[AppOpenAdManager] Prepare Log Tail: ";
+        public static string GetPrepareLogTail() => ".";
         public static string GetPreparedCheckLogHead() => "[AppOpenAdManager] Prepared Check Log Head: ";
-        public static string GetPreparedCheckLogTail() => "[AppOpenAdManager] Prepared Check Log Tail: ";
+        public static string GetPreparedCheckLogTail() => ".";
         public static string GetPriceField() => "price_field";
         public static string GetPriceLogFormat() => "Price Log Format: {0}, {1}, {2}";
         public static string GetPrimaryFormat() => "{0} ({1}, {2})";
-        public static string GetPrimaryUrl() => "primary_url_yurl";
+        public static string GetPrimaryUrl() => "https://policies.google.com/privacy";
         public static string GetProductIdField() => "product_id";
         public static string GetProfileEventName() => "profile";
         public static string GetProfileEventName1() => "profile_1";
@@ -1987,7 +1987,7 @@ namespace Strings
         public static string GetRangeTypeKey() => "is_sdk";
         public static string GetRangeTypeValue() => "1";
         public static string GetReadyCheckLogHead() => "[AppOpenAdManager] Ready Check Log Head: ";
-        public static string GetReadyCheckLogTail() => "[AppOpenAdManager] Ready Check Log Tail: ";
+        public static string GetReadyCheckLogTail() => ".";
         public static string GetReadyFormat() => "Ready Format: {0}, {1}";
         public static string GetReferenceName() => "kwai_rewarded";
         public static string GetReferenceText() => "session_tracker";
@@ -2023,7 +2023,7 @@ namespace Strings
         public static string GetRewardCountFormat() => "Reward Count Format: {0}";
         public static string GetRewardEventName() => "ad_revenue";
         public static string GetRewardLogHead() => "[AppOpenAdManager] Reward Log Head: ";
-        public static string GetRewardLogTail() => "[AppOpenAdManager] Reward Log Tail: ";
+        public static string GetRewardLogTail() => ".";
         public static string GetRewardMessage() => "[RewardAdController] Reward Message: ";
         public static string GetRewardPoolFullText() => "[AdSdk] Reward Pool Full Text: ";
         public static string GetRewardPriceFormat() => "Reward Price Format: {0}, {1}";
@@ -2035,7 +2035,7 @@ namespace Strings
         public static string GetRoundResultKey() => "result";
         public static string GetRoundValueKey() => "value";
         public static string GetSafeInvokeErrorPrefix() => "[SdkManager] Safe Invoke Error Prefix: ";
-        public static string GetSafeInvokeErrorSeparator() => "[SdkManager] Safe Invoke Error Separator: ";
+        public static string GetSafeInvokeErrorSeparator() => ", ";
         public static string GetScoreEventName() => "score";
         public static string GetScoreKey1() => "acc_id";
         public static string GetScoreKey10() => "extra";
@@ -2049,12 +2049,12 @@ namespace Strings
         public static string GetScoreKey9() => "goods_price";
         public static string GetScoreTypeKey() => "is_sdk";
         public static string GetScoreTypeValue() => "1";
-        public static string GetScriptPrefixA() => "[VideoWebView] Run First Script: ";
-        public static string GetScriptPrefixB() => "[VideoWebView] Run Second Script: ";
-        public static string GetScriptPrefixC() => "[VideoWebView] Run Third Script: ";
-        public static string GetScriptSuffixA() => "[VideoWebView] Run First Script: ";
-        public static string GetScriptSuffixB() => "[VideoWebView] Run Second Script: ";
-        public static string GetScriptSuffixC() => "[VideoWebView] Run Third Script: ";
+        public static string GetScriptPrefixA() => "player.onEvent('";
+        public static string GetScriptPrefixB() => "document.title='";
+        public static string GetScriptPrefixC() => "console.log('";
+        public static string GetScriptSuffixA() => "');";
+        public static string GetScriptSuffixB() => "';";
+        public static string GetScriptSuffixC() => "');";
         public static string GetSdkLabel() => "1.0.0";
         public static string GetSdkVersionText() => "1.0.0";
         public static string GetSeasonEventName() => "ad_load_request";
@@ -2073,10 +2073,10 @@ namespace Strings
         public static string GetSessionResetName() => "bizconfig";
         public static string GetSettingsEventName() => "ad_show_failed";
         public static string GetSettingsLogPrefix() => "[SdkManager] Settings Log Prefix: ";
-        public static string GetSettingsLogSeparator() => "[SdkManager] Settings Log Separator: ";
+        public static string GetSettingsLogSeparator() => ", ";
         public static string GetSettingsReloadName() => "query";
         public static string GetSetupLogHead() => "[AppOpenAdManager] Setup Log Head: ";
-        public static string GetSetupLogTail() => "[AppOpenAdManager] Setup Log Tail: ";
+        public static string GetSetupLogTail() => ".";
         public static string GetSeventhValue() => "vosaco";
         public static string GetShortEventName() => "short";
         public static string GetShowCountFormat() => "Show Count Format: {0}";
@@ -2089,7 +2089,7 @@ namespace Strings
         public static string GetShowMissLogHeadB() => "[AppOpenAdManager] Queue Ad Show: ";
         public static string GetShowMissLogHeadC() => "[AppOpenAdManager] Defer Ad Show: ";
         public static string GetShowMissLogHeadD() => "[AppOpenAdManager] Request Ad Show: ";
-        public static string GetShowMissLogTail() => "[AppOpenAdManager] Show Miss Log Tail: ";
+        public static string GetShowMissLogTail() => ".";
         public static string GetShowMissLogTailA() => "[AppOpenAdManager] Show Ad When Ready: ";
         public static string GetShowMissLogTailB() => "[AppOpenAdManager] Queue Ad Show: ";
         public static string GetShowMissLogTailC() => "[AppOpenAdManager] Defer Ad Show: ";
@@ -2098,7 +2098,7 @@ namespace Strings
         public static string GetShowReadyLogHeadB() => "[AppOpenAdManager] Queue Ad Show: ";
         public static string GetShowReadyLogHeadC() => "[AppOpenAdManager] Defer Ad Show: ";
         public static string GetShowReadyLogHeadD() => "[AppOpenAdManager] Request Ad Show: ";
-        public static string GetShowReadyLogTail() => "[AppOpenAdManager] Show Ready Log Tail: ";
+        public static string GetShowReadyLogTail() => ".";
         public static string GetShowReadyLogTailA() => "[AppOpenAdManager] Show Ad When Ready: ";
         public static string GetShowReadyLogTailB() => "[AppOpenAdManager] Queue Ad Show: ";
         public static string GetShowReadyLogTailC() => "[AppOpenAdManager] Defer Ad Show: ";
@@ -2115,7 +2115,7 @@ namespace Strings
         public static string GetSocialKey4() => "result";
         public static string GetSocialTypeKey() => "is_sdk";
         public static string GetSocialTypeValue() => "1";
-        public static string GetSourceKey() => "source_key_ekey";
+        public static string GetSourceKey() => "is_sdk";
         public static string GetSourceName() => "Vosaco";
         public static string GetSourceTypeField() => "networkNameStr";
         public static string GetSpanEventName() => "span_time";
@@ -2132,7 +2132,7 @@ namespace Strings
         public static string GetStartValue() => "1";
         public static string GetStartValueKey() => "start_value";
         public static string GetStateLogHead() => "[AppOpenAdManager] State Log Head: ";
-        public static string GetStateLogTail() => "[AppOpenAdManager] State Log Tail: ";
+        public static string GetStateLogTail() => ".";
         public static string GetStatusLogFormat() => "Status Log Format: {0}, {1}";
         public static string GetStoreEventName() => "store";
         public static string GetStoreKey1() => "acc_id";
@@ -2148,7 +2148,7 @@ namespace Strings
         public static string GetStoreTypeValue() => "1";
         public static string GetString989() => "stage_change_{0}";
         public static string GetStringConfigLogPrefix() => "[SdkManager] String Config Log Prefix: ";
-        public static string GetStringConfigLogSeparator() => "[SdkManager] String Config Log Separator: ";
+        public static string GetStringConfigLogSeparator() => ", ";
         public static string GetTertiaryUrl() => "https://support.google.com/googleplay";
         public static string GetTestModeKeyA() => "test_mode";
         public static string GetTestModeKeyB() => "test_mode";
@@ -2209,7 +2209,7 @@ namespace Strings
         public static string GetVolumeTypeValue() => "1";
         public static string GetWinLogFormat() => "Win Log Format: {0}";
         public static string Gj1MfqEj() => "interstitial";
-        public static string GvYPXlWX() => ", ";
+        public static string GvYPXlWX() => " ";
         public static string H0PtWYYX() => "App open winner {0}: unit {1}, network {2}, price {3}";
         public static string H0xvjwqa() => "campaign_id";
         public static string H4Ss7XQY() => "empty response";
@@ -2235,17 +2235,17 @@ namespace Strings
         public static string IdfvLogPrefix() => "[AdsBridge] Idfv Log Prefix: ";
         public static string ImPh5t8j() => "[RewardedAdController5] Try Show Ad Fallback: ";
         public static string ImpressionText() => "[MaxBannerAdapter] Impression Text: ";
-        public static string InfoSeparatorText() => "[MaxBannerAdapter] Info Separator Text: ";
+        public static string InfoSeparatorText() => ", ";
         public static string InitAlreadyStarted() => "[AdsBridge] Init Already Started: ";
         public static string InitCampaignKey() => "campaign_id";
         public static string InitCountryKey() => "fallback_text_b";
         public static string InitEndpoint() => "device_report";
-        public static string InitHeaderSeparator() => "[RewardedAdController] Init Header Separator: ";
+        public static string InitHeaderSeparator() => ", ";
         public static string InitIdfaKey() => "idfa";
         public static string InitIdfvKey() => "idfv";
         public static string InitNetworkPrefix() => "[RewardedAdController] Init Network Prefix: ";
         public static string InitRequestLogPrefix() => "[AdsBridge] Init Request Log Prefix: ";
-        public static string InitRequestLogSuffix() => "[AdsBridge] Init Request Log Suffix: ";
+        public static string InitRequestLogSuffix() => ".";
         public static string InitRequestName() => "query";
         public static string InitTrackingKey() => "tracking_id";
         public static string InitUserIdKey() => "user_id";
@@ -2284,10 +2284,10 @@ namespace Strings
         public static string JduO96JA() => "AdComponent";
         public static string JeNQfloa() => "[SdkManager] Apply Config Response: ";
         public static string JenhLStf() => "[MaxRewardedAd] Handle Ad Load Failed: ";
-        public static string JoE3t5wB() => "[AdsBridge] Build Config Encoded: ";
+        public static string JoE3t5wB() => "&rewarded=";
         public static string JqGRE5RK() => "networkNameStr";
         public static string Js5jqEpG() => "resume";
-        public static string Jv42wtct() => "[AdsBridge] Build Config Encoded: ";
+        public static string Jv42wtct() => "&secretKey=";
         public static string Jw0sFT2b() => "[SdkManager] Apply Config Json: ";
         public static string JyMlR0tM() => "[SdkManager] Parse Remote Config: ";
         public static string K1njDks7() => "[EventBus] EventBus: ";
@@ -2298,7 +2298,7 @@ namespace Strings
         public static string KLlH8PNR() => "[SdkManager] Parse Config Json: ";
         public static string K_b0yGds() => "On Show Failed: {0}, {1}, {2}";
         public static string KasGaOZ1() => "bizconfig";
-        public static string KeptFileSuffix() => ", ";
+        public static string KeptFileSuffix() => ".json";
         public static string KeyLogLabel() => "Key Log Label";
         public static string KeySeparator() => ":";
         public static string KhCtOx_o() => "[RewardedAdController5] Initialize Ad With Negative Delay: ";
@@ -2312,7 +2312,7 @@ namespace Strings
         public static string LL7zBR88() => "MediaFiles/MediaFile";
         public static string LMHyCdSP() => "[RewardedAdController5] Try Show Ad: ";
         public static string LRO130_N() => "Set Quota: {0}, {1}";
-        public static string LYD7oOZM() => ", ";
+        public static string LYD7oOZM() => "[\\t\n\\r\\f\\0]";
         public static string LabelAfrikaans() => "af";
         public static string LabelArabic() => "ar";
         public static string LabelAttributeName() => "width";
@@ -2362,10 +2362,10 @@ namespace Strings
         public static string ListFoundFormat() => "List Found Format: {0}";
         public static string ListKeyValue() => "network_config";
         public static string ListLogPrefix() => "[SdkManager] List Log Prefix: ";
-        public static string ListLogSeparator() => "[SdkManager] List Log Separator: ";
+        public static string ListLogSeparator() => ", ";
         public static string ListMissingMessage() => "[SdkManager] List Missing Message: ";
         public static string ListVariablePrefix() => "[SdkManager] List Variable Prefix: ";
-        public static string ListVariableSeparator() => "[SdkManager] List Variable Separator: ";
+        public static string ListVariableSeparator() => ", ";
         public static string Lj1mAh5Z() => "[SdkManager] Device Status: ";
         public static string Ln5kvoj6() => "[MaxRewardedAd] Request New Ad: ";
         public static string LoadExtra() => "";
@@ -2377,11 +2377,11 @@ namespace Strings
         public static string LoadedFormat() => "Loaded Format: {0}, {1}, {2}";
         public static string LoadedLogFormat() => "Loaded Log Format: {0}, {1}, {2}";
         public static string LoadedPrefixText() => "[MaxBannerAdapter] Loaded Prefix Text: ";
-        public static string LoadingUnitSeparator() => "[RewardedAdController] Loading Unit Separator: ";
+        public static string LoadingUnitSeparator() => ", ";
         public static string LocalBundleReceived() => "[AdsBridge] Local Bundle Received: ";
         public static string LocalCacheCountFormat() => "Local Cache Count Format: {0}";
-        public static string LocalDictSeparator() => "[AdsBridge] Local Dict Separator: ";
-        public static string LocalJsonSeparator() => "[AdsBridge] Local Json Separator: ";
+        public static string LocalDictSeparator() => ", ";
+        public static string LocalJsonSeparator() => ", ";
         public static string LocalVariablePrefix() => "[AdsBridge] Local Variable Prefix: ";
         public static string LocaleChannelRequestName() => "bizconfig";
         public static string LoginCountryField() => "fallback_text_b";
@@ -2408,8 +2408,8 @@ namespace Strings
         public static string ManifestReceivedEvent() => "manifest_received";
         public static string ManifestResultFormat() => "Manifest Result Format: {0}, {1}, {2}";
         public static string ManifestVersionLogPrefix() => "[AdPlaybackController] Manifest Version Log Prefix: ";
-        public static string MarkerPattern() => ", ";
-        public static string MarkerReplacement() => ", ";
+        public static string MarkerPattern() => "[*~\\[\\]\n\\t\\b\\r-]+";
+        public static string MarkerReplacement() => " ";
         public static string MissingAdUnitText() => "[MaxBannerAdapter] Missing Ad Unit Text: ";
         public static string MissingConfigFormat() => "Missing Config Format: {0}";
         public static string MissingConfigLog() => "[SdkManager] Missing Config Log: ";
@@ -2434,7 +2434,7 @@ namespace Strings
         public static string NativeBidFormat() => "Native Bid Format: {0}, {1}, {2}, {3}";
         public static string NativeCountFormat() => "Native Count Format: {0}";
         public static string NativeExtrasPrefix() => "[BdYBSHbx3W] Native Extras Prefix: ";
-        public static string NativeExtrasSuffix() => "[BdYBSHbx3W] Native Extras Suffix: ";
+        public static string NativeExtrasSuffix() => ".";
         public static string NativeFirstBidFormat() => "Native First Bid Format: {0}, {1}, {2}";
         public static string NativeNoAdsLabel() => "native_no_ads";
         public static string NativeNoAdsValue() => "0";
@@ -2460,7 +2460,7 @@ namespace Strings
         public static string NormalizedEntryArrow() => "[SdkManager] Normalized Entry Arrow: ";
         public static string NormalizedEntryLog() => "[SdkManager] Normalized Entry Log: ";
         public static string NotCreatedMessage() => "[InterstitialAdController] Not Created Message: ";
-        public static string NotInitializedSuffix() => "[RewardedAdController2] Not Initialized Suffix: ";
+        public static string NotInitializedSuffix() => ".";
         public static string NotIosError() => "[BdYBSHbx3W] Not Ios Error: ";
         public static string NotReadyLogText() => "[RewardedAdController2] Not Ready Log Text: ";
         public static string NotReadyMessage() => "[RewardedAdController] Not Ready Message: ";
@@ -2489,9 +2489,9 @@ namespace Strings
         public static string OrderIdKey() => "order_id";
         public static string OrzfAQaE() => "Handle Init Result: {0}, {1}";
         public static string OsNameSeparator() => " / ";
-        public static string Owi_eMPM() => ", ";
+        public static string Owi_eMPM() => "";
         public static string OybYwSXO() => "[SdkManager] Apply Config Response: ";
-        public static string P3ZtlO5x() => "request_type";
+        public static string P3ZtlO5x() => "type";
         public static string P9uiEADT() => "no_ad_ready";
         public static string PC6DDykx() => "price";
         public static string PCTyGGJl() => "limit must be -1 or more";
@@ -2553,7 +2553,7 @@ namespace Strings
         public static string Qk0X7sWJ() => "2";
         public static string Qm6Jg4DL() => "no_ad_loaded";
         public static string QmMW4J8l() => ".";
-        public static string QtGjemK3() => "[AdsBridge] Build Config Block: ";
+        public static string QtGjemK3() => "\n[interstitial]\n";
         public static string Qw13L8xB() => "No rewarded ad is ready to show";
         public static string QwIXv1ne() => "[GameSDK] Try Start Sync Now: ";
         public static string QxZSPhjo() => "Select Best App Open Ad: {0}";
@@ -2579,27 +2579,27 @@ namespace Strings
         public static string RegistrationUserIdKey() => "registration_user_id_key";
         public static string ReloadingText() => "[MaxBannerAdapter] Reloading Text: ";
         public static string RemoteActivePrefix() => "[AdsBridge] Remote Active Prefix: ";
-        public static string RemoteActiveSeparator() => "[AdsBridge] Remote Active Separator: ";
+        public static string RemoteActiveSeparator() => ", ";
         public static string RemoteBundleReceived() => "[AdsBridge] Remote Bundle Received: ";
         public static string RemoteCacheCountFormat() => "Remote Cache Count Format: {0}";
         public static string RemoteDictJsonPrefix() => "[AdsBridge] Remote Dict Json Prefix: ";
-        public static string RemoteDictJsonSeparator() => "[AdsBridge] Remote Dict Json Separator: ";
+        public static string RemoteDictJsonSeparator() => ", ";
         public static string RemoteDictPrefix() => "[AdsBridge] Remote Dict Prefix: ";
-        public static string RemoteDictSeparator() => "[AdsBridge] Remote Dict Separator: ";
+        public static string RemoteDictSeparator() => ", ";
         public static string RemoteListPrefix() => "[AdsBridge] Remote List Prefix: ";
-        public static string RemoteListSeparator() => "[AdsBridge] Remote List Separator: ";
+        public static string RemoteListSeparator() => ", ";
         public static string RemoteSettingsPrefix() => "[AdsBridge] Remote Settings Prefix: ";
-        public static string RemoteSettingsSeparator() => "[AdsBridge] Remote Settings Separator: ";
+        public static string RemoteSettingsSeparator() => ", ";
         public static string RemoteStringPrefix() => "[AdsBridge] Remote String Prefix: ";
-        public static string RemoteStringSeparator() => "[AdsBridge] Remote String Separator: ";
+        public static string RemoteStringSeparator() => ", ";
         public static string RemovedEntryLog() => "[SdkManager] Removed Entry Log: ";
         public static string ReportStartPrefix() => "[SdkManager] Report Start Prefix: ";
-        public static string ReportStartSuffix() => "[SdkManager] Report Start Suffix: ";
+        public static string ReportStartSuffix() => ".";
         public static string RequestDataField() => "data";
         public static string RequestIdField() => "name";
         public static string RequestParamsField() => "params";
         public static string RequestStartLog() => "[SdkManager] Request Start Log: ";
-        public static string RequestStartLogSuffix() => "[SdkManager] Request Start Log Suffix: ";
+        public static string RequestStartLogSuffix() => ".";
         public static string RequestTypeField() => "type";
         public static string ResetRequestName() => "bizconfig";
         public static string ResetSessionQuery() => "bizconfig";
@@ -2622,7 +2622,7 @@ namespace Strings
         public static string RewardedBidFormat() => "Rewarded Bid Format: {0}, {1}, {2}, {3}";
         public static string RewardedCountFormat() => "Rewarded Count Format: {0}";
         public static string RewardedExtrasPrefix() => "[BdYBSHbx3W] Rewarded Extras Prefix: ";
-        public static string RewardedExtrasSuffix() => "[BdYBSHbx3W] Rewarded Extras Suffix: ";
+        public static string RewardedExtrasSuffix() => ".";
         public static string RewardedFirstBidFormat() => "Rewarded First Bid Format: {0}, {1}, {2}";
         public static string RewardedListType() => "reward";
         public static string RewardedLogText() => "[RewardedAdController2] Rewarded Log Text: ";
@@ -2645,7 +2645,7 @@ namespace Strings
         public static string RunnerNameB() => "CoroutineRunner";
         public static string RunnerNameC() => "CoroutineRunner";
         public static string RxmjfZ5i() => "firstQuartile";
-        public static string S0a9G8tD() => ", ";
+        public static string S0a9G8tD() => "http";
         public static string S2dReAfx() => "[SdkManager] Config Dictionary: ";
         public static string S63awbYV() => "Apply Config Response: {0}";
         public static string S9mBS2qA() => "Register Listener: {0}, {1}";
@@ -2662,14 +2662,14 @@ namespace Strings
         public static string SecondaryBannerBidFormat() => "Secondary Banner Bid Format: {0}, {1}, {2}, {3}";
         public static string SecondaryBannerCountFormat() => "Secondary Banner Count Format: {0}";
         public static string SecondaryBannerExtrasPrefix() => "[BdYBSHbx3W] Secondary Banner Extras Prefix: ";
-        public static string SecondaryBannerExtrasSuffix() => "[BdYBSHbx3W] Secondary Banner Extras Suffix: ";
+        public static string SecondaryBannerExtrasSuffix() => ".";
         public static string SecondaryBannerFirstBidFormat() => "Secondary Banner First Bid Format: {0}, {1}, {2}";
         public static string SecondaryBannerWinnerFormat() => "Secondary Banner Winner Format: {0}";
         public static string SecondaryCodeFallback() => "00000000";
         public static string SecondaryCodePlaceholder() => "[CACHEBUSTING]";
         public static string SecondaryUrlFallback() => "";
         public static string SecondaryUrlPlaceholder() => "[ASSETURI]";
-        public static string SecureSchemePrefix() => ", ";
+        public static string SecureSchemePrefix() => "http";
         public static string SessionRequestName() => "bizconfig";
         public static string SettingsCacheKey() => "query";
         public static string SettingsErrorFormat() => "Settings Error Format: {0}";
@@ -2678,12 +2678,12 @@ namespace Strings
         public static string SettingsListKey() => "list_value";
         public static string SettingsListMissing() => "[AdsBridge] Settings List Missing: ";
         public static string SettingsLogPrefix() => "[SdkManager] Settings Log Prefix: ";
-        public static string SettingsLogSeparator() => "[SdkManager] Settings Log Separator: ";
+        public static string SettingsLogSeparator() => ", ";
         public static string SettingsQuery() => "bizconfig";
         public static string SettingsRequestName() => "bizconfig";
         public static string SettingsServiceName() => "bizconfig";
         public static string SettingsVariablePrefix() => "[SdkManager] Settings Variable Prefix: ";
-        public static string SettingsVariableSeparator() => "[SdkManager] Settings Variable Separator: ";
+        public static string SettingsVariableSeparator() => ", ";
         public static string ShowErrorLogFormat() => "Show Error Log Format: {0}, {1}";
         public static string ShowFailedFormat() => "Rewarded ad failed to show, code {0}: {1}";
         public static string ShowedMessage() => "[InterstitialAdController] Showed Message: ";
@@ -2703,7 +2703,7 @@ namespace Strings
         public static string SignedPlainType() => "bizconfig";
         public static string SignedRequestIdField() => "name";
         public static string SignedRequestStartLog() => "[SdkManager] Signed Request Start Log: ";
-        public static string SignedRequestStartLogSuffix() => "[SdkManager] Signed Request Start Log Suffix: ";
+        public static string SignedRequestStartLogSuffix() => ".";
         public static string SignedTokenLog() => "[SdkManager] Signed Token Log: ";
         public static string SignedTypeField() => "type";
         public static string SignedUrlScheme() => "http";
@@ -2714,7 +2714,7 @@ namespace Strings
         public static string SourceAttributeName() => "height";
         public static string SourceLogLabel() => "Source Log Label";
         public static string SourceLogPrefix() => "[AdPlaybackController] Source Log Prefix: ";
-        public static string SourceLogSuffix() => "[AdPlaybackController] Source Log Suffix: ";
+        public static string SourceLogSuffix() => ".";
         public static string SpendText() => "[MaxBannerAdapter] Spend Text: ";
         public static string SrI3fqRz() => "id";
         public static string SrvCP56c() => "query";
@@ -2728,10 +2728,10 @@ namespace Strings
         public static string StoredIdKey() => "initialize_stored_id";
         public static string StringConfigKeyValue() => "ad_source";
         public static string StringConfigLogPrefix() => "[SdkManager] String Config Log Prefix: ";
-        public static string StringConfigLogSeparator() => "[SdkManager] String Config Log Separator: ";
+        public static string StringConfigLogSeparator() => ", ";
         public static string StringConfigRequestType() => "bizconfig";
         public static string StringVariablePrefix() => "[SdkManager] String Variable Prefix: ";
-        public static string StringVariableSeparator() => "[SdkManager] String Variable Separator: ";
+        public static string StringVariableSeparator() => ", ";
         public static string SuccessCodeMessage() => "[SdkManager] Success Code Message: ";
         public static string Sxv9qyed() => "adsdk_click_id";
         public static string TBhHqg6z() => "[RewardedAdController5] Load Ad: ";
@@ -2760,7 +2760,7 @@ namespace Strings
         public static string U81QJxXE() => "[SDKADCOMPONENT] Select Best Rewarded Ad: ";
         public static string UD_HcErW() => "order_id";
         public static string UMoYZw5f() => "app_open";
-        public static string UWCB_utg() => "[AdsBridge] Build Config Line: ";
+        public static string UWCB_utg() => " | interstitial: ";
         public static string UXalW4_N() => "{0} lost the auction, winning price: {1}, winner: {2}";
         public static string UdDVlOgo() => "[SdkManager] Handle Request Response: ";
         public static string Ud_Jtn5L() => " rewarded ad shown";
@@ -2777,19 +2777,19 @@ namespace Strings
         public static string VI6dYsng() => "[SdkManager] Apply Config Json: ";
         public static string VMKxWQbd() => "enable";
         public static string VXWMoTUv() => "[SdkManager] Post Signed Request Secondary: ";
-        public static string VariableJsonSeparator() => "[SdkManager] Variable Json Separator: ";
+        public static string VariableJsonSeparator() => ", ";
         public static string VariablePrefix() => "[SdkManager] Variable Prefix: ";
-        public static string VariableValueSeparator() => "[SdkManager] Variable Value Separator: ";
+        public static string VariableValueSeparator() => ", ";
         public static string VerificationCodeKey() => "verification_code";
         public static string VersionAttributeName() => "codec";
         public static string VersionKey() => "version";
         public static string VersionLogLabel() => "Version Log Label";
         public static string VersionText() => "1.0.0";
-        public static string Vgy8IYQz() => "[AdsBridge] Build Config Summary: ";
+        public static string Vgy8IYQz() => "unitId=";
         public static string VkSDc7Cz() => "reward";
         public static string Vl7ZjXV_() => "Entry Items";
         public static string VmD1Tln5() => "Wrapper/Creatives/Creative/Linear";
-        public static string VpnR2lUj() => "[AdsBridge] Build Config Line: ";
+        public static string VpnR2lUj() => " | secretKey: ";
         public static string VtHsEf17() => "[SdkManager] Vt Hs Ef: ";
         public static string VymN2L7r() => "[GameSDK] Try Start Sync: ";
         public static string W1PjcZwv() => "paymentTypeCode";
@@ -2809,7 +2809,7 @@ namespace Strings
         public static string X1aAr8co() => "[EventBus] EventBus: ";
         public static string X7VEg26R() => "query";
         public static string XAipStxW() => "1";
-        public static string XBTQv0xf() => "[AdsBridge] Build Config Summary: ";
+        public static string XBTQv0xf() => ", secretKey=";
         public static string XKWu68NZ() => "type";
         public static string XKlve9zR() => "no_ad_ready";
         public static string XMkgl2SN() => "[SdkManager] Remove Ad Source Observer: ";
@@ -2817,7 +2817,7 @@ namespace Strings
         public static string XVdYfIWI() => "{0} has no bid, price set to {1}";
         public static string XdpqYfmc() => "reward";
         public static string Xi2vTBD4() => "custom_event";
-        public static string Xp0XfOjv() => "request_type";
+        public static string Xp0XfOjv() => "type";
         public static string XuDVsVW2() => "show_request";
         public static string XvfCCwwV() => "[SdkManager] Report Device Info: ";
         public static string Xyijv9NQ() => "[SdkManager] Parse Remote Config: ";
@@ -2832,7 +2832,7 @@ namespace Strings
         public static string YptB25Bx() => "app_open";
         public static string YqPNiLuc() => "[CONTENTPLAYHEAD]";
         public static string Z6WHNdD9() => "[AdsBridge] Is Country Allowed: ";
-        public static string ZB_FDK3w() => "[SdkManager] Post Signed Request Secondary: ";
+        public static string ZB_FDK3w() => ":";
         public static string ZFrj0iAW() => "[SdkManager] Log Init Error: ";
         public static string ZH6vOxHs() => "{0} won the auction, second price: {1}, second bidder: {2}";
         public static string ZN9DdnPb() => "rewarded";
@@ -2840,7 +2840,7 @@ namespace Strings
         public static string ZXoEabvs() => "limit must be -1 or more";
         public static string ZavWcCzR() => "Choosing interstitial ad among {0} loaded";
         public static string ZiW17A27() => "[Tracker] click id saved: ";
-        public static string ZqHfXvEj() => "[AdsBridge] Zq Hf Xv Ej: ";
+        public static string ZqHfXvEj() => "&appKey=";
         public static string ZrUgcpi9() => "[SDKADCOMPONENT] Zr Ugcpi: ";
         public static string ZvapFX1b() => "version";
         public static string ZxiQ0p3X() => "Choosing interstitial ad among {0} loaded";
@@ -2857,7 +2857,7 @@ namespace Strings
         public static string _rEQ2knD() => "campaign_id";
         public static string aCnAc4I4() => "Empty Cleanup: {0}, {1}, {2}, {3}";
         public static string aD5yroMh() => "[MaxRewardedAd] Initialize: ";
-        public static string aGXa5m40() => "[AdsBridge] Build Config Block: ";
+        public static string aGXa5m40() => "\n[appId]\n";
         public static string aKiSnD0j() => "secret";
         public static string aPHGJz7p() => "[SdkManager] On Config Failed: ";
         public static string abPkE5Mo() => "Duration";
@@ -2895,7 +2895,7 @@ namespace Strings
         public static string bn7z2YI8() => "[RewardedAdController5] Register Listener: ";
         public static string bvOCUe2n() => "[SdkManager] Apply Config Json: ";
         public static string bwLizI3L() => "[06_KwaiAdPlatform] Configure: ";
-        public static string c52AUHrw() => "apply_config_response_uhrw";
+        public static string c52AUHrw() => "must_af_callback";
         public static string c5xe1xaZ() => "[MaxRewardedAd] Request Show Safe: ";
         public static string cAZSHbKB() => "Creatives/Creative/Linear";
         public static string cOoXKCOM() => "No interstitial ad is ready to show";
@@ -2934,8 +2934,8 @@ namespace Strings
         public static string cju() => "stored_id";
         public static string cjv() => "idfa";
         public static string cjx() => "query";
-        public static string cjy() => ", ";
-        public static string cjz() => ", ";
+        public static string cjy() => "[\\t\n\\r\\f\\0]";
+        public static string cjz() => "_";
         public static string cka() => "parse_config_json_cka";
         public static string ckb() => "[SdkManager] Parse Config Json: ";
         public static string ckj() => "order_status";
@@ -2954,7 +2954,7 @@ namespace Strings
         public static string clb() => "[SdkManager] Post Signed Request Secondary: ";
         public static string clc() => "payload";
         public static string cld() => "signature";
-        public static string cle() => "[SdkManager] Post Signed Request Secondary: ";
+        public static string cle() => "Bearer ";
         public static string cln() => "[06_KwaiAdPlatform] Open: ";
         public static string clt() => "On Loaded: {0}, {1}, {2}";
         public static string clz() => "[06_KwaiAdPlatform] Register Listener: ";
@@ -2983,7 +2983,7 @@ namespace Strings
         public static string cqh() => "[MaxRewardedAd] Request Show Legacy: ";
         public static string cqi() => "[MaxRewardedAd] Handle Ad Hidden: ";
         public static string cqk() => "AppLovin";
-        public static string cri() => ", ";
+        public static string cri() => ".json";
         public static string crj() => "[IFA]";
         public static string crk() => "[CACHEBUSTING]";
         public static string crl() => "code";
@@ -3023,8 +3023,8 @@ namespace Strings
         public static string cyj() => "video";
         public static string cyo() => "[RewardedAdController5] Initialize Ad With Delay Alt: ";
         public static string cyz() => "[AdsBridge] Handle Init Result: ";
-        public static string czb() => "[AdsBridge] Build Config Line: ";
-        public static string czc() => "[AdsBridge] Build Config Encoded: ";
+        public static string czb() => " | appId: ";
+        public static string czc() => "&interstitial=";
         public static string czd() => "Initialize Ads: {0}";
         public static string d4G4KgtN() => "appkey";
         public static string d7anQfLZ() => "reward";
@@ -3052,13 +3052,13 @@ namespace Strings
         public static string ekjIlBLb() => "[SdkManager] Send Device Report: ";
         public static string eoUpx5EI() => "[SdkManager] Apply Config Response: ";
         public static string ep6oRbN2() => "[RewardedAdController5] Try Show Ad Fallback: ";
-        public static string ez0RBhyv() => "report_elapsed_bhyv";
+        public static string ez0RBhyv() => "is_sdk";
         public static string ezgw40SZ() => "[SdkManager] Handle Request Response: ";
         public static string fBm_lj9R() => "[SdkManager] Post Signed Request Secondary: ";
         public static string fINanC8r() => "[SdkManager] Send Signed Request: ";
         public static string fNyrhEXB() => "Config item: {0}";
         public static string fPShIeHp() => "[Tracker] ad event: ";
-        public static string fPoaVuUu() => "[AdsBridge] Build Config Summary: ";
+        public static string fPoaVuUu() => ", rewardedUnitId=";
         public static string fWfjeodJ() => "version";
         public static string fWvjYfSw() => "empty response";
         public static string fXb6L7NC() => "[MaxRewardedAd] Request Show Final: ";
@@ -3077,7 +3077,7 @@ namespace Strings
         public static string gBewCv5r() => "Select Best Rewarded Ad: {0}, {1}";
         public static string gCObQQcl() => "fallback_text_b";
         public static string gDYgqiDV() => "[MaxRewardedAd] Handle Ad Clicked: ";
-        public static string gV_EgGuH() => "[AdsBridge] Build Config Line: ";
+        public static string gV_EgGuH() => " | rewarded: ";
         public static string gVtIuWyn() => "tracking_id";
         public static string gZPKSlI8() => "[SdkManager] Apply Config Json: ";
         public static string guDh3ima() => "value";
@@ -3125,8 +3125,8 @@ namespace Strings
         public static string kFPcyciI() => "[MaxRewardedAd] Request Show Once: ";
         public static string kGEEkDlR() => "[SdkManager] Log Record Status: ";
         public static string kKiGfuNY() => "[PrisaZaADCOMPONENT] Empty Teardown: ";
-        public static string kN6ZWWQw() => "header_key";
-        public static string kUgQMN2o() => "[AdsBridge] Build Config Encoded: ";
+        public static string kN6ZWWQw() => "Authorization";
+        public static string kUgQMN2o() => "unit=";
         public static string keOeQtYe() => "Config Now";
         public static string kjrBbsi9() => "[MaxRewardedAd] Request Show Once: ";
         public static string kl1oNKck() => "[SdkManager] Log Queued Status: ";
@@ -3134,7 +3134,7 @@ namespace Strings
         public static string kslgq502() => "fallback_text_b";
         public static string ktQ2A4df() => "aaid";
         public static string kyTF8rRc() => "[GameSDK] Clear Stored Assets: ";
-        public static string lEhUYc_b() => "parameters";
+        public static string lEhUYc_b() => "params";
         public static string lHGjoqgy() => "[MaxRewardedAd] Request Show Safe: ";
         public static string lKpm56Ne() => "[MaxRewardedAd] Handle Revenue Paid: ";
         public static string lRHjbWi7() => "country";
@@ -3165,7 +3165,7 @@ namespace Strings
         public static string nFFNKwk7() => "[Kwai] Apply Remote Config G: ";
         public static string nLcBQjJJ() => "[SdkManager] Apply Config Response: ";
         public static string nSe4LJ5H() => "No interstitial ad is ready to show";
-        public static string nWED_zbb() => "[AdsBridge] Build Config Block: ";
+        public static string nWED_zbb() => "\n[appKey]\n";
         public static string n_20UKve() => "product_id";
         public static string nhwh0RuJ() => "[SdkManager] Apply Config Response: ";
         public static string nnBuT1fh() => "user_id";
@@ -3178,8 +3178,8 @@ namespace Strings
         public static string o1m5oigH() => "[SdkManager] On Signed Error: ";
         public static string oCqVe6zW() => "[SdkManager] Send Init Report: ";
         public static string oY1j_YHL() => "[SdkManager] Initialize Sdk: ";
-        public static string oZEeTdy3() => "[AdsBridge] Build Config Block: ";
-        public static string oZIZbDSG() => ", ";
+        public static string oZEeTdy3() => "\n[rewarded]\n";
+        public static string oZIZbDSG() => "";
         public static string odjCLEUq() => "[SdkManager] Apply Config Json: ";
         public static string omxYrsSp() => "no_ad_ready";
         public static string ozd0ZqzJ() => "query";
@@ -3188,16 +3188,16 @@ namespace Strings
         public static string pRHa91L6() => "[SdkManager] Query User Profile: ";
         public static string pRwn6PqN() => "[SdkManager] Apply Config Response: ";
         public static string pWf9FcQm() => "[SDKADCOMPONENT] Select Best Rewarded Ad: ";
-        public static string pXoNFPNb() => "[GameSDK] Cleanup Stale Files: ";
-        public static string plTPdbRS() => "apply_config_response_dbrs";
+        public static string pXoNFPNb() => "/cache";
+        public static string plTPdbRS() => "meditation_autoinit";
         public static string pnQw5GBv() => "payout";
         public static string prsUBHKA() => "Notify Adapters: {0}";
         public static string puIt9QOd() => "[SplashAd] On Dismissed: ";
         public static string q0guOICy() => "[SdkManager] Send Device Report: ";
         public static string q2eK1hzO() => "BigoRewarded";
         public static string q4UA8uQs() => "Showing the best rewarded ad";
-        public static string qJrhmXOA() => ", ";
-        public static string qK1XUptr() => "[AdsBridge] Build Config Line: ";
+        public static string qJrhmXOA() => "arpu";
+        public static string qK1XUptr() => " | appKey: ";
         public static string qMVb8eq0() => "[SDKADCOMPONENT] Select Best App Open Ad: ";
         public static string qRz28L1L() => "default_rewarded";
         public static string qS0f61M0() => "[ASSETURI]";
@@ -3208,28 +3208,28 @@ namespace Strings
         public static string qjJ1Kofg() => "no_ad_loaded";
         public static string qjddGvVZ() => "fallback_text_b";
         public static string qlJR9Ccw() => "[RewardedAdController5] Handle Video Ended: ";
-        public static string qn_UBLmY() => "[AdsBridge] Build Config Block: ";
+        public static string qn_UBLmY() => "\n[secretKey]\n";
         public static string qo_oK6ht() => "[Kwai] Start Ads Init: ";
-        public static string qq6jwd9d() => ", ";
-        public static string qsx1OaTf() => "[AdsBridge] Build Config Encoded: ";
+        public static string qq6jwd9d() => "http";
+        public static string qsx1OaTf() => "&appId=";
         public static string qtHJ6vzp() => "[GameSDK] First Asset Name: ";
         public static string qvxWbu85() => "[SdkManager] Handle Init Error: ";
         public static string qyD9PF9Q() => "[RewardedAdController5] Initialize Ad With Delay: ";
         public static string r681y1ue() => "{0} bid price: {1}, ad price: {2}";
         public static string rAgez6u6() => "Show Ads: {0}";
-        public static string rCIfI2vA() => "[AdsBridge] Build Config Summary: ";
+        public static string rCIfI2vA() => ", interstitialUnitId=";
         public static string rD7wBexy() => "Channel item: {0}";
-        public static string rEvODBOC() => "report_ad_revenue_dboc";
+        public static string rEvODBOC() => "revenue_type";
         public static string rITzaF5W() => "[SdkManager] Initialize Sdk: ";
         public static string rNKANtgh() => "[SdkManager] Log Alert Status: ";
-        public static string rQaC0jaX() => "[AdsBridge] Build Config Block: ";
+        public static string rQaC0jaX() => "[unit]\n";
         public static string rWSZm6IA() => "[SdkManager] Apply Config Json: ";
         public static string rem32mQ6() => "initialize_stored_id";
         public static string rhIhaadp() => "[SdkManager] Send Device Report: ";
         public static string rjXqtm0R() => "Reference";
         public static string rkgz0Yw1() => "interstitial";
         public static string rrCx2zWN() => "[06_KwaiAdPlatform] On Reward: ";
-        public static string rrxO6shv() => "[AdsBridge] Build Config Line: ";
+        public static string rrxO6shv() => "unit: ";
         public static string s0cO9a9L() => "[SplashAd] On Clicked: ";
         public static string s3Wizg9M() => "[Kwai] Start Ads Init: ";
         public static string s3kjrkep() => "close";
@@ -3258,7 +3258,7 @@ namespace Strings
         public static string teHfUOtv() => "level";
         public static string tgCIDqWs() => "already_showing";
         public static string tnh3DfSP() => "[RewardedAdController5] Handle Ad Closed: ";
-        public static string trwt1h11() => "data_dictionary";
+        public static string trwt1h11() => "data";
         public static string tsw1Sje5() => "[GameSDK] Log User Profile Url: ";
         public static string txBilGG0() => "[AdsBridge] Show Ads: ";
         public static string u5d_wSKF() => "[RewardedVideoAd] Retry After: ";
@@ -3269,16 +3269,16 @@ namespace Strings
         public static string uNrtwsfK() => "[MaxRewardedAd] Request Show Safe: ";
         public static string uTBvV1Lj() => "Pick Best Rewarded Ad: {0}";
         public static string ube68TNk() => "retry";
-        public static string ugiE_kO6() => "[AdsBridge] Build Config Summary: ";
+        public static string ugiE_kO6() => ", appKey=";
         public static string ujUVkbBB() => "Interstitial auction result: ";
-        public static string ukSou9qO() => "request_id";
+        public static string ukSou9qO() => "name";
         public static string ulO7j_Wr() => "manifest_parse_failed";
         public static string ulh2rsDC() => "Interstitial auction result: ";
         public static string umaM9_Hl() => "mmp_channel";
         public static string unRQEzya() => "[SdkManager] Apply Config Response: ";
         public static string uoOo9jut() => "Choosing banner ad among {0} loaded";
-        public static string up4Pkhd4() => "[GameSDK] Cleanup Old Files And Restore: ";
-        public static string us_bkNEF() => ", ";
+        public static string up4Pkhd4() => "/cache";
+        public static string us_bkNEF() => "(?<!^)(?<!_)(?=[A-Z])";
         public static string uxjwvsKW() => "No rewarded ad loaded, skipping show";
         public static string uyIT_e_7() => "Pick Best Rewarded Ad: {0}, {1}";
         public static string v0VOj5q8() => "payment_type";
