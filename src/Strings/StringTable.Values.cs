@@ -33,28 +33,28 @@ namespace Strings
                 "", // GetString24
                 "", // GetString25
                 "[Caijingnaozi] Country Code: ", // GetString26
-                "[Caijingnaozi] Country Code: ", // GetString27
-                "[Caijingnaozi] Country Code....: ", // GetString28
-                "Idfa............: ", // GetString29
+                "[Caijingnaozi] Country fail: ", // GetString27
+                "[Caijingnaozi] No country code.: ", // GetString28
+                "IDFA read failed: ", // GetString29
                 "idfv", // GetString30
                 "[Caijingnaozi] Idfv: ", // GetString31
-                "Idfv............: ", // GetString32
+                "IDFV read failed: ", // GetString32
                 "", // GetString33
                 "", // GetString34
                 "", // GetString35
                 "", // GetString36
                 "", // GetString37
-                "Initialize..........: ", // GetString38
-                "[InterstitialAdController2] Handle Opened..: ", // GetString39
+                "Interstitial: init....", // GetString38
+                "[InterstitialAdController2] Ad opened (full).", // GetString39
                 "", // GetString40
                 "[InterstitialAdController2] Is Interstitial Ready: ", // GetString41
                 "[InterstitialAdController2] Log Signal Thirty Two: ", // GetString42
                 "[InterstitialAdController2] Is Ad Showable: ", // GetString43
                 "show_at_placement", // GetString44
-                "Unregister Listener.......: ", // GetString45
+                "Interstitial: lost the bids.", // GetString45
                 "close_requested", // GetString46
                 "", // GetString47
-                "[InterstitialAdController2] Handle Closed..: ", // GetString48
+                "[InterstitialAdController2] Ad closed (full).", // GetString48
                 "", // GetString49
                 "", // GetString50
                 "", // GetString51
@@ -65,13 +65,13 @@ namespace Strings
                 "", // GetString56
                 "", // GetString57
                 "show_default", // GetString58
-                "Handle Impression.....................: ", // GetString59
+                "Interstitial ad impression was recorded.", // GetString59
                 "", // GetString60
                 "app_open_ads", // GetString61
                 "", // GetString62
                 "", // GetString63
                 "", // GetString64
-                "[InterstitialAdController2] Is Available...................: ", // GetString65
+                "[InterstitialAdController2] Is the interstitial ready to show", // GetString65
                 "", // GetString66
                 "[InterstitialAdController2] Reward Amount A: ", // GetString67
                 "[InterstitialAdController2] Log Signal Eighteen: ", // GetString68
@@ -89,20 +89,20 @@ namespace Strings
                 "", // GetString80
                 "", // GetString81
                 "[InterstitialAdController2] Log Signal Sixteen: ", // GetString82
-                "Handle Show Failed.........................: ", // GetString83
+                "Interstitial ad failed to show full screen ad", // GetString83
                 "err {0}", // GetString84
                 "[InterstitialAdController2] Is Ad Ready For Display: ", // GetString85
                 "", // GetString86
-                "Log Signal Three.........: ", // GetString87
-                "Handle Clicked.............: ", // GetString88
+                "Interstitial: signal three.", // GetString87
+                "Interstitial ad was clicked!.", // GetString88
                 "Paid event: precision={0}, currency={1}, value in micros={2} (interstitial ad)", // GetString89
                 "[InterstitialAdController2] Log Signal Four: ", // GetString90
                 "show_with_callback", // GetString91
                 "[InterstitialAdController2] Reward Amount C: ", // GetString92
                 "Interstitial failed to load, error: {0}.", // GetString93
-                "[InterstitialAdController2] Handle Loaded..............: ", // GetString94
-                "Handle Loaded.........: ", // GetString95
-                "Set Ad Config Gamma.............: ", // GetString96
+                "[InterstitialAdController2] Interstitial loaded, reply:  ", // GetString94
+                "Interstitial ad loaded..", // GetString95
+                "Interstitial unit now configured: ", // GetString96
                 "interstitial_idle", // GetString97
                 "", // GetString98
                 "", // GetString99
@@ -122,54 +122,54 @@ namespace Strings
                 "", // GetString113
                 "", // GetString114
                 "", // GetString115
-                "Handle Reward A...........: ", // GetString116
-                "Set Unit Config A................: ", // GetString117
+                "App open: reward granted ok.", // GetString116
+                "App open unit configured (type A): ", // GetString117
                 "show_default", // GetString118
                 "[AppOpenAdController] Reset Request E: ", // GetString119
                 "", // GetString120
                 "", // GetString121
                 "", // GetString122
-                "Unregister Listener........: ", // GetString123
+                "App open: bid listener is off", // GetString123
                 "[AppOpenAdController] Is Ad Ready A: ", // GetString124
                 "App open ad failed to load, error: {0}...", // GetString125
-                "[AppOpenAdController] Handle Ad Loaded............: ", // GetString126
-                "Handle Ad Loaded.......: ", // GetString127
+                "[AppOpenAdController] App open ad loaded, response: ", // GetString126
+                "App open ad loaded (done)", // GetString127
                 "admob_app_open", // GetString128
                 "", // GetString129
                 "", // GetString130
                 "", // GetString131
                 "[AppOpenAdController] Set Unit Config E: ", // GetString132
                 "", // GetString133
-                "Handle Full Screen Opened...................: ", // GetString134
+                "App open ad opened its full screen content now", // GetString134
                 "show_with_callback", // GetString135
                 "[AppOpenAdController] Estimated Value A: ", // GetString136
-                "Handle Ad Clicked...........: ", // GetString137
+                "App open ad was clicked (tap).", // GetString137
                 "", // GetString138
                 "[AppOpenAdController] Initialize Request: ", // GetString139
-                "[AppOpenAdController] Is Ad Ready B...................: ", // GetString140
+                "[AppOpenAdController] Is the app open ad ready? Checking", // GetString140
                 "", // GetString141
                 "Paid event: precision={0}, currency={1}, value micros={2} (app open ad, AdMob).", // GetString142
-                "Handle Full Screen Failed...................: ", // GetString143
+                "App open ad failed to show full screen content", // GetString143
                 "not_ready", // GetString144
                 "", // GetString145
                 "[AppOpenAdController] Set Unit Config D: ", // GetString146
-                "Handle Impression Recorded.............: ", // GetString147
+                "App open ad impression has been recorded.", // GetString147
                 "admob_app_open_ad_", // GetString148
                 "", // GetString149
                 "show_default_placement", // GetString150
                 "", // GetString151
-                "Handle Full Screen Closed...................: ", // GetString152
+                "App open ad closed its full screen content now", // GetString152
                 "", // GetString153
                 "", // GetString154
                 "", // GetString155
                 "[AppOpenAdController] Set Unit Config C: ", // GetString156
-                "Initialize...........: ", // GetString157
+                "App open: initializing.", // GetString157
                 "reload", // GetString158
                 "", // GetString159
                 "", // GetString160
                 "", // GetString161
                 "", // GetString162
-                "[S1] Amount..............................: ", // GetString163
+                "[S1] The reported amount is not available: ", // GetString163
                 "", // GetString164
                 "", // GetString165
                 "", // GetString166
@@ -179,8 +179,8 @@ namespace Strings
                 "", // GetString170
                 "", // GetString171
                 "", // GetString172
-                "Log Initialization Status..........: ", // GetString173
-                "On Ad Mob Initialized.........: ", // GetString174
+                "AdMob initialized, adapter statuses: ", // GetString173
+                "AdMob initialization completed: ", // GetString174
                 "", // GetString175
                 "", // GetString176
                 "", // GetString177
@@ -201,7 +201,7 @@ namespace Strings
                 "videoID", // GetString192
                 "insID", // GetString193
                 "maxDisplay", // GetString194
-                "Apply Remote Config F............: ", // GetString195
+                "Remote config: daily limit set to: ", // GetString195
                 "enable", // GetString196
                 "1", // GetString197
                 "country", // GetString198
@@ -210,11 +210,11 @@ namespace Strings
                 "", // GetString201
                 "", // GetString202
                 "", // GetString203
-                "[mqQkracIFJxjqHT] Init App Open Alt.........................: ", // GetString204
-                "[mqQkracIFJxjqHT] Retry All Ads........: ", // GetString205
-                "Retry All Ads: {0}..........................................", // GetString206
-                "[mqQkracIFJxjqHT] Retry All Ads..................................: ", // GetString207
-                "[mqQkracIFJxjqHT] Retry All Ads.....................................: ", // GetString208
+                "[mqQkracIFJxjqHT] App open init (alternate) is already running", // GetString204
+                "[mqQkracIFJxjqHT] Requesting all the ads.", // GetString205
+                "Retrying all ads, attempt {0}, the previous load had failed.", // GetString206
+                "[mqQkracIFJxjqHT] Ads are still loading, the retry request skipped.", // GetString207
+                "[mqQkracIFJxjqHT] SDK is not initialized yet, all ads will retry later", // GetString208
                 "[mqQkracIFJxjqHT] Init App Open: ", // GetString209
                 "[mqQkracIFJxjqHT] Init App Open: ", // GetString210
                 "[mqQkracIFJxjqHT] Init App Open: ", // GetString211
@@ -233,9 +233,9 @@ namespace Strings
                 "Request All Ads Once: {0}", // GetString224
                 "[mqQkracIFJxjqHT] Request All Ads Once: ", // GetString225
                 "[mqQkracIFJxjqHT] Request All Ads Once: ", // GetString226
-                "[mqQkracIFJxjqHT] Init App Open Alt................: ", // GetString227
-                "[mqQkracIFJxjqHT] Init App Open Alt.....: ", // GetString228
-                "Log Stored Count: {0}...................", // GetString229
+                "[mqQkracIFJxjqHT] App open ad is not configured, skip", // GetString227
+                "[mqQkracIFJxjqHT] Initializing app open...", // GetString228
+                "Stored ads count for today: {0} (limit).", // GetString229
                 "app_id", // GetString230
                 "video_id", // GetString231
                 "inter_id", // GetString232
@@ -256,34 +256,34 @@ namespace Strings
                 "", // GetString247
                 "", // GetString248
                 "", // GetString249
-                "[mqQkracIFJxjqHT] Is Country Allowed......................: ", // GetString250
+                "[mqQkracIFJxjqHT] Country list is empty: all countries pass.", // GetString250
                 "Checked country ", // GetString251
                 " is allowed.", // GetString252
                 " is not allowed.", // GetString253
-                "Initialize..........: ", // GetString254
+                "Rewarded: initializing", // GetString254
                 "", // GetString255
                 "", // GetString256
                 "", // GetString257
                 "", // GetString258
-                "Rewarded Ad Clicked........: ", // GetString259
+                "Rewarded ad was clicked (tap)", // GetString259
                 "admob_app_open_v2", // GetString260
                 "", // GetString261
                 "", // GetString262
-                "On Rewarded Ad Close Handle................: ", // GetString263
+                "Rewarded ad closed, handling the close event.", // GetString263
                 "", // GetString264
                 "", // GetString265
                 "", // GetString266
                 "", // GetString267
                 "", // GetString268
-                "Rewarded Ad Impression Recorded.......: ", // GetString269
-                "Rewarded Ad Full Screen Content Opened.....: ", // GetString270
+                "Rewarded ad impression was recorded, ok.", // GetString269
+                "Rewarded ad opened its full screen content...", // GetString270
                 "", // GetString271
-                "Unregister Listener.......: ", // GetString272
+                "Rewarded: lost the bid, off.", // GetString272
                 "", // GetString273
                 "", // GetString274
-                "[AppOpenAdManager] Configure....: ", // GetString275
+                "[AppOpenAdManager] Configured as: ", // GetString275
                 "", // GetString276
-                "Rewarded Ad Full Screen Content Failed.....: ", // GetString277
+                "Rewarded ad failed to show its full screen ad", // GetString277
                 "", // GetString278
                 "", // GetString279
                 "", // GetString280
@@ -292,7 +292,7 @@ namespace Strings
                 "", // GetString283
                 "", // GetString284
                 "", // GetString285
-                "On User Earn Reward: {0}, {1}........................", // GetString286
+                "User earned the reward: type {0}, amount {1}, granted", // GetString286
                 "", // GetString287
                 "", // GetString288
                 "", // GetString289
@@ -303,7 +303,7 @@ namespace Strings
                 "", // GetString294
                 "", // GetString295
                 "", // GetString296
-                "On Ad Paid Event: {0}, {1}, {2}...............................................", // GetString297
+                "Paid event: value micros {0}, currency code {1}, precision {2} (app open ads).", // GetString297
                 "", // GetString298
                 "", // GetString299
                 "", // GetString300
@@ -312,8 +312,8 @@ namespace Strings
                 "", // GetString303
                 "", // GetString304
                 "", // GetString305
-                "Process Payment...........: ", // GetString306
-                "Process Payment...........: ", // GetString307
+                "Processing the payment now..", // GetString306
+                "Processing payment (retry)..", // GetString307
                 "", // GetString308
                 "", // GetString309
                 "", // GetString310
@@ -323,11 +323,11 @@ namespace Strings
                 "", // GetString314
                 "", // GetString315
                 "", // GetString316
-                "Register Listener........: ", // GetString317
-                "[AppOpenAdManager] Is Available.......................: ", // GetString318
+                "Won the bid, listener is on", // GetString317
+                "[AppOpenAdManager] Is the app open ad available to show?", // GetString318
                 "", // GetString319
-                "Ad Load Complete Handler: {0}...........", // GetString320
-                "[AppOpenAdManager] Ad Load Complete Handler.....: ", // GetString321
+                "App open ad load completed with: {0}....", // GetString320
+                "[AppOpenAdManager] App open ad loaded, response:  ", // GetString321
                 "", // GetString322
                 "", // GetString323
                 "", // GetString324
@@ -351,11 +351,11 @@ namespace Strings
                 "null", // CachedString342
                 "deep_link", // CachedString343
                 "onAppOpenAttribution", // CachedString344
-                "on App Open Attribution...............: ", // CachedString345
+                "AppsFlyer app open attribution received ", // CachedString345
                 "[AppsFlyerAdapter] Report Init Status A: ", // CachedString346
                 "[AppsFlyerAdapter] Report Init Status A: ", // CachedString347
                 "onConversionDataSuccess:", // CachedString348
-                "on Conversion Data Success...............: ", // CachedString349
+                "AppsFlyer conversion data received (ok):   ", // CachedString349
                 "conversionData", // CachedString350
                 "af_conversion_data_loaded", // CachedString351
                 "media_source", // CachedString352
@@ -368,11 +368,11 @@ namespace Strings
                 "[AppsFlyerAdapter] Report Attribution C: ", // CachedString359
                 "[AppsFlyerAdapter] Report Attribution C: ", // CachedString360
                 "onAppOpenAttributionFailure", // CachedString361
-                "on App Open Attribution Failure.....: ", // CachedString362
+                "AppsFlyer app open attribution failed ", // CachedString362
                 "[AppsFlyerAdapter] Report Attribution D: ", // CachedString363
                 "[AppsFlyerAdapter] Report Attribution D: ", // CachedString364
                 "onConversionDataFail with error: ", // CachedString365
-                "on Conversion Data Fail..................: ", // CachedString366
+                "AppsFlyer conversion data request failed:  ", // CachedString366
                 "[AppsFlyerAdapter] Report Attribution A: ", // CachedString367
                 "[AppsFlyerAdapter] Report Attribution A: ", // CachedString368
                 "[AppsFlyerAdapter] Handle Init Failure: ", // CachedString369
@@ -419,28 +419,28 @@ namespace Strings
                 "[SecureDataStorage] Delete Entry: ", // CachedString410
                 "[SecureDataStorage] Delete Entry: ", // CachedString411
                 "", // CachedString412
-                "Remove Entry........: ", // CachedString413
-                "Remove Entry................: ", // CachedString414
+                "Secure storage remove ", // CachedString413
+                "Secure storage, cannot remove ", // CachedString414
                 ": ", // CachedString415
                 "metadata.json", // CachedString416
                 "metadata.json", // CachedString417
                 "[SecureDataStorage] Clear All Files: ", // CachedString418
                 "[SecureDataStorage] Clear All Files: ", // CachedString419
                 "o", // CachedString420
-                "[SecureDataStorage] Save.......: ", // CachedString421
-                "[SecureDataStorage] Save..: ", // CachedString422
-                "Clear Indexed Files.........: ", // CachedString423
-                "Clear Indexed Files.....: ", // CachedString424
-                "Process Queue......: ", // CachedString425
-                "Prune Expired Entries: {0}.............................", // CachedString426
+                "[SecureDataStorage] Saved a key: ", // CachedString421
+                "[SecureDataStorage] Failed: ", // CachedString422
+                "Secure storage: index cleared.", // CachedString423
+                "Failed to clear the index ", // CachedString424
+                "Queue process failed ", // CachedString425
+                "Pruned {0} expired entries from the secure data storage", // CachedString426
                 ".dat", // CachedString427
                 "", // CachedString428
                 "", // CachedString429
                 "", // CachedString430
                 "", // CachedString431
-                "Load All.................: ", // CachedString432
+                "Failed to load stored key: ", // CachedString432
                 "", // CachedString433
-                "Save Keys...............: ", // CachedString434
+                "Failed to save key list:  ", // CachedString434
                 "", // CachedString435
                 "[SecureDataStorage] Delete Item: ", // CachedString436
                 "[SecureDataStorage] Delete Item: ", // CachedString437
@@ -484,9 +484,9 @@ namespace Strings
                 "[RemoteLogBridge] Attach Declared Static Log Hook: ", // CachedString475
                 "", // CachedString476
                 "14.5", // CachedString477
-                "[main] main........................................................................: ", // CachedString478
+                "[main] Requesting the App Tracking Transparency authorization from the user, waiting ", // CachedString478
                 "", // CachedString479
-                "[main] main...........................: ", // CachedString480
+                "[main] Tracking authorization status {0}", // CachedString480
                 "[main] main: ", // CachedString481
                 "14.5", // CachedString482
                 "[main] main: ", // CachedString483
@@ -549,9 +549,9 @@ namespace Strings
                 "", // CachedString540
                 "http://localhost:8931/ip?fmt=json", // CachedString541
                 "ip", // CachedString542
-                "Remot", // CachedString543
+                "Got: ", // CachedString543
                 "public_ip_", // CachedString544
-                "Remote Config.: ", // CachedString545
+                "IP fetch error: ", // CachedString545
                 "key", // CachedString546
                 "127.0.0.1", // CachedString547
                 "[MobileData] Local Ip Address G: ", // CachedString548
@@ -570,7 +570,7 @@ namespace Strings
                 "00000000-0000-0000-0000-000000000000", // CachedString561
                 "unknown", // CachedString562
                 " / ", // CachedString563
-                "Local Ip Address ", // CachedString564
+                "Local IP failed: ", // CachedString564
                 "", // CachedString565
                 "", // CachedString566
                 "editor_token", // CachedString567
@@ -670,7 +670,7 @@ namespace Strings
                 "stage_skip_{0}", // GetString661
                 "", // GetString662
                 "", // GetString663
-                "Report Stage Complete...........: ", // GetString664
+                "Stage complete; the report is sent", // GetString664
                 "", // GetString665
                 "", // GetString666
                 "is_sdk", // GetString667
@@ -792,9 +792,9 @@ namespace Strings
                 "mobile_data_baseline", // GetString783
                 "unix_seconds_offset_g", // GetString784
                 "install_info", // GetString785
-                "Init Apps Flyer......: ", // GetString786
+                "AppsFlyer dev key unset", // GetString786
                 "AppsFlyerHandler", // GetString787
-                "[AnalyticsReporter] Init Apps Flyer......: ", // GetString788
+                "[AnalyticsReporter] AppsFlyer app ID unset.", // GetString788
                 "\\D", // GetString789
                 "AppsFlyer iOS app id set: ", // GetString790
                 " input: ", // GetString791
@@ -806,7 +806,7 @@ namespace Strings
                 "[AnalyticsReporter] Stored revenue unreadable", // GetString797
                 "af_currency", // GetString798
                 "USD", // GetString799
-                "accumulate_", // GetString800
+                "accumulated", // GetString800
                 "af_purchase", // GetString801
                 "0.00000", // GetString802
                 "Accumulated ad revenue: {0}", // GetString803
