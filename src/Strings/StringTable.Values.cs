@@ -32,12 +32,12 @@ namespace Strings
                 "", // GetString23
                 "", // GetString24
                 "", // GetString25
-                "[Caijingnaozi] Country Code: ", // GetString26
+                "[Caijingnaozi] Country code.", // GetString26
                 "[Caijingnaozi] Country fail: ", // GetString27
                 "[Caijingnaozi] No country code.: ", // GetString28
                 "IDFA read failed: ", // GetString29
                 "idfv", // GetString30
-                "[Caijingnaozi] Idfv: ", // GetString31
+                "[Caijingnaozi] IDFV: ", // GetString31
                 "IDFV read failed: ", // GetString32
                 "", // GetString33
                 "", // GetString34
@@ -47,9 +47,9 @@ namespace Strings
                 "Interstitial: init....", // GetString38
                 "[InterstitialAdController2] Ad opened (full).", // GetString39
                 "", // GetString40
-                "[InterstitialAdController2] Is Interstitial Ready: ", // GetString41
-                "[InterstitialAdController2] Log Signal Thirty Two: ", // GetString42
-                "[InterstitialAdController2] Is Ad Showable: ", // GetString43
+                "[InterstitialAdController2] Is interstitial ready.", // GetString41
+                "[InterstitialAdController2] Log signal thirty two.", // GetString42
+                "[InterstitialAdController2] Is ad showable.", // GetString43
                 "show_at_placement", // GetString44
                 "Interstitial: lost the bids.", // GetString45
                 "close_requested", // GetString46
@@ -73,32 +73,32 @@ namespace Strings
                 "", // GetString64
                 "[InterstitialAdController2] Is the interstitial ready to show", // GetString65
                 "", // GetString66
-                "[InterstitialAdController2] Reward Amount A: ", // GetString67
-                "[InterstitialAdController2] Log Signal Eighteen: ", // GetString68
+                "[InterstitialAdController2] Reward amount: ", // GetString67
+                "[InterstitialAdController2] Log signal eighteen.", // GetString68
                 "", // GetString69
                 "", // GetString70
                 "", // GetString71
-                "[InterstitialAdController2] Log Signal Five: ", // GetString72
-                "[InterstitialAdController2] Set Ad Config: ", // GetString73
-                "[InterstitialAdController2] Log Signal One: ", // GetString74
-                "[InterstitialAdController2] Log Signal Twelve: ", // GetString75
+                "[InterstitialAdController2] Log signal five.", // GetString72
+                "[InterstitialAdController2] Set ad config: ", // GetString73
+                "[InterstitialAdController2] Log signal one.", // GetString74
+                "[InterstitialAdController2] Log signal twelve.", // GetString75
                 "", // GetString76
                 "", // GetString77
                 "", // GetString78
-                "[InterstitialAdController2] Is Interstitial Loaded: ", // GetString79
+                "[InterstitialAdController2] Is interstitial loaded.", // GetString79
                 "", // GetString80
                 "", // GetString81
-                "[InterstitialAdController2] Log Signal Sixteen: ", // GetString82
+                "[InterstitialAdController2] Log signal sixteen.", // GetString82
                 "Interstitial ad failed to show full screen ad", // GetString83
                 "err {0}", // GetString84
-                "[InterstitialAdController2] Is Ad Ready For Display: ", // GetString85
+                "[InterstitialAdController2] Is ad ready for display.", // GetString85
                 "", // GetString86
                 "Interstitial: signal three.", // GetString87
                 "Interstitial ad was clicked!.", // GetString88
                 "Paid event: precision={0}, currency={1}, value in micros={2} (interstitial ad)", // GetString89
-                "[InterstitialAdController2] Log Signal Four: ", // GetString90
+                "[InterstitialAdController2] Log signal four.", // GetString90
                 "show_with_callback", // GetString91
-                "[InterstitialAdController2] Reward Amount C: ", // GetString92
+                "[InterstitialAdController2] Reward amount: ", // GetString92
                 "Interstitial failed to load, error: {0}.", // GetString93
                 "[InterstitialAdController2] Interstitial loaded, reply:  ", // GetString94
                 "Interstitial ad loaded..", // GetString95
@@ -110,27 +110,27 @@ namespace Strings
                 "", // GetString101
                 "", // GetString102
                 "", // GetString103
-                "[InterstitialAdController2] Log Signal Six: ", // GetString104
+                "[InterstitialAdController2] Log signal six.", // GetString104
                 "", // GetString105
-                "[InterstitialAdController2] Set Ad Config Mu: ", // GetString106
+                "[InterstitialAdController2] Set ad config mu: ", // GetString106
                 "reload_after_close", // GetString107
                 "reload", // GetString108
                 "show_retry", // GetString109
                 "show_primary", // GetString110
                 "show", // GetString111
-                "[InterstitialAdController2] Set Ad Config Alt: ", // GetString112
+                "[InterstitialAdController2] Set ad config: ", // GetString112
                 "", // GetString113
                 "", // GetString114
                 "", // GetString115
                 "App open: reward granted ok.", // GetString116
                 "App open unit configured (type A): ", // GetString117
                 "show_default", // GetString118
-                "[AppOpenAdController] Reset Request E: ", // GetString119
+                "[AppOpenAdController] Reset request.", // GetString119
                 "", // GetString120
                 "", // GetString121
                 "", // GetString122
                 "App open: bid listener is off", // GetString123
-                "[AppOpenAdController] Is Ad Ready A: ", // GetString124
+                "[AppOpenAdController] Is ad ready.", // GetString124
                 "App open ad failed to load, error: {0}...", // GetString125
                 "[AppOpenAdController] App open ad loaded, response: ", // GetString126
                 "App open ad loaded (done)", // GetString127
@@ -138,21 +138,21 @@ namespace Strings
                 "", // GetString129
                 "", // GetString130
                 "", // GetString131
-                "[AppOpenAdController] Set Unit Config E: ", // GetString132
+                "[AppOpenAdController] Set unit config: ", // GetString132
                 "", // GetString133
                 "App open ad opened its full screen content now", // GetString134
                 "show_with_callback", // GetString135
-                "[AppOpenAdController] Estimated Value A: ", // GetString136
+                "[AppOpenAdController] Estimated value: ", // GetString136
                 "App open ad was clicked (tap).", // GetString137
                 "", // GetString138
-                "[AppOpenAdController] Initialize Request: ", // GetString139
+                "[AppOpenAdController] Initialize request.", // GetString139
                 "[AppOpenAdController] Is the app open ad ready? Checking", // GetString140
                 "", // GetString141
                 "Paid event: precision={0}, currency={1}, value micros={2} (app open ad, AdMob).", // GetString142
                 "App open ad failed to show full screen content", // GetString143
                 "not_ready", // GetString144
                 "", // GetString145
-                "[AppOpenAdController] Set Unit Config D: ", // GetString146
+                "[AppOpenAdController] Set unit config: ", // GetString146
                 "App open ad impression has been recorded.", // GetString147
                 "admob_app_open_ad_", // GetString148
                 "", // GetString149
@@ -162,7 +162,7 @@ namespace Strings
                 "", // GetString153
                 "", // GetString154
                 "", // GetString155
-                "[AppOpenAdController] Set Unit Config C: ", // GetString156
+                "[AppOpenAdController] Set unit config: ", // GetString156
                 "App open: initializing.", // GetString157
                 "reload", // GetString158
                 "", // GetString159
@@ -187,16 +187,16 @@ namespace Strings
                 "", // GetString178
                 "", // GetString179
                 "max", // GetString180
-                "[mqQkracIFJxjqHT] Request All Ads: ", // GetString181
-                "[mqQkracIFJxjqHT] Request All Ads: ", // GetString182
+                "[mqQkracIFJxjqHT] Request all ads.", // GetString181
+                "[mqQkracIFJxjqHT] Request all ads.", // GetString182
                 "Request All Ads: {0}", // GetString183
-                "[mqQkracIFJxjqHT] Request All Ads: ", // GetString184
-                "[mqQkracIFJxjqHT] Request All Ads: ", // GetString185
-                "[mqQkracIFJxjqHT] Request All Ads With Log: ", // GetString186
-                "[mqQkracIFJxjqHT] Request All Ads With Log: ", // GetString187
+                "[mqQkracIFJxjqHT] Request all ads.", // GetString184
+                "[mqQkracIFJxjqHT] Request all ads.", // GetString185
+                "[mqQkracIFJxjqHT] Request all ads with.", // GetString186
+                "[mqQkracIFJxjqHT] Request all ads with.", // GetString187
                 "Request All Ads With Log: {0}", // GetString188
-                "[mqQkracIFJxjqHT] Request All Ads With Log: ", // GetString189
-                "[mqQkracIFJxjqHT] Request All Ads With Log: ", // GetString190
+                "[mqQkracIFJxjqHT] Request all ads with.", // GetString189
+                "[mqQkracIFJxjqHT] Request all ads with.", // GetString190
                 "appid", // GetString191
                 "videoID", // GetString192
                 "insID", // GetString193
@@ -215,24 +215,24 @@ namespace Strings
                 "Retrying all ads, attempt {0}, the previous load had failed.", // GetString206
                 "[mqQkracIFJxjqHT] Ads are still loading, the retry request skipped.", // GetString207
                 "[mqQkracIFJxjqHT] SDK is not initialized yet, all ads will retry later", // GetString208
-                "[mqQkracIFJxjqHT] Init App Open: ", // GetString209
-                "[mqQkracIFJxjqHT] Init App Open: ", // GetString210
-                "[mqQkracIFJxjqHT] Init App Open: ", // GetString211
+                "[mqQkracIFJxjqHT] Init app open.", // GetString209
+                "[mqQkracIFJxjqHT] Init app open.", // GetString210
+                "[mqQkracIFJxjqHT] Init app open.", // GetString211
                 "app_id", // GetString212
                 "video_id", // GetString213
                 "inter_id", // GetString214
                 "limit_value", // GetString215
-                "[mqQkracIFJxjqHT] Apply Remote Config: ", // GetString216
+                "[mqQkracIFJxjqHT] Apply remote config: ", // GetString216
                 "show_value", // GetString217
                 "1", // GetString218
                 "country_value", // GetString219
                 " ", // GetString220
                 "", // GetString221
-                "[mqQkracIFJxjqHT] Request All Ads Once: ", // GetString222
-                "[mqQkracIFJxjqHT] Request All Ads Once: ", // GetString223
+                "[mqQkracIFJxjqHT] Request all ads once.", // GetString222
+                "[mqQkracIFJxjqHT] Request all ads once.", // GetString223
                 "Request All Ads Once: {0}", // GetString224
-                "[mqQkracIFJxjqHT] Request All Ads Once: ", // GetString225
-                "[mqQkracIFJxjqHT] Request All Ads Once: ", // GetString226
+                "[mqQkracIFJxjqHT] Request all ads once.", // GetString225
+                "[mqQkracIFJxjqHT] Request all ads once.", // GetString226
                 "[mqQkracIFJxjqHT] App open ad is not configured, skip", // GetString227
                 "[mqQkracIFJxjqHT] Initializing app open...", // GetString228
                 "Stored ads count for today: {0} (limit).", // GetString229
@@ -240,7 +240,7 @@ namespace Strings
                 "video_id", // GetString231
                 "inter_id", // GetString232
                 "limit_value", // GetString233
-                "[mqQkracIFJxjqHT] Apply Legacy Config: ", // GetString234
+                "[mqQkracIFJxjqHT] Apply legacy config: ", // GetString234
                 "show_value", // GetString235
                 "1", // GetString236
                 "country_value", // GetString237
@@ -335,8 +335,8 @@ namespace Strings
                 "", // GetString326
                 "", // GetString327
                 "", // CachedString328
-                "[AppsFlyerAdapter] Process Conversion Payload: ", // CachedString329
-                "[AppsFlyerAdapter] Process Conversion Payload: ", // CachedString330
+                "[AppsFlyerAdapter] Process conversion payload: ", // CachedString329
+                "[AppsFlyerAdapter] Process conversion payload: ", // CachedString330
                 "payload", // CachedString331
                 "af_conversion_data_loaded", // CachedString332
                 "", // CachedString333
@@ -352,8 +352,8 @@ namespace Strings
                 "deep_link", // CachedString343
                 "onAppOpenAttribution", // CachedString344
                 "AppsFlyer app open attribution received ", // CachedString345
-                "[AppsFlyerAdapter] Report Init Status A: ", // CachedString346
-                "[AppsFlyerAdapter] Report Init Status A: ", // CachedString347
+                "[AppsFlyerAdapter] Report init status: ", // CachedString346
+                "[AppsFlyerAdapter] Report init status: ", // CachedString347
                 "onConversionDataSuccess:", // CachedString348
                 "AppsFlyer conversion data received (ok):   ", // CachedString349
                 "conversionData", // CachedString350
@@ -365,18 +365,18 @@ namespace Strings
                 "af_status", // CachedString356
                 "deep_link_sub1", // CachedString357
                 "stored_deep_link", // CachedString358
-                "[AppsFlyerAdapter] Report Attribution C: ", // CachedString359
-                "[AppsFlyerAdapter] Report Attribution C: ", // CachedString360
+                "[AppsFlyerAdapter] Report attribution: ", // CachedString359
+                "[AppsFlyerAdapter] Report attribution: ", // CachedString360
                 "onAppOpenAttributionFailure", // CachedString361
                 "AppsFlyer app open attribution failed ", // CachedString362
-                "[AppsFlyerAdapter] Report Attribution D: ", // CachedString363
-                "[AppsFlyerAdapter] Report Attribution D: ", // CachedString364
+                "[AppsFlyerAdapter] Report attribution: ", // CachedString363
+                "[AppsFlyerAdapter] Report attribution: ", // CachedString364
                 "onConversionDataFail with error: ", // CachedString365
                 "AppsFlyer conversion data request failed:  ", // CachedString366
-                "[AppsFlyerAdapter] Report Attribution A: ", // CachedString367
-                "[AppsFlyerAdapter] Report Attribution A: ", // CachedString368
-                "[AppsFlyerAdapter] Handle Init Failure: ", // CachedString369
-                "[AppsFlyerAdapter] Handle Init Failure: ", // CachedString370
+                "[AppsFlyerAdapter] Report attribution: ", // CachedString367
+                "[AppsFlyerAdapter] Report attribution: ", // CachedString368
+                "[AppsFlyerAdapter] Handle init failure: ", // CachedString369
+                "[AppsFlyerAdapter] Handle init failure: ", // CachedString370
                 "{0} = {1} (revision {2}), stored by the shell SDK.", // CachedString371
                 "{0}={1} (rev {2})", // CachedString372
                 "{0}: {1}", // CachedString373
@@ -413,19 +413,19 @@ namespace Strings
                 "", // CachedString404
                 "SecureDataStorage", // CachedString405
                 "metadata.json", // CachedString406
-                "[SecureDataStorage] Delete All Entries: ", // CachedString407
-                "[SecureDataStorage] Delete All Entries: ", // CachedString408
-                "[SecureDataStorage] Delete Entry: ", // CachedString409
-                "[SecureDataStorage] Delete Entry: ", // CachedString410
-                "[SecureDataStorage] Delete Entry: ", // CachedString411
+                "[SecureDataStorage] Delete all entries.", // CachedString407
+                "[SecureDataStorage] Delete all entries: ", // CachedString408
+                "[SecureDataStorage] Delete entry: ", // CachedString409
+                "[SecureDataStorage] Delete entry: ", // CachedString410
+                "[SecureDataStorage] Delete entry: ", // CachedString411
                 "", // CachedString412
                 "Secure storage remove ", // CachedString413
                 "Secure storage, cannot remove ", // CachedString414
                 ": ", // CachedString415
                 "metadata.json", // CachedString416
                 "metadata.json", // CachedString417
-                "[SecureDataStorage] Clear All Files: ", // CachedString418
-                "[SecureDataStorage] Clear All Files: ", // CachedString419
+                "[SecureDataStorage] Clear all files.", // CachedString418
+                "[SecureDataStorage] Clear all files: ", // CachedString419
                 "o", // CachedString420
                 "[SecureDataStorage] Saved a key: ", // CachedString421
                 "[SecureDataStorage] Failed: ", // CachedString422
@@ -442,9 +442,9 @@ namespace Strings
                 "", // CachedString433
                 "Failed to save key list:  ", // CachedString434
                 "", // CachedString435
-                "[SecureDataStorage] Delete Item: ", // CachedString436
-                "[SecureDataStorage] Delete Item: ", // CachedString437
-                "[SecureDataStorage] Delete Item: ", // CachedString438
+                "[SecureDataStorage] Delete item: ", // CachedString436
+                "[SecureDataStorage] Delete item: ", // CachedString437
+                "[SecureDataStorage] Delete item: ", // CachedString438
                 "Purge Expired Entries: {0}", // CachedString439
                 "", // CachedString440
                 "", // CachedString441
@@ -480,8 +480,8 @@ namespace Strings
                 "OnTrackEvent", // CachedString471
                 "", // CachedString472
                 "", // CachedString473
-                "[RemoteLogBridge] Attach Declared Static Log Hook: ", // CachedString474
-                "[RemoteLogBridge] Attach Declared Static Log Hook: ", // CachedString475
+                "[RemoteLogBridge] Attach declared static log hook.", // CachedString474
+                "[RemoteLogBridge] Attach declared static log hook.", // CachedString475
                 "", // CachedString476
                 "14.5", // CachedString477
                 "[main] Requesting the App Tracking Transparency authorization from the user, waiting ", // CachedString478
@@ -554,7 +554,7 @@ namespace Strings
                 "IP fetch error: ", // CachedString545
                 "key", // CachedString546
                 "127.0.0.1", // CachedString547
-                "[MobileData] Local Ip Address G: ", // CachedString548
+                "[MobileData] Local IP address: ", // CachedString548
                 "", // CachedString549
                 "cellular", // CachedString550
                 "wifi", // CachedString551
@@ -589,7 +589,7 @@ namespace Strings
                 "android", // CachedString580
                 "unknown_device", // CachedString581
                 "127.0.0.1", // CachedString582
-                "[MobileData] Local Ip Address A: ", // CachedString583
+                "[MobileData] Local IP address: ", // CachedString583
                 "zh-CN", // CachedString584
                 "zh-TW", // CachedString585
                 "ja", // CachedString586
@@ -845,27 +845,27 @@ namespace Strings
                 "is_sdk", // GetString836
                 "1", // GetString837
                 "first_session", // GetString838
-                "[AdsBridge] Initialize Once: ", // GetString839
-                "[AnalyticsReporter] Init Apps Flyer Tracking: ", // GetString840
+                "[AdsBridge] Initialize once.", // GetString839
+                "[AnalyticsReporter] Init AppsFlyer tracking.", // GetString840
                 "AppsFlyerTracker", // GetString841
-                "[AnalyticsReporter] Init Apps Flyer Tracking: ", // GetString842
+                "[AnalyticsReporter] Init AppsFlyer tracking.", // GetString842
                 "\\D", // GetString843
                 "", // GetString844
-                "[AnalyticsReporter] Init Apps Flyer Tracking: ", // GetString845
-                "[AnalyticsReporter] Init Apps Flyer Tracking: ", // GetString846
-                "[AdsBridge] Start Tracking Once: ", // GetString847
-                "[AnalyticsReporter] Initialize: ", // GetString848
+                "[AnalyticsReporter] Init AppsFlyer tracking: ", // GetString845
+                "[AnalyticsReporter] Init AppsFlyer tracking: ", // GetString846
+                "[AdsBridge] Start tracking once.", // GetString847
+                "[AnalyticsReporter] Initialize.", // GetString848
                 "last_network_type", // GetString849
                 "is_sdk", // GetString850
                 "1", // GetString851
                 "network_type_change_{0}", // GetString852
-                "[AnalyticsReporter] Init Apps Flyer: ", // GetString853
+                "[AnalyticsReporter] Init AppsFlyer.", // GetString853
                 "AppsFlyerAdapter", // GetString854
-                "[AnalyticsReporter] Init Apps Flyer: ", // GetString855
+                "[AnalyticsReporter] Init AppsFlyer.", // GetString855
                 "\\D", // GetString856
                 "", // GetString857
-                "[AnalyticsReporter] Init Apps Flyer: ", // GetString858
-                "[AnalyticsReporter] Init Apps Flyer: ", // GetString859
+                "[AnalyticsReporter] Init AppsFlyer: ", // GetString858
+                "[AnalyticsReporter] Init AppsFlyer: ", // GetString859
                 "sdk_version_name", // GetString860
                 "", // GetString861
                 "", // GetString862
@@ -1000,70 +1000,70 @@ namespace Strings
 
         public static string A7OJ8PWZ() => "idfv";
         public static string AG0J8bsG() => "Apply Config Response: {0}";
-        public static string AI_zkvhG() => "[SdkManager] Remove Ad Source Observer: ";
+        public static string AI_zkvhG() => "[SdkManager] Remove ad source observer.";
         public static string AK4GHb6K() => ":";
         public static string AKYaWrN0() => "[RewardedAdController5] Initialize: ";
         public static string AS0M2s2z() => "bizconfig";
         public static string AXcTNBxx() => "*";
-        public static string AbortedClickEntryLogPrefix() => "[AdPlaybackController] Aborted Click Entry Log Prefix: ";
-        public static string AbtC36f0() => "[AdsBridge] Handle Init Result: ";
-        public static string ActiveKeyLogPrefix() => "[SdkManager] Active Key Log Prefix: ";
+        public static string AbortedClickEntryLogPrefix() => "[AdPlaybackController] Aborted click entry: ";
+        public static string AbtC36f0() => "[AdsBridge] Handle init result.";
+        public static string ActiveKeyLogPrefix() => "[SdkManager] Active key: ";
         public static string ActiveKeyLogSeparator() => ", ";
         public static string ActiveKeyValue() => "game_config";
-        public static string ActiveVariablePrefix() => "[SdkManager] Active Variable Prefix: ";
+        public static string ActiveVariablePrefix() => "[SdkManager] Active variable: ";
         public static string ActiveVariableSeparator() => ", ";
         public static string AdErrorFormat() => "Ad Error Format: {0}, {1}";
-        public static string AdMissingLogText() => "[RewardedAdController2] Ad Missing Log Text: ";
+        public static string AdMissingLogText() => "[RewardedAdController2] Ad missing.";
         public static string AdNetworkName() => "Bigo";
         public static string AdSourceField() => "source";
-        public static string AdSourceParseError() => "[AdsBridge] Ad Source Parse Error: ";
-        public static string AdSourceParseErrorPrefix() => "[SdkManager] Ad Source Parse Error Prefix: ";
-        public static string AdSourceTextParseErrorPrefix() => "[SdkManager] Ad Source Text Parse Error Prefix: ";
+        public static string AdSourceParseError() => "[AdsBridge] Ad source parse error: ";
+        public static string AdSourceParseErrorPrefix() => "[SdkManager] Ad source parse error: ";
+        public static string AdSourceTextParseErrorPrefix() => "[SdkManager] Ad source text parse error: ";
         public static string AdUnitIdText() => "";
         public static string AdapterNameText() => "MaxBannerAdapter";
         public static string AdapterTypeText() => "banner";
-        public static string AddressV6ErrorPrefix() => "[DeviceInfoReporter] Local Ip Address Family: ";
-        public static string AkM1_puF() => "[SdkManager] Apply Saved Config: ";
+        public static string AddressV6ErrorPrefix() => "[DeviceInfoReporter] Local IP address family: ";
+        public static string AkM1_puF() => "[SdkManager] Apply saved config.";
         public static string AkYBETXe() => "Banner candidate {0}: unit {1}, network {2}, price {3}";
         public static string AllEntriesKey() => "creativeView";
-        public static string AllEntryLogPrefix() => "[AdPlaybackController] All Entry Log Prefix: ";
-        public static string AllPagesLogPrefix() => "[AdPlaybackController] All Pages Log Prefix: ";
-        public static string AlreadyInitializedMessage() => "[BdYBSHbx3W] Already Initialized Message: ";
+        public static string AllEntryLogPrefix() => "[AdPlaybackController] All entry: ";
+        public static string AllPagesLogPrefix() => "[AdPlaybackController] All pages: ";
+        public static string AlreadyInitializedMessage() => "[BdYBSHbx3W] Already initialized.";
         public static string Amb943Li() => "mmp_channel";
         public static string AmountUnavailableSuffix() => ".";
         public static string AppIdFieldKey() => "fallback_text_b";
         public static string AppOpenListType() => "app_open";
         public static string As6re2Qz() => "income";
-        public static string AttachingText() => "[MaxBannerAdapter] Attaching Text: ";
+        public static string AttachingText() => "[MaxBannerAdapter] Attaching text: ";
         public static string Atz8tfG2() => "http://localhost:8931/track/open";
         public static string AuthCountryField() => "fallback_text_b";
         public static string AuthHeader() => "Authorization";
-        public static string AuthRequestLog() => "[SdkManager] Auth Request Log: ";
+        public static string AuthRequestLog() => "[SdkManager] Auth request: ";
         public static string AuthScheme() => "Bearer ";
         public static string AuthorizationHeader() => "token";
         public static string AuthorizationScheme() => "Bearer ";
         public static string AuthorizationStatusFormat() => "Authorization Status Format: {0}";
-        public static string B11w5Tf0() => "[SdkManager] Handle Ad Source Json: ";
-        public static string B3eWVszv() => "[RewardedAdController5] Handle Ad Show Event: ";
+        public static string B11w5Tf0() => "[SdkManager] Handle ad source JSON.";
+        public static string B3eWVszv() => "[RewardedAdController5] Handle ad show event: ";
         public static string B80oTNrw() => " ";
         public static string B8hm7C2B() => ".json";
         public static string BANfzFBQ() => "Banner candidate {0}: unit {1}, network {2}, price {3}";
-        public static string BFhxu47v() => "[SdkManager] Try Get Cached Value: ";
-        public static string BJRcg9l1() => "[SdkManager] Query User Info: ";
+        public static string BFhxu47v() => "[SdkManager] Try get cached: ";
+        public static string BJRcg9l1() => "[SdkManager] Query user info: ";
         public static string BRiyT_wo() => "deviceId";
         public static string BannerAuctionType() => "app_open";
         public static string BannerBidFormat() => "Banner Bid Format: {0}, {1}, {2}";
         public static string BannerCountFormat() => "Banner Count Format: {0}";
-        public static string BannerExtrasPrefix() => "[BdYBSHbx3W] Banner Extras Prefix: ";
+        public static string BannerExtrasPrefix() => "[BdYBSHbx3W] Banner extras: ";
         public static string BannerListType() => "banner";
-        public static string BannerNotReadyError() => "[BdYBSHbx3W] Banner Not Ready Error: ";
+        public static string BannerNotReadyError() => "[BdYBSHbx3W] Banner not ready error.";
         public static string BannerNotReadyLabel() => "banner_not_ready";
         public static string BannerNotReadyPlacement() => "banner";
         public static string BannerNotReadyValue() => "0";
         public static string BannerShowLabel() => "banner_show";
         public static string BannerShowPlacement() => "banner";
         public static string BannerShowValue() => "1";
-        public static string BannerShownText() => "[MaxBannerAdapter] Banner Shown Text: ";
+        public static string BannerShownText() => "[MaxBannerAdapter] Banner shown.";
         public static string BannerWinnerFormat() => "Banner Winner Format: {0}";
         public static string BfDec8lr() => "order_id";
         public static string BidLossFormat() => "Bid Loss Format: {0}, {1}";
@@ -1072,111 +1072,111 @@ namespace Strings
         public static string BidWinLogFormat() => "Bid Win Log Format: {0}, {1}";
         public static string BidderName() => "AdSdk";
         public static string BidsEventKey() => "json_string";
-        public static string BindingWinnerMessage() => "[BdYBSHbx3W] Binding Winner Message: ";
+        public static string BindingWinnerMessage() => "[BdYBSHbx3W] Binding winner.";
         public static string BizConfigReloadName() => "bizconfig";
         public static string BizConfigRequestName() => "bizconfig";
         public static string BmxboHdF() => "limit must be -1 or more";
         public static string BofNhcSp() => "key must not be empty";
         public static string BrGc0XfV() => "Select Best Rewarded Ad: {0}, {1}";
-        public static string BujmI1QC() => "[GameSDK] Send Config Request: ";
+        public static string BujmI1QC() => "[GameSDK] Send config request: ";
         public static string BujsCH99() => "elapsed_time";
-        public static string BvvJOwrT() => "[SdkManager] Parse Items: ";
+        public static string BvvJOwrT() => "[SdkManager] Parse items.";
         public static string Bxfp4crv() => "http://localhost:8931/track/ad_event";
         public static string C1I4kgIY() => "application/json";
         public static string C21dAPKd() => "http://localhost:8931/track/event";
         public static string C5TbqtQz() => "[DailyUsageLimiter] Save: ";
         public static string CBnrKiCJ() => "bizconfig";
-        public static string CIt7coXj() => "[SdkManager] On Config Text: ";
+        public static string CIt7coXj() => "[SdkManager] On config: ";
         public static string CK9aJeCS() => "Interstitial winner {0}: unit {1}, network {2}, price {3}";
-        public static string CO2L1TMK() => "[06_KwaiAdPlatform] Load Ad: ";
+        public static string CO2L1TMK() => "[06_KwaiAdPlatform] Load ad: ";
         public static string CPN20Xm2() => "VideoClicks/ClickThrough";
-        public static string CPOQMFF_() => "[SDKADCOMPONENT] Show Rewarded With Callbacks: ";
+        public static string CPOQMFF_() => "[SDKADCOMPONENT] Show rewarded with callbacks.";
         public static string CRbVo03W() => "Initializing ad networks";
         public static string CWZ6Q9XJ() => "request refused";
-        public static string C_8rXVZT() => "[SdkManager] Apply Config Json: ";
+        public static string C_8rXVZT() => "[SdkManager] Apply config JSON: ";
         public static string CacheCountFormat() => "A/B configs cached: {0}";
         public static string CacheFilePattern() => "*";
         public static string CacheKeyValue() => "ad_source_cache";
         public static string CacheSubfolder() => "/cache";
-        public static string CachedCallbackErrorLog() => "[SdkManager] Callback Error Log: ";
+        public static string CachedCallbackErrorLog() => "[SdkManager] Callback error: ";
         public static string CachedCallbackErrorSeparator() => ", ";
         public static string CachedCountFormat() => "Count Format: {0}";
         public static string CachedItemsErrorFormat() => "Items Error Format: {0}";
         public static string CachedItemsKey() => "value";
         public static string CachedItemsLogFormat() => "Items Log Format: {0}";
-        public static string CachedItemsMissingMessage() => "[SdkManager] Items Missing Message: ";
-        public static string CachedManifestLogPrefix() => "[AdPlaybackController] Manifest Log Prefix: ";
-        public static string CachedValueAltErrorPrefix() => "[SdkManager] Value Alt Error Prefix: ";
+        public static string CachedItemsMissingMessage() => "[SdkManager] Items missing.";
+        public static string CachedManifestLogPrefix() => "[AdPlaybackController] Manifest: ";
+        public static string CachedValueAltErrorPrefix() => "[SdkManager] Value alt error: ";
         public static string CachedValueAltErrorSeparator() => ", ";
-        public static string CachedValueErrorPrefix() => "[SdkManager] Value Error Prefix: ";
+        public static string CachedValueErrorPrefix() => "[SdkManager] Value error: ";
         public static string CachedValueErrorSeparator() => ", ";
         public static string CampaignKey() => "campaign_id";
-        public static string CfARjJSg() => "[GameSDK] Import Session: ";
+        public static string CfARjJSg() => "[GameSDK] Import session.";
         public static string CfhzLy72() => "Cfhz Ly";
         public static string ChRwsqzy() => "device_id";
-        public static string ChannelCheckLogPrefix() => "[SdkManager] Channel Check Log Prefix: ";
+        public static string ChannelCheckLogPrefix() => "[SdkManager] Channel check: ";
         public static string ChannelCheckLogSeparator() => ", ";
-        public static string ChannelCheckLogTarget() => "[SdkManager] Channel Check Log Target: ";
-        public static string ChannelCheckNormalized() => "[AdsBridge] Channel Check Normalized: ";
-        public static string ChannelCheckPrefix() => "[AdsBridge] Channel Check Prefix: ";
+        public static string ChannelCheckLogTarget() => "[SdkManager] Channel check log target: ";
+        public static string ChannelCheckNormalized() => "[AdsBridge] Channel check normalized: ";
+        public static string ChannelCheckPrefix() => "[AdsBridge] Channel check: ";
         public static string ChannelCheckResultFormat() => "Channel Check Result Format: {0}, {1}";
         public static string ChannelCheckSeparator() => ", ";
         public static string ChannelKey() => "mmp_channel";
         public static string ChannelListRequestName() => "bizconfig";
-        public static string ChannelMatchLowered() => "[SdkManager] Channel Match Lowered: ";
-        public static string ChannelMatchPrefix() => "[SdkManager] Channel Match Prefix: ";
+        public static string ChannelMatchLowered() => "[SdkManager] Channel match lowered: ";
+        public static string ChannelMatchPrefix() => "[SdkManager] Channel match: ";
         public static string ChannelMatchResultFormat() => "Channel Match Result Format: {0}, {1}";
         public static string ChannelMatchSeparator() => ", ";
-        public static string ChannelNormalizedPrefix() => "[SdkManager] Channel Normalized Prefix: ";
+        public static string ChannelNormalizedPrefix() => "[SdkManager] Channel normalized: ";
         public static string ChannelNormalizedSeparator() => ", ";
-        public static string ChannelRemovedMessage() => "[SdkManager] Channel Removed Message: ";
+        public static string ChannelRemovedMessage() => "[SdkManager] Channel removed: ";
         public static string ChannelTypeKey() => "networkNameStr";
         public static string Ci6iAPmf() => ", appId=";
-        public static string ClearCacheMessage() => "[SdkManager] Clear Cache Message: ";
-        public static string ClickEntryLogPrefix() => "[AdPlaybackController] Click Entry Log Prefix: ";
-        public static string ClickedLogText() => "[RewardedAdController2] Clicked Log Text: ";
-        public static string ClickedMessage() => "[InterstitialAdController] Clicked Message: ";
-        public static string ClickedPrefixText() => "[MaxBannerAdapter] Clicked Prefix Text: ";
-        public static string CloseText() => "[MaxBannerAdapter] Close Text: ";
-        public static string ClosedMessage() => "[RewardedAdController] Closed Message: ";
+        public static string ClearCacheMessage() => "[SdkManager] Clear cache.";
+        public static string ClickEntryLogPrefix() => "[AdPlaybackController] Click entry: ";
+        public static string ClickedLogText() => "[RewardedAdController2] Clicked.";
+        public static string ClickedMessage() => "[InterstitialAdController] Clicked message.";
+        public static string ClickedPrefixText() => "[MaxBannerAdapter] Clicked: ";
+        public static string CloseText() => "[MaxBannerAdapter] Close text.";
+        public static string ClosedMessage() => "[RewardedAdController] Closed message.";
         public static string CodeField() => "code";
         public static string CodeParamKey() => "code";
-        public static string CollapseText() => "[MaxBannerAdapter] Collapse Text: ";
-        public static string CollapsedPrefixText() => "[MaxBannerAdapter] Collapsed Prefix Text: ";
-        public static string CompleteInitMessage() => "[SdkManager] Complete Init Message: ";
-        public static string CompletionMessage() => "[SdkManager] Completion Message: ";
+        public static string CollapseText() => "[MaxBannerAdapter] Collapse text.";
+        public static string CollapsedPrefixText() => "[MaxBannerAdapter] Collapsed: ";
+        public static string CompleteInitMessage() => "[SdkManager] Complete init.";
+        public static string CompletionMessage() => "[SdkManager] Completion message.";
         public static string ComponentObjectName() => "AdComponent";
-        public static string ConfigContentPrefix() => "[SdkManager] Config Content Prefix: ";
-        public static string ConfigDataLogPrefix() => "[SdkManager] Config Data Log Prefix: ";
+        public static string ConfigContentPrefix() => "[SdkManager] Config content: ";
+        public static string ConfigDataLogPrefix() => "[SdkManager] Config data: ";
         public static string ConfigErrorFormat() => "Config Error Format: {0}";
         public static string ConfigFetchName() => "bizconfig";
-        public static string ConfigJsonPrefix() => "[SdkManager] Config Json Prefix: ";
+        public static string ConfigJsonPrefix() => "[SdkManager] Config JSON: ";
         public static string ConfigListFormat() => "Config List Format: {0}";
         public static string ConfigListKey() => "list_value";
-        public static string ConfigListMissing() => "[AdsBridge] Config List Missing: ";
+        public static string ConfigListMissing() => "[AdsBridge] Config list missing.";
         public static string ConfigListRequestName() => "bizconfig";
         public static string ConfigListRequestTypeValue() => "config_list";
         public static string ConfigRequestKeyValue() => "channel_config";
-        public static string ConfigureLogPrefix() => "[RewardedAdController2] Configure Log Prefix: ";
-        public static string ConfigureMessage() => "[InterstitialAdController] Configure Message: ";
-        public static string ConfigurePrefix() => "[RewardedAdController] Configure Prefix: ";
+        public static string ConfigureLogPrefix() => "[RewardedAdController2] Configure: ";
+        public static string ConfigureMessage() => "[InterstitialAdController] Configure message: ";
+        public static string ConfigurePrefix() => "[RewardedAdController] Configure: ";
         public static string ContentCachedCountFormat() => "Content Cached Count Format: {0}";
         public static string CountryField() => "fallback_text_b";
         public static string Cqt3mslQ() => "channel_config";
         public static string CreativeIdText() => "";
         public static string CredentialSeparator() => ":";
         public static string CryYU393() => "bizconfig";
-        public static string CuXo5ZDQ() => "[MaxRewardedAd] Request Show Once: ";
+        public static string CuXo5ZDQ() => "[MaxRewardedAd] Request show once: ";
         public static string CurrencyField() => "currency";
         public static string CurrencyKey() => "currency";
         public static string CurrentEntriesKey() => "start";
-        public static string CurrentEntryLogPrefix() => "[AdPlaybackController] Current Entry Log Prefix: ";
-        public static string CurrentPageLogPrefix() => "[AdPlaybackController] Current Page Log Prefix: ";
-        public static string D3b6vJgm() => "[SdkManager] Mark Ready And Notify: ";
-        public static string D4O3o1QP() => "[GameSDK] Reload Assets Cache Option: ";
-        public static string D5OQaKiY() => "[SdkManager] Process Request Response: ";
+        public static string CurrentEntryLogPrefix() => "[AdPlaybackController] Current entry: ";
+        public static string CurrentPageLogPrefix() => "[AdPlaybackController] Current page: ";
+        public static string D3b6vJgm() => "[SdkManager] Mark ready and notify.";
+        public static string D4O3o1QP() => "[GameSDK] Reload assets cache option: ";
+        public static string D5OQaKiY() => "[SdkManager] Process request response: ";
         public static string D6ga9WLd() => "fallback_show";
-        public static string D6q3r5xm() => "[SplashAd] Is Available: ";
+        public static string D6q3r5xm() => "[SplashAd] Is available.";
         public static string D7I3RzT5() => "InLine";
         public static string DCDudTUK() => "No interstitial ad loaded, skipping show";
         public static string DKRN_pJq() => "On Sdk Initialized: {0}, {1}, {2}, {3}, {4}";
@@ -1215,10 +1215,10 @@ namespace Strings
         public static string DescriptionPart09() => "\nprocessorType: ";
         public static string DescriptionPart10() => "\noperatingSystem: ";
         public static string DescriptionSeparator() => "\n";
-        public static string DestroyAndLogText() => "[MaxBannerAdapter] Destroy And Log Text: ";
-        public static string DestroyCleanlyText() => "[MaxBannerAdapter] Destroy Cleanly Text: ";
-        public static string DestroyedText() => "[MaxBannerAdapter] Destroyed Text: ";
-        public static string DestroyingText() => "[MaxBannerAdapter] Destroying Text: ";
+        public static string DestroyAndLogText() => "[MaxBannerAdapter] Destroy and: ";
+        public static string DestroyCleanlyText() => "[MaxBannerAdapter] Destroy cleanly: ";
+        public static string DestroyedText() => "[MaxBannerAdapter] Destroyed text.";
+        public static string DestroyingText() => "[MaxBannerAdapter] Destroying text: ";
         public static string DeviceIdFallback() => "";
         public static string DeviceIdField() => "initialize_stored_id";
         public static string DeviceIdKey() => "device_id";
@@ -1226,7 +1226,7 @@ namespace Strings
         public static string DeviceInfoCacheKey() => "query";
         public static string DeviceInfoLogSuffix() => ".";
         public static string DeviceInfoRequestKey() => "device_report";
-        public static string DiLOv90x() => "[RewardedAdController5] Initialize Ad With Delay Alt: ";
+        public static string DiLOv90x() => "[RewardedAdController5] Initialize ad with delay: ";
         public static string Di_jlGoy() => "";
         public static string DialogAfrikaans() => "Afrikaans";
         public static string DialogArabic() => "العربية";
@@ -1270,83 +1270,83 @@ namespace Strings
         public static string DialogTurkish() => "Türkçe";
         public static string DialogUkrainian() => "Українська";
         public static string DialogVietnamese() => "Tiếng Việt";
-        public static string DictJsonLogPrefix() => "[SdkManager] Dict Json Log Prefix: ";
+        public static string DictJsonLogPrefix() => "[SdkManager] Dict JSON: ";
         public static string DictJsonLogSeparator() => ", ";
         public static string DictJsonVariableKeyValue() => "net_config";
-        public static string DictJsonVariablePrefix() => "[SdkManager] Dict Json Variable Prefix: ";
+        public static string DictJsonVariablePrefix() => "[SdkManager] Dict JSON variable: ";
         public static string DictJsonVariableSeparator() => ", ";
-        public static string DictionaryListLogPrefix() => "[SdkManager] Dictionary List Log Prefix: ";
+        public static string DictionaryListLogPrefix() => "[SdkManager] Dictionary list: ";
         public static string DictionaryListLogSeparator() => ", ";
-        public static string DictionaryVariablePrefix() => "[SdkManager] Dictionary Variable Prefix: ";
+        public static string DictionaryVariablePrefix() => "[SdkManager] Dictionary variable: ";
         public static string DictionaryVariableSeparator() => ", ";
-        public static string DismissedLogText() => "[RewardedAdController2] Dismissed Log Text: ";
-        public static string DismissedMessage() => "[InterstitialAdController] Dismissed Message: ";
+        public static string DismissedLogText() => "[RewardedAdController2] Dismissed.";
+        public static string DismissedMessage() => "[InterstitialAdController] Dismissed message.";
         public static string DispatchErrorFormat() => "Dispatch Error Format: {0}";
-        public static string DisplayedText() => "[MaxBannerAdapter] Displayed Text: ";
+        public static string DisplayedText() => "[MaxBannerAdapter] Displayed text.";
         public static string DkKpCxfv() => "Dk Kp Cxfv: {0}, {1}";
         public static string DkLcgJkb() => "ecpm";
         public static string Ds5ChPLr() => "Select Best Rewarded Ad: {0}, {1}";
         public static string DtQzE2DF() => "price";
         public static string E37j78hY() => "no_ad_ready";
-        public static string E5E1K1LG() => "[SdkManager] Apply Config Json: ";
+        public static string E5E1K1LG() => "[SdkManager] Apply config JSON: ";
         public static string E5Y4FoVm() => "Bearer ";
-        public static string E8o4WQm0() => "[PrisaZaADCOMPONENT] Empty Cleanup: ";
+        public static string E8o4WQm0() => "[PrisaZaADCOMPONENT] Empty cleanup: ";
         public static string ECLnMqmW() => "Interstitial candidate {0}: unit {1}, network {2}, price {3}";
-        public static string EKIzkNiD() => "[SdkManager] Handle Request Response: ";
-        public static string ERK7mSOk() => "[SdkManager] Handle Ad Source Json: ";
+        public static string EKIzkNiD() => "[SdkManager] Handle request response: ";
+        public static string ERK7mSOk() => "[SdkManager] Handle ad source JSON: ";
         public static string ERclSJXQ() => "reward";
-        public static string EWWLlEhR() => "[MaxRewardedAd] Request Show Once: ";
+        public static string EWWLlEhR() => "[MaxRewardedAd] Request show once: ";
         public static string EZBNoqgw() => "events";
-        public static string E_BgCQ5I() => "[SdkManager] Process Request Response: ";
+        public static string E_BgCQ5I() => "[SdkManager] Process request response: ";
         public static string EcMCIP71() => "[ASSETURI]";
         public static string EmnNUljk() => "No app open ad loaded, skipping show";
-        public static string EmptyAdSourceTextWarning() => "[SdkManager] Empty Ad Source Text Warning: ";
-        public static string EmptyAdSourceWarning() => "[AdsBridge] Empty Ad Source Warning: ";
-        public static string EmptyApiUrlError() => "[AdsBridge] Empty Api Url Error: ";
+        public static string EmptyAdSourceTextWarning() => "[SdkManager] Empty ad source text warning.";
+        public static string EmptyAdSourceWarning() => "[AdsBridge] Empty ad source warning.";
+        public static string EmptyApiUrlError() => "[AdsBridge] Empty API URL error.";
         public static string EmptyKeyError() => "empty key";
-        public static string EmptyKeyLog() => "[SdkManager] Empty Key Log: ";
-        public static string EmptyResponseLog() => "[SdkManager] Empty Response Log: ";
-        public static string EmptyResponsePrefix() => "[SdkManager] Empty Response Prefix: ";
+        public static string EmptyKeyLog() => "[SdkManager] Empty key.";
+        public static string EmptyResponseLog() => "[SdkManager] Empty response: ";
+        public static string EmptyResponsePrefix() => "[SdkManager] Empty response: ";
         public static string EmptyResponseReason() => "empty";
         public static string EmptyResponseStatus() => "empty";
         public static string EncryptedAuthHeader() => "Authorization";
         public static string EncryptedAuthScheme() => "Bearer ";
-        public static string EncryptedBodyPrefix() => "[SdkManager] Encrypted Body Prefix: ";
+        public static string EncryptedBodyPrefix() => "[SdkManager] Encrypted body: ";
         public static string EncryptedDataField() => "data";
-        public static string EncryptedInvalidUrlLog() => "[SdkManager] Encrypted Invalid Url Log: ";
+        public static string EncryptedInvalidUrlLog() => "[SdkManager] Encrypted invalid URL.";
         public static string EncryptedKeySeparator() => ":";
-        public static string EncryptedMissingConfigLog() => "[SdkManager] Encrypted Missing Config Log: ";
+        public static string EncryptedMissingConfigLog() => "[SdkManager] Encrypted missing config.";
         public static string EncryptedParamsField() => "params";
-        public static string EncryptedPayloadLog() => "[SdkManager] Encrypted Payload Log: ";
+        public static string EncryptedPayloadLog() => "[SdkManager] Encrypted payload: ";
         public static string EncryptedPlainType() => "bizconfig";
         public static string EncryptedRequestIdField() => "name";
-        public static string EncryptedRequestStartLog() => "[SdkManager] Encrypted Request Start Log: ";
+        public static string EncryptedRequestStartLog() => "[SdkManager] Encrypted request start: ";
         public static string EncryptedRequestStartLogSuffix() => ".";
-        public static string EncryptedTokenLog() => "[SdkManager] Encrypted Token Log: ";
+        public static string EncryptedTokenLog() => "[SdkManager] Encrypted token.";
         public static string EncryptedTypeField() => "type";
         public static string EncryptedUrlScheme() => "http";
         public static string EntryNodePath() => "MediaFile";
-        public static string EnvironmentLogPrefix() => "[AdPlaybackController] Environment Log Prefix: ";
+        public static string EnvironmentLogPrefix() => "[AdPlaybackController] Environment: ";
         public static string EnvironmentLogSuffix() => ".";
         public static string ErrorCodeFormat() => "code {0}: {1}";
         public static string ErrorDetailFormat() => "Error Detail Format: {0}, {1}";
-        public static string ErrorReportMessage() => "[SdkManager] Error Report Message: ";
+        public static string ErrorReportMessage() => "[SdkManager] Error report.";
         public static string Ev_CTW3H() => "[Tracker] request failed: ";
         public static string ExZ939kp() => "obj";
-        public static string ExpandedPrefixText() => "[MaxBannerAdapter] Expanded Prefix Text: ";
+        public static string ExpandedPrefixText() => "[MaxBannerAdapter] Expanded: ";
         public static string ExtraEntriesKey() => "pause";
-        public static string ExtraEntryLogPrefix() => "[AdPlaybackController] Extra Entry Log Prefix: ";
+        public static string ExtraEntryLogPrefix() => "[AdPlaybackController] Extra entry: ";
         public static string ExtraInfoField() => "extra_info";
         public static string ExtrasSuffix() => ".";
         public static string F8WZht0D() => "organic";
-        public static string FB5nN_CP() => "[SdkManager] Send Signed Request: ";
-        public static string FDXXSTDI() => "[SdkManager] Report Device Info: ";
+        public static string FB5nN_CP() => "[SdkManager] Send signed request: ";
+        public static string FDXXSTDI() => "[SdkManager] Report device info: ";
         public static string FNmYBmD5() => "App open candidate {0}: unit {1}, network {2}, price {3}";
         public static string FRoEvtW_() => "Apply Config Json: {0}";
         public static string FSmZxzcW() => "MediaFiles";
-        public static string FYML3e5F() => "[SdkManager] Parse Config Json: ";
+        public static string FYML3e5F() => "[SdkManager] Parse config JSON.";
         public static string FallbackAddress() => "127.0.0.1";
-        public static string FallbackAddressErrorPrefix() => "[DeviceInfoReporter] Fallback Address Error Prefix: ";
+        public static string FallbackAddressErrorPrefix() => "[DeviceInfoReporter] Fallback address error: ";
         public static string FallbackTextKey() => "fallback_text_b";
         public static string FegJSKMN() => "Unregister Listener: {0}, {1}";
         public static string FetchRequestNameValue() => "revenue_threshold";
@@ -1357,10 +1357,10 @@ namespace Strings
         public static string FilterValueD() => "cn";
         public static string FilterValueE() => "cn";
         public static string FilteredEntriesKey() => "unmute";
-        public static string FilteredEntryLogPrefix() => "[AdPlaybackController] Filtered Entry Log Prefix: ";
-        public static string FinishInitMessage() => "[SdkManager] Finish Init Message: ";
-        public static string FinishedLog() => "[AdsBridge] Finished Log: ";
-        public static string FirstNameLogPrefix() => "[AdPlaybackController] First Name Log Prefix: ";
+        public static string FilteredEntryLogPrefix() => "[AdPlaybackController] Filtered entry: ";
+        public static string FinishInitMessage() => "[SdkManager] Finish init.";
+        public static string FinishedLog() => "[AdsBridge] Finished.";
+        public static string FirstNameLogPrefix() => "[AdPlaybackController] First name: ";
         public static string FixedPlaceholderA() => "[IFATYPE]";
         public static string FixedPlaceholderB() => "[LIMITADTRACKING]";
         public static string FixedPlaceholderC() => "[APIFRAMEWORKS]";
@@ -1369,42 +1369,42 @@ namespace Strings
         public static string FixedValueC() => "2";
         public static string FnCD95Au() => "taxNo";
         public static string FsvFxxc_() => "code";
-        public static string FusNPgXA() => "[EventBus] Drain Queue Now: ";
+        public static string FusNPgXA() => "[EventBus] Drain queue now: ";
         public static string Fv3YQisS() => "[APIFRAMEWORKS]";
         public static string G0XquE9J() => "[RewardedVideoAd] Initialize: ";
         public static string GRvakaSI() => "key must not be empty";
         public static string GUnZJ0z9() => "must_af_callback";
         public static string GVTLsw3A() => "max_rewarded";
         public static string GXTRBZ3Z() => "Has Remaining: {0}, {1}, {2}";
-        public static string GeEopHf5() => "[SdkManager] Ge Eop Hf: ";
-        public static string GetAbConfigLogPrefix() => "[SdkManager] Ab Config Log Prefix: ";
+        public static string GeEopHf5() => "[SdkManager] Ge eop hf.";
+        public static string GetAbConfigLogPrefix() => "[SdkManager] A/B config: ";
         public static string GetActionKey() => "action";
-        public static string GetActiveKeyLogPrefix() => "[SdkManager] Active Key Log Prefix: ";
+        public static string GetActiveKeyLogPrefix() => "[SdkManager] Active key: ";
         public static string GetActiveKeyLogSeparator() => ", ";
-        public static string GetAdClosedMessage() => "[RewardAdController] Ad Closed Message: ";
-        public static string GetAdConfigLogPrefix() => "[SdkManager] Ad Config Log Prefix: ";
-        public static string GetAdConfigParseWarning() => "[SdkManager] Ad Config Parse Warning: ";
+        public static string GetAdClosedMessage() => "[RewardAdController] Ad closed: ";
+        public static string GetAdConfigLogPrefix() => "[SdkManager] Ad config: ";
+        public static string GetAdConfigParseWarning() => "[SdkManager] Ad config parse warning: ";
         public static string GetAdFormat() => "app_open";
         public static string GetAdInfoSeparator() => ", ";
         public static string GetAdLoadDurationKey() => "duration";
         public static string GetAdLoadStartKey() => "start_time";
-        public static string GetAdLoadedString() => "[AppOpenAdManager] Ad Loaded String: ";
-        public static string GetAdMissingMessage() => "[S1] Ad Missing Message: ";
+        public static string GetAdLoadedString() => "[AppOpenAdManager] Ad loaded string.";
+        public static string GetAdMissingMessage() => "[S1] Ad missing: ";
         public static string GetAdRevenueMultiplierKey() => "revenue_multiple";
         public static string GetAdSourceKey() => "admob";
         public static string GetAdTypeTag() => "interstitial";
-        public static string GetAdUnitMissingText() => "[InterstitialAdController3] Ad Unit Missing Text: ";
+        public static string GetAdUnitMissingText() => "[InterstitialAdController3] Ad unit missing: ";
         public static string GetAdapterName() => "S1";
         public static string GetAdapterText() => "AppOpenAdManager";
         public static string GetAllowedUrl() => "http://localhost:8931/";
-        public static string GetAlreadyInitializedText() => "[AdSdk] Already Initialized Text: ";
-        public static string GetAlreadyReportingLog() => "[SdkManager] Already Reporting Log: ";
+        public static string GetAlreadyInitializedText() => "[AdSdk] Already initialized.";
+        public static string GetAlreadyReportingLog() => "[SdkManager] Already reporting.";
         public static string GetAltTypeValue() => "1";
-        public static string GetAlternateSessionMessage() => "[SdkBootstrap] Alternate Session Message: ";
+        public static string GetAlternateSessionMessage() => "[SdkBootstrap] Alternate session.";
         public static string GetAppIdKeyA() => "appid";
         public static string GetAppIdKeyB() => "appid";
         public static string GetAppIdKeyC() => "appid";
-        public static string GetAppIdMissingText() => "[AdSdk] App Id Missing Text: ";
+        public static string GetAppIdMissingText() => "[AdSdk] App ID missing.";
         public static string GetAppKey() => "";
         public static string GetAppKeyKeyA() => "appkey";
         public static string GetAppKeyKeyB() => "appkey";
@@ -1412,9 +1412,9 @@ namespace Strings
         public static string GetAppKeyKeyD() => "appkey";
         public static string GetAppLaunchEventName() => "app_launch";
         public static string GetAppSecret() => "";
-        public static string GetAssignedMessage() => "[CodeControl] Assigned Message: ";
-        public static string GetAttributionStatusPrefix() => "[AnalyticsReporter] Attribution Status Prefix: ";
-        public static string GetAuthorizationLogPrefix() => "[AnalyticsReporter] Authorization Log Prefix: ";
+        public static string GetAssignedMessage() => "[CodeControl] Assigned message.";
+        public static string GetAttributionStatusPrefix() => "[AnalyticsReporter] Attribution status: ";
+        public static string GetAuthorizationLogPrefix() => "[AnalyticsReporter] Authorization: ";
         public static string GetAvailabilityLogTail() => ".";
         public static string GetBannerEventName() => "banner";
         public static string GetBannerKey1() => "ad_image_index";
@@ -1447,7 +1447,7 @@ namespace Strings
         public static string GetCallerSendSeparator() => ": ";
         public static string GetCallerSeparator() => ": ";
         public static string GetCampaignField() => "campaign";
-        public static string GetCanShowLogHead() => "[AppOpenAdManager] Can Show Log Head: ";
+        public static string GetCanShowLogHead() => "[AppOpenAdManager] Can show log head: ";
         public static string GetCanShowLogTail() => ".";
         public static string GetChannelEventName1() => "ad_revenue_arpu_event";
         public static string GetChannelEventName2() => "ad_revenue_arpu_no_usd";
@@ -1463,7 +1463,7 @@ namespace Strings
         public static string GetChannelKey7() => "channel_param_7";
         public static string GetChannelKey8() => "channel_param_8";
         public static string GetChannelKey9() => "channel_param_9";
-        public static string GetChannelLogPrefix() => "[SdkManager] Channel Log Prefix: ";
+        public static string GetChannelLogPrefix() => "[SdkManager] Channel: ";
         public static string GetChannelValue1() => "1";
         public static string GetChannelValue2() => "na";
         public static string GetChannelValue3() => "na";
@@ -1471,19 +1471,19 @@ namespace Strings
         public static string GetChannelValue6() => "";
         public static string GetChannelValue8() => "na";
         public static string GetChannelsField() => "mmp_channel";
-        public static string GetChannelsHeaderLog() => "[SdkManager] Channels Header Log: ";
-        public static string GetCheckLogHead() => "[AppOpenAdManager] Check Log Head: ";
+        public static string GetChannelsHeaderLog() => "[SdkManager] Channels header.";
+        public static string GetCheckLogHead() => "[AppOpenAdManager] Check log head: ";
         public static string GetCheckLogTail() => ".";
         public static string GetCheckpointCounterKey() => "use_ad_count";
         public static string GetCheckpointEventFormat() => "ad_show_{0}";
-        public static string GetClickedLogText() => "[AppOpenAdManager] Clicked Log Text: ";
-        public static string GetClickedMessage() => "[S1] Clicked Message: ";
-        public static string GetClickedText() => "[InterstitialAdController3] Clicked Text: ";
-        public static string GetCompleteLogHead() => "[AppOpenAdManager] Complete Log Head: ";
+        public static string GetClickedLogText() => "[AppOpenAdManager] Clicked: ";
+        public static string GetClickedMessage() => "[S1] Clicked message: ";
+        public static string GetClickedText() => "[InterstitialAdController3] Clicked text: ";
+        public static string GetCompleteLogHead() => "[AppOpenAdManager] Complete log head: ";
         public static string GetCompleteLogTail() => ".";
         public static string GetConfigCountFormat() => "Config Count Format: {0}";
         public static string GetConfigEventName() => "config";
-        public static string GetConfigInvokeErrorPrefix() => "[SdkManager] Config Invoke Error Prefix: ";
+        public static string GetConfigInvokeErrorPrefix() => "[SdkManager] Config invoke error: ";
         public static string GetConfigInvokeErrorSeparator() => ", ";
         public static string GetConfigKey1() => "total_upload";
         public static string GetConfigKey10() => "extra";
@@ -1495,14 +1495,14 @@ namespace Strings
         public static string GetConfigKey7() => "config_request_failed_time";
         public static string GetConfigKey8() => "device_id";
         public static string GetConfigKey9() => "clickadvertisinginterval";
-        public static string GetConfigMessage() => "[RewardAdController] Config Message: ";
+        public static string GetConfigMessage() => "[RewardAdController] Config message: ";
         public static string GetConfigTypeKey() => "is_sdk";
         public static string GetConfigTypeValue() => "1";
         public static string GetConfigureLogHeadB() => "[AppOpenAdManager] Configure: ";
         public static string GetConfigureLogTail() => ".";
         public static string GetConfigureLogTailB() => "[AppOpenAdManager] Configure: ";
-        public static string GetConfigureMessage() => "[S1] Configure Message: ";
-        public static string GetConfigureText() => "[InterstitialAdController3] Configure Text: ";
+        public static string GetConfigureMessage() => "[S1] Configure message: ";
+        public static string GetConfigureText() => "[InterstitialAdController3] Configure text: ";
         public static string GetCostEventName() => "cost_time";
         public static string GetCostKey1() => "name";
         public static string GetCostKey2() => "start_time";
@@ -1522,12 +1522,12 @@ namespace Strings
         public static string GetCountriesSearchA() => " ";
         public static string GetCountriesSearchB() => " ";
         public static string GetCountriesSearchC() => " ";
-        public static string GetCountryBlockedText() => "[AdSdk] Country Blocked Text: ";
-        public static string GetCountryCodeError() => "[Caijingnaozi] Country Code Error: ";
+        public static string GetCountryBlockedText() => "[AdSdk] Country blocked.";
+        public static string GetCountryCodeError() => "[Caijingnaozi] Country code error: ";
         public static string GetCountryField() => "fallback_text_b";
         public static string GetCountryFieldAlt() => "fallback_text_b";
-        public static string GetCountryLogPrefix() => "[AdSdk] Country Log Prefix: ";
-        public static string GetCountryPrefixText() => "[AdSdk] Country Prefix Text: ";
+        public static string GetCountryLogPrefix() => "[AdSdk] Country: ";
+        public static string GetCountryPrefixText() => "[AdSdk] Country: ";
         public static string GetCrashEventName() => "crash";
         public static string GetCrashKey1() => "crash_id";
         public static string GetCrashKey2() => "device_model";
@@ -1541,56 +1541,56 @@ namespace Strings
         public static string GetCrashTypeKey() => "is_sdk";
         public static string GetCrashTypeValue() => "1";
         public static string GetCurrencyField() => "currency";
-        public static string GetDailyLimitErrorA() => "[TopOnAdBridge] Apply Default Settings: ";
-        public static string GetDailyLimitErrorB() => "[TopOnAdBridge] Apply Settings From Map: ";
-        public static string GetDailyLimitErrorC() => "[TopOnAdBridge] Apply Boot Settings: ";
+        public static string GetDailyLimitErrorA() => "[TopOnAdBridge] Apply default settings: ";
+        public static string GetDailyLimitErrorB() => "[TopOnAdBridge] Apply settings from map: ";
+        public static string GetDailyLimitErrorC() => "[TopOnAdBridge] Apply boot settings: ";
         public static string GetDailyLimitKeyA() => "maxDisplay";
         public static string GetDailyLimitKeyB() => "maxDisplay";
         public static string GetDailyLimitKeyC() => "maxDisplay";
         public static string GetDataField() => "value";
         public static string GetDebugEnabledValue() => "1";
         public static string GetDebugField() => "value";
-        public static string GetDebugSessionMessage() => "[SdkBootstrap] Debug Session Message: ";
+        public static string GetDebugSessionMessage() => "[SdkBootstrap] Debug session.";
         public static string GetDefaultCountry() => "default";
         public static string GetDefaultKeywords() => "game";
         public static string GetDefaultMimeType() => "video/mp4";
         public static string GetDefaultPath() => "/ads/bid";
         public static string GetDeltaValueKey() => "start_value_2";
-        public static string GetDetailHeader() => "[DebugLogger] Detail Header: ";
+        public static string GetDetailHeader() => "[DebugLogger] Detail header: ";
         public static string GetDetailSendSeparator() => ", ";
         public static string GetDetailSeparator() => ", ";
         public static string GetDetailedEventName() => "ad_show_result";
         public static string GetDeviceEventName() => "ad_load_result";
         public static string GetDeviceIdField() => "device_id";
         public static string GetDeviceKey() => "device";
-        public static string GetDeviceReportLogPrefix() => "[SdkManager] Device Report Log Prefix: ";
+        public static string GetDeviceReportLogPrefix() => "[SdkManager] Device report: ";
         public static string GetDeviceReportLogSuffix() => ".";
         public static string GetDeviceReportName() => "query";
         public static string GetDeviceReportPath() => "device_report";
         public static string GetDeviceStatusEventName() => "device_status";
         public static string GetDeviceStatusKey() => "device_status_value";
         public static string GetDeviceStatusValue() => "1";
-        public static string GetDictJsonLogPrefix() => "[SdkManager] Dict Json Log Prefix: ";
+        public static string GetDictJsonLogPrefix() => "[SdkManager] Dict JSON: ";
         public static string GetDictJsonLogSeparator() => ", ";
         public static string GetDictionaryEventName() => "dictionary";
         public static string GetDictionaryEventNameB() => "send_dictionary_event";
-        public static string GetDictionaryListLogPrefix() => "[SdkManager] Dictionary List Log Prefix: ";
+        public static string GetDictionaryListLogPrefix() => "[SdkManager] Dictionary list: ";
         public static string GetDictionaryListLogSeparator() => ", ";
         public static string GetDictionaryTypeKey() => "is_sdk";
         public static string GetDictionaryTypeValue() => "1";
         public static string GetDiffKey() => "duration";
         public static string GetDisabledFormat() => "Disabled Format: {0}";
-        public static string GetDismissLogHead() => "[AppOpenAdManager] Dismiss Log Head: ";
+        public static string GetDismissLogHead() => "[AppOpenAdManager] Dismiss log head: ";
         public static string GetDismissLogTail() => ".";
-        public static string GetDismissedMessage() => "[S1] Dismissed Message: ";
-        public static string GetDisplayFailedLogText() => "[AppOpenAdManager] Display Failed Log Text: ";
-        public static string GetDisplayFailedText() => "[InterstitialAdController3] Display Failed Text: ";
-        public static string GetDisplayedLogText() => "[AppOpenAdManager] Displayed Log Text: ";
-        public static string GetDisplayedText() => "[InterstitialAdController3] Displayed Text: ";
+        public static string GetDismissedMessage() => "[S1] Dismissed message: ";
+        public static string GetDisplayFailedLogText() => "[AppOpenAdManager] Display failed: ";
+        public static string GetDisplayFailedText() => "[InterstitialAdController3] Display failed: ";
+        public static string GetDisplayedLogText() => "[AppOpenAdManager] Displayed: ";
+        public static string GetDisplayedText() => "[InterstitialAdController3] Displayed text: ";
         public static string GetEditorKeywords() => "test";
         public static string GetEighthValue() => "_daily_shows";
-        public static string GetEmptyAdConfigWarning() => "[SdkManager] Empty Ad Config Warning: ";
-        public static string GetEmptyUrlError() => "[SdkManager] Empty Url Error: ";
+        public static string GetEmptyAdConfigWarning() => "[SdkManager] Empty ad config warning.";
+        public static string GetEmptyUrlError() => "[SdkManager] Empty URL error.";
         public static string GetEntrySendSeparator() => ": ";
         public static string GetEntrySeparator() => ": ";
         public static string GetErrorEventName() => "error";
@@ -1652,7 +1652,7 @@ namespace Strings
         public static string GetGameKey9() => "extra";
         public static string GetGameTypeKey() => "is_sdk";
         public static string GetGameTypeValue() => "1";
-        public static string GetHeaderLabel() => "[RewardAdController] Header Label: ";
+        public static string GetHeaderLabel() => "[RewardAdController] Header label: ";
         public static string GetHeartbeatEventName() => "heartbeat";
         public static string GetHelpEventName() => "help";
         public static string GetHelpKey1() => "music";
@@ -1661,22 +1661,22 @@ namespace Strings
         public static string GetHelpKey4() => "click_invalid_handle";
         public static string GetHelpTypeKey() => "is_sdk";
         public static string GetHelpTypeValue() => "1";
-        public static string GetHiddenLogText() => "[AppOpenAdManager] Hidden Log Text: ";
-        public static string GetHiddenText() => "[InterstitialAdController3] Hidden Text: ";
+        public static string GetHiddenLogText() => "[AppOpenAdManager] Hidden: ";
+        public static string GetHiddenText() => "[InterstitialAdController3] Hidden text: ";
         public static string GetIapTagKey() => "revenue_type";
         public static string GetIdfaField() => "idfa";
-        public static string GetIdfaLogPrefix() => "[SdkManager] Idfa Log Prefix: ";
+        public static string GetIdfaLogPrefix() => "[SdkManager] IDFA: ";
         public static string GetIdfvField() => "idfv";
-        public static string GetIdfvLogPrefix() => "[SdkManager] Idfv Log Prefix: ";
+        public static string GetIdfvLogPrefix() => "[SdkManager] IDFV: ";
         public static string GetInfoSeparator() => ", ";
-        public static string GetInitConfigLogHead() => "[AppOpenAdManager] Init Config Log Head: ";
+        public static string GetInitConfigLogHead() => "[AppOpenAdManager] Init config log head: ";
         public static string GetInitConfigLogTail() => ".";
         public static string GetInitLogTail() => ".";
-        public static string GetInitMessage() => "[S1] Init Message: ";
+        public static string GetInitMessage() => "[S1] Init message: ";
         public static string GetInitRequestName() => "query";
         public static string GetInitResultFormat() => "Init Result Format: {0}, {1}, {2}";
-        public static string GetInitializeMessage() => "[RewardAdController] Initialize Message: ";
-        public static string GetInitializedText() => "[InterstitialAdController3] Initialized Text: ";
+        public static string GetInitializeMessage() => "[RewardAdController] Initialize message: ";
+        public static string GetInitializedText() => "[InterstitialAdController3] Initialized text: ";
         public static string GetInstallEventName() => "install";
         public static string GetInstallEventName1() => "install_1";
         public static string GetInstallEventName2() => "install_2";
@@ -1706,11 +1706,11 @@ namespace Strings
         public static string GetInterUnitKeyB() => "insID";
         public static string GetInterUnitKeyC() => "insID";
         public static string GetInterstitialCountFormat() => "Interstitial Count Format: {0}";
-        public static string GetInterstitialPoolFullText() => "[AdSdk] Interstitial Pool Full Text: ";
+        public static string GetInterstitialPoolFullText() => "[AdSdk] Interstitial pool full.";
         public static string GetInterstitialPriceFormat() => "Interstitial Price Format: {0}, {1}";
         public static string GetInterstitialReloadFormat() => "Interstitial Reload Format: {0}, {1}, {2}, {3}";
-        public static string GetInterstitialRetryPendingText() => "[AdSdk] Interstitial Retry Pending Text: ";
-        public static string GetInvalidLimitMessage() => "[SdkBootstrap] Invalid Limit Message: ";
+        public static string GetInterstitialRetryPendingText() => "[AdSdk] Interstitial retry pending.";
+        public static string GetInvalidLimitMessage() => "[SdkBootstrap] Invalid limit: ";
         public static string GetInventoryEventName() => "inventory";
         public static string GetInventoryKey1() => "item_id";
         public static string GetInventoryKey2() => "price";
@@ -1746,39 +1746,39 @@ namespace Strings
         public static string GetLevelTypeKey() => "is_sdk";
         public static string GetLevelTypeValue() => "1";
         public static string GetLimitKey() => "inhouse_daily_limit";
-        public static string GetListLogPrefix() => "[SdkManager] List Log Prefix: ";
+        public static string GetListLogPrefix() => "[SdkManager] List: ";
         public static string GetListLogSeparator() => ", ";
         public static string GetListenerLogTail() => ".";
-        public static string GetListenerText() => "[InterstitialAdController3] Listener Text: ";
+        public static string GetListenerText() => "[InterstitialAdController3] Listener text: ";
         public static string GetLoadEventA() => "first_load";
         public static string GetLoadEventB() => "reload";
         public static string GetLoadEventC() => "retry_load";
         public static string GetLoadEventD() => "reload_after_close";
         public static string GetLoadFailedEventText() => "load_failed";
         public static string GetLoadFailedLogFormat() => "Load Failed Log Format: {0}, {1}, {2}, {3}";
-        public static string GetLoadFailedLogText() => "[AppOpenAdManager] Load Failed Log Text: ";
-        public static string GetLoadFailedMessage() => "[RewardAdController] Load Failed Message: ";
+        public static string GetLoadFailedLogText() => "[AppOpenAdManager] Load failed: ";
+        public static string GetLoadFailedMessage() => "[RewardAdController] Load failed: ";
         public static string GetLoadFailedStage() => "load_failed";
-        public static string GetLoadFailedText() => "[InterstitialAdController3] Load Failed Text: ";
+        public static string GetLoadFailedText() => "[InterstitialAdController3] Load failed: ";
         public static string GetLoadLogFormat() => "Load Log Format: {0}, {1}, {2}, {3}";
-        public static string GetLoadSkipLogHeadA() => "[AppOpenAdManager] Begin Ad Load: ";
-        public static string GetLoadSkipLogHeadB() => "[AppOpenAdManager] Run Ad Load: ";
-        public static string GetLoadSkipLogHeadC() => "[AppOpenAdManager] Initiate Ad Load: ";
-        public static string GetLoadSkipLogHeadD() => "[AppOpenAdManager] Perform Ad Load: ";
+        public static string GetLoadSkipLogHeadA() => "[AppOpenAdManager] Begin ad load: ";
+        public static string GetLoadSkipLogHeadB() => "[AppOpenAdManager] Run ad load: ";
+        public static string GetLoadSkipLogHeadC() => "[AppOpenAdManager] Initiate ad load: ";
+        public static string GetLoadSkipLogHeadD() => "[AppOpenAdManager] Perform ad load: ";
         public static string GetLoadSkipLogTail() => ".";
-        public static string GetLoadSkipLogTailA() => "[AppOpenAdManager] Begin Ad Load: ";
-        public static string GetLoadSkipLogTailB() => "[AppOpenAdManager] Run Ad Load: ";
-        public static string GetLoadSkipLogTailC() => "[AppOpenAdManager] Initiate Ad Load: ";
-        public static string GetLoadSkipLogTailD() => "[AppOpenAdManager] Perform Ad Load: ";
-        public static string GetLoadSkippedText() => "[InterstitialAdController3] Load Skipped Text: ";
-        public static string GetLoadedCheckLogHead() => "[AppOpenAdManager] Loaded Check Log Head: ";
+        public static string GetLoadSkipLogTailA() => "[AppOpenAdManager] Begin ad load: ";
+        public static string GetLoadSkipLogTailB() => "[AppOpenAdManager] Run ad load: ";
+        public static string GetLoadSkipLogTailC() => "[AppOpenAdManager] Initiate ad load: ";
+        public static string GetLoadSkipLogTailD() => "[AppOpenAdManager] Perform ad load: ";
+        public static string GetLoadSkippedText() => "[InterstitialAdController3] Load skipped: ";
+        public static string GetLoadedCheckLogHead() => "[AppOpenAdManager] Loaded check log head: ";
         public static string GetLoadedCheckLogTail() => ".";
         public static string GetLoadedFormat() => "Loaded Format: {0}, {1}, {2}";
         public static string GetLoadedLogFormat() => "Loaded Log Format: {0}, {1}, {2}";
-        public static string GetLoadedLogText() => "[AppOpenAdManager] Loaded Log Text: ";
-        public static string GetLoadedMessage() => "[CodeControl] Loaded Message: ";
-        public static string GetLoadedText() => "[InterstitialAdController3] Loaded Text: ";
-        public static string GetLoadingMessage() => "[RewardAdController] Loading Message: ";
+        public static string GetLoadedLogText() => "[AppOpenAdManager] Loaded: ";
+        public static string GetLoadedMessage() => "[CodeControl] Loaded message.";
+        public static string GetLoadedText() => "[InterstitialAdController3] Loaded text: ";
+        public static string GetLoadingMessage() => "[RewardAdController] Loading message: ";
         public static string GetLogEndpointKey() => "log_report_url";
         public static string GetLogEventName() => "log";
         public static string GetLogPrefix() => "[AdSdk] ";
@@ -1820,25 +1820,25 @@ namespace Strings
         public static string GetMenuTypeKey() => "is_sdk";
         public static string GetMenuTypeValue() => "1";
         public static string GetMinKey() => "start_time";
-        public static string GetMissingConfigError() => "[SdkManager] Missing Config Error: ";
+        public static string GetMissingConfigError() => "[SdkManager] Missing config error.";
         public static string GetMustAfCallbackField() => "must_af_callback";
         public static string GetMustAfCallbackFormat() => "Must Af Callback Format: {0}";
-        public static string GetNetworkLabel() => "[RewardAdController] Network Label: ";
+        public static string GetNetworkLabel() => "[RewardAdController] Network label: ";
         public static string GetNetworkName() => "Kwai";
         public static string GetNoBidLogFormat() => "No Bid Log Format: {0}, {1}";
-        public static string GetNoCallbackRequiredLog() => "[SdkManager] No Callback Required Log: ";
-        public static string GetNoCallbackRequiredLogAlt() => "[SdkManager] No Callback Required Log Alt: ";
-        public static string GetNoCountryLimitText() => "[AdSdk] No Country Limit Text: ";
-        public static string GetNoRemoteChannelsLog() => "[SdkManager] No Remote Channels Log: ";
-        public static string GetNotReadyMessage() => "[SessionTracker] Not Ready Message: ";
-        public static string GetNotReadyMessageB() => "[SessionTracker] Elapsed B: ";
-        public static string GetNotReadyMessageC() => "[SessionTracker] Elapsed C: ";
-        public static string GetNotReadyMessageD() => "[SessionTracker] Elapsed G: ";
+        public static string GetNoCallbackRequiredLog() => "[SdkManager] No callback required.";
+        public static string GetNoCallbackRequiredLogAlt() => "[SdkManager] No callback required.";
+        public static string GetNoCountryLimitText() => "[AdSdk] No country limit.";
+        public static string GetNoRemoteChannelsLog() => "[SdkManager] No remote channels.";
+        public static string GetNotReadyMessage() => "[SessionTracker] Not ready: ";
+        public static string GetNotReadyMessageB() => "[SessionTracker] Elapsed: ";
+        public static string GetNotReadyMessageC() => "[SessionTracker] Elapsed: ";
+        public static string GetNotReadyMessageD() => "[SessionTracker] Elapsed: ";
         public static string GetNotReadyMessageE() => "[SessionTracker] Amount: ";
         public static string GetNotReadyReason() => "not_ready";
         public static string GetNotReadyReasonB() => "not_connected";
-        public static string GetNotReadyText() => "[InterstitialAdController3] Not Ready Text: ";
-        public static string GetNullDictionaryMessage() => "[KeyMatchExtensions] Null Dictionary Message: ";
+        public static string GetNotReadyText() => "[InterstitialAdController3] Not ready: ";
+        public static string GetNullDictionaryMessage() => "[KeyMatchExtensions] Null dictionary.";
         public static string GetNumberFormat() => "{0}";
         public static string GetOfferEventName() => "offer";
         public static string GetOfferKey1() => "time";
@@ -1881,17 +1881,17 @@ namespace Strings
         public static string GetPauseKey7() => "ad_platform";
         public static string GetPauseKey8() => "device_id";
         public static string GetPauseKey9() => "extra";
-        public static string GetPauseLogHead() => "[AppOpenAdManager] Pause Log Head: ";
+        public static string GetPauseLogHead() => "[AppOpenAdManager] Pause log head: ";
         public static string GetPauseLogTail() => ".";
         public static string GetPauseTypeKey() => "is_sdk";
         public static string GetPauseTypeValue() => "1";
         public static string GetPaymentCountryField() => "fallback_text_b";
         public static string GetPaymentDeviceIdField() => "payment_device_id_field";
-        public static string GetPaymentLogPrefix() => "[SdkManager] Payment Log Prefix: ";
+        public static string GetPaymentLogPrefix() => "[SdkManager] Payment: ";
         public static string GetPaymentTypeField() => "payment_type";
-        public static string GetPendingActionLog() => "[SdkManager] Pending Action Log: ";
-        public static string GetPendingActionLogAlt() => "[SdkManager] Pending Action Log Alt: ";
-        public static string GetPermissionResultPrefix() => "[AdsBridge] Permission Result Prefix: ";
+        public static string GetPendingActionLog() => "[SdkManager] Pending action.";
+        public static string GetPendingActionLogAlt() => "[SdkManager] Pending action.";
+        public static string GetPermissionResultPrefix() => "[AdsBridge] Permission result: ";
         public static string GetPlacementName2() => "rewarded";
         public static string GetPlayScriptPrefix() => "player.load({url:'";
         public static string GetPlayScriptSuffix() => "',type:'video/mp4',alternate:false});";
@@ -1914,9 +1914,9 @@ namespace Strings
         public static string GetPlayerTypeKey() => "is_sdk";
         public static string GetPlayerTypeValue() => "1";
         public static string GetPostMethod() => "POST";
-        public static string GetPrepareLogHead() => "[AppOpenAdManager] Prepare Log Head: ";
+        public static string GetPrepareLogHead() => "[AppOpenAdManager] Prepare log head: ";
         public static string GetPrepareLogTail() => ".";
-        public static string GetPreparedCheckLogHead() => "[AppOpenAdManager] Prepared Check Log Head: ";
+        public static string GetPreparedCheckLogHead() => "[AppOpenAdManager] Prepared check log head: ";
         public static string GetPreparedCheckLogTail() => ".";
         public static string GetPriceField() => "price_field";
         public static string GetPriceLogFormat() => "Price Log Format: {0}, {1}, {2}";
@@ -1986,16 +1986,16 @@ namespace Strings
         public static string GetRangeStartKey() => "start";
         public static string GetRangeTypeKey() => "is_sdk";
         public static string GetRangeTypeValue() => "1";
-        public static string GetReadyCheckLogHead() => "[AppOpenAdManager] Ready Check Log Head: ";
+        public static string GetReadyCheckLogHead() => "[AppOpenAdManager] Ready check log head: ";
         public static string GetReadyCheckLogTail() => ".";
         public static string GetReadyFormat() => "Ready Format: {0}, {1}";
         public static string GetReferenceName() => "kwai_rewarded";
         public static string GetReferenceText() => "session_tracker";
         public static string GetRegionKey() => "region";
-        public static string GetRegisterAgainLogPrefix() => "[SdkManager] Register Again Log Prefix: ";
-        public static string GetRegisterLogPrefix() => "[SdkManager] Register Log Prefix: ";
-        public static string GetRegisterMessage() => "[RewardAdController] Register Message: ";
-        public static string GetRegisterText() => "[InterstitialAdController3] Register Text: ";
+        public static string GetRegisterAgainLogPrefix() => "[SdkManager] Register again: ";
+        public static string GetRegisterLogPrefix() => "[SdkManager] Register: ";
+        public static string GetRegisterMessage() => "[RewardAdController] Register message: ";
+        public static string GetRegisterText() => "[InterstitialAdController3] Register text: ";
         public static string GetRegistrationEventName() => "registration";
         public static string GetRegistrationKey() => "registration_value";
         public static string GetRegistrationValue() => "1";
@@ -2016,25 +2016,25 @@ namespace Strings
         public static string GetRevenueKey6() => "ad_unit_id";
         public static string GetRevenueKey7() => "ad_unit_name";
         public static string GetRevenueKey8() => "ad_type";
-        public static string GetRevenueLogText() => "[AppOpenAdManager] Revenue Log Text: ";
-        public static string GetRevenuePaidText() => "[InterstitialAdController3] Revenue Paid Text: ";
+        public static string GetRevenueLogText() => "[AppOpenAdManager] Revenue: ";
+        public static string GetRevenuePaidText() => "[InterstitialAdController3] Revenue paid: ";
         public static string GetRevenueTypeKey() => "is_sdk";
         public static string GetRevenueTypeValue() => "1";
         public static string GetRewardCountFormat() => "Reward Count Format: {0}";
         public static string GetRewardEventName() => "ad_revenue";
-        public static string GetRewardLogHead() => "[AppOpenAdManager] Reward Log Head: ";
+        public static string GetRewardLogHead() => "[AppOpenAdManager] Reward log head: ";
         public static string GetRewardLogTail() => ".";
-        public static string GetRewardMessage() => "[RewardAdController] Reward Message: ";
-        public static string GetRewardPoolFullText() => "[AdSdk] Reward Pool Full Text: ";
+        public static string GetRewardMessage() => "[RewardAdController] Reward message: ";
+        public static string GetRewardPoolFullText() => "[AdSdk] Reward pool full.";
         public static string GetRewardPriceFormat() => "Reward Price Format: {0}, {1}";
         public static string GetRewardReloadFormat() => "Reward Reload Format: {0}, {1}, {2}, {3}";
-        public static string GetRewardRetryPendingText() => "[AdSdk] Reward Retry Pending Text: ";
+        public static string GetRewardRetryPendingText() => "[AdSdk] Reward retry pending.";
         public static string GetRoundEventName() => "round";
         public static string GetRoundIndexKey() => "index";
         public static string GetRoundNameKey() => "name";
         public static string GetRoundResultKey() => "result";
         public static string GetRoundValueKey() => "value";
-        public static string GetSafeInvokeErrorPrefix() => "[SdkManager] Safe Invoke Error Prefix: ";
+        public static string GetSafeInvokeErrorPrefix() => "[SdkManager] Safe invoke error: ";
         public static string GetSafeInvokeErrorSeparator() => ", ";
         public static string GetScoreEventName() => "score";
         public static string GetScoreKey1() => "acc_id";
@@ -2066,16 +2066,16 @@ namespace Strings
         public static string GetSentinelTextC() => "0";
         public static string GetSentinelTextD() => "0x0";
         public static string GetSeparator() => ": ";
-        public static string GetSessionFailureWarning() => "[SdkManager] Session Failure Warning: ";
+        public static string GetSessionFailureWarning() => "[SdkManager] Session failure warning.";
         public static string GetSessionKey() => "session";
-        public static string GetSessionMessage() => "[SdkBootstrap] Session Message: ";
+        public static string GetSessionMessage() => "[SdkBootstrap] Session message.";
         public static string GetSessionRefreshName() => "query";
         public static string GetSessionResetName() => "bizconfig";
         public static string GetSettingsEventName() => "ad_show_failed";
-        public static string GetSettingsLogPrefix() => "[SdkManager] Settings Log Prefix: ";
+        public static string GetSettingsLogPrefix() => "[SdkManager] Settings: ";
         public static string GetSettingsLogSeparator() => ", ";
         public static string GetSettingsReloadName() => "query";
-        public static string GetSetupLogHead() => "[AppOpenAdManager] Setup Log Head: ";
+        public static string GetSetupLogHead() => "[AppOpenAdManager] Setup log head: ";
         public static string GetSetupLogTail() => ".";
         public static string GetSeventhValue() => "vosaco";
         public static string GetShortEventName() => "short";
@@ -2085,27 +2085,27 @@ namespace Strings
         public static string GetShowMissEventB() => "queued";
         public static string GetShowMissEventC() => "deferred";
         public static string GetShowMissEventD() => "requested";
-        public static string GetShowMissLogHeadA() => "[AppOpenAdManager] Show Ad When Ready: ";
-        public static string GetShowMissLogHeadB() => "[AppOpenAdManager] Queue Ad Show: ";
-        public static string GetShowMissLogHeadC() => "[AppOpenAdManager] Defer Ad Show: ";
-        public static string GetShowMissLogHeadD() => "[AppOpenAdManager] Request Ad Show: ";
+        public static string GetShowMissLogHeadA() => "[AppOpenAdManager] Show ad when ready: ";
+        public static string GetShowMissLogHeadB() => "[AppOpenAdManager] Queue ad show: ";
+        public static string GetShowMissLogHeadC() => "[AppOpenAdManager] Defer ad show: ";
+        public static string GetShowMissLogHeadD() => "[AppOpenAdManager] Request ad show: ";
         public static string GetShowMissLogTail() => ".";
-        public static string GetShowMissLogTailA() => "[AppOpenAdManager] Show Ad When Ready: ";
-        public static string GetShowMissLogTailB() => "[AppOpenAdManager] Queue Ad Show: ";
-        public static string GetShowMissLogTailC() => "[AppOpenAdManager] Defer Ad Show: ";
-        public static string GetShowMissLogTailD() => "[AppOpenAdManager] Request Ad Show: ";
-        public static string GetShowReadyLogHeadA() => "[AppOpenAdManager] Show Ad When Ready: ";
-        public static string GetShowReadyLogHeadB() => "[AppOpenAdManager] Queue Ad Show: ";
-        public static string GetShowReadyLogHeadC() => "[AppOpenAdManager] Defer Ad Show: ";
-        public static string GetShowReadyLogHeadD() => "[AppOpenAdManager] Request Ad Show: ";
+        public static string GetShowMissLogTailA() => "[AppOpenAdManager] Show ad when ready: ";
+        public static string GetShowMissLogTailB() => "[AppOpenAdManager] Queue ad show: ";
+        public static string GetShowMissLogTailC() => "[AppOpenAdManager] Defer ad show: ";
+        public static string GetShowMissLogTailD() => "[AppOpenAdManager] Request ad show: ";
+        public static string GetShowReadyLogHeadA() => "[AppOpenAdManager] Show ad when ready: ";
+        public static string GetShowReadyLogHeadB() => "[AppOpenAdManager] Queue ad show: ";
+        public static string GetShowReadyLogHeadC() => "[AppOpenAdManager] Defer ad show: ";
+        public static string GetShowReadyLogHeadD() => "[AppOpenAdManager] Request ad show: ";
         public static string GetShowReadyLogTail() => ".";
-        public static string GetShowReadyLogTailA() => "[AppOpenAdManager] Show Ad When Ready: ";
-        public static string GetShowReadyLogTailB() => "[AppOpenAdManager] Queue Ad Show: ";
-        public static string GetShowReadyLogTailC() => "[AppOpenAdManager] Defer Ad Show: ";
-        public static string GetShowReadyLogTailD() => "[AppOpenAdManager] Request Ad Show: ";
-        public static string GetShowedMessage() => "[S1] Showed Message: ";
-        public static string GetShowingMessage() => "[RewardAdController] Showing Message: ";
-        public static string GetShowingText() => "[InterstitialAdController3] Showing Text: ";
+        public static string GetShowReadyLogTailA() => "[AppOpenAdManager] Show ad when ready: ";
+        public static string GetShowReadyLogTailB() => "[AppOpenAdManager] Queue ad show: ";
+        public static string GetShowReadyLogTailC() => "[AppOpenAdManager] Defer ad show: ";
+        public static string GetShowReadyLogTailD() => "[AppOpenAdManager] Request ad show: ";
+        public static string GetShowedMessage() => "[S1] Showed message: ";
+        public static string GetShowingMessage() => "[RewardAdController] Showing message: ";
+        public static string GetShowingText() => "[InterstitialAdController3] Showing text: ";
         public static string GetShownKey() => "number_format";
         public static string GetSixthValue() => "self";
         public static string GetSocialEventName() => "social";
@@ -2131,7 +2131,7 @@ namespace Strings
         public static string GetStartUrl() => "http://localhost:8931/files/player.html";
         public static string GetStartValue() => "1";
         public static string GetStartValueKey() => "start_value";
-        public static string GetStateLogHead() => "[AppOpenAdManager] State Log Head: ";
+        public static string GetStateLogHead() => "[AppOpenAdManager] State log head: ";
         public static string GetStateLogTail() => ".";
         public static string GetStatusLogFormat() => "Status Log Format: {0}, {1}";
         public static string GetStoreEventName() => "store";
@@ -2147,7 +2147,7 @@ namespace Strings
         public static string GetStoreTypeKey() => "is_sdk";
         public static string GetStoreTypeValue() => "1";
         public static string GetString989() => "stage_change_{0}";
-        public static string GetStringConfigLogPrefix() => "[SdkManager] String Config Log Prefix: ";
+        public static string GetStringConfigLogPrefix() => "[SdkManager] String config: ";
         public static string GetStringConfigLogSeparator() => ", ";
         public static string GetTertiaryUrl() => "https://support.google.com/googleplay";
         public static string GetTestModeKeyA() => "test_mode";
@@ -2157,7 +2157,7 @@ namespace Strings
         public static string GetTestModeValueB() => "1";
         public static string GetTestModeValueC() => "1";
         public static string GetThirdValue() => "kwai";
-        public static string GetTimerMessage() => "[CodeControl] Timer Message: ";
+        public static string GetTimerMessage() => "[CodeControl] Timer message.";
         public static string GetTimingEventName() => "timing";
         public static string GetTimingKey1() => "impression_id";
         public static string GetTimingKey2() => "active_channel";
@@ -2172,10 +2172,10 @@ namespace Strings
         public static string GetTokenField() => "token";
         public static string GetToolObjectName() => "HttpRequestTool";
         public static string GetTotalCountFormat() => "Total Count Format: {0}, {1}";
-        public static string GetTrackedSessionMessage() => "[SdkBootstrap] Tracked Session Message: ";
+        public static string GetTrackedSessionMessage() => "[SdkBootstrap] Tracked session.";
         public static string GetTrackingField() => "media_source";
-        public static string GetUnregisterMessage() => "[RewardAdController] Unregister Message: ";
-        public static string GetUnsupportedVersionMessage() => "[RewardAdController] Unsupported Version Message: ";
+        public static string GetUnregisterMessage() => "[RewardAdController] Unregister message: ";
+        public static string GetUnsupportedVersionMessage() => "[RewardAdController] Unsupported version: ";
         public static string GetUrlKey() => "inhouse_url";
         public static string GetUrlOverrideKey() => "url_value";
         public static string GetUrlPrefix() => "http://localhost:8931";
@@ -2187,13 +2187,13 @@ namespace Strings
         public static string GetUserKey() => "user";
         public static string GetValueKey() => "value";
         public static string GetVerifyDeviceIdField() => "verify_device_id_field";
-        public static string GetVerifyLogPrefix() => "[SdkManager] Verify Log Prefix: ";
+        public static string GetVerifyLogPrefix() => "[SdkManager] Verify: ";
         public static string GetVersionText() => "1.0.0";
-        public static string GetVideoEndMessage() => "[RewardAdController] Video End Message: ";
-        public static string GetVideoErrorMessage() => "[RewardAdController] Video Error Message: ";
+        public static string GetVideoEndMessage() => "[RewardAdController] Video end: ";
+        public static string GetVideoErrorMessage() => "[RewardAdController] Video error: ";
         public static string GetVideoEventName() => "ad_click";
         public static string GetVideoMimeType() => "video/mp4";
-        public static string GetVideoStartMessage() => "[RewardAdController] Video Start Message: ";
+        public static string GetVideoStartMessage() => "[RewardAdController] Video start: ";
         public static string GetVideoUnitKey1() => "videoID_1";
         public static string GetVideoUnitKey2() => "videoID_2";
         public static string GetVideoUnitKeyA() => "videoID";
@@ -2215,58 +2215,58 @@ namespace Strings
         public static string H4Ss7XQY() => "empty response";
         public static string HDnaMhry() => "1";
         public static string HQE8VMuJ() => "bizconfig";
-        public static string HhMEvUwH() => "[MaxRewardedAd] Register Listener: ";
-        public static string HidingText() => "[MaxBannerAdapter] Hiding Text: ";
+        public static string HhMEvUwH() => "[MaxRewardedAd] Register listener: ";
+        public static string HidingText() => "[MaxBannerAdapter] Hiding text: ";
         public static string HlL_nEXs() => "Config request retry #{0}";
         public static string HlgLrJsz() => "Hlg Lr Jsz: {0}, {1}, {2}, {3}";
-        public static string HmQcsPn2() => "[RewardedAdController5] Hm Qcs Pn: ";
-        public static string HrbyEVJS() => "[AppOpenAdController] Is Ad Ready C: ";
-        public static string HssCd57P() => "[SDKADCOMPONENT] Subscribe Interstitial Show Events: ";
-        public static string HwpzqK4T() => "[PrisaZaADCOMPONENT] No Op Handler: ";
+        public static string HmQcsPn2() => "[RewardedAdController5] Hm qcs pn: ";
+        public static string HrbyEVJS() => "[AppOpenAdController] Is ad ready.";
+        public static string HssCd57P() => "[SDKADCOMPONENT] Subscribe interstitial show events.";
+        public static string HwpzqK4T() => "[PrisaZaADCOMPONENT] No op handler: ";
         public static string I52QwNY7() => "[Request] reply: ";
-        public static string I5DUZFaW() => "[MaxRewardedAd] Handle Ad Display Failed: ";
+        public static string I5DUZFaW() => "[MaxRewardedAd] Handle ad display failed: ";
         public static string I9CBlU8B() => "type";
-        public static string I9JXXRRQ() => "[SdkManager] Cancel Retry And Reload: ";
+        public static string I9JXXRRQ() => "[SdkManager] Cancel retry and reload.";
         public static string IM50qvkR() => "00000000";
-        public static string ISWUFjqo() => "[SdkManager] Parse Items: ";
+        public static string ISWUFjqo() => "[SdkManager] Parse items.";
         public static string IdfaKey() => "idfa";
-        public static string IdfaLogPrefix() => "[AdsBridge] Idfa Log Prefix: ";
+        public static string IdfaLogPrefix() => "[AdsBridge] IDFA: ";
         public static string IdfvKey() => "idfv";
-        public static string IdfvLogPrefix() => "[AdsBridge] Idfv Log Prefix: ";
-        public static string ImPh5t8j() => "[RewardedAdController5] Try Show Ad Fallback: ";
-        public static string ImpressionText() => "[MaxBannerAdapter] Impression Text: ";
+        public static string IdfvLogPrefix() => "[AdsBridge] IDFV: ";
+        public static string ImPh5t8j() => "[RewardedAdController5] Try show ad fallback: ";
+        public static string ImpressionText() => "[MaxBannerAdapter] Impression text.";
         public static string InfoSeparatorText() => ", ";
-        public static string InitAlreadyStarted() => "[AdsBridge] Init Already Started: ";
+        public static string InitAlreadyStarted() => "[AdsBridge] Init already started.";
         public static string InitCampaignKey() => "campaign_id";
         public static string InitCountryKey() => "fallback_text_b";
         public static string InitEndpoint() => "device_report";
         public static string InitHeaderSeparator() => ", ";
         public static string InitIdfaKey() => "idfa";
         public static string InitIdfvKey() => "idfv";
-        public static string InitNetworkPrefix() => "[RewardedAdController] Init Network Prefix: ";
-        public static string InitRequestLogPrefix() => "[AdsBridge] Init Request Log Prefix: ";
+        public static string InitNetworkPrefix() => "[RewardedAdController] Init network: ";
+        public static string InitRequestLogPrefix() => "[AdsBridge] Init request: ";
         public static string InitRequestLogSuffix() => ".";
         public static string InitRequestName() => "query";
         public static string InitTrackingKey() => "tracking_id";
         public static string InitUserIdKey() => "user_id";
         public static string InitVersionKey() => "version";
-        public static string InitializeLogText() => "[RewardedAdController2] Initialize Log Text: ";
-        public static string InitializedText() => "[MaxBannerAdapter] Initialized Text: ";
-        public static string InitializingMessage() => "[InterstitialAdController] Initializing Message: ";
-        public static string InsecureUrlMessage() => "[SdkManager] Insecure Url Message: ";
+        public static string InitializeLogText() => "[RewardedAdController2] Initialize.";
+        public static string InitializedText() => "[MaxBannerAdapter] Initialized text.";
+        public static string InitializingMessage() => "[InterstitialAdController] Initializing message.";
+        public static string InsecureUrlMessage() => "[SdkManager] Insecure URL.";
         public static string InterstitialAuctionType() => "banner";
         public static string InterstitialBidFormat() => "Interstitial Bid Format: {0}, {1}, {2}";
         public static string InterstitialCountFormat() => "Interstitial Count Format: {0}";
-        public static string InterstitialExtrasPrefix() => "[BdYBSHbx3W] Interstitial Extras Prefix: ";
+        public static string InterstitialExtrasPrefix() => "[BdYBSHbx3W] Interstitial extras: ";
         public static string InterstitialListType() => "interstitial";
         public static string InterstitialType() => "interstitial";
         public static string InterstitialWinnerFormat() => "Interstitial Winner Format: {0}, {1}";
-        public static string InvalidResponseError() => "[SdkManager] Invalid Response Error: ";
+        public static string InvalidResponseError() => "[SdkManager] Invalid response error: ";
         public static string InvalidResponseParamKey() => "json";
-        public static string InvalidResponsePrefix() => "[SdkManager] Invalid Response Prefix: ";
-        public static string InvalidUrlLog() => "[SdkManager] Invalid Url Log: ";
+        public static string InvalidResponsePrefix() => "[SdkManager] Invalid response: ";
+        public static string InvalidUrlLog() => "[SdkManager] Invalid URL.";
         public static string InventoryCacheQuery() => "bizconfig";
-        public static string IoRKAlnK() => "[SdkManager] Send Signed Request: ";
+        public static string IoRKAlnK() => "[SdkManager] Send signed request.";
         public static string IqOdOCZF() => "revenue";
         public static string ItemIdKey() => "item_id";
         public static string ItemListRequestName() => "bizconfig";
@@ -2275,42 +2275,42 @@ namespace Strings
         public static string IvwMBcIR() => "index.html";
         public static string IyHJZioU() => "[ERRORCODE]";
         public static string J4WSXfjy() => "request failed";
-        public static string J78ICQgf() => "[06_KwaiAdPlatform] Open: ";
+        public static string J78ICQgf() => "[06_KwaiAdPlatform] Open.";
         public static string JEEz0DNh() => "reward_not_ready";
         public static string JLw5KiNl() => "App open auction result: ";
         public static string JMGqjS1X() => "value";
         public static string JParGEMB() => "key must not be empty";
         public static string JPfs2But() => "stored_id";
         public static string JduO96JA() => "AdComponent";
-        public static string JeNQfloa() => "[SdkManager] Apply Config Response: ";
-        public static string JenhLStf() => "[MaxRewardedAd] Handle Ad Load Failed: ";
+        public static string JeNQfloa() => "[SdkManager] Apply config response: ";
+        public static string JenhLStf() => "[MaxRewardedAd] Handle ad load failed: ";
         public static string JoE3t5wB() => "&rewarded=";
         public static string JqGRE5RK() => "networkNameStr";
         public static string Js5jqEpG() => "resume";
         public static string Jv42wtct() => "&secretKey=";
-        public static string Jw0sFT2b() => "[SdkManager] Apply Config Json: ";
-        public static string JyMlR0tM() => "[SdkManager] Parse Remote Config: ";
-        public static string K1njDks7() => "[EventBus] EventBus: ";
+        public static string Jw0sFT2b() => "[SdkManager] Apply config JSON: ";
+        public static string JyMlR0tM() => "[SdkManager] Parse remote config: ";
+        public static string K1njDks7() => "[EventBus] EventBus.";
         public static string K2yi0FoW() => "0";
-        public static string K3ijZew_() => "[RewardedAdController5] Handle Video Started: ";
+        public static string K3ijZew_() => "[RewardedAdController5] Handle video started: ";
         public static string K9pQ9593() => "network_config";
         public static string KCaHwi4z() => "threshold";
-        public static string KLlH8PNR() => "[SdkManager] Parse Config Json: ";
+        public static string KLlH8PNR() => "[SdkManager] Parse config JSON: ";
         public static string K_b0yGds() => "On Show Failed: {0}, {1}, {2}";
         public static string KasGaOZ1() => "bizconfig";
         public static string KeptFileSuffix() => ".json";
         public static string KeyLogLabel() => "Key Log Label";
         public static string KeySeparator() => ":";
-        public static string KhCtOx_o() => "[RewardedAdController5] Initialize Ad With Negative Delay: ";
+        public static string KhCtOx_o() => "[RewardedAdController5] Initialize ad with negative delay.";
         public static string KmWch0Ns() => "";
-        public static string KyQldlCn() => "[RewardedAdController5] Ky Qldl Cn: ";
-        public static string L0wjT5e0() => "[MaxRewardedAd] Can Show Ad: ";
+        public static string KyQldlCn() => "[RewardedAdController5] Ky qldl cn: ";
+        public static string L0wjT5e0() => "[MaxRewardedAd] Can show ad: ";
         public static string L7a8Psac() => "log_report_url";
         public static string LE_YWnoR() => "[RewardedAdController3] Initialize: ";
-        public static string LGGnTxio() => "[SdkManager] Config: ";
-        public static string LIHs9YBm() => "[SdkManager] Invoke Cached Value: ";
+        public static string LGGnTxio() => "[SdkManager] Config.";
+        public static string LIHs9YBm() => "[SdkManager] Invoke cached: ";
         public static string LL7zBR88() => "MediaFiles/MediaFile";
-        public static string LMHyCdSP() => "[RewardedAdController5] Try Show Ad: ";
+        public static string LMHyCdSP() => "[RewardedAdController5] Try show ad: ";
         public static string LRO130_N() => "Set Quota: {0}, {1}";
         public static string LYD7oOZM() => "[\\t\n\\r\\f\\0]";
         public static string LabelAfrikaans() => "af";
@@ -2355,150 +2355,150 @@ namespace Strings
         public static string LabelTurkish() => "tr";
         public static string LabelUkrainian() => "uk";
         public static string LabelVietnamese() => "vi";
-        public static string LatestVersionLogPrefix() => "[AdPlaybackController] Latest Version Log Prefix: ";
+        public static string LatestVersionLogPrefix() => "[AdPlaybackController] Latest version: ";
         public static string LbeVWKwx() => "interstitial";
         public static string LdiXsB81() => "Interstitial candidate {0}: unit {1}, network {2}, price {3}";
         public static string ListField() => "list_value";
         public static string ListFoundFormat() => "List Found Format: {0}";
         public static string ListKeyValue() => "network_config";
-        public static string ListLogPrefix() => "[SdkManager] List Log Prefix: ";
+        public static string ListLogPrefix() => "[SdkManager] List: ";
         public static string ListLogSeparator() => ", ";
-        public static string ListMissingMessage() => "[SdkManager] List Missing Message: ";
-        public static string ListVariablePrefix() => "[SdkManager] List Variable Prefix: ";
+        public static string ListMissingMessage() => "[SdkManager] List missing.";
+        public static string ListVariablePrefix() => "[SdkManager] List variable: ";
         public static string ListVariableSeparator() => ", ";
-        public static string Lj1mAh5Z() => "[SdkManager] Device Status: ";
-        public static string Ln5kvoj6() => "[MaxRewardedAd] Request New Ad: ";
+        public static string Lj1mAh5Z() => "[SdkManager] Device status.";
+        public static string Ln5kvoj6() => "[MaxRewardedAd] Request new ad: ";
         public static string LoadExtra() => "";
         public static string LoadFailedFormat() => "Load Failed Format: {0}, {1}, {2}";
         public static string LoadFailedLogFormat() => "Load Failed Log Format: {0}, {1}, {2}";
-        public static string LoadFailedPrefixText() => "[MaxBannerAdapter] Load Failed Prefix Text: ";
-        public static string LoadStartedText() => "[MaxBannerAdapter] Load Started Text: ";
-        public static string LoadTimeText() => "[MaxBannerAdapter] Load Time Text: ";
+        public static string LoadFailedPrefixText() => "[MaxBannerAdapter] Load failed: ";
+        public static string LoadStartedText() => "[MaxBannerAdapter] Load started.";
+        public static string LoadTimeText() => "[MaxBannerAdapter] Load time.";
         public static string LoadedFormat() => "Loaded Format: {0}, {1}, {2}";
         public static string LoadedLogFormat() => "Loaded Log Format: {0}, {1}, {2}";
-        public static string LoadedPrefixText() => "[MaxBannerAdapter] Loaded Prefix Text: ";
+        public static string LoadedPrefixText() => "[MaxBannerAdapter] Loaded: ";
         public static string LoadingUnitSeparator() => ", ";
-        public static string LocalBundleReceived() => "[AdsBridge] Local Bundle Received: ";
+        public static string LocalBundleReceived() => "[AdsBridge] Local bundle received: ";
         public static string LocalCacheCountFormat() => "Local Cache Count Format: {0}";
         public static string LocalDictSeparator() => ", ";
         public static string LocalJsonSeparator() => ", ";
-        public static string LocalVariablePrefix() => "[AdsBridge] Local Variable Prefix: ";
+        public static string LocalVariablePrefix() => "[AdsBridge] Local variable: ";
         public static string LocaleChannelRequestName() => "bizconfig";
         public static string LoginCountryField() => "fallback_text_b";
         public static string LoginEndpointValue() => "withdraw_config";
         public static string LoginPackageKey() => "fallback_text_b";
         public static string LoginPathValue() => "withdraw_orders";
-        public static string LoginRequestLog() => "[SdkManager] Login Request Log: ";
-        public static string LossNoticeMessage() => "[RewardedAdController] Loss Notice Message: ";
+        public static string LoginRequestLog() => "[SdkManager] Login request: ";
+        public static string LossNoticeMessage() => "[RewardedAdController] Loss notice.";
         public static string LvpLwyo5() => "[ADSERVINGID]";
         public static string M5udQbPt() => "sdk_app_id";
         public static string MB9qJtxB() => "tracking_id";
         public static string MED2fL1w() => "[Tracker] event posted";
-        public static string MIjTfaBD() => "[SDKADCOMPONENT] Pick Best Rewarded Ad: ";
-        public static string MJGVuUg8() => "[SdkManager] Complete Init: ";
+        public static string MIjTfaBD() => "[SDKADCOMPONENT] Pick best rewarded ad: ";
+        public static string MJGVuUg8() => "[SdkManager] Complete init.";
         public static string MK1WSRya() => "sequence";
         public static string MQMKExUG() => "end_value";
-        public static string MQptLGLs() => "[AdsBridge] Show Ads: ";
-        public static string MQvLBgj0() => "[SdkManager] Apply Float Setting: ";
+        public static string MQptLGLs() => "[AdsBridge] Show ads.";
+        public static string MQvLBgj0() => "[SdkManager] Apply float setting.";
         public static string MRfiOI0E() => "tracking_id";
         public static string MXSPHrcl() => "Handle Sync Response: {0}, {1}, {2}";
         public static string MZAWTlnA() => "F2";
-        public static string ManifestParseErrorPrefix() => "[AdPlaybackController] Manifest Parse Error Prefix: ";
+        public static string ManifestParseErrorPrefix() => "[AdPlaybackController] Manifest parse error: ";
         public static string ManifestParseFailedEvent() => "manifest_parse_failed";
         public static string ManifestReceivedEvent() => "manifest_received";
         public static string ManifestResultFormat() => "Manifest Result Format: {0}, {1}, {2}";
-        public static string ManifestVersionLogPrefix() => "[AdPlaybackController] Manifest Version Log Prefix: ";
+        public static string ManifestVersionLogPrefix() => "[AdPlaybackController] Manifest version: ";
         public static string MarkerPattern() => "[*~\\[\\]\n\\t\\b\\r-]+";
         public static string MarkerReplacement() => " ";
-        public static string MissingAdUnitText() => "[MaxBannerAdapter] Missing Ad Unit Text: ";
+        public static string MissingAdUnitText() => "[MaxBannerAdapter] Missing ad unit.";
         public static string MissingConfigFormat() => "Missing Config Format: {0}";
-        public static string MissingConfigLog() => "[SdkManager] Missing Config Log: ";
-        public static string MissingCredentialsMessage() => "[SdkManager] Missing Credentials Message: ";
-        public static string MissingDataPrefix() => "[SdkManager] Missing Data Prefix: ";
-        public static string MissingMessageError() => "[SdkManager] Missing Message Error: ";
+        public static string MissingConfigLog() => "[SdkManager] Missing config.";
+        public static string MissingCredentialsMessage() => "[SdkManager] Missing credentials.";
+        public static string MissingDataPrefix() => "[SdkManager] Missing data: ";
+        public static string MissingMessageError() => "[SdkManager] Missing message error: ";
         public static string ModeAttributeName() => "type";
         public static string ModeLogLabel() => "Mode Log Label";
         public static string MqcTDC6X() => "must_af_callback";
-        public static string Mvqwy2om() => "[SDKADCOMPONENT] Subscribe Rewarded Show Events: ";
+        public static string Mvqwy2om() => "[SDKADCOMPONENT] Subscribe rewarded show events.";
         public static string N8vuyPbW() => "arpu";
         public static string NAhmY43q() => "bizconfig";
-        public static string NCwZg81g() => "[06_KwaiAdPlatform] On Show: ";
+        public static string NCwZg81g() => "[06_KwaiAdPlatform] On show.";
         public static string NLH_scou() => "tracking_id";
         public static string NMxBWqKG() => "1";
         public static string NUG1uPiG() => "[Tracker] open reply {0}: {1}";
         public static string NV_qYgRq() => "Select Best Rewarded Ad: {0}";
-        public static string NWOvlHKQ() => "[SdkManager] Invoke Parameter Or Fallback: ";
-        public static string NaQvBpNK() => "[GameSDK] Log Session Url: ";
+        public static string NWOvlHKQ() => "[SdkManager] Invoke parameter or fallback: ";
+        public static string NaQvBpNK() => "[GameSDK] Log session URL: ";
         public static string NameLogLabel() => "Name Log Label";
         public static string NativeAuctionType() => "interstitial";
         public static string NativeBidFormat() => "Native Bid Format: {0}, {1}, {2}, {3}";
         public static string NativeCountFormat() => "Native Count Format: {0}";
-        public static string NativeExtrasPrefix() => "[BdYBSHbx3W] Native Extras Prefix: ";
+        public static string NativeExtrasPrefix() => "[BdYBSHbx3W] Native extras: ";
         public static string NativeExtrasSuffix() => ".";
         public static string NativeFirstBidFormat() => "Native First Bid Format: {0}, {1}, {2}";
         public static string NativeNoAdsLabel() => "native_no_ads";
         public static string NativeNoAdsValue() => "0";
-        public static string NativeNotReadyError() => "[BdYBSHbx3W] Native Not Ready Error: ";
+        public static string NativeNotReadyError() => "[BdYBSHbx3W] Native not ready error.";
         public static string NativeNotReadyLabel() => "native_not_ready";
         public static string NativeNotReadyValue() => "0";
         public static string NativeRequestLabel() => "native_request";
         public static string NativeRequestValue() => "1";
-        public static string NativeShowingMessage() => "[BdYBSHbx3W] Native Showing Message: ";
+        public static string NativeShowingMessage() => "[BdYBSHbx3W] Native showing.";
         public static string NativeWinnerFormat() => "Native Winner Format: {0}";
         public static string Nel8tchI() => "obj";
         public static string NetworkNameKey() => "networkNameStr";
         public static string NetworkNameText() => "AppLovin";
-        public static string NkIzMSxO() => "[RewardedAdController5] Handle Ad Clicked: ";
+        public static string NkIzMSxO() => "[RewardedAdController5] Handle ad clicked: ";
         public static string NoBannersLabel() => "banner_no_fill";
         public static string NoBannersPlacement() => "banner";
         public static string NoBannersValue() => "0";
-        public static string NoBannersWarning() => "[BdYBSHbx3W] No Banners Warning: ";
-        public static string NoCallbackRequiredMessage() => "[SdkManager] No Callback Required Message: ";
-        public static string NoChannelsLog() => "[AdsBridge] No Channels Log: ";
-        public static string NoNativeAdsWarning() => "[BdYBSHbx3W] No Native Ads Warning: ";
-        public static string NoRewardedAdsWarning() => "[BdYBSHbx3W] No Rewarded Ads Warning: ";
-        public static string NormalizedEntryArrow() => "[SdkManager] Normalized Entry Arrow: ";
-        public static string NormalizedEntryLog() => "[SdkManager] Normalized Entry Log: ";
-        public static string NotCreatedMessage() => "[InterstitialAdController] Not Created Message: ";
+        public static string NoBannersWarning() => "[BdYBSHbx3W] No banners warning.";
+        public static string NoCallbackRequiredMessage() => "[SdkManager] No callback required.";
+        public static string NoChannelsLog() => "[AdsBridge] No channels.";
+        public static string NoNativeAdsWarning() => "[BdYBSHbx3W] No native ads warning.";
+        public static string NoRewardedAdsWarning() => "[BdYBSHbx3W] No rewarded ads warning: ";
+        public static string NormalizedEntryArrow() => "[SdkManager] Normalized entry arrow: ";
+        public static string NormalizedEntryLog() => "[SdkManager] Normalized entry: ";
+        public static string NotCreatedMessage() => "[InterstitialAdController] Not created.";
         public static string NotInitializedSuffix() => ".";
-        public static string NotIosError() => "[BdYBSHbx3W] Not Ios Error: ";
-        public static string NotReadyLogText() => "[RewardedAdController2] Not Ready Log Text: ";
-        public static string NotReadyMessage() => "[RewardedAdController] Not Ready Message: ";
+        public static string NotIosError() => "[BdYBSHbx3W] Not iOS error.";
+        public static string NotReadyLogText() => "[RewardedAdController2] Not ready.";
+        public static string NotReadyMessage() => "[RewardedAdController] Not ready.";
         public static string Ns4pQxLe() => "On Load Failed: {0}, {1}, {2}";
-        public static string NullDataPrefix() => "[SdkManager] Null Data Prefix: ";
-        public static string NullMessageError() => "[SdkManager] Null Message Error: ";
+        public static string NullDataPrefix() => "[SdkManager] Null data: ";
+        public static string NullMessageError() => "[SdkManager] Null message error: ";
         public static string O39oMd6c() => "AdComponent";
         public static string O3rN1ams() => "sequence";
-        public static string O6xOhqjS() => "[PrisaZaADCOMPONENT] No Op Handler: ";
+        public static string O6xOhqjS() => "[PrisaZaADCOMPONENT] No op handler: ";
         public static string OCz6uept() => "AppLovin";
         public static string OHVArobA() => "[CACHEBUSTING]";
-        public static string OKkk8kBp() => "[SdkManager] Invoke Parameter Or Fallback: ";
+        public static string OKkk8kBp() => "[SdkManager] Invoke parameter or fallback: ";
         public static string ONUHqyvd() => "2";
         public static string OSnFa28I() => "threshold";
         public static string OV9ZRZ4a() => "No rewarded ad is ready to show";
-        public static string Oaf1OVKu() => "[SDKADCOMPONENT] Show Rewarded With Callbacks: ";
-        public static string OcvH7qr_() => "[RewardedAdController5] Try Show Ad Or Fallback: ";
+        public static string Oaf1OVKu() => "[SDKADCOMPONENT] Show rewarded with callbacks.";
+        public static string OcvH7qr_() => "[RewardedAdController5] Try show ad or fallback: ";
         public static string Og_zGBKn() => "bizconfig";
         public static string OiFZ7iaK() => "1";
         public static string OjFDSfqm() => "daily_usage.json";
-        public static string OkDecsVj() => "[SdkManager] Ok Decs Vj: ";
-        public static string OpenLinkLogPrefix() => "[AdPlaybackController] Open Link Log Prefix: ";
+        public static string OkDecsVj() => "[SdkManager] Ok decs vj.";
+        public static string OpenLinkLogPrefix() => "[AdPlaybackController] Open link: ";
         public static string OptionalEntriesKey() => "mute";
-        public static string OptionalEntryLogPrefix() => "[AdPlaybackController] Optional Entry Log Prefix: ";
+        public static string OptionalEntryLogPrefix() => "[AdPlaybackController] Optional entry: ";
         public static string OqdbVXPY() => "[RewardedAdController5] Initialize: ";
         public static string OrderIdKey() => "order_id";
         public static string OrzfAQaE() => "Handle Init Result: {0}, {1}";
         public static string OsNameSeparator() => " / ";
         public static string Owi_eMPM() => "";
-        public static string OybYwSXO() => "[SdkManager] Apply Config Response: ";
+        public static string OybYwSXO() => "[SdkManager] Apply config response: ";
         public static string P3ZtlO5x() => "type";
         public static string P9uiEADT() => "no_ad_ready";
         public static string PC6DDykx() => "price";
         public static string PCTyGGJl() => "limit must be -1 or more";
-        public static string PN0utpqH() => "[SdkManager] Apply Config Response: ";
+        public static string PN0utpqH() => "[SdkManager] Apply config response.";
         public static string PYBa817k() => "Apply Config Response: {0}";
         public static string PackageKey() => "fallback_text_b";
-        public static string PayloadLog() => "[SdkManager] Payload Log: ";
+        public static string PayloadLog() => "[SdkManager] Payload: ";
         public static string PaymentCountryKey() => "fallback_text_b";
         public static string PaymentEndpointValue() => "withdraw_create";
         public static string PaymentFieldAKey() => "field_a";
@@ -2506,18 +2506,18 @@ namespace Strings
         public static string PaymentFieldCKey() => "field_c";
         public static string PaymentFieldDKey() => "field_d";
         public static string PaymentItemKey() => "item_id";
-        public static string PaymentLogPrefix() => "[AdsBridge] Payment Log Prefix: ";
-        public static string PaymentPayloadPrefix() => "[SdkManager] Payment Payload Prefix: ";
-        public static string PaymentRequestLogPrefix() => "[SdkManager] Payment Request Log Prefix: ";
+        public static string PaymentLogPrefix() => "[AdsBridge] Payment: ";
+        public static string PaymentPayloadPrefix() => "[SdkManager] Payment payload: ";
+        public static string PaymentRequestLogPrefix() => "[SdkManager] Payment request: ";
         public static string PaymentTypeField() => "payment_type";
         public static string PaymentTypeKey() => "payment_type";
         public static string PaymentUserIdKey() => "initialize_stored_id";
-        public static string Pdm2U04m() => "[SdkManager] Parse Remote Config: ";
-        public static string PendingCallbackMessage() => "[SdkManager] Pending Callback Message: ";
+        public static string Pdm2U04m() => "[SdkManager] Parse remote config.";
+        public static string PendingCallbackMessage() => "[SdkManager] Pending callback.";
         public static string PendingEntriesKey() => "start";
-        public static string PendingEntryLogPrefix() => "[AdPlaybackController] Pending Entry Log Prefix: ";
-        public static string PendingPageLogPrefix() => "[AdPlaybackController] Pending Page Log Prefix: ";
-        public static string PendingReadyLog() => "[AdsBridge] Pending Ready Log: ";
+        public static string PendingEntryLogPrefix() => "[AdPlaybackController] Pending entry: ";
+        public static string PendingPageLogPrefix() => "[AdPlaybackController] Pending page: ";
+        public static string PendingReadyLog() => "[AdsBridge] Pending ready.";
         public static string PfKOvJEw() => "product_id";
         public static string PhoneNumberKey() => "phone_number";
         public static string PkTKl88L() => "empty response";
@@ -2529,8 +2529,8 @@ namespace Strings
         public static string PriceFormat() => "Price Format: {0}, {1}";
         public static string PriceKey() => "price";
         public static string PriceLogFormat() => "Price Log Format: {0}, {1}";
-        public static string PriceParseFailedMessage() => "[RewardedAdController] Price Parse Failed Message: ";
-        public static string PricingText() => "[MaxBannerAdapter] Pricing Text: ";
+        public static string PriceParseFailedMessage() => "[RewardedAdController] Price parse failed.";
+        public static string PricingText() => "[MaxBannerAdapter] Pricing text.";
         public static string PrimaryCodeFallback() => "0";
         public static string PrimaryCodePlaceholder() => "[ERRORCODE]";
         public static string ProductIdField() => "product_id";
@@ -2540,29 +2540,29 @@ namespace Strings
         public static string ProviderName() => "Bigo";
         public static string Put1dUHj() => "app_open";
         public static string Pw0_Hhkl() => "No Op Handler";
-        public static string PwvtxjOZ() => "[BigoRewardedController] Request Authorization: ";
+        public static string PwvtxjOZ() => "[BigoRewardedController] Request authorization: ";
         public static string Q5JLBAdG() => "Log Version Info: {0}";
-        public static string Q899UJZJ() => "[SdkManager] On Response: ";
-        public static string Q9NBMpaN() => "[RewardedAdController5] Initialize Ad With Delay Alt: ";
+        public static string Q899UJZJ() => "[SdkManager] On response: ";
+        public static string Q9NBMpaN() => "[RewardedAdController5] Initialize ad with delay.";
         public static string QDe0LcSh() => "Parse Config Json: {0}";
-        public static string QF1QqDrK() => "[MaxRewardedAd] Handle Ad Loaded: ";
+        public static string QF1QqDrK() => "[MaxRewardedAd] Handle ad loaded: ";
         public static string QICFvDv9() => "bizconfig";
-        public static string QKQkCmFQ() => "[SdkManager] Log Retry Status: ";
+        public static string QKQkCmFQ() => "[SdkManager] Log retry status.";
         public static string Qhd45dzj() => "idfv";
-        public static string QjTNDrAo() => "[SDKADCOMPONENT] Pick App Open Ad: ";
+        public static string QjTNDrAo() => "[SDKADCOMPONENT] Pick app open ad: ";
         public static string Qk0X7sWJ() => "2";
         public static string Qm6Jg4DL() => "no_ad_loaded";
         public static string QmMW4J8l() => ".";
         public static string QtGjemK3() => "\n[interstitial]\n";
         public static string Qw13L8xB() => "No rewarded ad is ready to show";
-        public static string QwIXv1ne() => "[GameSDK] Try Start Sync Now: ";
+        public static string QwIXv1ne() => "[GameSDK] Try start sync now.";
         public static string QxZSPhjo() => "Select Best App Open Ad: {0}";
         public static string Qzu1OVB4() => "show_failed";
         public static string R3jObOob() => "[SdkManager] Config: ";
-        public static string R8lANk5D() => "[AdsBridge] Initialize Ads: ";
+        public static string R8lANk5D() => "[AdsBridge] Initialize ads.";
         public static string RSCrAwYH() => "^[0-9a-f]{32}$";
-        public static string R_ePZeNU() => "[MaxRewardedAd] Request Show Final: ";
-        public static string ReadyCallbackMessage() => "[SdkManager] Try Resolve Ready: ";
+        public static string R_ePZeNU() => "[MaxRewardedAd] Request show final: ";
+        public static string ReadyCallbackMessage() => "[SdkManager] Try resolve ready.";
         public static string ReadyStateFormat() => "Rewarded ad ready: {0}";
         public static string ReceiptKey() => "receipt";
         public static string RecordIdFallback() => "";
@@ -2570,72 +2570,72 @@ namespace Strings
         public static string ReferenceName() => "rewarded";
         public static string ReferenceText() => "max_banner";
         public static string RefreshCacheKey() => "bizconfig";
-        public static string RefreshingText() => "[MaxBannerAdapter] Refreshing Text: ";
+        public static string RefreshingText() => "[MaxBannerAdapter] Refreshing text: ";
         public static string RegisterIdField() => "initialize_stored_id";
-        public static string RegisterRequestLog() => "[SdkManager] Register Request Log: ";
-        public static string RegistrationLogPrefix() => "[AdsBridge] Registration Log Prefix: ";
+        public static string RegisterRequestLog() => "[SdkManager] Register request: ";
+        public static string RegistrationLogPrefix() => "[AdsBridge] Registration: ";
         public static string RegistrationPackageKey() => "fallback_text_b";
-        public static string RegistrationRequestLog() => "[SdkManager] Registration Request Log: ";
+        public static string RegistrationRequestLog() => "[SdkManager] Registration request: ";
         public static string RegistrationUserIdKey() => "registration_user_id_key";
-        public static string ReloadingText() => "[MaxBannerAdapter] Reloading Text: ";
-        public static string RemoteActivePrefix() => "[AdsBridge] Remote Active Prefix: ";
+        public static string ReloadingText() => "[MaxBannerAdapter] Reloading text: ";
+        public static string RemoteActivePrefix() => "[AdsBridge] Remote active: ";
         public static string RemoteActiveSeparator() => ", ";
-        public static string RemoteBundleReceived() => "[AdsBridge] Remote Bundle Received: ";
+        public static string RemoteBundleReceived() => "[AdsBridge] Remote bundle received: ";
         public static string RemoteCacheCountFormat() => "Remote Cache Count Format: {0}";
-        public static string RemoteDictJsonPrefix() => "[AdsBridge] Remote Dict Json Prefix: ";
+        public static string RemoteDictJsonPrefix() => "[AdsBridge] Remote dict JSON: ";
         public static string RemoteDictJsonSeparator() => ", ";
-        public static string RemoteDictPrefix() => "[AdsBridge] Remote Dict Prefix: ";
+        public static string RemoteDictPrefix() => "[AdsBridge] Remote dict: ";
         public static string RemoteDictSeparator() => ", ";
-        public static string RemoteListPrefix() => "[AdsBridge] Remote List Prefix: ";
+        public static string RemoteListPrefix() => "[AdsBridge] Remote list: ";
         public static string RemoteListSeparator() => ", ";
-        public static string RemoteSettingsPrefix() => "[AdsBridge] Remote Settings Prefix: ";
+        public static string RemoteSettingsPrefix() => "[AdsBridge] Remote settings: ";
         public static string RemoteSettingsSeparator() => ", ";
-        public static string RemoteStringPrefix() => "[AdsBridge] Remote String Prefix: ";
+        public static string RemoteStringPrefix() => "[AdsBridge] Remote string: ";
         public static string RemoteStringSeparator() => ", ";
-        public static string RemovedEntryLog() => "[SdkManager] Removed Entry Log: ";
-        public static string ReportStartPrefix() => "[SdkManager] Report Start Prefix: ";
+        public static string RemovedEntryLog() => "[SdkManager] Removed entry: ";
+        public static string ReportStartPrefix() => "[SdkManager] Report start: ";
         public static string ReportStartSuffix() => ".";
         public static string RequestDataField() => "data";
         public static string RequestIdField() => "name";
         public static string RequestParamsField() => "params";
-        public static string RequestStartLog() => "[SdkManager] Request Start Log: ";
+        public static string RequestStartLog() => "[SdkManager] Request start: ";
         public static string RequestStartLogSuffix() => ".";
         public static string RequestTypeField() => "type";
         public static string ResetRequestName() => "bizconfig";
         public static string ResetSessionQuery() => "bizconfig";
         public static string ResponseCodeKey() => "code";
-        public static string ResponseCodeSuccess() => "[AdsBridge] Response Code Success: ";
+        public static string ResponseCodeSuccess() => "[AdsBridge] Response code success.";
         public static string ResponseDataKey() => "payload";
         public static string ResponseDefaultError() => "request failed";
         public static string ResponseMessageKey() => "msg";
         public static string ResponseParamKey() => "json";
-        public static string ResponseSuccessLog() => "[SdkManager] Response Success Log: ";
+        public static string ResponseSuccessLog() => "[SdkManager] Response success.";
         public static string RestartSessionQuery() => "bizconfig";
         public static string RetryRegisterIdField() => "initialize_stored_id";
-        public static string RetryRegisterRequestLog() => "[SdkManager] Retry Register Request Log: ";
-        public static string RetryingLoadMessage() => "[RewardedAdController] Retrying Load Message: ";
-        public static string RevenueLoggedText() => "[MaxBannerAdapter] Revenue Logged Text: ";
-        public static string RevenuePaidPrefixText() => "[MaxBannerAdapter] Revenue Paid Prefix Text: ";
-        public static string RevenueTrackedText() => "[MaxBannerAdapter] Revenue Tracked Text: ";
-        public static string RevenueWarningText() => "[MaxBannerAdapter] Revenue Warning Text: ";
+        public static string RetryRegisterRequestLog() => "[SdkManager] Retry register request: ";
+        public static string RetryingLoadMessage() => "[RewardedAdController] Retrying load.";
+        public static string RevenueLoggedText() => "[MaxBannerAdapter] Revenue logged.";
+        public static string RevenuePaidPrefixText() => "[MaxBannerAdapter] Revenue paid: ";
+        public static string RevenueTrackedText() => "[MaxBannerAdapter] Revenue tracked.";
+        public static string RevenueWarningText() => "[MaxBannerAdapter] Revenue warning.";
         public static string RewardedAuctionType() => "interstitial";
         public static string RewardedBidFormat() => "Rewarded Bid Format: {0}, {1}, {2}, {3}";
         public static string RewardedCountFormat() => "Rewarded Count Format: {0}";
-        public static string RewardedExtrasPrefix() => "[BdYBSHbx3W] Rewarded Extras Prefix: ";
+        public static string RewardedExtrasPrefix() => "[BdYBSHbx3W] Rewarded extras: ";
         public static string RewardedExtrasSuffix() => ".";
         public static string RewardedFirstBidFormat() => "Rewarded First Bid Format: {0}, {1}, {2}";
         public static string RewardedListType() => "reward";
-        public static string RewardedLogText() => "[RewardedAdController2] Rewarded Log Text: ";
-        public static string RewardedMessage() => "[RewardedAdController] Rewarded Message: ";
-        public static string RewardedNotReadyError() => "[BdYBSHbx3W] Rewarded Not Ready Error: ";
+        public static string RewardedLogText() => "[RewardedAdController2] Rewarded.";
+        public static string RewardedMessage() => "[RewardedAdController] Rewarded message.";
+        public static string RewardedNotReadyError() => "[BdYBSHbx3W] Rewarded not ready error.";
         public static string RewardedNotReadyValue() => "0";
-        public static string RewardedShowingMessage() => "[BdYBSHbx3W] Rewarded Showing Message: ";
+        public static string RewardedShowingMessage() => "[BdYBSHbx3W] Rewarded showing.";
         public static string RewardedWinnerFormat() => "Rewarded Winner Format: {0}";
         public static string RewardsQuery() => "bizconfig";
-        public static string RnAgZpjL() => "[SplashAd] On Showed: ";
-        public static string Rpja0MDy() => "[RewardedAdController3] On Loaded: ";
+        public static string RnAgZpjL() => "[SplashAd] On showed.";
+        public static string Rpja0MDy() => "[RewardedAdController3] On loaded.";
         public static string RpnGP4SX() => "device_report";
-        public static string RuZCtO_b() => "[SdkManager] Log Secondary Status: ";
+        public static string RuZCtO_b() => "[SdkManager] Log secondary status.";
         public static string Ruily5s3() => "init failed";
         public static string RunnerLabelA() => "CoroutineRunner";
         public static string RunnerLabelB() => "CoroutineRunner";
@@ -2646,22 +2646,22 @@ namespace Strings
         public static string RunnerNameC() => "CoroutineRunner";
         public static string RxmjfZ5i() => "firstQuartile";
         public static string S0a9G8tD() => "http";
-        public static string S2dReAfx() => "[SdkManager] Config Dictionary: ";
+        public static string S2dReAfx() => "[SdkManager] Config dictionary.";
         public static string S63awbYV() => "Apply Config Response: {0}";
         public static string S9mBS2qA() => "Register Listener: {0}, {1}";
         public static string SDw4Mpl9() => "Empty Cleanup: {0}";
         public static string SLLLnyzt() => "unit";
         public static string SMyKrw5i() => "[SplashAd] Configure: ";
-        public static string SPYntCW8() => "[AdsBridge] Initialize Ads: ";
-        public static string SQol6bXU() => "[SdkManager] On Init Failure: ";
-        public static string STUasaV7() => "[SdkManager] Send Init Report: ";
+        public static string SPYntCW8() => "[AdsBridge] Initialize ads.";
+        public static string SQol6bXU() => "[SdkManager] On init failure.";
+        public static string STUasaV7() => "[SdkManager] Send init report: ";
         public static string SavedAddressCheckKey() => "public_ip_";
         public static string SavedAddressReadKey() => "public_ip_";
         public static string SdkVersionText() => "12.0.0";
         public static string SecondaryBannerAuctionType() => "app_open";
         public static string SecondaryBannerBidFormat() => "Secondary Banner Bid Format: {0}, {1}, {2}, {3}";
         public static string SecondaryBannerCountFormat() => "Secondary Banner Count Format: {0}";
-        public static string SecondaryBannerExtrasPrefix() => "[BdYBSHbx3W] Secondary Banner Extras Prefix: ";
+        public static string SecondaryBannerExtrasPrefix() => "[BdYBSHbx3W] Secondary banner extras: ";
         public static string SecondaryBannerExtrasSuffix() => ".";
         public static string SecondaryBannerFirstBidFormat() => "Secondary Banner First Bid Format: {0}, {1}, {2}";
         public static string SecondaryBannerWinnerFormat() => "Secondary Banner Winner Format: {0}";
@@ -2676,35 +2676,35 @@ namespace Strings
         public static string SettingsKeyValue() => "settings";
         public static string SettingsListFormat() => "Settings List Format: {0}";
         public static string SettingsListKey() => "list_value";
-        public static string SettingsListMissing() => "[AdsBridge] Settings List Missing: ";
-        public static string SettingsLogPrefix() => "[SdkManager] Settings Log Prefix: ";
+        public static string SettingsListMissing() => "[AdsBridge] Settings list missing.";
+        public static string SettingsLogPrefix() => "[SdkManager] Settings: ";
         public static string SettingsLogSeparator() => ", ";
         public static string SettingsQuery() => "bizconfig";
         public static string SettingsRequestName() => "bizconfig";
         public static string SettingsServiceName() => "bizconfig";
-        public static string SettingsVariablePrefix() => "[SdkManager] Settings Variable Prefix: ";
+        public static string SettingsVariablePrefix() => "[SdkManager] Settings variable: ";
         public static string SettingsVariableSeparator() => ", ";
         public static string ShowErrorLogFormat() => "Show Error Log Format: {0}, {1}";
         public static string ShowFailedFormat() => "Rewarded ad failed to show, code {0}: {1}";
-        public static string ShowedMessage() => "[InterstitialAdController] Showed Message: ";
+        public static string ShowedMessage() => "[InterstitialAdController] Showed message.";
         public static string ShowingFormatText() => "Showing banner at position {0}";
-        public static string ShowingLogText() => "[RewardedAdController2] Showing Log Text: ";
-        public static string ShowingMessage() => "[RewardedAdController] Showing Message: ";
-        public static string ShownLogText() => "[RewardedAdController2] Shown Log Text: ";
-        public static string ShownMessage() => "[RewardedAdController] Shown Message: ";
+        public static string ShowingLogText() => "[RewardedAdController2] Showing.";
+        public static string ShowingMessage() => "[RewardedAdController] Showing message.";
+        public static string ShownLogText() => "[RewardedAdController2] Shown.";
+        public static string ShownMessage() => "[RewardedAdController] Shown message.";
         public static string SignedAuthHeader() => "Authorization";
         public static string SignedAuthScheme() => "Bearer ";
         public static string SignedDataField() => "data";
-        public static string SignedInvalidUrlLog() => "[SdkManager] Signed Invalid Url Log: ";
+        public static string SignedInvalidUrlLog() => "[SdkManager] Signed invalid URL.";
         public static string SignedKeySeparator() => ":";
-        public static string SignedMissingConfigLog() => "[SdkManager] Signed Missing Config Log: ";
+        public static string SignedMissingConfigLog() => "[SdkManager] Signed missing config.";
         public static string SignedParamsField() => "params";
-        public static string SignedPayloadLog() => "[SdkManager] Signed Payload Log: ";
+        public static string SignedPayloadLog() => "[SdkManager] Signed payload: ";
         public static string SignedPlainType() => "bizconfig";
         public static string SignedRequestIdField() => "name";
-        public static string SignedRequestStartLog() => "[SdkManager] Signed Request Start Log: ";
+        public static string SignedRequestStartLog() => "[SdkManager] Signed request start: ";
         public static string SignedRequestStartLogSuffix() => ".";
-        public static string SignedTokenLog() => "[SdkManager] Signed Token Log: ";
+        public static string SignedTokenLog() => "[SdkManager] Signed token.";
         public static string SignedTypeField() => "type";
         public static string SignedUrlScheme() => "http";
         public static string SigningKeyValue() => "AdSdkSigningKey-7c1e9a4b6d8053aa";
@@ -2713,72 +2713,72 @@ namespace Strings
         public static string SkuIdKey() => "sku_id";
         public static string SourceAttributeName() => "height";
         public static string SourceLogLabel() => "Source Log Label";
-        public static string SourceLogPrefix() => "[AdPlaybackController] Source Log Prefix: ";
+        public static string SourceLogPrefix() => "[AdPlaybackController] Source: ";
         public static string SourceLogSuffix() => ".";
-        public static string SpendText() => "[MaxBannerAdapter] Spend Text: ";
+        public static string SpendText() => "[MaxBannerAdapter] Spend text.";
         public static string SrI3fqRz() => "id";
         public static string SrvCP56c() => "query";
         public static string SsgxGb_H() => "fallback_text_b";
         public static string StFK87C5() => "withdraw orders reply has no code";
         public static string StaleEntriesKey() => "skip";
-        public static string StaleEntryLogPrefix() => "[AdPlaybackController] Stale Entry Log Prefix: ";
-        public static string StartingText() => "[MaxBannerAdapter] Starting Text: ";
+        public static string StaleEntryLogPrefix() => "[AdPlaybackController] Stale entry: ";
+        public static string StartingText() => "[MaxBannerAdapter] Starting text: ";
         public static string StatusText() => "AppLovin";
         public static string StockQuery() => "bizconfig";
         public static string StoredIdKey() => "initialize_stored_id";
         public static string StringConfigKeyValue() => "ad_source";
-        public static string StringConfigLogPrefix() => "[SdkManager] String Config Log Prefix: ";
+        public static string StringConfigLogPrefix() => "[SdkManager] String config: ";
         public static string StringConfigLogSeparator() => ", ";
         public static string StringConfigRequestType() => "bizconfig";
-        public static string StringVariablePrefix() => "[SdkManager] String Variable Prefix: ";
+        public static string StringVariablePrefix() => "[SdkManager] String variable: ";
         public static string StringVariableSeparator() => ", ";
-        public static string SuccessCodeMessage() => "[SdkManager] Success Code Message: ";
+        public static string SuccessCodeMessage() => "[SdkManager] Success code.";
         public static string Sxv9qyed() => "adsdk_click_id";
-        public static string TBhHqg6z() => "[RewardedAdController5] Load Ad: ";
-        public static string TFSWeN39() => "[RewardedAdController5] Initialize: ";
-        public static string TMwFCEJ2() => "[SdkManager] Cancel Reload Timer: ";
+        public static string TBhHqg6z() => "[RewardedAdController5] Load ad: ";
+        public static string TFSWeN39() => "[RewardedAdController5] Initialize.";
+        public static string TMwFCEJ2() => "[SdkManager] Cancel reload timer.";
         public static string TargetAttributeName() => "bitrate";
         public static string TargetLogLabel() => "Target Log Label";
-        public static string TdUu5b3A() => "[RewardedAdController5] Handle Reward Trace: ";
+        public static string TdUu5b3A() => "[RewardedAdController5] Handle reward trace: ";
         public static string TempEntriesKey() => "complete";
-        public static string TempEntryLogPrefix() => "[AdPlaybackController] Temp Entry Log Prefix: ";
-        public static string TfTGvnX2() => "[SdkManager] Parse Items: ";
+        public static string TempEntryLogPrefix() => "[AdPlaybackController] Temp entry: ";
+        public static string TfTGvnX2() => "[SdkManager] Parse items.";
         public static string ThPrMh7m() => "interstitial";
         public static string Ti30llRP() => "[Tracker] reply: ";
         public static string Tid1iABh() => "Start Ads Init: {0}";
         public static string TimeoutFormat() => "Timeout Format: {0}";
-        public static string TimerStopMessage() => "[SdkManager] Timer Stop Message: ";
-        public static string TokenLog() => "[SdkManager] Token Log: ";
+        public static string TimerStopMessage() => "[SdkManager] Timer stop.";
+        public static string TokenLog() => "[SdkManager] Token.";
         public static string TrackingKey() => "tracking_id";
         public static string TransactionIdField() => "transaction_id";
-        public static string Txi9zVS8() => "[SdkManager] Apply Config Json: ";
-        public static string U09uMD2J() => "[MaxRewardedAd] Handle Ad Displayed: ";
+        public static string Txi9zVS8() => "[SdkManager] Apply config JSON: ";
+        public static string U09uMD2J() => "[MaxRewardedAd] Handle ad displayed: ";
         public static string U4C6ZIec() => "reward";
-        public static string U4QYXQ_L() => "[SdkManager] Post Signed Request Secondary: ";
+        public static string U4QYXQ_L() => "[SdkManager] Post signed request secondary.";
         public static string U4W2rPGC() => "manifest_received";
         public static string U4twzMZv() => "show_request";
-        public static string U81QJxXE() => "[SDKADCOMPONENT] Select Best Rewarded Ad: ";
+        public static string U81QJxXE() => "[SDKADCOMPONENT] Select best rewarded ad: ";
         public static string UD_HcErW() => "order_id";
         public static string UMoYZw5f() => "app_open";
         public static string UWCB_utg() => " | interstitial: ";
         public static string UXalW4_N() => "{0} lost the auction, winning price: {1}, winner: {2}";
-        public static string UdDVlOgo() => "[SdkManager] Handle Request Response: ";
+        public static string UdDVlOgo() => "[SdkManager] Handle request response.";
         public static string Ud_Jtn5L() => " rewarded ad shown";
-        public static string UnregisterText() => "[MaxBannerAdapter] Unregister Text: ";
+        public static string UnregisterText() => "[MaxBannerAdapter] Unregister text.";
         public static string UqTNhupr() => "idfv";
         public static string UrlAttributeName() => "delivery";
         public static string UrlLogLabel() => "Url Log Label";
         public static string UrlScheme() => "http";
         public static string UserSettingsCacheKey() => "bizconfig";
-        public static string UxsM7gKu() => "[GameSDK] Reload Assets Filtered: ";
-        public static string V6NIcBiu() => "[SdkManager] Initialize Sdk: ";
-        public static string V9ekEbkR() => "[SdkManager] Try Get Cached Value: ";
-        public static string VHM_PyXf() => "[SdkManager] Send Init Report: ";
-        public static string VI6dYsng() => "[SdkManager] Apply Config Json: ";
+        public static string UxsM7gKu() => "[GameSDK] Reload assets filtered: ";
+        public static string V6NIcBiu() => "[SdkManager] Initialize SDK: ";
+        public static string V9ekEbkR() => "[SdkManager] Try get cached: ";
+        public static string VHM_PyXf() => "[SdkManager] Send init report: ";
+        public static string VI6dYsng() => "[SdkManager] Apply config JSON: ";
         public static string VMKxWQbd() => "enable";
-        public static string VXWMoTUv() => "[SdkManager] Post Signed Request Secondary: ";
+        public static string VXWMoTUv() => "[SdkManager] Post signed request secondary: ";
         public static string VariableJsonSeparator() => ", ";
-        public static string VariablePrefix() => "[SdkManager] Variable Prefix: ";
+        public static string VariablePrefix() => "[SdkManager] Variable: ";
         public static string VariableValueSeparator() => ", ";
         public static string VerificationCodeKey() => "verification_code";
         public static string VersionAttributeName() => "codec";
@@ -2790,20 +2790,20 @@ namespace Strings
         public static string Vl7ZjXV_() => "Entry Items";
         public static string VmD1Tln5() => "Wrapper/Creatives/Creative/Linear";
         public static string VpnR2lUj() => " | secretKey: ";
-        public static string VtHsEf17() => "[SdkManager] Vt Hs Ef: ";
-        public static string VymN2L7r() => "[GameSDK] Try Start Sync: ";
+        public static string VtHsEf17() => "[SdkManager] Vt hs ef: ";
+        public static string VymN2L7r() => "[GameSDK] Try start sync.";
         public static string W1PjcZwv() => "paymentTypeCode";
         public static string W2jygkyS() => "no_ad_loaded";
         public static string W6Byur0Y() => "interstitial";
-        public static string W7WIfm7Y() => "[GameSDK] Send Config Request: ";
+        public static string W7WIfm7Y() => "[GameSDK] Send config request: ";
         public static string W8OX_a0n() => "[IFATYPE]";
-        public static string WC7hnrbT() => "[SDKADCOMPONENT] Show Rewarded With Callbacks: ";
+        public static string WC7hnrbT() => "[SDKADCOMPONENT] Show rewarded with callbacks.";
         public static string WDOcDkYS() => "Pick Best Rewarded Ad: {0}, {1}";
         public static string WJLYsDht() => "reward_show";
         public static string WW9L3EB9() => "not_connected";
         public static string WdSU59OK() => "app_open";
-        public static string We1fAICB() => "[AnalyticsReporter] On Tracking Authorization Changed: ";
-        public static string WinNoticeMessage() => "[RewardedAdController] Win Notice Message: ";
+        public static string We1fAICB() => "[AnalyticsReporter] On tracking authorization changed: ";
+        public static string WinNoticeMessage() => "[RewardedAdController] Win notice.";
         public static string WkD4mbxY() => "reload";
         public static string WrBEGN62() => "sdk_log_url";
         public static string X1aAr8co() => "[EventBus] EventBus: ";
@@ -2812,28 +2812,28 @@ namespace Strings
         public static string XBTQv0xf() => ", secretKey=";
         public static string XKWu68NZ() => "type";
         public static string XKlve9zR() => "no_ad_ready";
-        public static string XMkgl2SN() => "[SdkManager] Remove Ad Source Observer: ";
+        public static string XMkgl2SN() => "[SdkManager] Remove ad source observer: ";
         public static string XTBK9i3A() => " rewarded ad clicked";
         public static string XVdYfIWI() => "{0} has no bid, price set to {1}";
         public static string XdpqYfmc() => "reward";
         public static string Xi2vTBD4() => "custom_event";
         public static string Xp0XfOjv() => "type";
         public static string XuDVsVW2() => "show_request";
-        public static string XvfCCwwV() => "[SdkManager] Report Device Info: ";
-        public static string Xyijv9NQ() => "[SdkManager] Parse Remote Config: ";
+        public static string XvfCCwwV() => "[SdkManager] Report device info: ";
+        public static string Xyijv9NQ() => "[SdkManager] Parse remote config.";
         public static string Y9b6DVfc() => "price_floor_change_{0}";
-        public static string YFnQiDNi() => "[MaxRewardedAd] Request Authorization: ";
+        public static string YFnQiDNi() => "[MaxRewardedAd] Request authorization: ";
         public static string YHiwzjj7() => "campaign_id";
-        public static string YPBSs6ER() => "[SessionClient] Elapsed Time: ";
+        public static string YPBSs6ER() => "[SessionClient] Elapsed time: ";
         public static string YXffbcN0() => "paymentAccount";
-        public static string YXj5Ronp() => "[RewardedAdController5] Handle Ad Shown: ";
+        public static string YXj5Ronp() => "[RewardedAdController5] Handle ad shown: ";
         public static string Yfrg42qZ() => "Session";
         public static string YgIZDgVw() => "key must not be empty";
         public static string YptB25Bx() => "app_open";
         public static string YqPNiLuc() => "[CONTENTPLAYHEAD]";
-        public static string Z6WHNdD9() => "[AdsBridge] Is Country Allowed: ";
+        public static string Z6WHNdD9() => "[AdsBridge] Is country allowed: ";
         public static string ZB_FDK3w() => ":";
-        public static string ZFrj0iAW() => "[SdkManager] Log Init Error: ";
+        public static string ZFrj0iAW() => "[SdkManager] Log init error.";
         public static string ZH6vOxHs() => "{0} won the auction, second price: {1}, second bidder: {2}";
         public static string ZN9DdnPb() => "rewarded";
         public static string ZWdqilr2() => "app_open";
@@ -2841,37 +2841,37 @@ namespace Strings
         public static string ZavWcCzR() => "Choosing interstitial ad among {0} loaded";
         public static string ZiW17A27() => "[Tracker] click id saved: ";
         public static string ZqHfXvEj() => "&appKey=";
-        public static string ZrUgcpi9() => "[SDKADCOMPONENT] Zr Ugcpi: ";
+        public static string ZrUgcpi9() => "[SDKADCOMPONENT] Zr ugcpi.";
         public static string ZvapFX1b() => "version";
         public static string ZxiQ0p3X() => "Choosing interstitial ad among {0} loaded";
-        public static string _0hGcY1g() => "[06_KwaiAdPlatform] Initialize: ";
+        public static string _0hGcY1g() => "[06_KwaiAdPlatform] Initialize.";
         public static string _3uTFW3c() => "not_loaded";
         public static string _8h3bcnU() => "Bigo";
-        public static string _A4dEaip() => "[AdsBridge] Show Ads: ";
+        public static string _A4dEaip() => "[AdsBridge] Show ads.";
         public static string _IZnPHX_() => "[ADSERVINGID]";
-        public static string _JT6kGDm() => "[RewardedAdController5] Try Show Ad: ";
+        public static string _JT6kGDm() => "[RewardedAdController5] Try show ad: ";
         public static string _cof44Sl() => "fallback_not_ready";
         public static string _dxYEAC9() => "videoID";
         public static string _hE8_vVW() => "not_ready";
-        public static string _l6TVQaZ() => "[SdkManager] Initialize Sdk: ";
+        public static string _l6TVQaZ() => "[SdkManager] Initialize SDK: ";
         public static string _rEQ2knD() => "campaign_id";
         public static string aCnAc4I4() => "Empty Cleanup: {0}, {1}, {2}, {3}";
         public static string aD5yroMh() => "[MaxRewardedAd] Initialize: ";
         public static string aGXa5m40() => "\n[appId]\n";
         public static string aKiSnD0j() => "secret";
-        public static string aPHGJz7p() => "[SdkManager] On Config Failed: ";
+        public static string aPHGJz7p() => "[SdkManager] On config failed.";
         public static string abPkE5Mo() => "Duration";
         public static string acaAtDjl() => "Empty Cleanup: {0}, {1}, {2}, {3}";
         public static string ahbSVLi7() => "insID";
-        public static string akQsZ0mX() => "[RewardedAdController5] Initialize Ad With Negative Delay: ";
+        public static string akQsZ0mX() => "[RewardedAdController5] Initialize ad with negative delay: ";
         public static string akR3Av_A() => "idfa";
-        public static string anWGcK0m() => "[MaxRewardedAd] Request New Ad: ";
-        public static string arHgrTSx() => "[SdkManager] Pass With Text: ";
+        public static string anWGcK0m() => "[MaxRewardedAd] Request new ad: ";
+        public static string arHgrTSx() => "[SdkManager] Pass with: ";
         public static string atscppMG() => "insID";
-        public static string au7QpoW3() => "[AdsBridge] Initialize Ads: ";
+        public static string au7QpoW3() => "[AdsBridge] Initialize ads.";
         public static string awcut43o() => "no_ad_loaded";
         public static string awhYHj5E() => "payeeName";
-        public static string azLi_oSE() => "[SdkManager] Parse Ad Source Json: ";
+        public static string azLi_oSE() => "[SdkManager] Parse ad source JSON: ";
         public static string b1CUbXap() => "transaction_type";
         public static string b2ibYrYr() => "[BigoRewardedController] Initialize: ";
         public static string b2pvEgsP() => "ret";
@@ -2879,27 +2879,27 @@ namespace Strings
         public static string b8D9grTi() => "fallback_text_b";
         public static string bB7k37Ue() => "maxDisplay";
         public static string bByspIGK() => "sceneId";
-        public static string bC02SJw6() => "[SdkManager] Post Signed Request Secondary: ";
+        public static string bC02SJw6() => "[SdkManager] Post signed request secondary.";
         public static string bF9aNSuR() => "debug";
         public static string bLMQoAbm() => "Config request retry count: {0}";
-        public static string bS_yBseL() => "[SdkManager] Parse Config Json: ";
+        public static string bS_yBseL() => "[SdkManager] Parse config JSON: ";
         public static string bSc1MCbJ() => "Select Best App Open Ad: {0}, {1}";
-        public static string bTenH3v5() => "[SdkManager] Send Signed Request: ";
-        public static string bZYBtRkZ() => "[SdkManager] Send Init Report: ";
-        public static string b_m6qeTR() => "[SdkManager] On Config Text: ";
-        public static string ba3uQSkL() => "[SdkManager] Initialize Sdk: ";
+        public static string bTenH3v5() => "[SdkManager] Send signed request: ";
+        public static string bZYBtRkZ() => "[SdkManager] Send init report: ";
+        public static string b_m6qeTR() => "[SdkManager] On config: ";
+        public static string ba3uQSkL() => "[SdkManager] Initialize SDK.";
         public static string bcK3j3cB() => "country";
-        public static string bhYhX9Oq() => "[AdsBridge] Is Country Allowed: ";
-        public static string biX_p3SG() => "[RewardedAdController5] Initialize Ad With Delay: ";
+        public static string bhYhX9Oq() => "[AdsBridge] Is country allowed.";
+        public static string biX_p3SG() => "[RewardedAdController5] Initialize ad with delay: ";
         public static string bmonT70f() => "is_sdk";
-        public static string bn7z2YI8() => "[RewardedAdController5] Register Listener: ";
-        public static string bvOCUe2n() => "[SdkManager] Apply Config Json: ";
+        public static string bn7z2YI8() => "[RewardedAdController5] Register listener: ";
+        public static string bvOCUe2n() => "[SdkManager] Apply config JSON: ";
         public static string bwLizI3L() => "[06_KwaiAdPlatform] Configure: ";
         public static string c52AUHrw() => "must_af_callback";
-        public static string c5xe1xaZ() => "[MaxRewardedAd] Request Show Safe: ";
+        public static string c5xe1xaZ() => "[MaxRewardedAd] Request show safe: ";
         public static string cAZSHbKB() => "Creatives/Creative/Linear";
         public static string cOoXKCOM() => "No interstitial ad is ready to show";
-        public static string cSZIZWQ8() => "[SdkManager] Entries: ";
+        public static string cSZIZWQ8() => "[SdkManager] Entries.";
         public static string cWpCn55N() => "Update Price: {0}, {1}";
         public static string cdz() => "is_sdk";
         public static string ced() => "name";
@@ -2911,77 +2911,77 @@ namespace Strings
         public static string chy() => "[BigoRewardedController] Configure: ";
         public static string chz() => "{0} load failed, unit: {1}, code: {2}, message: {3}";
         public static string cim() => "init already done";
-        public static string cin() => "[SdkManager] Log Pending Status: ";
-        public static string cio() => "[SdkManager] Apply Float Setting: ";
-        public static string cip() => "[SdkManager] Log Hint: ";
+        public static string cin() => "[SdkManager] Log pending status.";
+        public static string cio() => "[SdkManager] Apply float setting.";
+        public static string cip() => "[SdkManager] Log hint.";
         public static string ciq() => "obj";
         public static string cir() => "Config list item: {0}";
-        public static string cis() => "[SdkManager] Parse Items: ";
+        public static string cis() => "[SdkManager] Parse items.";
         public static string ciy() => "invalid response";
         public static string ciz() => "parse failed";
         public static string cja() => "amount";
-        public static string cjd() => "[SdkManager] Invoke Cached Value: ";
+        public static string cjd() => "[SdkManager] Invoke cached: ";
         public static string cje() => "bizconfig";
         public static string cjf() => "utm_source";
         public static string cjg() => ".";
         public static string cjh() => "device_report";
         public static string cjn() => "code";
-        public static string cjo() => "[SdkManager] Handle Request Response: ";
-        public static string cjp() => "[SdkManager] Handle Request Response: ";
+        public static string cjo() => "[SdkManager] Handle request response: ";
+        public static string cjp() => "[SdkManager] Handle request response: ";
         public static string cjq() => "Entries";
         public static string cjr() => "countryCode";
-        public static string cjt() => "[SdkManager] Report Device Info: ";
+        public static string cjt() => "[SdkManager] Report device info: ";
         public static string cju() => "stored_id";
         public static string cjv() => "idfa";
         public static string cjx() => "query";
         public static string cjy() => "[\\t\n\\r\\f\\0]";
         public static string cjz() => "_";
         public static string cka() => "meditation_autoinit";
-        public static string ckb() => "[SdkManager] Parse Config Json: ";
+        public static string ckb() => "[SdkManager] Parse config JSON.";
         public static string ckj() => "order_status";
         public static string ckn() => "[SdkManager] Create withdraw order: ";
         public static string ckp() => "00000000-0000-0000-0000-000000000000";
         public static string ckq() => "";
-        public static string cks() => "[SdkManager] Process Request Response: ";
-        public static string ckt() => "[SdkManager] Process Request Response: ";
-        public static string cku() => "[SdkManager] Apply Config Json: ";
-        public static string ckv() => "[SdkManager] Apply Config Response: ";
+        public static string cks() => "[SdkManager] Process request response: ";
+        public static string ckt() => "[SdkManager] Process request response: ";
+        public static string cku() => "[SdkManager] Apply config JSON: ";
+        public static string ckv() => "[SdkManager] Apply config response: ";
         public static string ckw() => "[SdkManager] Withdraw orders request: ";
         public static string ckx() => "meditation_autoinit";
-        public static string cky() => "[SdkManager] Parse Remote Config: ";
-        public static string ckz() => "[SdkManager] Parse Remote Config: ";
-        public static string cla() => "[SdkManager] Apply Config Response: ";
-        public static string clb() => "[SdkManager] Post Signed Request Secondary: ";
+        public static string cky() => "[SdkManager] Parse remote config: ";
+        public static string ckz() => "[SdkManager] Parse remote config.";
+        public static string cla() => "[SdkManager] Apply config response.";
+        public static string clb() => "[SdkManager] Post signed request secondary: ";
         public static string clc() => "payload";
         public static string cld() => "signature";
         public static string cle() => "Bearer ";
-        public static string cln() => "[06_KwaiAdPlatform] Open: ";
+        public static string cln() => "[06_KwaiAdPlatform] Open.";
         public static string clt() => "On Loaded: {0}, {1}, {2}";
-        public static string clz() => "[06_KwaiAdPlatform] Register Listener: ";
+        public static string clz() => "[06_KwaiAdPlatform] Register listener.";
         public static string cma() => "Is Available: {0}";
-        public static string cmy() => "[RewardedAdController3] Retry Load After: ";
+        public static string cmy() => "[RewardedAdController3] Retry load after: ";
         public static string cna() => "On Loaded: {0}, {1}, {2}, {3}";
         public static string cnc() => "Is Available: {0}, {1}";
-        public static string cng() => "[RewardedAdController3] On Reward: ";
+        public static string cng() => "[RewardedAdController3] On reward: ";
         public static string cnl() => "Load Ad: {0}, {1}, {2}, {3}, {4}";
         public static string cnp() => "rewarded_video";
-        public static string cnr() => "[Kwai] Is Country Allowed: ";
+        public static string cnr() => "[Kwai] Is country allowed: ";
         public static string cnt() => "videoID";
         public static string cnu() => "videoID";
         public static string cnv() => "maxDisplay";
-        public static string cnw() => "[Kwai] Initialize Ads: ";
+        public static string cnw() => "[Kwai] Initialize ads.";
         public static string col() => "rewarded";
-        public static string cp749XiO() => "[SdkManager] Parse Items: ";
-        public static string cp_851iy() => "[SdkManager] On Signed Response: ";
-        public static string cpq() => "[MaxRewardedAd] Handle Reward Received: ";
-        public static string cpt() => "[MaxRewardedAd] Request Ad From Cache: ";
-        public static string cpw() => "[MaxRewardedAd] Request Authorization: ";
-        public static string cqb() => "[MaxRewardedAd] Handle Ad Display Failed: ";
-        public static string cqc() => "[MaxRewardedAd] Handle Ad Displayed: ";
+        public static string cp749XiO() => "[SdkManager] Parse items: ";
+        public static string cp_851iy() => "[SdkManager] On signed response: ";
+        public static string cpq() => "[MaxRewardedAd] Handle reward received: ";
+        public static string cpt() => "[MaxRewardedAd] Request ad from cache: ";
+        public static string cpw() => "[MaxRewardedAd] Request authorization: ";
+        public static string cqb() => "[MaxRewardedAd] Handle ad display failed: ";
+        public static string cqc() => "[MaxRewardedAd] Handle ad displayed: ";
         public static string cqf() => "[MaxRewardedAd] Initialize: ";
-        public static string cqg() => "[MaxRewardedAd] Request Show Legacy: ";
-        public static string cqh() => "[MaxRewardedAd] Request Show Legacy: ";
-        public static string cqi() => "[MaxRewardedAd] Handle Ad Hidden: ";
+        public static string cqg() => "[MaxRewardedAd] Request show legacy: ";
+        public static string cqh() => "[MaxRewardedAd] Request show legacy: ";
+        public static string cqi() => "[MaxRewardedAd] Handle ad hidden: ";
         public static string cqk() => "AppLovin";
         public static string cri() => ".json";
         public static string crj() => "[IFA]";
@@ -2991,8 +2991,8 @@ namespace Strings
         public static string crn() => "[IFA]";
         public static string cro() => "[LIMITADTRACKING]";
         public static string crp() => "[APIFRAMEWORKS]";
-        public static string crw() => "[GameSDK] Reload Assets Cache: ";
-        public static string csZDFThp() => "[AdsBridge] Show Ads: ";
+        public static string crw() => "[GameSDK] Reload assets cache: ";
+        public static string csZDFThp() => "[AdsBridge] Show ads.";
         public static string csf() => "TrackingEvents/Tracking";
         public static string cvm() => "show_request";
         public static string cvo() => "Interstitial winner {0}: unit {1}, network {2}, price {3}";
@@ -3006,23 +3006,23 @@ namespace Strings
         public static string cvz() => "app_open";
         public static string cwa() => "Pick App Open Ad: {0}";
         public static string cwb() => "Empty Cleanup";
-        public static string cwc() => "[SDKADCOMPONENT] Ensure Host Object Init: ";
-        public static string cwd() => "[PrisaZaADCOMPONENT] Empty Cleanup: ";
+        public static string cwc() => "[SDKADCOMPONENT] Ensure host object init.";
+        public static string cwd() => "[PrisaZaADCOMPONENT] Empty cleanup.";
         public static string cwf() => "No rewarded ad loaded, skipping show";
         public static string cwh() => "app_open";
         public static string cwi() => "No app open ad is ready to show";
         public static string cwj() => "app_open";
-        public static string cwk() => "[SDKADCOMPONENT] Ensure Host Object: ";
+        public static string cwk() => "[SDKADCOMPONENT] Ensure host object.";
         public static string cwo() => "key must not be empty";
         public static string cwq() => "key must not be empty";
         public static string cwr() => "key must not be empty";
-        public static string cwu() => "[EventBus] EventBus: ";
-        public static string cye() => "[RewardedAdController5] Handle Ad Load Failed: ";
-        public static string cyf() => "[RewardedAdController5] Handle Video Error: ";
-        public static string cyi() => "[RewardedAdController5] Initialize Ad With Delay: ";
+        public static string cwu() => "[EventBus] EventBus.";
+        public static string cye() => "[RewardedAdController5] Handle ad load failed: ";
+        public static string cyf() => "[RewardedAdController5] Handle video error: ";
+        public static string cyi() => "[RewardedAdController5] Initialize ad with delay: ";
         public static string cyj() => "video";
-        public static string cyo() => "[RewardedAdController5] Initialize Ad With Delay Alt: ";
-        public static string cyz() => "[AdsBridge] Handle Init Result: ";
+        public static string cyo() => "[RewardedAdController5] Initialize ad with delay: ";
+        public static string cyz() => "[AdsBridge] Handle init result.";
         public static string czb() => " | appId: ";
         public static string czc() => "&interstitial=";
         public static string czd() => "Initialize Ads: {0}";
@@ -3030,82 +3030,82 @@ namespace Strings
         public static string d7anQfLZ() => "reward";
         public static string d8rYM3Vt() => "meditation_autoinit: {0}";
         public static string dBMclPTH() => "ms";
-        public static string dEOZwE1O() => "[GameSDK] Log User Profile Url: ";
-        public static string dIxvqfH3() => "[SdkManager] On Signed Response: ";
+        public static string dEOZwE1O() => "[GameSDK] Log user profile URL: ";
+        public static string dIxvqfH3() => "[SdkManager] On signed response: ";
         public static string dTaPY8HB() => "0";
-        public static string dUHU8U9K() => "[SdkManager] On Signed Error: ";
-        public static string dUu0WsYR() => "[SdkManager] Invoke Parameter Safe: ";
+        public static string dUHU8U9K() => "[SdkManager] On signed error: ";
+        public static string dUu0WsYR() => "[SdkManager] Invoke parameter safe: ";
         public static string d_jyYHGM() => "interstitial";
-        public static string de2RTGAM() => "[SdkManager] Handle Init Skipped: ";
+        public static string de2RTGAM() => "[SdkManager] Handle init skipped.";
         public static string dhhJH9S0() => "key must not be empty";
         public static string di0tXLUZ() => "Banner winner {0}: unit {1}, network {2}, price {3}";
         public static string dkq6foGf() => "limit must be -1 or more";
-        public static string dmp16Nwv() => "[GameSDK] Log Session Url: ";
+        public static string dmp16Nwv() => "[GameSDK] Log session URL: ";
         public static string dtTH7Jw5() => "header";
-        public static string dzwunqX5() => "[MaxRewardedAd] Is Available: ";
+        public static string dzwunqX5() => "[MaxRewardedAd] Is available: ";
         public static string e4DqdBGl() => "data";
         public static string eIC0J3Fz() => "Set Limit: {0}, {1}";
         public static string eLnsJlax() => "No rewarded ad loaded, skipping show";
         public static string eP1Wv6Q5() => "show_request";
         public static string egiBGxzi() => "On Show Failed: {0}, {1}";
-        public static string ekBRROok() => "[RewardedAdController5] Try Show Ad Or Fallback: ";
-        public static string ekjIlBLb() => "[SdkManager] Send Device Report: ";
-        public static string eoUpx5EI() => "[SdkManager] Apply Config Response: ";
-        public static string ep6oRbN2() => "[RewardedAdController5] Try Show Ad Fallback: ";
+        public static string ekBRROok() => "[RewardedAdController5] Try show ad or fallback: ";
+        public static string ekjIlBLb() => "[SdkManager] Send device report.";
+        public static string eoUpx5EI() => "[SdkManager] Apply config response: ";
+        public static string ep6oRbN2() => "[RewardedAdController5] Try show ad fallback: ";
         public static string ez0RBhyv() => "is_sdk";
-        public static string ezgw40SZ() => "[SdkManager] Handle Request Response: ";
-        public static string fBm_lj9R() => "[SdkManager] Post Signed Request Secondary: ";
-        public static string fINanC8r() => "[SdkManager] Send Signed Request: ";
+        public static string ezgw40SZ() => "[SdkManager] Handle request response: ";
+        public static string fBm_lj9R() => "[SdkManager] Post signed request secondary: ";
+        public static string fINanC8r() => "[SdkManager] Send signed request.";
         public static string fNyrhEXB() => "Config item: {0}";
         public static string fPShIeHp() => "[Tracker] ad event: ";
         public static string fPoaVuUu() => ", rewardedUnitId=";
         public static string fWfjeodJ() => "version";
         public static string fWvjYfSw() => "empty response";
-        public static string fXb6L7NC() => "[MaxRewardedAd] Request Show Final: ";
-        public static string fbDyMHXw() => "[SdkManager] Parse Ad Source Json: ";
+        public static string fXb6L7NC() => "[MaxRewardedAd] Request show final: ";
+        public static string fbDyMHXw() => "[SdkManager] Parse ad source JSON.";
         public static string fnbuoGx3() => "Request timeout set to {0} s";
         public static string fpcOrflB() => "AppLovin";
-        public static string ft8z8yHK() => "[Kwai] Initialize Ads: ";
-        public static string fvg_tvxv() => "[SdkManager] Send Signed Request: ";
-        public static string fy46bJoj() => "[SdkManager] Apply Config Json: ";
-        public static string g065QrdO() => "[SdkManager] Send Device Report: ";
+        public static string ft8z8yHK() => "[Kwai] Initialize ads.";
+        public static string fvg_tvxv() => "[SdkManager] Send signed request.";
+        public static string fy46bJoj() => "[SdkManager] Apply config JSON: ";
+        public static string g065QrdO() => "[SdkManager] Send device report: ";
         public static string g2RUAD3A() => "kwai_interstitial";
         public static string g2XJjKnZ() => "default";
         public static string g61RSC3n() => "config url not set";
-        public static string g6jMpSH6() => "[SdkManager] Report Device Info: ";
+        public static string g6jMpSH6() => "[SdkManager] Report device info.";
         public static string g7cmUbZ4() => "midpoint";
         public static string gBewCv5r() => "Select Best Rewarded Ad: {0}, {1}";
         public static string gCObQQcl() => "fallback_text_b";
-        public static string gDYgqiDV() => "[MaxRewardedAd] Handle Ad Clicked: ";
+        public static string gDYgqiDV() => "[MaxRewardedAd] Handle ad clicked: ";
         public static string gV_EgGuH() => " | rewarded: ";
         public static string gVtIuWyn() => "tracking_id";
-        public static string gZPKSlI8() => "[SdkManager] Apply Config Json: ";
+        public static string gZPKSlI8() => "[SdkManager] Apply config JSON: ";
         public static string guDh3ima() => "value";
-        public static string gxbKZwkn() => "[SdkManager] Send Init Report: ";
+        public static string gxbKZwkn() => "[SdkManager] Send init report: ";
         public static string h0RQwbhO() => "Banner auction result: ";
         public static string h9IEnhsS() => "App open candidate {0}: unit {1}, network {2}, price {3}";
         public static string hAIyXNYb() => "[Tracker] open: ";
         public static string hM2Q0s47() => "response";
         public static string hT7Z3LbD() => "[IFATYPE]";
-        public static string hTClp_h0() => "[SdkManager] Process Request Response: ";
-        public static string hXkuYeBQ() => "[MaxRewardedAd] Request Show Safe: ";
-        public static string hYmDPgjg() => "[SdkManager] Parse Items: ";
+        public static string hTClp_h0() => "[SdkManager] Process request response.";
+        public static string hXkuYeBQ() => "[MaxRewardedAd] Request show safe: ";
+        public static string hYmDPgjg() => "[SdkManager] Parse items: ";
         public static string hYpqz7W0() => "[RewardedAdController5] Open: ";
         public static string hih7L1fZ() => "[DailyUsageLimiter] Load: ";
-        public static string hmf6z3qU() => "[06_KwaiAdPlatform] Unregister Listener: ";
+        public static string hmf6z3qU() => "[06_KwaiAdPlatform] Unregister listener.";
         public static string hnnXbyhY() => "Set Threshold: {0}, {1}";
-        public static string huSYoiF0() => "[PrisaZaADCOMPONENT] Empty Cleanup: ";
+        public static string huSYoiF0() => "[PrisaZaADCOMPONENT] Empty cleanup: ";
         public static string hvRijRJK() => "[Request] reply received after ";
-        public static string i0jsXWBr() => "[SdkManager] Submit Payment Details: ";
+        public static string i0jsXWBr() => "[SdkManager] Submit payment details: ";
         public static string i1GWADpK() => "no_ad_ready";
         public static string i3SdomOI() => "country";
         public static string i59emrZn() => "Set Budget: {0}, {1}";
         public static string iKzc9n53() => "device_report";
-        public static string iMDAxEli() => "[SdkManager] Report Device Info: ";
+        public static string iMDAxEli() => "[SdkManager] Report device info: ";
         public static string iPriHWIT() => "ad_list";
-        public static string iU73m0HT() => "[GameSDK] Handle Sync Response: ";
+        public static string iU73m0HT() => "[GameSDK] Handle sync response: ";
         public static string ii14_khQ() => "On Load Failed Handler: {0}, {1}, {2}";
-        public static string ing79xOS() => "[SdkManager] On Config Text: ";
+        public static string ing79xOS() => "[SdkManager] On config: ";
         public static string iqyYX0g8() => "Empty Cleanup: {0}, {1}, {2}, {3}";
         public static string j0VuzxcZ() => "[LIMITADTRACKING]";
         public static string j53152M2() => "4.9.3";
@@ -3117,156 +3117,156 @@ namespace Strings
         public static string jNfUt_bs() => "Handle Ad Loaded: {0}, {1}, {2}";
         public static string jTD_jebg() => "reward_no_fill";
         public static string jX4EUqIP() => "interstitial";
-        public static string jeq3UOGI() => "[MaxRewardedAd] Handle Reward Received: ";
+        public static string jeq3UOGI() => "[MaxRewardedAd] Handle reward received: ";
         public static string jpS2pYaL() => "Interstitial candidate {0}: unit {1}, network {2}, price {3}";
-        public static string jqyXYadk() => "[RewardedAdController5] Initialize Ad With Negative Delay: ";
+        public static string jqyXYadk() => "[RewardedAdController5] Initialize ad with negative delay: ";
         public static string kEGQ25xL() => "rewarded";
         public static string kF3G1jU4() => "Bigo rewarded ad has not been created";
-        public static string kFPcyciI() => "[MaxRewardedAd] Request Show Once: ";
-        public static string kGEEkDlR() => "[SdkManager] Log Record Status: ";
-        public static string kKiGfuNY() => "[PrisaZaADCOMPONENT] Empty Teardown: ";
+        public static string kFPcyciI() => "[MaxRewardedAd] Request show once: ";
+        public static string kGEEkDlR() => "[SdkManager] Log record status.";
+        public static string kKiGfuNY() => "[PrisaZaADCOMPONENT] Empty teardown.";
         public static string kN6ZWWQw() => "Authorization";
         public static string kUgQMN2o() => "unit=";
         public static string keOeQtYe() => "Config Now";
-        public static string kjrBbsi9() => "[MaxRewardedAd] Request Show Once: ";
-        public static string kl1oNKck() => "[SdkManager] Log Queued Status: ";
-        public static string kqzZ_AbO() => "[SdkManager] Parse Items: ";
+        public static string kjrBbsi9() => "[MaxRewardedAd] Request show once: ";
+        public static string kl1oNKck() => "[SdkManager] Log queued status.";
+        public static string kqzZ_AbO() => "[SdkManager] Parse items: ";
         public static string kslgq502() => "fallback_text_b";
         public static string ktQ2A4df() => "aaid";
-        public static string kyTF8rRc() => "[GameSDK] Clear Stored Assets: ";
+        public static string kyTF8rRc() => "[GameSDK] Clear stored assets: ";
         public static string lEhUYc_b() => "params";
-        public static string lHGjoqgy() => "[MaxRewardedAd] Request Show Safe: ";
-        public static string lKpm56Ne() => "[MaxRewardedAd] Handle Revenue Paid: ";
+        public static string lHGjoqgy() => "[MaxRewardedAd] Request show safe: ";
+        public static string lKpm56Ne() => "[MaxRewardedAd] Handle revenue paid: ";
         public static string lRHjbWi7() => "country";
         public static string lWxw1Qfg() => "[ERRORCODE]";
-        public static string lZ1SyO2H() => "[SdkManager] Apply Config Json: ";
+        public static string lZ1SyO2H() => "[SdkManager] Apply config JSON: ";
         public static string lh2bFOik() => "[SdkManager] Withdraw orders: ";
         public static string liPd1Clz() => "device_report";
-        public static string lilkxoCm() => "[Kwai] Is Country Allowed: ";
+        public static string lilkxoCm() => "[Kwai] Is country allowed.";
         public static string lul62fBT() => "Initialize Ads: {0}";
         public static string lzI755yH() => "Apply Saved Config: {0}";
         public static string m7fH2kRN() => "bizconfig";
-        public static string mG4geZYy() => "[GameSDK] Handle Sync Response: ";
+        public static string mG4geZYy() => "[GameSDK] Handle sync response: ";
         public static string mHvA7Vnq() => "app_open";
         public static string mL_QY1C6() => "elapsed";
         public static string mQ2ZntYU() => "Choosing app open ad among {0} loaded";
-        public static string mS7HDJhQ() => "[SDKADCOMPONENT] Select Best App Open Ad: ";
-        public static string mSrntk3B() => "[Kwai] Apply Remote Config A: ";
+        public static string mS7HDJhQ() => "[SDKADCOMPONENT] Select best app open ad: ";
+        public static string mSrntk3B() => "[Kwai] Apply remote config: ";
         public static string moCmNQbk() => ".";
         public static string msBDtqtn() => "app_startup";
-        public static string mxZz_Iqp() => "[06_KwaiAdPlatform] On Closed: ";
+        public static string mxZz_Iqp() => "[06_KwaiAdPlatform] On closed.";
         public static string mz7hlH3B() => "ltv";
         public static string mzuJMouB() => "idfa";
         public static string n3Ra5Fa2() => "obj";
         public static string n6Gwg7xa() => "VideoClicks";
         public static string n7fzevct() => "response";
         public static string nBtFcUWi() => "initialize_stored_id";
-        public static string nCxIuMIq() => "[AdsBridge] Initialize Ads: ";
-        public static string nFFNKwk7() => "[Kwai] Apply Remote Config G: ";
-        public static string nLcBQjJJ() => "[SdkManager] Apply Config Response: ";
+        public static string nCxIuMIq() => "[AdsBridge] Initialize ads.";
+        public static string nFFNKwk7() => "[Kwai] Apply remote config: ";
+        public static string nLcBQjJJ() => "[SdkManager] Apply config response: ";
         public static string nSe4LJ5H() => "No interstitial ad is ready to show";
         public static string nWED_zbb() => "\n[appKey]\n";
         public static string n_20UKve() => "product_id";
-        public static string nhwh0RuJ() => "[SdkManager] Apply Config Response: ";
+        public static string nhwh0RuJ() => "[SdkManager] Apply config response: ";
         public static string nnBuT1fh() => "user_id";
         public static string noObHTrZ() => "On Show Error: {0}, {1}";
         public static string npbIvVIy() => "ad_source";
         public static string npokL0_6() => "[BigoRewardedController] Amount: ";
-        public static string nr7SZ9hz() => "[MaxRewardedAd] Request Show Final: ";
+        public static string nr7SZ9hz() => "[MaxRewardedAd] Request show final: ";
         public static string nundao4_() => "elapsed";
         public static string o0xCQZzY() => "*";
-        public static string o1m5oigH() => "[SdkManager] On Signed Error: ";
-        public static string oCqVe6zW() => "[SdkManager] Send Init Report: ";
-        public static string oY1j_YHL() => "[SdkManager] Initialize Sdk: ";
+        public static string o1m5oigH() => "[SdkManager] On signed error: ";
+        public static string oCqVe6zW() => "[SdkManager] Send init report.";
+        public static string oY1j_YHL() => "[SdkManager] Initialize SDK: ";
         public static string oZEeTdy3() => "\n[rewarded]\n";
         public static string oZIZbDSG() => "";
-        public static string odjCLEUq() => "[SdkManager] Apply Config Json: ";
+        public static string odjCLEUq() => "[SdkManager] Apply config JSON: ";
         public static string omxYrsSp() => "no_ad_ready";
         public static string ozd0ZqzJ() => "query";
         public static string p43hi9H5() => "att_authorized";
         public static string pQ1737P3() => "";
-        public static string pRHa91L6() => "[SdkManager] Query User Profile: ";
-        public static string pRwn6PqN() => "[SdkManager] Apply Config Response: ";
-        public static string pWf9FcQm() => "[SDKADCOMPONENT] Select Best Rewarded Ad: ";
+        public static string pRHa91L6() => "[SdkManager] Query user profile: ";
+        public static string pRwn6PqN() => "[SdkManager] Apply config response.";
+        public static string pWf9FcQm() => "[SDKADCOMPONENT] Select best rewarded ad: ";
         public static string pXoNFPNb() => "/cache";
         public static string plTPdbRS() => "meditation_autoinit";
         public static string pnQw5GBv() => "payout";
         public static string prsUBHKA() => "Notify Adapters: {0}";
-        public static string puIt9QOd() => "[SplashAd] On Dismissed: ";
-        public static string q0guOICy() => "[SdkManager] Send Device Report: ";
+        public static string puIt9QOd() => "[SplashAd] On dismissed.";
+        public static string q0guOICy() => "[SdkManager] Send device report: ";
         public static string q2eK1hzO() => "BigoRewarded";
         public static string q4UA8uQs() => "Showing the best rewarded ad";
         public static string qJrhmXOA() => "arpu";
         public static string qK1XUptr() => " | appKey: ";
-        public static string qMVb8eq0() => "[SDKADCOMPONENT] Select Best App Open Ad: ";
+        public static string qMVb8eq0() => "[SDKADCOMPONENT] Select best app open ad: ";
         public static string qRz28L1L() => "default_rewarded";
         public static string qS0f61M0() => "[ASSETURI]";
-        public static string qXFTWile() => "[SdkManager] Complete Init: ";
-        public static string qXNdjn9d() => "[AdsBridge] Show Ads: ";
+        public static string qXFTWile() => "[SdkManager] Complete init.";
+        public static string qXNdjn9d() => "[AdsBridge] Show ads.";
         public static string qYvXwUFn() => "app_open";
-        public static string qe_QDTvM() => "[EventBus] Drain Queue: ";
+        public static string qe_QDTvM() => "[EventBus] Drain queue: ";
         public static string qjJ1Kofg() => "no_ad_loaded";
         public static string qjddGvVZ() => "fallback_text_b";
-        public static string qlJR9Ccw() => "[RewardedAdController5] Handle Video Ended: ";
+        public static string qlJR9Ccw() => "[RewardedAdController5] Handle video ended: ";
         public static string qn_UBLmY() => "\n[secretKey]\n";
-        public static string qo_oK6ht() => "[Kwai] Start Ads Init: ";
+        public static string qo_oK6ht() => "[Kwai] Start ads init.";
         public static string qq6jwd9d() => "http";
         public static string qsx1OaTf() => "&appId=";
-        public static string qtHJ6vzp() => "[GameSDK] First Asset Name: ";
-        public static string qvxWbu85() => "[SdkManager] Handle Init Error: ";
-        public static string qyD9PF9Q() => "[RewardedAdController5] Initialize Ad With Delay: ";
+        public static string qtHJ6vzp() => "[GameSDK] First asset name: ";
+        public static string qvxWbu85() => "[SdkManager] Handle init error.";
+        public static string qyD9PF9Q() => "[RewardedAdController5] Initialize ad with delay.";
         public static string r681y1ue() => "{0} bid price: {1}, ad price: {2}";
         public static string rAgez6u6() => "Show Ads: {0}";
         public static string rCIfI2vA() => ", interstitialUnitId=";
         public static string rD7wBexy() => "Channel item: {0}";
         public static string rEvODBOC() => "revenue_type";
-        public static string rITzaF5W() => "[SdkManager] Initialize Sdk: ";
-        public static string rNKANtgh() => "[SdkManager] Log Alert Status: ";
+        public static string rITzaF5W() => "[SdkManager] Initialize SDK: ";
+        public static string rNKANtgh() => "[SdkManager] Log alert status.";
         public static string rQaC0jaX() => "[unit]\n";
-        public static string rWSZm6IA() => "[SdkManager] Apply Config Json: ";
+        public static string rWSZm6IA() => "[SdkManager] Apply config JSON: ";
         public static string rem32mQ6() => "initialize_stored_id";
-        public static string rhIhaadp() => "[SdkManager] Send Device Report: ";
+        public static string rhIhaadp() => "[SdkManager] Send device report: ";
         public static string rjXqtm0R() => "Reference";
         public static string rkgz0Yw1() => "interstitial";
-        public static string rrCx2zWN() => "[06_KwaiAdPlatform] On Reward: ";
+        public static string rrCx2zWN() => "[06_KwaiAdPlatform] On reward.";
         public static string rrxO6shv() => "unit: ";
-        public static string s0cO9a9L() => "[SplashAd] On Clicked: ";
-        public static string s3Wizg9M() => "[Kwai] Start Ads Init: ";
+        public static string s0cO9a9L() => "[SplashAd] On clicked.";
+        public static string s3Wizg9M() => "[Kwai] Start ads init.";
         public static string s3kjrkep() => "close";
         public static string sG0oIMMt() => "0";
-        public static string sHWykuuc() => "[GameSDK] Try Start Sync Checked: ";
+        public static string sHWykuuc() => "[GameSDK] Try start sync checked.";
         public static string sKTSZi9G() => "Pick App Open Ad: {0}, {1}";
-        public static string sKrGvthg() => "[SdkManager] Apply Config Json: ";
+        public static string sKrGvthg() => "[SdkManager] Apply config JSON: ";
         public static string sfZXXuwg() => "skipoffset";
-        public static string slhMBfwA() => "[SdkManager] Parse Config Json: ";
-        public static string sliaBJM8() => "[SdkManager] Report Payment Result: ";
+        public static string slhMBfwA() => "[SdkManager] Parse config JSON.";
+        public static string sliaBJM8() => "[SdkManager] Report payment result: ";
         public static string snTTuyWW() => "Notify Adapters: {0}, {1}, {2}, {3}";
-        public static string sqKSGNuE() => "[SdkManager] Log Primary Status: ";
+        public static string sqKSGNuE() => "[SdkManager] Log primary status.";
         public static string sqL6ORuw() => "Select Best App Open Ad: {0}, {1}";
         public static string ss26mftq() => "fallback_text_b";
         public static string stXaYwWs() => "event";
-        public static string stmXoAIg() => "[SdkManager] Parse Remote Config: ";
+        public static string stmXoAIg() => "[SdkManager] Parse remote config: ";
         public static string su0pB4yH() => "log_report_url";
         public static string suOYd0A7() => "0";
         public static string svEYrpEW() => "[MaxRewardedAd] Initialize: ";
         public static string tDM8myLk() => "Wrapper/VASTAdTagURI";
-        public static string tFVidUL1() => "[SdkManager] On Signed Error: ";
+        public static string tFVidUL1() => "[SdkManager] On signed error: ";
         public static string tGOA8cPA() => "fallback_text_b";
         public static string tQ6y8wyx() => "enable";
         public static string tZFJJxfR() => "POST";
-        public static string tc9GzKZf() => "[06_KwaiAdPlatform] On Click: ";
+        public static string tc9GzKZf() => "[06_KwaiAdPlatform] On click.";
         public static string teHfUOtv() => "level";
         public static string tgCIDqWs() => "already_showing";
-        public static string tnh3DfSP() => "[RewardedAdController5] Handle Ad Closed: ";
+        public static string tnh3DfSP() => "[RewardedAdController5] Handle ad closed: ";
         public static string trwt1h11() => "data";
-        public static string tsw1Sje5() => "[GameSDK] Log User Profile Url: ";
-        public static string txBilGG0() => "[AdsBridge] Show Ads: ";
-        public static string u5d_wSKF() => "[RewardedVideoAd] Retry After: ";
+        public static string tsw1Sje5() => "[GameSDK] Log user profile URL: ";
+        public static string txBilGG0() => "[AdsBridge] Show ads.";
+        public static string u5d_wSKF() => "[RewardedVideoAd] Retry after: ";
         public static string u6Me5Nmw() => "version";
         public static string u6eCSdJl() => "bigo_splash";
         public static string uI0brH8a() => "No interstitial ad loaded, skipping show";
         public static string uM0xVgBA() => "insID";
-        public static string uNrtwsfK() => "[MaxRewardedAd] Request Show Safe: ";
+        public static string uNrtwsfK() => "[MaxRewardedAd] Request show safe: ";
         public static string uTBvV1Lj() => "Pick Best Rewarded Ad: {0}";
         public static string ube68TNk() => "retry";
         public static string ugiE_kO6() => ", appKey=";
@@ -3275,7 +3275,7 @@ namespace Strings
         public static string ulO7j_Wr() => "manifest_parse_failed";
         public static string ulh2rsDC() => "Interstitial auction result: ";
         public static string umaM9_Hl() => "mmp_channel";
-        public static string unRQEzya() => "[SdkManager] Apply Config Response: ";
+        public static string unRQEzya() => "[SdkManager] Apply config response: ";
         public static string uoOo9jut() => "Choosing banner ad among {0} loaded";
         public static string up4Pkhd4() => "/cache";
         public static string us_bkNEF() => "(?<!^)(?<!_)(?=[A-Z])";
@@ -3291,22 +3291,22 @@ namespace Strings
         public static string vK9BTfap() => "No rewarded ad is ready to show";
         public static string vM2My7UZ() => "{0} ad error, code: {1}, message: {2}";
         public static string vYKWwR18() => "campaign_id";
-        public static string vagm02rY() => "[SdkManager] Apply Float Setting: ";
-        public static string vfAis6Wy() => "[SdkManager] Mark Ready And Notify: ";
-        public static string vhMEaAnY() => "[SdkManager] Send Signed Request: ";
+        public static string vagm02rY() => "[SdkManager] Apply float setting: ";
+        public static string vfAis6Wy() => "[SdkManager] Mark ready and notify.";
+        public static string vhMEaAnY() => "[SdkManager] Send signed request: ";
         public static string vl74IHae() => "payment_type";
-        public static string vlgIfejb() => "[PrisaZaADCOMPONENT] Empty Cleanup: ";
+        public static string vlgIfejb() => "[PrisaZaADCOMPONENT] Empty cleanup.";
         public static string w3kr9bpw() => "reward";
         public static string w4QHEfhW() => "receipt";
-        public static string w5Ns24Ri() => "[MaxRewardedAd] Can Show Ad: ";
+        public static string w5Ns24Ri() => "[MaxRewardedAd] Can show ad: ";
         public static string w6RPZt58() => "banner";
-        public static string w7lMzarm() => "[06_KwaiAdPlatform] Retry Load After: ";
+        public static string w7lMzarm() => "[06_KwaiAdPlatform] Retry load after.";
         public static string wKVwfNar() => "Showing the best rewarded ad";
         public static string wLeudpLW() => "{0}";
         public static string wVH5Me5B() => "code";
         public static string wYNza2z4() => "On Load Failed: {0}, {1}, {2}, {3}";
-        public static string wZXJu5ud() => "[GameSDK] Send Config Request: ";
-        public static string wZ_Xqkhe() => "[SdkManager] Parse Config Json: ";
+        public static string wZXJu5ud() => "[GameSDK] Send config request: ";
+        public static string wZ_Xqkhe() => "[SdkManager] Parse config JSON: ";
         public static string wicn9Nxw() => "organic";
         public static string wq9pMM_3() => "";
         public static string wquP8x2d() => "request_id";
@@ -3317,11 +3317,11 @@ namespace Strings
         public static string xPgoBC8A() => " rewarded ad dismissed";
         public static string xS2Q8rYu() => "data";
         public static string xSlybR45() => "Select Best App Open Ad: {0}, {1}";
-        public static string xVjm9Sd9() => "[GameSDK] Send Config Request: ";
-        public static string xXuBSW4J() => "[GameSDK] Handle Sync Response: ";
-        public static string xhv2sCoZ() => "[MaxRewardedAd] Request Show Legacy: ";
+        public static string xVjm9Sd9() => "[GameSDK] Send config request: ";
+        public static string xXuBSW4J() => "[GameSDK] Handle sync response: ";
+        public static string xhv2sCoZ() => "[MaxRewardedAd] Request show legacy: ";
         public static string xlQzqAxB() => "sdk_log_url";
-        public static string xmYN5Nku() => "[RewardedAdController5] Unregister Listener: ";
+        public static string xmYN5Nku() => "[RewardedAdController5] Unregister listener: ";
         public static string xneB2f4J() => "1";
         public static string xvYFvWK6() => "0";
         public static string y3ukqPVd() => "interstitial";
@@ -3330,7 +3330,7 @@ namespace Strings
         public static string yD5UWF9o() => "sync";
         public static string yIQfL00K() => "bizconfig";
         public static string yO7f9YRh() => "{0} loaded, unit: {1}, price: {2}";
-        public static string yOAikdN6() => "[SdkManager] Invoke Parameter Safe: ";
+        public static string yOAikdN6() => "[SdkManager] Invoke parameter safe: ";
         public static string yQu23YxU() => "game config not found";
         public static string yTh5WbbN() => "value";
         public static string ychPLOL8() => "Parse Config Json: {0}";
@@ -3341,17 +3341,17 @@ namespace Strings
         public static string zBKMN2rS() => "session_client";
         public static string zGKA6HAu() => "{0} loading, session: {1}, unit: {2}, floor: {3}";
         public static string zH6FmMwh() => "Banner auction result: ";
-        public static string zQGWc_de() => "[AdsBridge] Initialize Ads: ";
-        public static string zRW8O_Ln() => "[SdkManager] Post Signed Request Secondary: ";
-        public static string zRbbYcql() => "[MaxRewardedAd] Unregister Listener: ";
+        public static string zQGWc_de() => "[AdsBridge] Initialize ads.";
+        public static string zRW8O_Ln() => "[SdkManager] Post signed request secondary.";
+        public static string zRbbYcql() => "[MaxRewardedAd] Unregister listener: ";
         public static string zSX23Tec() => "Apply Saved Config: {0}";
         public static string zVSz9xEJ() => "accountType";
-        public static string zW8sDHoJ() => "[SdkManager] On Signed Error: ";
-        public static string zWMFHRbq() => "[MaxRewardedAd] Request Show Legacy: ";
-        public static string z_8DHloF() => "[MaxRewardedAd] Request Show Final: ";
+        public static string zW8sDHoJ() => "[SdkManager] On signed error: ";
+        public static string zWMFHRbq() => "[MaxRewardedAd] Request show legacy: ";
+        public static string z_8DHloF() => "[MaxRewardedAd] Request show final: ";
         public static string zaiZLHOP() => "Tracking consent is only requested on iOS";
-        public static string zj1vRqv6() => "[SplashAd] Initialize: ";
-        public static string zpenU4SY() => "[SdkManager] Set Pending Token: ";
-        public static string zt9gN1he() => "[MaxRewardedAd] Handle Ad Display Failed: ";
+        public static string zj1vRqv6() => "[SplashAd] Initialize.";
+        public static string zpenU4SY() => "[SdkManager] Set pending token.";
+        public static string zt9gN1he() => "[MaxRewardedAd] Handle ad display failed: ";
     }
 }
