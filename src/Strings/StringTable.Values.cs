@@ -189,12 +189,12 @@ namespace Strings
                 "max", // GetString180
                 "[mqQkracIFJxjqHT] Request all ads.", // GetString181
                 "[mqQkracIFJxjqHT] Request all ads.", // GetString182
-                "Request All Ads: {0}", // GetString183
+                "Request all ads: {0}", // GetString183
                 "[mqQkracIFJxjqHT] Request all ads.", // GetString184
                 "[mqQkracIFJxjqHT] Request all ads.", // GetString185
                 "[mqQkracIFJxjqHT] Request all ads with.", // GetString186
                 "[mqQkracIFJxjqHT] Request all ads with.", // GetString187
-                "Request All Ads With Log: {0}", // GetString188
+                "Request all ads with: {0}", // GetString188
                 "[mqQkracIFJxjqHT] Request all ads with.", // GetString189
                 "[mqQkracIFJxjqHT] Request all ads with.", // GetString190
                 "appid", // GetString191
@@ -230,7 +230,7 @@ namespace Strings
                 "", // GetString221
                 "[mqQkracIFJxjqHT] Request all ads once.", // GetString222
                 "[mqQkracIFJxjqHT] Request all ads once.", // GetString223
-                "Request All Ads Once: {0}", // GetString224
+                "Request all ads once: {0}", // GetString224
                 "[mqQkracIFJxjqHT] Request all ads once.", // GetString225
                 "[mqQkracIFJxjqHT] Request all ads once.", // GetString226
                 "[mqQkracIFJxjqHT] App open ad is not configured, skip", // GetString227
@@ -445,7 +445,7 @@ namespace Strings
                 "[SecureDataStorage] Delete item: ", // CachedString436
                 "[SecureDataStorage] Delete item: ", // CachedString437
                 "[SecureDataStorage] Delete item: ", // CachedString438
-                "Purge Expired Entries: {0}", // CachedString439
+                "Purge expired entries: {0}", // CachedString439
                 "", // CachedString440
                 "", // CachedString441
                 "", // CachedString442
@@ -525,8 +525,8 @@ namespace Strings
                 "[DailyStreak] first open, streak starts at 1", // CachedString516
                 "[DailyStreak] streak lower than its backup, restored", // CachedString517
                 "yyyy-MM-dd", // CachedString518
-                "Track Daily Streak Variant: {0}, {1}", // CachedString519
-                "Track Daily Streak Variant: {0}", // CachedString520
+                "Track daily streak variant: {0}, {1}", // CachedString519
+                "Track daily streak variant: {0}", // CachedString520
                 "", // CachedString521
                 "", // CachedString522
                 "", // CachedString523
@@ -999,7 +999,7 @@ namespace Strings
         }
 
         public static string A7OJ8PWZ() => "idfv";
-        public static string AG0J8bsG() => "Apply Config Response: {0}";
+        public static string AG0J8bsG() => "Apply config response: {0}";
         public static string AI_zkvhG() => "[SdkManager] Remove ad source observer.";
         public static string AK4GHb6K() => ":";
         public static string AKYaWrN0() => "[RewardedAdController5] Initialize: ";
@@ -1012,7 +1012,7 @@ namespace Strings
         public static string ActiveKeyValue() => "game_config";
         public static string ActiveVariablePrefix() => "[SdkManager] Active variable: ";
         public static string ActiveVariableSeparator() => ", ";
-        public static string AdErrorFormat() => "Ad Error Format: {0}, {1}";
+        public static string AdErrorFormat() => "Ad error: {0}, {1}";
         public static string AdMissingLogText() => "[RewardedAdController2] Ad missing.";
         public static string AdNetworkName() => "Bigo";
         public static string AdSourceField() => "source";
@@ -1042,7 +1042,7 @@ namespace Strings
         public static string AuthScheme() => "Bearer ";
         public static string AuthorizationHeader() => "token";
         public static string AuthorizationScheme() => "Bearer ";
-        public static string AuthorizationStatusFormat() => "Authorization Status Format: {0}";
+        public static string AuthorizationStatusFormat() => "Authorization status: {0}";
         public static string B11w5Tf0() => "[SdkManager] Handle ad source JSON.";
         public static string B3eWVszv() => "[RewardedAdController5] Handle ad show event: ";
         public static string B80oTNrw() => " ";
@@ -1052,8 +1052,8 @@ namespace Strings
         public static string BJRcg9l1() => "[SdkManager] Query user info: ";
         public static string BRiyT_wo() => "deviceId";
         public static string BannerAuctionType() => "app_open";
-        public static string BannerBidFormat() => "Banner Bid Format: {0}, {1}, {2}";
-        public static string BannerCountFormat() => "Banner Count Format: {0}";
+        public static string BannerBidFormat() => "Banner bid: {0}, {1}, {2}";
+        public static string BannerCountFormat() => "Banner count: {0}";
         public static string BannerExtrasPrefix() => "[BdYBSHbx3W] Banner extras: ";
         public static string BannerListType() => "banner";
         public static string BannerNotReadyError() => "[BdYBSHbx3W] Banner not ready error.";
@@ -1064,12 +1064,12 @@ namespace Strings
         public static string BannerShowPlacement() => "banner";
         public static string BannerShowValue() => "1";
         public static string BannerShownText() => "[MaxBannerAdapter] Banner shown.";
-        public static string BannerWinnerFormat() => "Banner Winner Format: {0}";
+        public static string BannerWinnerFormat() => "Banner winner: {0}";
         public static string BfDec8lr() => "order_id";
-        public static string BidLossFormat() => "Bid Loss Format: {0}, {1}";
-        public static string BidLossLogFormat() => "Bid Loss Log Format: {0}, {1}";
-        public static string BidWinFormat() => "Bid Win Format: {0}, {1}";
-        public static string BidWinLogFormat() => "Bid Win Log Format: {0}, {1}";
+        public static string BidLossFormat() => "Bid loss: {0}, {1}";
+        public static string BidLossLogFormat() => "Bid loss: {0}, {1}";
+        public static string BidWinFormat() => "Bid win: {0}, {1}";
+        public static string BidWinLogFormat() => "Bid win: {0}, {1}";
         public static string BidderName() => "AdSdk";
         public static string BidsEventKey() => "json_string";
         public static string BindingWinnerMessage() => "[BdYBSHbx3W] Binding winner.";
@@ -1077,7 +1077,7 @@ namespace Strings
         public static string BizConfigRequestName() => "bizconfig";
         public static string BmxboHdF() => "limit must be -1 or more";
         public static string BofNhcSp() => "key must not be empty";
-        public static string BrGc0XfV() => "Select Best Rewarded Ad: {0}, {1}";
+        public static string BrGc0XfV() => "Select best rewarded ad: {0}, {1}";
         public static string BujmI1QC() => "[GameSDK] Send config request: ";
         public static string BujsCH99() => "elapsed_time";
         public static string BvvJOwrT() => "[SdkManager] Parse items.";
@@ -1100,10 +1100,10 @@ namespace Strings
         public static string CacheSubfolder() => "/cache";
         public static string CachedCallbackErrorLog() => "[SdkManager] Callback error: ";
         public static string CachedCallbackErrorSeparator() => ", ";
-        public static string CachedCountFormat() => "Count Format: {0}";
-        public static string CachedItemsErrorFormat() => "Items Error Format: {0}";
+        public static string CachedCountFormat() => "Count: {0}";
+        public static string CachedItemsErrorFormat() => "Items error: {0}";
         public static string CachedItemsKey() => "value";
-        public static string CachedItemsLogFormat() => "Items Log Format: {0}";
+        public static string CachedItemsLogFormat() => "Items: {0}";
         public static string CachedItemsMissingMessage() => "[SdkManager] Items missing.";
         public static string CachedManifestLogPrefix() => "[AdPlaybackController] Manifest: ";
         public static string CachedValueAltErrorPrefix() => "[SdkManager] Value alt error: ";
@@ -1119,13 +1119,13 @@ namespace Strings
         public static string ChannelCheckLogTarget() => "[SdkManager] Channel check log target: ";
         public static string ChannelCheckNormalized() => "[AdsBridge] Channel check normalized: ";
         public static string ChannelCheckPrefix() => "[AdsBridge] Channel check: ";
-        public static string ChannelCheckResultFormat() => "Channel Check Result Format: {0}, {1}";
+        public static string ChannelCheckResultFormat() => "Channel check result: {0}, {1}";
         public static string ChannelCheckSeparator() => ", ";
         public static string ChannelKey() => "mmp_channel";
         public static string ChannelListRequestName() => "bizconfig";
         public static string ChannelMatchLowered() => "[SdkManager] Channel match lowered: ";
         public static string ChannelMatchPrefix() => "[SdkManager] Channel match: ";
-        public static string ChannelMatchResultFormat() => "Channel Match Result Format: {0}, {1}";
+        public static string ChannelMatchResultFormat() => "Channel match result: {0}, {1}";
         public static string ChannelMatchSeparator() => ", ";
         public static string ChannelNormalizedPrefix() => "[SdkManager] Channel normalized: ";
         public static string ChannelNormalizedSeparator() => ", ";
@@ -1148,10 +1148,10 @@ namespace Strings
         public static string ComponentObjectName() => "AdComponent";
         public static string ConfigContentPrefix() => "[SdkManager] Config content: ";
         public static string ConfigDataLogPrefix() => "[SdkManager] Config data: ";
-        public static string ConfigErrorFormat() => "Config Error Format: {0}";
+        public static string ConfigErrorFormat() => "Config error: {0}";
         public static string ConfigFetchName() => "bizconfig";
         public static string ConfigJsonPrefix() => "[SdkManager] Config JSON: ";
-        public static string ConfigListFormat() => "Config List Format: {0}";
+        public static string ConfigListFormat() => "Config list: {0}";
         public static string ConfigListKey() => "list_value";
         public static string ConfigListMissing() => "[AdsBridge] Config list missing.";
         public static string ConfigListRequestName() => "bizconfig";
@@ -1160,7 +1160,7 @@ namespace Strings
         public static string ConfigureLogPrefix() => "[RewardedAdController2] Configure: ";
         public static string ConfigureMessage() => "[InterstitialAdController] Configure message: ";
         public static string ConfigurePrefix() => "[RewardedAdController] Configure: ";
-        public static string ContentCachedCountFormat() => "Content Cached Count Format: {0}";
+        public static string ContentCachedCountFormat() => "Content cached count: {0}";
         public static string CountryField() => "fallback_text_b";
         public static string Cqt3mslQ() => "channel_config";
         public static string CreativeIdText() => "";
@@ -1179,7 +1179,7 @@ namespace Strings
         public static string D6q3r5xm() => "[SplashAd] Is available.";
         public static string D7I3RzT5() => "InLine";
         public static string DCDudTUK() => "No interstitial ad loaded, skipping show";
-        public static string DKRN_pJq() => "On Sdk Initialized: {0}, {1}, {2}, {3}, {4}";
+        public static string DKRN_pJq() => "On SDK initialized: {0}, {1}, {2}, {3}, {4}";
         public static string DOvPKfet() => "[main] main: ";
         public static string DataField() => "data";
         public static string DeAtGz0w() => "init pending";
@@ -1281,11 +1281,11 @@ namespace Strings
         public static string DictionaryVariableSeparator() => ", ";
         public static string DismissedLogText() => "[RewardedAdController2] Dismissed.";
         public static string DismissedMessage() => "[InterstitialAdController] Dismissed message.";
-        public static string DispatchErrorFormat() => "Dispatch Error Format: {0}";
+        public static string DispatchErrorFormat() => "Dispatch error: {0}";
         public static string DisplayedText() => "[MaxBannerAdapter] Displayed text.";
-        public static string DkKpCxfv() => "Dk Kp Cxfv: {0}, {1}";
+        public static string DkKpCxfv() => "Dk kp cxfv: {0}, {1}";
         public static string DkLcgJkb() => "ecpm";
-        public static string Ds5ChPLr() => "Select Best Rewarded Ad: {0}, {1}";
+        public static string Ds5ChPLr() => "Select best rewarded ad: {0}, {1}";
         public static string DtQzE2DF() => "price";
         public static string E37j78hY() => "no_ad_ready";
         public static string E5E1K1LG() => "[SdkManager] Apply config JSON: ";
@@ -1329,7 +1329,7 @@ namespace Strings
         public static string EnvironmentLogPrefix() => "[AdPlaybackController] Environment: ";
         public static string EnvironmentLogSuffix() => ".";
         public static string ErrorCodeFormat() => "code {0}: {1}";
-        public static string ErrorDetailFormat() => "Error Detail Format: {0}, {1}";
+        public static string ErrorDetailFormat() => "Error detail: {0}, {1}";
         public static string ErrorReportMessage() => "[SdkManager] Error report.";
         public static string Ev_CTW3H() => "[Tracker] request failed: ";
         public static string ExZ939kp() => "obj";
@@ -1342,13 +1342,13 @@ namespace Strings
         public static string FB5nN_CP() => "[SdkManager] Send signed request: ";
         public static string FDXXSTDI() => "[SdkManager] Report device info: ";
         public static string FNmYBmD5() => "App open candidate {0}: unit {1}, network {2}, price {3}";
-        public static string FRoEvtW_() => "Apply Config Json: {0}";
+        public static string FRoEvtW_() => "Apply config JSON: {0}";
         public static string FSmZxzcW() => "MediaFiles";
         public static string FYML3e5F() => "[SdkManager] Parse config JSON.";
         public static string FallbackAddress() => "127.0.0.1";
         public static string FallbackAddressErrorPrefix() => "[DeviceInfoReporter] Fallback address error: ";
         public static string FallbackTextKey() => "fallback_text_b";
-        public static string FegJSKMN() => "Unregister Listener: {0}, {1}";
+        public static string FegJSKMN() => "Unregister listener: {0}, {1}";
         public static string FetchRequestNameValue() => "revenue_threshold";
         public static string FetchRequestType() => "bizconfig";
         public static string FilterValueA() => "cn";
@@ -1375,7 +1375,7 @@ namespace Strings
         public static string GRvakaSI() => "key must not be empty";
         public static string GUnZJ0z9() => "must_af_callback";
         public static string GVTLsw3A() => "max_rewarded";
-        public static string GXTRBZ3Z() => "Has Remaining: {0}, {1}, {2}";
+        public static string GXTRBZ3Z() => "Has remaining: {0}, {1}, {2}";
         public static string GeEopHf5() => "[SdkManager] Ge eop hf.";
         public static string GetAbConfigLogPrefix() => "[SdkManager] A/B config: ";
         public static string GetActionKey() => "action";
@@ -1481,7 +1481,7 @@ namespace Strings
         public static string GetClickedText() => "[InterstitialAdController3] Clicked text: ";
         public static string GetCompleteLogHead() => "[AppOpenAdManager] Complete log head: ";
         public static string GetCompleteLogTail() => ".";
-        public static string GetConfigCountFormat() => "Config Count Format: {0}";
+        public static string GetConfigCountFormat() => "Config count: {0}";
         public static string GetConfigEventName() => "config";
         public static string GetConfigInvokeErrorPrefix() => "[SdkManager] Config invoke error: ";
         public static string GetConfigInvokeErrorSeparator() => ", ";
@@ -1579,7 +1579,7 @@ namespace Strings
         public static string GetDictionaryTypeKey() => "is_sdk";
         public static string GetDictionaryTypeValue() => "1";
         public static string GetDiffKey() => "duration";
-        public static string GetDisabledFormat() => "Disabled Format: {0}";
+        public static string GetDisabledFormat() => "Disabled: {0}";
         public static string GetDismissLogHead() => "[AppOpenAdManager] Dismiss log head: ";
         public static string GetDismissLogTail() => ".";
         public static string GetDismissedMessage() => "[S1] Dismissed message: ";
@@ -1605,7 +1605,7 @@ namespace Strings
         public static string GetErrorKey8() => "device_id";
         public static string GetErrorKey9() => "deviceinfo";
         public static string GetErrorLogEventName() => "error_log";
-        public static string GetErrorLogFormat() => "Error Log Format: {0}";
+        public static string GetErrorLogFormat() => "Error: {0}";
         public static string GetErrorLogKey() => "error_log_value";
         public static string GetErrorLogUrlKey() => "log_report_url";
         public static string GetErrorLogValue() => "1";
@@ -1674,7 +1674,7 @@ namespace Strings
         public static string GetInitLogTail() => ".";
         public static string GetInitMessage() => "[S1] Init message: ";
         public static string GetInitRequestName() => "query";
-        public static string GetInitResultFormat() => "Init Result Format: {0}, {1}, {2}";
+        public static string GetInitResultFormat() => "Init result: {0}, {1}, {2}";
         public static string GetInitializeMessage() => "[RewardAdController] Initialize message: ";
         public static string GetInitializedText() => "[InterstitialAdController3] Initialized text: ";
         public static string GetInstallEventName() => "install";
@@ -1705,10 +1705,10 @@ namespace Strings
         public static string GetInterUnitKeyA() => "insID";
         public static string GetInterUnitKeyB() => "insID";
         public static string GetInterUnitKeyC() => "insID";
-        public static string GetInterstitialCountFormat() => "Interstitial Count Format: {0}";
+        public static string GetInterstitialCountFormat() => "Interstitial count: {0}";
         public static string GetInterstitialPoolFullText() => "[AdSdk] Interstitial pool full.";
-        public static string GetInterstitialPriceFormat() => "Interstitial Price Format: {0}, {1}";
-        public static string GetInterstitialReloadFormat() => "Interstitial Reload Format: {0}, {1}, {2}, {3}";
+        public static string GetInterstitialPriceFormat() => "Interstitial price: {0}, {1}";
+        public static string GetInterstitialReloadFormat() => "Interstitial reload: {0}, {1}, {2}, {3}";
         public static string GetInterstitialRetryPendingText() => "[AdSdk] Interstitial retry pending.";
         public static string GetInvalidLimitMessage() => "[SdkBootstrap] Invalid limit: ";
         public static string GetInventoryEventName() => "inventory";
@@ -1755,12 +1755,12 @@ namespace Strings
         public static string GetLoadEventC() => "retry_load";
         public static string GetLoadEventD() => "reload_after_close";
         public static string GetLoadFailedEventText() => "load_failed";
-        public static string GetLoadFailedLogFormat() => "Load Failed Log Format: {0}, {1}, {2}, {3}";
+        public static string GetLoadFailedLogFormat() => "Load failed: {0}, {1}, {2}, {3}";
         public static string GetLoadFailedLogText() => "[AppOpenAdManager] Load failed: ";
         public static string GetLoadFailedMessage() => "[RewardAdController] Load failed: ";
         public static string GetLoadFailedStage() => "load_failed";
         public static string GetLoadFailedText() => "[InterstitialAdController3] Load failed: ";
-        public static string GetLoadLogFormat() => "Load Log Format: {0}, {1}, {2}, {3}";
+        public static string GetLoadLogFormat() => "Load: {0}, {1}, {2}, {3}";
         public static string GetLoadSkipLogHeadA() => "[AppOpenAdManager] Begin ad load: ";
         public static string GetLoadSkipLogHeadB() => "[AppOpenAdManager] Run ad load: ";
         public static string GetLoadSkipLogHeadC() => "[AppOpenAdManager] Initiate ad load: ";
@@ -1773,8 +1773,8 @@ namespace Strings
         public static string GetLoadSkippedText() => "[InterstitialAdController3] Load skipped: ";
         public static string GetLoadedCheckLogHead() => "[AppOpenAdManager] Loaded check log head: ";
         public static string GetLoadedCheckLogTail() => ".";
-        public static string GetLoadedFormat() => "Loaded Format: {0}, {1}, {2}";
-        public static string GetLoadedLogFormat() => "Loaded Log Format: {0}, {1}, {2}";
+        public static string GetLoadedFormat() => "Loaded: {0}, {1}, {2}";
+        public static string GetLoadedLogFormat() => "Loaded: {0}, {1}, {2}";
         public static string GetLoadedLogText() => "[AppOpenAdManager] Loaded: ";
         public static string GetLoadedMessage() => "[CodeControl] Loaded message.";
         public static string GetLoadedText() => "[InterstitialAdController3] Loaded text: ";
@@ -1802,10 +1802,10 @@ namespace Strings
         public static string GetLoginKey9() => "placement";
         public static string GetLoginTypeKey() => "is_sdk";
         public static string GetLoginTypeValue() => "1";
-        public static string GetLossLogFormat() => "Loss Log Format: {0}";
+        public static string GetLossLogFormat() => "Loss: {0}";
         public static string GetMediaMimeType() => "video/mp4";
         public static string GetMediationAutoInitField() => "meditation_autoinit";
-        public static string GetMediationAutoInitFormat() => "Mediation Auto Init Format: {0}";
+        public static string GetMediationAutoInitFormat() => "Mediation auto init: {0}";
         public static string GetMediatorText() => "AdMob";
         public static string GetMenuEventName() => "menu";
         public static string GetMenuKey1() => "ad_platform";
@@ -1822,10 +1822,10 @@ namespace Strings
         public static string GetMinKey() => "start_time";
         public static string GetMissingConfigError() => "[SdkManager] Missing config error.";
         public static string GetMustAfCallbackField() => "must_af_callback";
-        public static string GetMustAfCallbackFormat() => "Must Af Callback Format: {0}";
+        public static string GetMustAfCallbackFormat() => "Must AF callback: {0}";
         public static string GetNetworkLabel() => "[RewardAdController] Network label: ";
         public static string GetNetworkName() => "Kwai";
-        public static string GetNoBidLogFormat() => "No Bid Log Format: {0}, {1}";
+        public static string GetNoBidLogFormat() => "No bid: {0}, {1}";
         public static string GetNoCallbackRequiredLog() => "[SdkManager] No callback required.";
         public static string GetNoCallbackRequiredLogAlt() => "[SdkManager] No callback required.";
         public static string GetNoCountryLimitText() => "[AdSdk] No country limit.";
@@ -1919,7 +1919,7 @@ namespace Strings
         public static string GetPreparedCheckLogHead() => "[AppOpenAdManager] Prepared check log head: ";
         public static string GetPreparedCheckLogTail() => ".";
         public static string GetPriceField() => "price_field";
-        public static string GetPriceLogFormat() => "Price Log Format: {0}, {1}, {2}";
+        public static string GetPriceLogFormat() => "Price: {0}, {1}, {2}";
         public static string GetPrimaryFormat() => "{0} ({1}, {2})";
         public static string GetPrimaryUrl() => "https://policies.google.com/privacy";
         public static string GetProductIdField() => "product_id";
@@ -1988,7 +1988,7 @@ namespace Strings
         public static string GetRangeTypeValue() => "1";
         public static string GetReadyCheckLogHead() => "[AppOpenAdManager] Ready check log head: ";
         public static string GetReadyCheckLogTail() => ".";
-        public static string GetReadyFormat() => "Ready Format: {0}, {1}";
+        public static string GetReadyFormat() => "Ready: {0}, {1}";
         public static string GetReferenceName() => "kwai_rewarded";
         public static string GetReferenceText() => "session_tracker";
         public static string GetRegionKey() => "region";
@@ -2002,11 +2002,11 @@ namespace Strings
         public static string GetRelationHeader() => "[relation] ";
         public static string GetRelationSendSeparator() => ": ";
         public static string GetRelationSeparator() => ": ";
-        public static string GetRemoteChannelsErrorFormat() => "Remote Channels Error Format: {0}";
-        public static string GetRemoteChannelsLogFormat() => "Remote Channels Log Format: {0}";
-        public static string GetReportErrorFormat() => "Report Error Format: {0}";
+        public static string GetRemoteChannelsErrorFormat() => "Remote channels error: {0}";
+        public static string GetRemoteChannelsLogFormat() => "Remote channels: {0}";
+        public static string GetReportErrorFormat() => "Report error: {0}";
         public static string GetRequestFailedMessage() => "request failed";
-        public static string GetResultLogFormat() => "Result Log Format: {0}, {1}";
+        public static string GetResultLogFormat() => "Result: {0}, {1}";
         public static string GetRevenueEventName() => "revenue";
         public static string GetRevenueKey1() => "country_code";
         public static string GetRevenueKey2() => "ad_source";
@@ -2020,14 +2020,14 @@ namespace Strings
         public static string GetRevenuePaidText() => "[InterstitialAdController3] Revenue paid: ";
         public static string GetRevenueTypeKey() => "is_sdk";
         public static string GetRevenueTypeValue() => "1";
-        public static string GetRewardCountFormat() => "Reward Count Format: {0}";
+        public static string GetRewardCountFormat() => "Reward count: {0}";
         public static string GetRewardEventName() => "ad_revenue";
         public static string GetRewardLogHead() => "[AppOpenAdManager] Reward log head: ";
         public static string GetRewardLogTail() => ".";
         public static string GetRewardMessage() => "[RewardAdController] Reward message: ";
         public static string GetRewardPoolFullText() => "[AdSdk] Reward pool full.";
-        public static string GetRewardPriceFormat() => "Reward Price Format: {0}, {1}";
-        public static string GetRewardReloadFormat() => "Reward Reload Format: {0}, {1}, {2}, {3}";
+        public static string GetRewardPriceFormat() => "Reward price: {0}, {1}";
+        public static string GetRewardReloadFormat() => "Reward reload: {0}, {1}, {2}, {3}";
         public static string GetRewardRetryPendingText() => "[AdSdk] Reward retry pending.";
         public static string GetRoundEventName() => "round";
         public static string GetRoundIndexKey() => "index";
@@ -2079,8 +2079,8 @@ namespace Strings
         public static string GetSetupLogTail() => ".";
         public static string GetSeventhValue() => "vosaco";
         public static string GetShortEventName() => "short";
-        public static string GetShowCountFormat() => "Show Count Format: {0}";
-        public static string GetShowErrorLogFormat() => "Show Error Log Format: {0}";
+        public static string GetShowCountFormat() => "Show count: {0}";
+        public static string GetShowErrorLogFormat() => "Show error: {0}";
         public static string GetShowMissEventA() => "not_ready";
         public static string GetShowMissEventB() => "queued";
         public static string GetShowMissEventC() => "deferred";
@@ -2133,7 +2133,7 @@ namespace Strings
         public static string GetStartValueKey() => "start_value";
         public static string GetStateLogHead() => "[AppOpenAdManager] State log head: ";
         public static string GetStateLogTail() => ".";
-        public static string GetStatusLogFormat() => "Status Log Format: {0}, {1}";
+        public static string GetStatusLogFormat() => "Status: {0}, {1}";
         public static string GetStoreEventName() => "store";
         public static string GetStoreKey1() => "acc_id";
         public static string GetStoreKey2() => "app_author";
@@ -2171,7 +2171,7 @@ namespace Strings
         public static string GetTitle() => "Video";
         public static string GetTokenField() => "token";
         public static string GetToolObjectName() => "HttpRequestTool";
-        public static string GetTotalCountFormat() => "Total Count Format: {0}, {1}";
+        public static string GetTotalCountFormat() => "Total count: {0}, {1}";
         public static string GetTrackedSessionMessage() => "[SdkBootstrap] Tracked session.";
         public static string GetTrackingField() => "media_source";
         public static string GetUnregisterMessage() => "[RewardAdController] Unregister message: ";
@@ -2207,7 +2207,7 @@ namespace Strings
         public static string GetVolumeKey5() => "type";
         public static string GetVolumeTypeKey() => "is_sdk";
         public static string GetVolumeTypeValue() => "1";
-        public static string GetWinLogFormat() => "Win Log Format: {0}";
+        public static string GetWinLogFormat() => "Win: {0}";
         public static string Gj1MfqEj() => "interstitial";
         public static string GvYPXlWX() => " ";
         public static string H0PtWYYX() => "App open winner {0}: unit {1}, network {2}, price {3}";
@@ -2218,7 +2218,7 @@ namespace Strings
         public static string HhMEvUwH() => "[MaxRewardedAd] Register listener: ";
         public static string HidingText() => "[MaxBannerAdapter] Hiding text: ";
         public static string HlL_nEXs() => "Config request retry #{0}";
-        public static string HlgLrJsz() => "Hlg Lr Jsz: {0}, {1}, {2}, {3}";
+        public static string HlgLrJsz() => "Hlg lr jsz: {0}, {1}, {2}, {3}";
         public static string HmQcsPn2() => "[RewardedAdController5] Hm qcs pn: ";
         public static string HrbyEVJS() => "[AppOpenAdController] Is ad ready.";
         public static string HssCd57P() => "[SDKADCOMPONENT] Subscribe interstitial show events.";
@@ -2255,12 +2255,12 @@ namespace Strings
         public static string InitializingMessage() => "[InterstitialAdController] Initializing message.";
         public static string InsecureUrlMessage() => "[SdkManager] Insecure URL.";
         public static string InterstitialAuctionType() => "banner";
-        public static string InterstitialBidFormat() => "Interstitial Bid Format: {0}, {1}, {2}";
-        public static string InterstitialCountFormat() => "Interstitial Count Format: {0}";
+        public static string InterstitialBidFormat() => "Interstitial bid: {0}, {1}, {2}";
+        public static string InterstitialCountFormat() => "Interstitial count: {0}";
         public static string InterstitialExtrasPrefix() => "[BdYBSHbx3W] Interstitial extras: ";
         public static string InterstitialListType() => "interstitial";
         public static string InterstitialType() => "interstitial";
-        public static string InterstitialWinnerFormat() => "Interstitial Winner Format: {0}, {1}";
+        public static string InterstitialWinnerFormat() => "Interstitial winner: {0}, {1}";
         public static string InvalidResponseError() => "[SdkManager] Invalid response error: ";
         public static string InvalidResponseParamKey() => "json";
         public static string InvalidResponsePrefix() => "[SdkManager] Invalid response: ";
@@ -2296,7 +2296,7 @@ namespace Strings
         public static string K9pQ9593() => "network_config";
         public static string KCaHwi4z() => "threshold";
         public static string KLlH8PNR() => "[SdkManager] Parse config JSON: ";
-        public static string K_b0yGds() => "On Show Failed: {0}, {1}, {2}";
+        public static string K_b0yGds() => "On show failed: {0}, {1}, {2}";
         public static string KasGaOZ1() => "bizconfig";
         public static string KeptFileSuffix() => ".json";
         public static string KeyLogLabel() => "Key Log Label";
@@ -2311,7 +2311,7 @@ namespace Strings
         public static string LIHs9YBm() => "[SdkManager] Invoke cached: ";
         public static string LL7zBR88() => "MediaFiles/MediaFile";
         public static string LMHyCdSP() => "[RewardedAdController5] Try show ad: ";
-        public static string LRO130_N() => "Set Quota: {0}, {1}";
+        public static string LRO130_N() => "Set quota: {0}, {1}";
         public static string LYD7oOZM() => "[\\t\n\\r\\f\\0]";
         public static string LabelAfrikaans() => "af";
         public static string LabelArabic() => "ar";
@@ -2359,7 +2359,7 @@ namespace Strings
         public static string LbeVWKwx() => "interstitial";
         public static string LdiXsB81() => "Interstitial candidate {0}: unit {1}, network {2}, price {3}";
         public static string ListField() => "list_value";
-        public static string ListFoundFormat() => "List Found Format: {0}";
+        public static string ListFoundFormat() => "List found: {0}";
         public static string ListKeyValue() => "network_config";
         public static string ListLogPrefix() => "[SdkManager] List: ";
         public static string ListLogSeparator() => ", ";
@@ -2369,17 +2369,17 @@ namespace Strings
         public static string Lj1mAh5Z() => "[SdkManager] Device status.";
         public static string Ln5kvoj6() => "[MaxRewardedAd] Request new ad: ";
         public static string LoadExtra() => "";
-        public static string LoadFailedFormat() => "Load Failed Format: {0}, {1}, {2}";
-        public static string LoadFailedLogFormat() => "Load Failed Log Format: {0}, {1}, {2}";
+        public static string LoadFailedFormat() => "Load failed: {0}, {1}, {2}";
+        public static string LoadFailedLogFormat() => "Load failed: {0}, {1}, {2}";
         public static string LoadFailedPrefixText() => "[MaxBannerAdapter] Load failed: ";
         public static string LoadStartedText() => "[MaxBannerAdapter] Load started.";
         public static string LoadTimeText() => "[MaxBannerAdapter] Load time.";
-        public static string LoadedFormat() => "Loaded Format: {0}, {1}, {2}";
-        public static string LoadedLogFormat() => "Loaded Log Format: {0}, {1}, {2}";
+        public static string LoadedFormat() => "Loaded: {0}, {1}, {2}";
+        public static string LoadedLogFormat() => "Loaded: {0}, {1}, {2}";
         public static string LoadedPrefixText() => "[MaxBannerAdapter] Loaded: ";
         public static string LoadingUnitSeparator() => ", ";
         public static string LocalBundleReceived() => "[AdsBridge] Local bundle received: ";
-        public static string LocalCacheCountFormat() => "Local Cache Count Format: {0}";
+        public static string LocalCacheCountFormat() => "Local cache count: {0}";
         public static string LocalDictSeparator() => ", ";
         public static string LocalJsonSeparator() => ", ";
         public static string LocalVariablePrefix() => "[AdsBridge] Local variable: ";
@@ -2401,17 +2401,17 @@ namespace Strings
         public static string MQptLGLs() => "[AdsBridge] Show ads.";
         public static string MQvLBgj0() => "[SdkManager] Apply float setting.";
         public static string MRfiOI0E() => "tracking_id";
-        public static string MXSPHrcl() => "Handle Sync Response: {0}, {1}, {2}";
+        public static string MXSPHrcl() => "Handle sync response: {0}, {1}, {2}";
         public static string MZAWTlnA() => "F2";
         public static string ManifestParseErrorPrefix() => "[AdPlaybackController] Manifest parse error: ";
         public static string ManifestParseFailedEvent() => "manifest_parse_failed";
         public static string ManifestReceivedEvent() => "manifest_received";
-        public static string ManifestResultFormat() => "Manifest Result Format: {0}, {1}, {2}";
+        public static string ManifestResultFormat() => "Manifest result: {0}, {1}, {2}";
         public static string ManifestVersionLogPrefix() => "[AdPlaybackController] Manifest version: ";
         public static string MarkerPattern() => "[*~\\[\\]\n\\t\\b\\r-]+";
         public static string MarkerReplacement() => " ";
         public static string MissingAdUnitText() => "[MaxBannerAdapter] Missing ad unit.";
-        public static string MissingConfigFormat() => "Missing Config Format: {0}";
+        public static string MissingConfigFormat() => "Missing config: {0}";
         public static string MissingConfigLog() => "[SdkManager] Missing config.";
         public static string MissingCredentialsMessage() => "[SdkManager] Missing credentials.";
         public static string MissingDataPrefix() => "[SdkManager] Missing data: ";
@@ -2426,16 +2426,16 @@ namespace Strings
         public static string NLH_scou() => "tracking_id";
         public static string NMxBWqKG() => "1";
         public static string NUG1uPiG() => "[Tracker] open reply {0}: {1}";
-        public static string NV_qYgRq() => "Select Best Rewarded Ad: {0}";
+        public static string NV_qYgRq() => "Select best rewarded ad: {0}";
         public static string NWOvlHKQ() => "[SdkManager] Invoke parameter or fallback: ";
         public static string NaQvBpNK() => "[GameSDK] Log session URL: ";
         public static string NameLogLabel() => "Name Log Label";
         public static string NativeAuctionType() => "interstitial";
-        public static string NativeBidFormat() => "Native Bid Format: {0}, {1}, {2}, {3}";
-        public static string NativeCountFormat() => "Native Count Format: {0}";
+        public static string NativeBidFormat() => "Native bid: {0}, {1}, {2}, {3}";
+        public static string NativeCountFormat() => "Native count: {0}";
         public static string NativeExtrasPrefix() => "[BdYBSHbx3W] Native extras: ";
         public static string NativeExtrasSuffix() => ".";
-        public static string NativeFirstBidFormat() => "Native First Bid Format: {0}, {1}, {2}";
+        public static string NativeFirstBidFormat() => "Native first bid: {0}, {1}, {2}";
         public static string NativeNoAdsLabel() => "native_no_ads";
         public static string NativeNoAdsValue() => "0";
         public static string NativeNotReadyError() => "[BdYBSHbx3W] Native not ready error.";
@@ -2444,7 +2444,7 @@ namespace Strings
         public static string NativeRequestLabel() => "native_request";
         public static string NativeRequestValue() => "1";
         public static string NativeShowingMessage() => "[BdYBSHbx3W] Native showing.";
-        public static string NativeWinnerFormat() => "Native Winner Format: {0}";
+        public static string NativeWinnerFormat() => "Native winner: {0}";
         public static string Nel8tchI() => "obj";
         public static string NetworkNameKey() => "networkNameStr";
         public static string NetworkNameText() => "AppLovin";
@@ -2464,7 +2464,7 @@ namespace Strings
         public static string NotIosError() => "[BdYBSHbx3W] Not iOS error.";
         public static string NotReadyLogText() => "[RewardedAdController2] Not ready.";
         public static string NotReadyMessage() => "[RewardedAdController] Not ready.";
-        public static string Ns4pQxLe() => "On Load Failed: {0}, {1}, {2}";
+        public static string Ns4pQxLe() => "On load failed: {0}, {1}, {2}";
         public static string NullDataPrefix() => "[SdkManager] Null data: ";
         public static string NullMessageError() => "[SdkManager] Null message error: ";
         public static string O39oMd6c() => "AdComponent";
@@ -2487,7 +2487,7 @@ namespace Strings
         public static string OptionalEntryLogPrefix() => "[AdPlaybackController] Optional entry: ";
         public static string OqdbVXPY() => "[RewardedAdController5] Initialize: ";
         public static string OrderIdKey() => "order_id";
-        public static string OrzfAQaE() => "Handle Init Result: {0}, {1}";
+        public static string OrzfAQaE() => "Handle init result: {0}, {1}";
         public static string OsNameSeparator() => " / ";
         public static string Owi_eMPM() => "";
         public static string OybYwSXO() => "[SdkManager] Apply config response: ";
@@ -2496,7 +2496,7 @@ namespace Strings
         public static string PC6DDykx() => "price";
         public static string PCTyGGJl() => "limit must be -1 or more";
         public static string PN0utpqH() => "[SdkManager] Apply config response.";
-        public static string PYBa817k() => "Apply Config Response: {0}";
+        public static string PYBa817k() => "Apply config response: {0}";
         public static string PackageKey() => "fallback_text_b";
         public static string PayloadLog() => "[SdkManager] Payload: ";
         public static string PaymentCountryKey() => "fallback_text_b";
@@ -2526,9 +2526,9 @@ namespace Strings
         public static string PollCacheKey() => "bizconfig";
         public static string Ppwhh7wJ() => "load_failed";
         public static string PriceField() => "price";
-        public static string PriceFormat() => "Price Format: {0}, {1}";
+        public static string PriceFormat() => "Price: {0}, {1}";
         public static string PriceKey() => "price";
-        public static string PriceLogFormat() => "Price Log Format: {0}, {1}";
+        public static string PriceLogFormat() => "Price: {0}, {1}";
         public static string PriceParseFailedMessage() => "[RewardedAdController] Price parse failed.";
         public static string PricingText() => "[MaxBannerAdapter] Pricing text.";
         public static string PrimaryCodeFallback() => "0";
@@ -2541,10 +2541,10 @@ namespace Strings
         public static string Put1dUHj() => "app_open";
         public static string Pw0_Hhkl() => "No Op Handler";
         public static string PwvtxjOZ() => "[BigoRewardedController] Request authorization: ";
-        public static string Q5JLBAdG() => "Log Version Info: {0}";
+        public static string Q5JLBAdG() => "Log version info: {0}";
         public static string Q899UJZJ() => "[SdkManager] On response: ";
         public static string Q9NBMpaN() => "[RewardedAdController5] Initialize ad with delay.";
-        public static string QDe0LcSh() => "Parse Config Json: {0}";
+        public static string QDe0LcSh() => "Parse config JSON: {0}";
         public static string QF1QqDrK() => "[MaxRewardedAd] Handle ad loaded: ";
         public static string QICFvDv9() => "bizconfig";
         public static string QKQkCmFQ() => "[SdkManager] Log retry status.";
@@ -2556,7 +2556,7 @@ namespace Strings
         public static string QtGjemK3() => "\n[interstitial]\n";
         public static string Qw13L8xB() => "No rewarded ad is ready to show";
         public static string QwIXv1ne() => "[GameSDK] Try start sync now.";
-        public static string QxZSPhjo() => "Select Best App Open Ad: {0}";
+        public static string QxZSPhjo() => "Select best app open ad: {0}";
         public static string Qzu1OVB4() => "show_failed";
         public static string R3jObOob() => "[SdkManager] Config: ";
         public static string R8lANk5D() => "[AdsBridge] Initialize ads.";
@@ -2581,7 +2581,7 @@ namespace Strings
         public static string RemoteActivePrefix() => "[AdsBridge] Remote active: ";
         public static string RemoteActiveSeparator() => ", ";
         public static string RemoteBundleReceived() => "[AdsBridge] Remote bundle received: ";
-        public static string RemoteCacheCountFormat() => "Remote Cache Count Format: {0}";
+        public static string RemoteCacheCountFormat() => "Remote cache count: {0}";
         public static string RemoteDictJsonPrefix() => "[AdsBridge] Remote dict JSON: ";
         public static string RemoteDictJsonSeparator() => ", ";
         public static string RemoteDictPrefix() => "[AdsBridge] Remote dict: ";
@@ -2619,18 +2619,18 @@ namespace Strings
         public static string RevenueTrackedText() => "[MaxBannerAdapter] Revenue tracked.";
         public static string RevenueWarningText() => "[MaxBannerAdapter] Revenue warning.";
         public static string RewardedAuctionType() => "interstitial";
-        public static string RewardedBidFormat() => "Rewarded Bid Format: {0}, {1}, {2}, {3}";
-        public static string RewardedCountFormat() => "Rewarded Count Format: {0}";
+        public static string RewardedBidFormat() => "Rewarded bid: {0}, {1}, {2}, {3}";
+        public static string RewardedCountFormat() => "Rewarded count: {0}";
         public static string RewardedExtrasPrefix() => "[BdYBSHbx3W] Rewarded extras: ";
         public static string RewardedExtrasSuffix() => ".";
-        public static string RewardedFirstBidFormat() => "Rewarded First Bid Format: {0}, {1}, {2}";
+        public static string RewardedFirstBidFormat() => "Rewarded first bid: {0}, {1}, {2}";
         public static string RewardedListType() => "reward";
         public static string RewardedLogText() => "[RewardedAdController2] Rewarded.";
         public static string RewardedMessage() => "[RewardedAdController] Rewarded message.";
         public static string RewardedNotReadyError() => "[BdYBSHbx3W] Rewarded not ready error.";
         public static string RewardedNotReadyValue() => "0";
         public static string RewardedShowingMessage() => "[BdYBSHbx3W] Rewarded showing.";
-        public static string RewardedWinnerFormat() => "Rewarded Winner Format: {0}";
+        public static string RewardedWinnerFormat() => "Rewarded winner: {0}";
         public static string RewardsQuery() => "bizconfig";
         public static string RnAgZpjL() => "[SplashAd] On showed.";
         public static string Rpja0MDy() => "[RewardedAdController3] On loaded.";
@@ -2647,9 +2647,9 @@ namespace Strings
         public static string RxmjfZ5i() => "firstQuartile";
         public static string S0a9G8tD() => "http";
         public static string S2dReAfx() => "[SdkManager] Config dictionary.";
-        public static string S63awbYV() => "Apply Config Response: {0}";
-        public static string S9mBS2qA() => "Register Listener: {0}, {1}";
-        public static string SDw4Mpl9() => "Empty Cleanup: {0}";
+        public static string S63awbYV() => "Apply config response: {0}";
+        public static string S9mBS2qA() => "Register listener: {0}, {1}";
+        public static string SDw4Mpl9() => "Empty cleanup: {0}";
         public static string SLLLnyzt() => "unit";
         public static string SMyKrw5i() => "[SplashAd] Configure: ";
         public static string SPYntCW8() => "[AdsBridge] Initialize ads.";
@@ -2659,12 +2659,12 @@ namespace Strings
         public static string SavedAddressReadKey() => "public_ip_";
         public static string SdkVersionText() => "12.0.0";
         public static string SecondaryBannerAuctionType() => "app_open";
-        public static string SecondaryBannerBidFormat() => "Secondary Banner Bid Format: {0}, {1}, {2}, {3}";
-        public static string SecondaryBannerCountFormat() => "Secondary Banner Count Format: {0}";
+        public static string SecondaryBannerBidFormat() => "Secondary banner bid: {0}, {1}, {2}, {3}";
+        public static string SecondaryBannerCountFormat() => "Secondary banner count: {0}";
         public static string SecondaryBannerExtrasPrefix() => "[BdYBSHbx3W] Secondary banner extras: ";
         public static string SecondaryBannerExtrasSuffix() => ".";
-        public static string SecondaryBannerFirstBidFormat() => "Secondary Banner First Bid Format: {0}, {1}, {2}";
-        public static string SecondaryBannerWinnerFormat() => "Secondary Banner Winner Format: {0}";
+        public static string SecondaryBannerFirstBidFormat() => "Secondary banner first bid: {0}, {1}, {2}";
+        public static string SecondaryBannerWinnerFormat() => "Secondary banner winner: {0}";
         public static string SecondaryCodeFallback() => "00000000";
         public static string SecondaryCodePlaceholder() => "[CACHEBUSTING]";
         public static string SecondaryUrlFallback() => "";
@@ -2672,9 +2672,9 @@ namespace Strings
         public static string SecureSchemePrefix() => "http";
         public static string SessionRequestName() => "bizconfig";
         public static string SettingsCacheKey() => "query";
-        public static string SettingsErrorFormat() => "Settings Error Format: {0}";
+        public static string SettingsErrorFormat() => "Settings error: {0}";
         public static string SettingsKeyValue() => "settings";
-        public static string SettingsListFormat() => "Settings List Format: {0}";
+        public static string SettingsListFormat() => "Settings list: {0}";
         public static string SettingsListKey() => "list_value";
         public static string SettingsListMissing() => "[AdsBridge] Settings list missing.";
         public static string SettingsLogPrefix() => "[SdkManager] Settings: ";
@@ -2684,7 +2684,7 @@ namespace Strings
         public static string SettingsServiceName() => "bizconfig";
         public static string SettingsVariablePrefix() => "[SdkManager] Settings variable: ";
         public static string SettingsVariableSeparator() => ", ";
-        public static string ShowErrorLogFormat() => "Show Error Log Format: {0}, {1}";
+        public static string ShowErrorLogFormat() => "Show error: {0}, {1}";
         public static string ShowFailedFormat() => "Rewarded ad failed to show, code {0}: {1}";
         public static string ShowedMessage() => "[InterstitialAdController] Showed message.";
         public static string ShowingFormatText() => "Showing banner at position {0}";
@@ -2745,8 +2745,8 @@ namespace Strings
         public static string TfTGvnX2() => "[SdkManager] Parse items.";
         public static string ThPrMh7m() => "interstitial";
         public static string Ti30llRP() => "[Tracker] reply: ";
-        public static string Tid1iABh() => "Start Ads Init: {0}";
-        public static string TimeoutFormat() => "Timeout Format: {0}";
+        public static string Tid1iABh() => "Start ads init: {0}";
+        public static string TimeoutFormat() => "Timeout: {0}";
         public static string TimerStopMessage() => "[SdkManager] Timer stop.";
         public static string TokenLog() => "[SdkManager] Token.";
         public static string TrackingKey() => "tracking_id";
@@ -2798,7 +2798,7 @@ namespace Strings
         public static string W7WIfm7Y() => "[GameSDK] Send config request: ";
         public static string W8OX_a0n() => "[IFATYPE]";
         public static string WC7hnrbT() => "[SDKADCOMPONENT] Show rewarded with callbacks.";
-        public static string WDOcDkYS() => "Pick Best Rewarded Ad: {0}, {1}";
+        public static string WDOcDkYS() => "Pick best rewarded ad: {0}, {1}";
         public static string WJLYsDht() => "reward_show";
         public static string WW9L3EB9() => "not_connected";
         public static string WdSU59OK() => "app_open";
@@ -2855,13 +2855,13 @@ namespace Strings
         public static string _hE8_vVW() => "not_ready";
         public static string _l6TVQaZ() => "[SdkManager] Initialize SDK: ";
         public static string _rEQ2knD() => "campaign_id";
-        public static string aCnAc4I4() => "Empty Cleanup: {0}, {1}, {2}, {3}";
+        public static string aCnAc4I4() => "Empty cleanup: {0}, {1}, {2}, {3}";
         public static string aD5yroMh() => "[MaxRewardedAd] Initialize: ";
         public static string aGXa5m40() => "\n[appId]\n";
         public static string aKiSnD0j() => "secret";
         public static string aPHGJz7p() => "[SdkManager] On config failed.";
         public static string abPkE5Mo() => "Duration";
-        public static string acaAtDjl() => "Empty Cleanup: {0}, {1}, {2}, {3}";
+        public static string acaAtDjl() => "Empty cleanup: {0}, {1}, {2}, {3}";
         public static string ahbSVLi7() => "insID";
         public static string akQsZ0mX() => "[RewardedAdController5] Initialize ad with negative delay: ";
         public static string akR3Av_A() => "idfa";
@@ -2883,7 +2883,7 @@ namespace Strings
         public static string bF9aNSuR() => "debug";
         public static string bLMQoAbm() => "Config request retry count: {0}";
         public static string bS_yBseL() => "[SdkManager] Parse config JSON: ";
-        public static string bSc1MCbJ() => "Select Best App Open Ad: {0}, {1}";
+        public static string bSc1MCbJ() => "Select best app open ad: {0}, {1}";
         public static string bTenH3v5() => "[SdkManager] Send signed request: ";
         public static string bZYBtRkZ() => "[SdkManager] Send init report: ";
         public static string b_m6qeTR() => "[SdkManager] On config: ";
@@ -2900,14 +2900,14 @@ namespace Strings
         public static string cAZSHbKB() => "Creatives/Creative/Linear";
         public static string cOoXKCOM() => "No interstitial ad is ready to show";
         public static string cSZIZWQ8() => "[SdkManager] Entries.";
-        public static string cWpCn55N() => "Update Price: {0}, {1}";
+        public static string cWpCn55N() => "Update price: {0}, {1}";
         public static string cdz() => "is_sdk";
         public static string ced() => "name";
         public static string cee() => "label";
         public static string cfr() => "{0}";
         public static string cgb() => "[Tracker] open reply received";
         public static string cgf() => "adsdk-track-salt";
-        public static string cgp() => "Handle Load Failed: {0}, {1}";
+        public static string cgp() => "Handle load failed: {0}, {1}";
         public static string chy() => "[BigoRewardedController] Configure: ";
         public static string chz() => "{0} load failed, unit: {1}, code: {2}, message: {3}";
         public static string cim() => "init already done";
@@ -2956,14 +2956,14 @@ namespace Strings
         public static string cld() => "signature";
         public static string cle() => "Bearer ";
         public static string cln() => "[06_KwaiAdPlatform] Open.";
-        public static string clt() => "On Loaded: {0}, {1}, {2}";
+        public static string clt() => "On loaded: {0}, {1}, {2}";
         public static string clz() => "[06_KwaiAdPlatform] Register listener.";
-        public static string cma() => "Is Available: {0}";
+        public static string cma() => "Is available: {0}";
         public static string cmy() => "[RewardedAdController3] Retry load after: ";
-        public static string cna() => "On Loaded: {0}, {1}, {2}, {3}";
-        public static string cnc() => "Is Available: {0}, {1}";
+        public static string cna() => "On loaded: {0}, {1}, {2}, {3}";
+        public static string cnc() => "Is available: {0}, {1}";
         public static string cng() => "[RewardedAdController3] On reward: ";
-        public static string cnl() => "Load Ad: {0}, {1}, {2}, {3}, {4}";
+        public static string cnl() => "Load ad: {0}, {1}, {2}, {3}, {4}";
         public static string cnp() => "rewarded_video";
         public static string cnr() => "[Kwai] Is country allowed: ";
         public static string cnt() => "videoID";
@@ -2999,12 +2999,12 @@ namespace Strings
         public static string cvp() => "reward";
         public static string cvq() => "banner";
         public static string cvu() => "Showing the best rewarded ad";
-        public static string cvv() => "No Op Handler: {0}, {1}, {2}, {3}";
+        public static string cvv() => "No op handler: {0}, {1}, {2}, {3}";
         public static string cvw() => "Banner winner {0}: unit {1}, network {2}, price {3}";
         public static string cvx() => "reward";
         public static string cvy() => ".";
         public static string cvz() => "app_open";
-        public static string cwa() => "Pick App Open Ad: {0}";
+        public static string cwa() => "Pick app open ad: {0}";
         public static string cwb() => "Empty Cleanup";
         public static string cwc() => "[SDKADCOMPONENT] Ensure host object init.";
         public static string cwd() => "[PrisaZaADCOMPONENT] Empty cleanup.";
@@ -3025,7 +3025,7 @@ namespace Strings
         public static string cyz() => "[AdsBridge] Handle init result.";
         public static string czb() => " | appId: ";
         public static string czc() => "&interstitial=";
-        public static string czd() => "Initialize Ads: {0}";
+        public static string czd() => "Initialize ads: {0}";
         public static string d4G4KgtN() => "appkey";
         public static string d7anQfLZ() => "reward";
         public static string d8rYM3Vt() => "meditation_autoinit: {0}";
@@ -3044,10 +3044,10 @@ namespace Strings
         public static string dtTH7Jw5() => "header";
         public static string dzwunqX5() => "[MaxRewardedAd] Is available: ";
         public static string e4DqdBGl() => "data";
-        public static string eIC0J3Fz() => "Set Limit: {0}, {1}";
+        public static string eIC0J3Fz() => "Set limit: {0}, {1}";
         public static string eLnsJlax() => "No rewarded ad loaded, skipping show";
         public static string eP1Wv6Q5() => "show_request";
-        public static string egiBGxzi() => "On Show Failed: {0}, {1}";
+        public static string egiBGxzi() => "On show failed: {0}, {1}";
         public static string ekBRROok() => "[RewardedAdController5] Try show ad or fallback: ";
         public static string ekjIlBLb() => "[SdkManager] Send device report.";
         public static string eoUpx5EI() => "[SdkManager] Apply config response: ";
@@ -3074,7 +3074,7 @@ namespace Strings
         public static string g61RSC3n() => "config url not set";
         public static string g6jMpSH6() => "[SdkManager] Report device info.";
         public static string g7cmUbZ4() => "midpoint";
-        public static string gBewCv5r() => "Select Best Rewarded Ad: {0}, {1}";
+        public static string gBewCv5r() => "Select best rewarded ad: {0}, {1}";
         public static string gCObQQcl() => "fallback_text_b";
         public static string gDYgqiDV() => "[MaxRewardedAd] Handle ad clicked: ";
         public static string gV_EgGuH() => " | rewarded: ";
@@ -3093,20 +3093,20 @@ namespace Strings
         public static string hYpqz7W0() => "[RewardedAdController5] Open: ";
         public static string hih7L1fZ() => "[DailyUsageLimiter] Load: ";
         public static string hmf6z3qU() => "[06_KwaiAdPlatform] Unregister listener.";
-        public static string hnnXbyhY() => "Set Threshold: {0}, {1}";
+        public static string hnnXbyhY() => "Set threshold: {0}, {1}";
         public static string huSYoiF0() => "[PrisaZaADCOMPONENT] Empty cleanup: ";
         public static string hvRijRJK() => "[Request] reply received after ";
         public static string i0jsXWBr() => "[SdkManager] Submit payment details: ";
         public static string i1GWADpK() => "no_ad_ready";
         public static string i3SdomOI() => "country";
-        public static string i59emrZn() => "Set Budget: {0}, {1}";
+        public static string i59emrZn() => "Set budget: {0}, {1}";
         public static string iKzc9n53() => "device_report";
         public static string iMDAxEli() => "[SdkManager] Report device info: ";
         public static string iPriHWIT() => "ad_list";
         public static string iU73m0HT() => "[GameSDK] Handle sync response: ";
-        public static string ii14_khQ() => "On Load Failed Handler: {0}, {1}, {2}";
+        public static string ii14_khQ() => "On load failed handler: {0}, {1}, {2}";
         public static string ing79xOS() => "[SdkManager] On config: ";
-        public static string iqyYX0g8() => "Empty Cleanup: {0}, {1}, {2}, {3}";
+        public static string iqyYX0g8() => "Empty cleanup: {0}, {1}, {2}, {3}";
         public static string j0VuzxcZ() => "[LIMITADTRACKING]";
         public static string j53152M2() => "4.9.3";
         public static string jCphYUNz() => "Initializing ad networks";
@@ -3114,7 +3114,7 @@ namespace Strings
         public static string jEG6vBCl() => "Ad source item: {0}";
         public static string jEijKouh() => "banner";
         public static string jFPoladC() => "Banner candidate {0}: unit {1}, network {2}, price {3}";
-        public static string jNfUt_bs() => "Handle Ad Loaded: {0}, {1}, {2}";
+        public static string jNfUt_bs() => "Handle ad loaded: {0}, {1}, {2}";
         public static string jTD_jebg() => "reward_no_fill";
         public static string jX4EUqIP() => "interstitial";
         public static string jeq3UOGI() => "[MaxRewardedAd] Handle reward received: ";
@@ -3143,8 +3143,8 @@ namespace Strings
         public static string lh2bFOik() => "[SdkManager] Withdraw orders: ";
         public static string liPd1Clz() => "device_report";
         public static string lilkxoCm() => "[Kwai] Is country allowed.";
-        public static string lul62fBT() => "Initialize Ads: {0}";
-        public static string lzI755yH() => "Apply Saved Config: {0}";
+        public static string lul62fBT() => "Initialize ads: {0}";
+        public static string lzI755yH() => "Apply saved config: {0}";
         public static string m7fH2kRN() => "bizconfig";
         public static string mG4geZYy() => "[GameSDK] Handle sync response: ";
         public static string mHvA7Vnq() => "app_open";
@@ -3169,7 +3169,7 @@ namespace Strings
         public static string n_20UKve() => "product_id";
         public static string nhwh0RuJ() => "[SdkManager] Apply config response: ";
         public static string nnBuT1fh() => "user_id";
-        public static string noObHTrZ() => "On Show Error: {0}, {1}";
+        public static string noObHTrZ() => "On show error: {0}, {1}";
         public static string npbIvVIy() => "ad_source";
         public static string npokL0_6() => "[BigoRewardedController] Amount: ";
         public static string nr7SZ9hz() => "[MaxRewardedAd] Request show final: ";
@@ -3191,7 +3191,7 @@ namespace Strings
         public static string pXoNFPNb() => "/cache";
         public static string plTPdbRS() => "meditation_autoinit";
         public static string pnQw5GBv() => "payout";
-        public static string prsUBHKA() => "Notify Adapters: {0}";
+        public static string prsUBHKA() => "Notify adapters: {0}";
         public static string puIt9QOd() => "[SplashAd] On dismissed.";
         public static string q0guOICy() => "[SdkManager] Send device report: ";
         public static string q2eK1hzO() => "BigoRewarded";
@@ -3216,7 +3216,7 @@ namespace Strings
         public static string qvxWbu85() => "[SdkManager] Handle init error.";
         public static string qyD9PF9Q() => "[RewardedAdController5] Initialize ad with delay.";
         public static string r681y1ue() => "{0} bid price: {1}, ad price: {2}";
-        public static string rAgez6u6() => "Show Ads: {0}";
+        public static string rAgez6u6() => "Show ads: {0}";
         public static string rCIfI2vA() => ", interstitialUnitId=";
         public static string rD7wBexy() => "Channel item: {0}";
         public static string rEvODBOC() => "revenue_type";
@@ -3235,14 +3235,14 @@ namespace Strings
         public static string s3kjrkep() => "close";
         public static string sG0oIMMt() => "0";
         public static string sHWykuuc() => "[GameSDK] Try start sync checked.";
-        public static string sKTSZi9G() => "Pick App Open Ad: {0}, {1}";
+        public static string sKTSZi9G() => "Pick app open ad: {0}, {1}";
         public static string sKrGvthg() => "[SdkManager] Apply config JSON: ";
         public static string sfZXXuwg() => "skipoffset";
         public static string slhMBfwA() => "[SdkManager] Parse config JSON.";
         public static string sliaBJM8() => "[SdkManager] Report payment result: ";
-        public static string snTTuyWW() => "Notify Adapters: {0}, {1}, {2}, {3}";
+        public static string snTTuyWW() => "Notify adapters: {0}, {1}, {2}, {3}";
         public static string sqKSGNuE() => "[SdkManager] Log primary status.";
-        public static string sqL6ORuw() => "Select Best App Open Ad: {0}, {1}";
+        public static string sqL6ORuw() => "Select best app open ad: {0}, {1}";
         public static string ss26mftq() => "fallback_text_b";
         public static string stXaYwWs() => "event";
         public static string stmXoAIg() => "[SdkManager] Parse remote config: ";
@@ -3267,7 +3267,7 @@ namespace Strings
         public static string uI0brH8a() => "No interstitial ad loaded, skipping show";
         public static string uM0xVgBA() => "insID";
         public static string uNrtwsfK() => "[MaxRewardedAd] Request show safe: ";
-        public static string uTBvV1Lj() => "Pick Best Rewarded Ad: {0}";
+        public static string uTBvV1Lj() => "Pick best rewarded ad: {0}";
         public static string ube68TNk() => "retry";
         public static string ugiE_kO6() => ", appKey=";
         public static string ujUVkbBB() => "Interstitial auction result: ";
@@ -3280,7 +3280,7 @@ namespace Strings
         public static string up4Pkhd4() => "/cache";
         public static string us_bkNEF() => "(?<!^)(?<!_)(?=[A-Z])";
         public static string uxjwvsKW() => "No rewarded ad loaded, skipping show";
-        public static string uyIT_e_7() => "Pick Best Rewarded Ad: {0}, {1}";
+        public static string uyIT_e_7() => "Pick best rewarded ad: {0}, {1}";
         public static string v0VOj5q8() => "payment_type";
         public static string v60qcYzM() => " user earned the reward";
         public static string v8fCQ5pa() => "VideoClicks/ClickTracking";
@@ -3304,7 +3304,7 @@ namespace Strings
         public static string wKVwfNar() => "Showing the best rewarded ad";
         public static string wLeudpLW() => "{0}";
         public static string wVH5Me5B() => "code";
-        public static string wYNza2z4() => "On Load Failed: {0}, {1}, {2}, {3}";
+        public static string wYNza2z4() => "On load failed: {0}, {1}, {2}, {3}";
         public static string wZXJu5ud() => "[GameSDK] Send config request: ";
         public static string wZ_Xqkhe() => "[SdkManager] Parse config JSON: ";
         public static string wicn9Nxw() => "organic";
@@ -3316,7 +3316,7 @@ namespace Strings
         public static string xFumaJM6() => "Content-Type";
         public static string xPgoBC8A() => " rewarded ad dismissed";
         public static string xS2Q8rYu() => "data";
-        public static string xSlybR45() => "Select Best App Open Ad: {0}, {1}";
+        public static string xSlybR45() => "Select best app open ad: {0}, {1}";
         public static string xVjm9Sd9() => "[GameSDK] Send config request: ";
         public static string xXuBSW4J() => "[GameSDK] Handle sync response: ";
         public static string xhv2sCoZ() => "[MaxRewardedAd] Request show legacy: ";
@@ -3333,7 +3333,7 @@ namespace Strings
         public static string yOAikdN6() => "[SdkManager] Invoke parameter safe: ";
         public static string yQu23YxU() => "game config not found";
         public static string yTh5WbbN() => "value";
-        public static string ychPLOL8() => "Parse Config Json: {0}";
+        public static string ychPLOL8() => "Parse config JSON: {0}";
         public static string yh1o0Jaq() => "withdraw orders refused, code ";
         public static string yjXq3qKq() => "[EventBus] EventBus: ";
         public static string yqeplKB_() => "ms";
@@ -3344,7 +3344,7 @@ namespace Strings
         public static string zQGWc_de() => "[AdsBridge] Initialize ads.";
         public static string zRW8O_Ln() => "[SdkManager] Post signed request secondary.";
         public static string zRbbYcql() => "[MaxRewardedAd] Unregister listener: ";
-        public static string zSX23Tec() => "Apply Saved Config: {0}";
+        public static string zSX23Tec() => "Apply saved config: {0}";
         public static string zVSz9xEJ() => "accountType";
         public static string zW8sDHoJ() => "[SdkManager] On signed error: ";
         public static string zWMFHRbq() => "[MaxRewardedAd] Request show legacy: ";
