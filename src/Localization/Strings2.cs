@@ -286,7 +286,7 @@ namespace Localization
         public static string cws() => "] ";
         public static string cwt() => "<h1>";
         public static string cwv() => "EventSystemHelper";
-        public static string cwy() => "Check Resource Status";
+        public static string cwy() => "Resource status {0}: {1}";
         public static string cxr() => ", category=";
         public static string d7anQfLZ() => "reward_fallback_not_ready";
         public static string dAP8TDe_() => "Choose top banner bid: {0}";

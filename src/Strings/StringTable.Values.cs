@@ -1112,7 +1112,7 @@ namespace Strings
         public static string CachedValueErrorSeparator() => ", ";
         public static string CampaignKey() => "campaign_id";
         public static string CfARjJSg() => "[GameSDK] Import session.";
-        public static string CfhzLy72() => "Cfhz Ly";
+        public static string CfhzLy72() => "[GameSDK] sync failed: {0}";
         public static string ChRwsqzy() => "device_id";
         public static string ChannelCheckLogPrefix() => "[SdkManager] Channel check: ";
         public static string ChannelCheckLogSeparator() => ", ";
@@ -2299,7 +2299,7 @@ namespace Strings
         public static string K_b0yGds() => "On show failed: {0}, {1}, {2}";
         public static string KasGaOZ1() => "bizconfig";
         public static string KeptFileSuffix() => ".json";
-        public static string KeyLogLabel() => "Key Log Label";
+        public static string KeyLogLabel() => ", key: ";
         public static string KeySeparator() => ":";
         public static string KhCtOx_o() => "[RewardedAdController5] Initialize ad with negative delay.";
         public static string KmWch0Ns() => "";
@@ -2340,7 +2340,7 @@ namespace Strings
         public static string LabelKorean() => "ko";
         public static string LabelLatvian() => "lv";
         public static string LabelLithuanian() => "lt";
-        public static string LabelLogLabel() => "Label Log Label";
+        public static string LabelLogLabel() => ", label: ";
         public static string LabelNorwegian() => "no";
         public static string LabelPolish() => "pl";
         public static string LabelPortuguese() => "pt";
@@ -2417,7 +2417,7 @@ namespace Strings
         public static string MissingDataPrefix() => "[SdkManager] Missing data: ";
         public static string MissingMessageError() => "[SdkManager] Missing message error: ";
         public static string ModeAttributeName() => "type";
-        public static string ModeLogLabel() => "Mode Log Label";
+        public static string ModeLogLabel() => ", mode: ";
         public static string MqcTDC6X() => "must_af_callback";
         public static string Mvqwy2om() => "[SDKADCOMPONENT] Subscribe rewarded show events.";
         public static string N8vuyPbW() => "arpu";
@@ -2429,7 +2429,7 @@ namespace Strings
         public static string NV_qYgRq() => "Select best rewarded ad: {0}";
         public static string NWOvlHKQ() => "[SdkManager] Invoke parameter or fallback: ";
         public static string NaQvBpNK() => "[GameSDK] Log session URL: ";
-        public static string NameLogLabel() => "Name Log Label";
+        public static string NameLogLabel() => "name: ";
         public static string NativeAuctionType() => "interstitial";
         public static string NativeBidFormat() => "Native bid: {0}, {1}, {2}, {3}";
         public static string NativeCountFormat() => "Native count: {0}";
@@ -2539,7 +2539,7 @@ namespace Strings
         public static string ProgressPlaceholder() => "[CONTENTPLAYHEAD]";
         public static string ProviderName() => "Bigo";
         public static string Put1dUHj() => "app_open";
-        public static string Pw0_Hhkl() => "No Op Handler";
+        public static string Pw0_Hhkl() => "banner";
         public static string PwvtxjOZ() => "[BigoRewardedController] Request authorization: ";
         public static string Q5JLBAdG() => "Log version info: {0}";
         public static string Q899UJZJ() => "[SdkManager] On response: ";
@@ -2712,7 +2712,7 @@ namespace Strings
         public static string SjQTd00A() => " rewarded ad not ready, show skipped";
         public static string SkuIdKey() => "sku_id";
         public static string SourceAttributeName() => "height";
-        public static string SourceLogLabel() => "Source Log Label";
+        public static string SourceLogLabel() => ", source: ";
         public static string SourceLogPrefix() => "[AdPlaybackController] Source: ";
         public static string SourceLogSuffix() => ".";
         public static string SpendText() => "[MaxBannerAdapter] Spend text.";
@@ -2738,7 +2738,7 @@ namespace Strings
         public static string TFSWeN39() => "[RewardedAdController5] Initialize.";
         public static string TMwFCEJ2() => "[SdkManager] Cancel reload timer.";
         public static string TargetAttributeName() => "bitrate";
-        public static string TargetLogLabel() => "Target Log Label";
+        public static string TargetLogLabel() => ", target: ";
         public static string TdUu5b3A() => "[RewardedAdController5] Handle reward trace: ";
         public static string TempEntriesKey() => "complete";
         public static string TempEntryLogPrefix() => "[AdPlaybackController] Temp entry: ";
@@ -2767,7 +2767,7 @@ namespace Strings
         public static string UnregisterText() => "[MaxBannerAdapter] Unregister text.";
         public static string UqTNhupr() => "idfv";
         public static string UrlAttributeName() => "delivery";
-        public static string UrlLogLabel() => "Url Log Label";
+        public static string UrlLogLabel() => ", url: ";
         public static string UrlScheme() => "http";
         public static string UserSettingsCacheKey() => "bizconfig";
         public static string UxsM7gKu() => "[GameSDK] Reload assets filtered: ";
@@ -2783,11 +2783,11 @@ namespace Strings
         public static string VerificationCodeKey() => "verification_code";
         public static string VersionAttributeName() => "codec";
         public static string VersionKey() => "version";
-        public static string VersionLogLabel() => "Version Log Label";
+        public static string VersionLogLabel() => ", version: ";
         public static string VersionText() => "1.0.0";
         public static string Vgy8IYQz() => "unitId=";
         public static string VkSDc7Cz() => "reward";
-        public static string Vl7ZjXV_() => "Entry Items";
+        public static string Vl7ZjXV_() => "bizconfig";
         public static string VmD1Tln5() => "Wrapper/Creatives/Creative/Linear";
         public static string VpnR2lUj() => " | secretKey: ";
         public static string VtHsEf17() => "[SdkManager] Vt hs ef: ";
@@ -2928,7 +2928,7 @@ namespace Strings
         public static string cjn() => "code";
         public static string cjo() => "[SdkManager] Handle request response: ";
         public static string cjp() => "[SdkManager] Handle request response: ";
-        public static string cjq() => "Entries";
+        public static string cjq() => "bizconfig";
         public static string cjr() => "countryCode";
         public static string cjt() => "[SdkManager] Report device info: ";
         public static string cju() => "stored_id";
@@ -3005,7 +3005,7 @@ namespace Strings
         public static string cvy() => ".";
         public static string cvz() => "app_open";
         public static string cwa() => "Pick app open ad: {0}";
-        public static string cwb() => "Empty Cleanup";
+        public static string cwb() => "reward";
         public static string cwc() => "[SDKADCOMPONENT] Ensure host object init.";
         public static string cwd() => "[PrisaZaADCOMPONENT] Empty cleanup.";
         public static string cwf() => "No rewarded ad loaded, skipping show";
@@ -3127,7 +3127,7 @@ namespace Strings
         public static string kKiGfuNY() => "[PrisaZaADCOMPONENT] Empty teardown.";
         public static string kN6ZWWQw() => "Authorization";
         public static string kUgQMN2o() => "unit=";
-        public static string keOeQtYe() => "Config Now";
+        public static string keOeQtYe() => "bizconfig";
         public static string kjrBbsi9() => "[MaxRewardedAd] Request show once: ";
         public static string kl1oNKck() => "[SdkManager] Log queued status.";
         public static string kqzZ_AbO() => "[SdkManager] Parse items: ";
@@ -3226,7 +3226,7 @@ namespace Strings
         public static string rWSZm6IA() => "[SdkManager] Apply config JSON: ";
         public static string rem32mQ6() => "initialize_stored_id";
         public static string rhIhaadp() => "[SdkManager] Send device report: ";
-        public static string rjXqtm0R() => "Reference";
+        public static string rjXqtm0R() => "rewarded_v3";
         public static string rkgz0Yw1() => "interstitial";
         public static string rrCx2zWN() => "[06_KwaiAdPlatform] On reward.";
         public static string rrxO6shv() => "unit: ";
