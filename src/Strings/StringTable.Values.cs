@@ -1180,7 +1180,7 @@ namespace Strings
         public static string D7I3RzT5() => "InLine";
         public static string DCDudTUK() => "No interstitial ad loaded, skipping show";
         public static string DKRN_pJq() => "On SDK initialized: {0}, {1}, {2}, {3}, {4}";
-        public static string DOvPKfet() => "[main] main: ";
+        public static string DOvPKfet() => "[main] Checking the tracking consent status.";
         public static string DataField() => "data";
         public static string DeAtGz0w() => "init pending";
         public static string DebugFlagKey() => "is_debug";
@@ -2290,7 +2290,7 @@ namespace Strings
         public static string Jv42wtct() => "&secretKey=";
         public static string Jw0sFT2b() => "[SdkManager] Apply config JSON: ";
         public static string JyMlR0tM() => "[SdkManager] Parse remote config: ";
-        public static string K1njDks7() => "[EventBus] EventBus.";
+        public static string K1njDks7() => "[EventBus] Cannot subscribe a null handler.";
         public static string K2yi0FoW() => "0";
         public static string K3ijZew_() => "[RewardedAdController5] Handle video started: ";
         public static string K9pQ9593() => "network_config";
