@@ -42,11 +42,14 @@ namespace AdSdk.Tests
         public void ShowRewardVideoGivesTheRewardThenCloses()
         {
             StartAndLoad();
+            KwaiAdsMgr.Notices.Clear();
+            BigoBaseAd<BigoRewardedRequest>.Notices.Clear();
             bool? reward = null;
             bool closed = false;
             sdk.ShowRewardVideo("chest", r => reward = r, () => closed = true);
             Assert.True(EngineLoop.RunUntil(() => reward != null && closed));
             Assert.True(reward);
+            Assert.Contains(KwaiAdsMgr.Notices.Concat(BigoBaseAd<BigoRewardedRequest>.Notices), n => n.StartsWith("loss "));
         }
 
         [Fact]
