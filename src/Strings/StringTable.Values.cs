@@ -487,12 +487,12 @@ namespace Strings
                 "[main] Requesting the App Tracking Transparency authorization from the user, waiting ", // CachedString478
                 "", // CachedString479
                 "[main] Tracking authorization status {0}", // CachedString480
-                "[main] main: ", // CachedString481
+                "[main] Checking the tracking consent.", // CachedString481
                 "14.5", // CachedString482
-                "[main] main: ", // CachedString483
-                "[main] main: ", // CachedString484
+                "[main] Asking the user for tracking consent.", // CachedString483
+                "[main] Checking the tracking authorization.", // CachedString484
                 "14.5", // CachedString485
-                "[main] main: ", // CachedString486
+                "[main] Asking the user for tracking authorization.", // CachedString486
                 "", // CachedString487
                 "", // CachedString488
                 "last_open_date", // CachedString489
@@ -1084,7 +1084,7 @@ namespace Strings
         public static string Bxfp4crv() => "http://localhost:8931/track/ad_event";
         public static string C1I4kgIY() => "application/json";
         public static string C21dAPKd() => "http://localhost:8931/track/event";
-        public static string C5TbqtQz() => "[DailyUsageLimiter] Save: ";
+        public static string C5TbqtQz() => "[DailyUsageLimiter] Could not save the usage file: ";
         public static string CBnrKiCJ() => "bizconfig";
         public static string CIt7coXj() => "[SdkManager] On config: ";
         public static string CK9aJeCS() => "Interstitial winner {0}: unit {1}, network {2}, price {3}";
@@ -1371,7 +1371,7 @@ namespace Strings
         public static string FsvFxxc_() => "code";
         public static string FusNPgXA() => "[EventBus] Drain queue now: ";
         public static string Fv3YQisS() => "[APIFRAMEWORKS]";
-        public static string G0XquE9J() => "[RewardedVideoAd] Initialize: ";
+        public static string G0XquE9J() => " initializing on ";
         public static string GRvakaSI() => "key must not be empty";
         public static string GUnZJ0z9() => "must_af_callback";
         public static string GVTLsw3A() => "max_rewarded";
@@ -1498,9 +1498,9 @@ namespace Strings
         public static string GetConfigMessage() => " configured: ";
         public static string GetConfigTypeKey() => "is_sdk";
         public static string GetConfigTypeValue() => "1";
-        public static string GetConfigureLogHeadB() => "[AppOpenAdManager] Configure: ";
+        public static string GetConfigureLogHeadB() => "[AppOpenAdManager] ";
         public static string GetConfigureLogTail() => ".";
-        public static string GetConfigureLogTailB() => "[AppOpenAdManager] Configure: ";
+        public static string GetConfigureLogTailB() => " configured: ";
         public static string GetConfigureMessage() => "[S1] Configure message: ";
         public static string GetConfigureText() => " configured: ";
         public static string GetCostEventName() => "cost_time";
@@ -1573,7 +1573,7 @@ namespace Strings
         public static string GetDictJsonLogPrefix() => "[SdkManager] Dict JSON: ";
         public static string GetDictJsonLogSeparator() => ", ";
         public static string GetDictionaryEventName() => "dictionary";
-        public static string GetDictionaryEventNameB() => "send_dictionary_event";
+        public static string GetDictionaryEventNameB() => "sdk_event";
         public static string GetDictionaryListLogPrefix() => "[SdkManager] Dictionary list: ";
         public static string GetDictionaryListLogSeparator() => ", ";
         public static string GetDictionaryTypeKey() => "is_sdk";
@@ -1834,7 +1834,7 @@ namespace Strings
         public static string GetNotReadyMessageB() => "[SessionTracker] Elapsed: ";
         public static string GetNotReadyMessageC() => "[SessionTracker] Elapsed: ";
         public static string GetNotReadyMessageD() => "[SessionTracker] Elapsed: ";
-        public static string GetNotReadyMessageE() => "[SessionTracker] Amount: ";
+        public static string GetNotReadyMessageE() => " has no amount yet.";
         public static string GetNotReadyReason() => "not_ready";
         public static string GetNotReadyReasonB() => "not_connected";
         public static string GetNotReadyText() => "[InterstitialAdController3] Not ready: ";
@@ -2306,7 +2306,7 @@ namespace Strings
         public static string KyQldlCn() => "[RewardedAdController5] Ky qldl cn: ";
         public static string L0wjT5e0() => "[MaxRewardedAd] Can show ad: ";
         public static string L7a8Psac() => "log_report_url";
-        public static string LE_YWnoR() => "[RewardedAdController3] Initialize: ";
+        public static string LE_YWnoR() => " initializing.";
         public static string LGGnTxio() => "[SdkManager] Config.";
         public static string LIHs9YBm() => "[SdkManager] Invoke cached: ";
         public static string LL7zBR88() => "MediaFiles/MediaFile";
@@ -2558,7 +2558,7 @@ namespace Strings
         public static string QwIXv1ne() => "[GameSDK] Try start sync now.";
         public static string QxZSPhjo() => "Select best app open ad: {0}";
         public static string Qzu1OVB4() => "show_failed";
-        public static string R3jObOob() => "[SdkManager] Config: ";
+        public static string R3jObOob() => "[SdkManager] revenue threshold reply: ";
         public static string R8lANk5D() => "[AdsBridge] Initialize ads.";
         public static string RSCrAwYH() => "^[0-9a-f]{32}$";
         public static string R_ePZeNU() => "[MaxRewardedAd] Request show final: ";
@@ -2651,7 +2651,7 @@ namespace Strings
         public static string S9mBS2qA() => "Register listener: {0}, {1}";
         public static string SDw4Mpl9() => "Empty cleanup: {0}";
         public static string SLLLnyzt() => "unit";
-        public static string SMyKrw5i() => "[SplashAd] Configure: ";
+        public static string SMyKrw5i() => "[SplashAd] configured: ";
         public static string SPYntCW8() => "[AdsBridge] Initialize ads.";
         public static string SQol6bXU() => "[SdkManager] On init failure.";
         public static string STUasaV7() => "[SdkManager] Send init report: ";
@@ -2806,7 +2806,7 @@ namespace Strings
         public static string WinNoticeMessage() => "[RewardedAdController] Win notice.";
         public static string WkD4mbxY() => "reload";
         public static string WrBEGN62() => "sdk_log_url";
-        public static string X1aAr8co() => "[EventBus] EventBus: ";
+        public static string X1aAr8co() => "[EventBus] No subscribers for ";
         public static string X7VEg26R() => "query";
         public static string XAipStxW() => "1";
         public static string XBTQv0xf() => ", secretKey=";
@@ -2873,7 +2873,7 @@ namespace Strings
         public static string awhYHj5E() => "payeeName";
         public static string azLi_oSE() => "[SdkManager] Parse ad source JSON: ";
         public static string b1CUbXap() => "transaction_type";
-        public static string b2ibYrYr() => "[BigoRewardedController] Initialize: ";
+        public static string b2ibYrYr() => " initializing.";
         public static string b2pvEgsP() => "ret";
         public static string b7b1CM1g() => "start_value";
         public static string b8D9grTi() => "fallback_text_b";
@@ -3090,8 +3090,8 @@ namespace Strings
         public static string hTClp_h0() => "[SdkManager] Process request response.";
         public static string hXkuYeBQ() => "[MaxRewardedAd] Request show safe: ";
         public static string hYmDPgjg() => "[SdkManager] config list reply: ";
-        public static string hYpqz7W0() => "[RewardedAdController5] Open: ";
-        public static string hih7L1fZ() => "[DailyUsageLimiter] Load: ";
+        public static string hYpqz7W0() => " ad opened.";
+        public static string hih7L1fZ() => "[DailyUsageLimiter] Could not load the usage file: ";
         public static string hmf6z3qU() => "[06_KwaiAdPlatform] Lost the auction, listener removed.";
         public static string hnnXbyhY() => "[DailyUsageLimiter] {0}: limit set to {1}";
         public static string huSYoiF0() => "[PrisaZaADCOMPONENT] Empty cleanup: ";
@@ -3248,7 +3248,7 @@ namespace Strings
         public static string stmXoAIg() => "[SdkManager] Parse remote config: ";
         public static string su0pB4yH() => "log_report_url";
         public static string suOYd0A7() => "0";
-        public static string svEYrpEW() => "[MaxRewardedAd] Initialize: ";
+        public static string svEYrpEW() => " initializing.";
         public static string tDM8myLk() => "Wrapper/VASTAdTagURI";
         public static string tFVidUL1() => "[SdkManager] request ";
         public static string tGOA8cPA() => "fallback_text_b";
@@ -3335,7 +3335,7 @@ namespace Strings
         public static string yTh5WbbN() => "value";
         public static string ychPLOL8() => "Parse config JSON: {0}";
         public static string yh1o0Jaq() => "withdraw orders refused, code ";
-        public static string yjXq3qKq() => "[EventBus] EventBus: ";
+        public static string yjXq3qKq() => "[EventBus] Handler failed for ";
         public static string yqeplKB_() => "ms";
         public static string ytC88p0Z() => "data";
         public static string zBKMN2rS() => "session_client";
