@@ -47,9 +47,9 @@ namespace Strings
                 "Interstitial: init....", // GetString38
                 "[InterstitialAdController2] Ad opened (full).", // GetString39
                 "", // GetString40
-                "[InterstitialAdController2] Is interstitial ready.", // GetString41
-                "[InterstitialAdController2] Log signal thirty two.", // GetString42
-                "[InterstitialAdController2] Is ad showable.", // GetString43
+                "[InterstitialAdController2] Checking whether the interstitial is ready.", // GetString41
+                "[InterstitialAdController2] Signal 32 received.", // GetString42
+                "[InterstitialAdController2] Checking whether the ad can be shown.", // GetString43
                 "show_at_placement", // GetString44
                 "Interstitial: lost the bids.", // GetString45
                 "close_requested", // GetString46
@@ -73,32 +73,32 @@ namespace Strings
                 "", // GetString64
                 "[InterstitialAdController2] Is the interstitial ready to show", // GetString65
                 "", // GetString66
-                "[InterstitialAdController2] Reward amount: ", // GetString67
-                "[InterstitialAdController2] Log signal eighteen.", // GetString68
+                " has no reward amount.", // GetString67
+                "[InterstitialAdController2] Signal 18 received.", // GetString68
                 "", // GetString69
                 "", // GetString70
                 "", // GetString71
-                "[InterstitialAdController2] Log signal five.", // GetString72
-                "[InterstitialAdController2] Set ad config: ", // GetString73
-                "[InterstitialAdController2] Log signal one.", // GetString74
-                "[InterstitialAdController2] Log signal twelve.", // GetString75
+                "[InterstitialAdController2] Signal 5 received.", // GetString72
+                "[InterstitialAdController2] ad config set: ", // GetString73
+                "[InterstitialAdController2] Signal 1 received.", // GetString74
+                "[InterstitialAdController2] Signal 12 received.", // GetString75
                 "", // GetString76
                 "", // GetString77
                 "", // GetString78
-                "[InterstitialAdController2] Is interstitial loaded.", // GetString79
+                "[InterstitialAdController2] Checking whether the interstitial is loaded.", // GetString79
                 "", // GetString80
                 "", // GetString81
-                "[InterstitialAdController2] Log signal sixteen.", // GetString82
+                "[InterstitialAdController2] Signal 16 received.", // GetString82
                 "Interstitial ad failed to show full screen ad", // GetString83
                 "err {0}", // GetString84
-                "[InterstitialAdController2] Is ad ready for display.", // GetString85
+                "[InterstitialAdController2] Checking whether the ad is ready to display.", // GetString85
                 "", // GetString86
                 "Interstitial: signal three.", // GetString87
                 "Interstitial ad was clicked!.", // GetString88
                 "Paid event: precision={0}, currency={1}, value in micros={2} (interstitial ad)", // GetString89
-                "[InterstitialAdController2] Log signal four.", // GetString90
+                "[InterstitialAdController2] Signal 4 received.", // GetString90
                 "show_with_callback", // GetString91
-                "[InterstitialAdController2] Reward amount: ", // GetString92
+                " has no reward amount.", // GetString92
                 "Interstitial failed to load, error: {0}.", // GetString93
                 "[InterstitialAdController2] Interstitial loaded, reply:  ", // GetString94
                 "Interstitial ad loaded..", // GetString95
@@ -110,27 +110,27 @@ namespace Strings
                 "", // GetString101
                 "", // GetString102
                 "", // GetString103
-                "[InterstitialAdController2] Log signal six.", // GetString104
+                "[InterstitialAdController2] Signal 6 received.", // GetString104
                 "", // GetString105
-                "[InterstitialAdController2] Set ad config mu: ", // GetString106
+                "[InterstitialAdController2] ad config set: ", // GetString106
                 "reload_after_close", // GetString107
                 "reload", // GetString108
                 "show_retry", // GetString109
                 "show_primary", // GetString110
                 "show", // GetString111
-                "[InterstitialAdController2] Set ad config: ", // GetString112
+                "[InterstitialAdController2] ad config set: ", // GetString112
                 "", // GetString113
                 "", // GetString114
                 "", // GetString115
                 "App open: reward granted ok.", // GetString116
                 "App open unit configured (type A): ", // GetString117
                 "show_default", // GetString118
-                "[AppOpenAdController] Reset request.", // GetString119
+                "[AppOpenAdController] Reset requested.", // GetString119
                 "", // GetString120
                 "", // GetString121
                 "", // GetString122
                 "App open: bid listener is off", // GetString123
-                "[AppOpenAdController] Is ad ready.", // GetString124
+                "[AppOpenAdController] Checking whether the app open ad is ready.", // GetString124
                 "App open ad failed to load, error: {0}...", // GetString125
                 "[AppOpenAdController] App open ad loaded, response: ", // GetString126
                 "App open ad loaded (done)", // GetString127
@@ -138,21 +138,21 @@ namespace Strings
                 "", // GetString129
                 "", // GetString130
                 "", // GetString131
-                "[AppOpenAdController] Set unit config: ", // GetString132
+                "[AppOpenAdController] unit config set: ", // GetString132
                 "", // GetString133
                 "App open ad opened its full screen content now", // GetString134
                 "show_with_callback", // GetString135
-                "[AppOpenAdController] Estimated value: ", // GetString136
+                " has no estimated value.", // GetString136
                 "App open ad was clicked (tap).", // GetString137
                 "", // GetString138
-                "[AppOpenAdController] Initialize request.", // GetString139
+                "[AppOpenAdController] Initializing.", // GetString139
                 "[AppOpenAdController] Is the app open ad ready? Checking", // GetString140
                 "", // GetString141
                 "Paid event: precision={0}, currency={1}, value micros={2} (app open ad, AdMob).", // GetString142
                 "App open ad failed to show full screen content", // GetString143
                 "not_ready", // GetString144
                 "", // GetString145
-                "[AppOpenAdController] Set unit config: ", // GetString146
+                "[AppOpenAdController] unit config set: ", // GetString146
                 "App open ad impression has been recorded.", // GetString147
                 "admob_app_open_ad_", // GetString148
                 "", // GetString149
@@ -162,7 +162,7 @@ namespace Strings
                 "", // GetString153
                 "", // GetString154
                 "", // GetString155
-                "[AppOpenAdController] Set unit config: ", // GetString156
+                "[AppOpenAdController] unit config set: ", // GetString156
                 "App open: initializing.", // GetString157
                 "reload", // GetString158
                 "", // GetString159
@@ -353,7 +353,7 @@ namespace Strings
                 "onAppOpenAttribution", // CachedString344
                 "AppsFlyer app open attribution received ", // CachedString345
                 "[AppsFlyerAdapter] Report init status: ", // CachedString346
-                "[AppsFlyerAdapter] Report init status: ", // CachedString347
+                " report init status: ", // CachedString347
                 "onConversionDataSuccess:", // CachedString348
                 "AppsFlyer conversion data received (ok):   ", // CachedString349
                 "conversionData", // CachedString350
@@ -366,17 +366,17 @@ namespace Strings
                 "deep_link_sub1", // CachedString357
                 "stored_deep_link", // CachedString358
                 "[AppsFlyerAdapter] Report attribution: ", // CachedString359
-                "[AppsFlyerAdapter] Report attribution: ", // CachedString360
+                " report attribution: ", // CachedString360
                 "onAppOpenAttributionFailure", // CachedString361
                 "AppsFlyer app open attribution failed ", // CachedString362
                 "[AppsFlyerAdapter] Report attribution: ", // CachedString363
-                "[AppsFlyerAdapter] Report attribution: ", // CachedString364
+                " report attribution: ", // CachedString364
                 "onConversionDataFail with error: ", // CachedString365
                 "AppsFlyer conversion data request failed:  ", // CachedString366
                 "[AppsFlyerAdapter] Report attribution: ", // CachedString367
-                "[AppsFlyerAdapter] Report attribution: ", // CachedString368
+                " report attribution: ", // CachedString368
                 "[AppsFlyerAdapter] Handle init failure: ", // CachedString369
-                "[AppsFlyerAdapter] Handle init failure: ", // CachedString370
+                " handle init failure: ", // CachedString370
                 "{0} = {1} (revision {2}), stored by the shell SDK.", // CachedString371
                 "{0}={1} (rev {2})", // CachedString372
                 "{0}: {1}", // CachedString373
@@ -417,7 +417,7 @@ namespace Strings
                 "[SecureDataStorage] Delete all entries: ", // CachedString408
                 "[SecureDataStorage] Delete entry: ", // CachedString409
                 "[SecureDataStorage] Delete entry: ", // CachedString410
-                "[SecureDataStorage] Delete entry: ", // CachedString411
+                " delete entry: ", // CachedString411
                 "", // CachedString412
                 "Secure storage remove ", // CachedString413
                 "Secure storage, cannot remove ", // CachedString414
@@ -444,7 +444,7 @@ namespace Strings
                 "", // CachedString435
                 "[SecureDataStorage] Delete item: ", // CachedString436
                 "[SecureDataStorage] Delete item: ", // CachedString437
-                "[SecureDataStorage] Delete item: ", // CachedString438
+                " delete item: ", // CachedString438
                 "Purge expired entries: {0}", // CachedString439
                 "", // CachedString440
                 "", // CachedString441
@@ -846,26 +846,26 @@ namespace Strings
                 "1", // GetString837
                 "first_session", // GetString838
                 "[AdsBridge] Initializing the ad networks once.", // GetString839
-                "[AnalyticsReporter] Init AppsFlyer tracking.", // GetString840
+                "[AnalyticsReporter] The AppsFlyer dev key is empty.", // GetString840
                 "AppsFlyerTracker", // GetString841
-                "[AnalyticsReporter] Init AppsFlyer tracking.", // GetString842
+                "[AnalyticsReporter] The AppsFlyer iOS app id is empty.", // GetString842
                 "\\D", // GetString843
                 "", // GetString844
-                "[AnalyticsReporter] Init AppsFlyer tracking: ", // GetString845
-                "[AnalyticsReporter] Init AppsFlyer tracking: ", // GetString846
+                "[AnalyticsReporter] AppsFlyer iOS app id: ", // GetString845
+                " (configured as ", // GetString846
                 "[AdsBridge] Start tracking once.", // GetString847
-                "[AnalyticsReporter] Initialize.", // GetString848
+                "[AnalyticsReporter] Initializing.", // GetString848
                 "last_network_type", // GetString849
                 "is_sdk", // GetString850
                 "1", // GetString851
                 "network_type_change_{0}", // GetString852
-                "[AnalyticsReporter] Init AppsFlyer.", // GetString853
+                "[AnalyticsReporter] The AppsFlyer dev key is empty.", // GetString853
                 "AppsFlyerAdapter", // GetString854
-                "[AnalyticsReporter] Init AppsFlyer.", // GetString855
+                "[AnalyticsReporter] The AppsFlyer iOS app id is empty.", // GetString855
                 "\\D", // GetString856
                 "", // GetString857
-                "[AnalyticsReporter] Init AppsFlyer: ", // GetString858
-                "[AnalyticsReporter] Init AppsFlyer: ", // GetString859
+                "[AnalyticsReporter] AppsFlyer iOS app id: ", // GetString858
+                " (configured as ", // GetString859
                 "sdk_version_name", // GetString860
                 "", // GetString861
                 "", // GetString862
@@ -1007,7 +1007,7 @@ namespace Strings
         public static string AXcTNBxx() => "*";
         public static string AbortedClickEntryLogPrefix() => "[AdPlaybackController] Aborted click entry: ";
         public static string AbtC36f0() => "[AdsBridge] Handle init result.";
-        public static string ActiveKeyLogPrefix() => "[SdkManager] Active key: ";
+        public static string ActiveKeyLogPrefix() => "[SdkManager] active key ";
         public static string ActiveKeyLogSeparator() => ", ";
         public static string ActiveKeyValue() => "game_config";
         public static string ActiveVariablePrefix() => "[SdkManager] Active variable: ";
@@ -1017,8 +1017,8 @@ namespace Strings
         public static string AdNetworkName() => "Bigo";
         public static string AdSourceField() => "source";
         public static string AdSourceParseError() => "[AdsBridge] Ad source parse error: ";
-        public static string AdSourceParseErrorPrefix() => "[SdkManager] Ad source parse error: ";
-        public static string AdSourceTextParseErrorPrefix() => "[SdkManager] Ad source text parse error: ";
+        public static string AdSourceParseErrorPrefix() => "[SdkManager] ad sources could not be parsed: ";
+        public static string AdSourceTextParseErrorPrefix() => "[SdkManager] ad source text could not be parsed: ";
         public static string AdUnitIdText() => "";
         public static string AdapterNameText() => "MaxBannerAdapter";
         public static string AdapterTypeText() => "banner";
@@ -1034,7 +1034,7 @@ namespace Strings
         public static string AppIdFieldKey() => "fallback_text_b";
         public static string AppOpenListType() => "app_open";
         public static string As6re2Qz() => "income";
-        public static string AttachingText() => "[MaxBannerAdapter] Attaching text: ";
+        public static string AttachingText() => "[MaxBannerAdapter] attaching: ";
         public static string Atz8tfG2() => "http://localhost:8931/track/open";
         public static string AuthCountryField() => "fallback_text_b";
         public static string AuthHeader() => "Authorization";
@@ -1044,11 +1044,11 @@ namespace Strings
         public static string AuthorizationScheme() => "Bearer ";
         public static string AuthorizationStatusFormat() => "[BdYBSHbx3W] Tracking authorization status: {0}";
         public static string B11w5Tf0() => "[SdkManager] Handle ad source JSON.";
-        public static string B3eWVszv() => "[RewardedAdController5] Handle ad show event: ";
+        public static string B3eWVszv() => " handle ad show event.";
         public static string B80oTNrw() => " ";
         public static string B8hm7C2B() => ".json";
         public static string BANfzFBQ() => "Banner candidate {0}: unit {1}, network {2}, price {3}";
-        public static string BFhxu47v() => "[SdkManager] Try get cached: ";
+        public static string BFhxu47v() => " try get cached: ";
         public static string BJRcg9l1() => "[SdkManager] Query user info: ";
         public static string BRiyT_wo() => "deviceId";
         public static string BannerAuctionType() => "app_open";
@@ -1080,13 +1080,13 @@ namespace Strings
         public static string BrGc0XfV() => "Select best rewarded ad: {0}, {1}";
         public static string BujmI1QC() => "[GameSDK] sync request, campaign ";
         public static string BujsCH99() => "elapsed_time";
-        public static string BvvJOwrT() => "[SdkManager] Parse items.";
+        public static string BvvJOwrT() => "[SdkManager] Parsing the config list.";
         public static string Bxfp4crv() => "http://localhost:8931/track/ad_event";
         public static string C1I4kgIY() => "application/json";
         public static string C21dAPKd() => "http://localhost:8931/track/event";
         public static string C5TbqtQz() => "[DailyUsageLimiter] Could not save the usage file: ";
         public static string CBnrKiCJ() => "bizconfig";
-        public static string CIt7coXj() => "[SdkManager] On config: ";
+        public static string CIt7coXj() => " on config: ";
         public static string CK9aJeCS() => "Interstitial winner {0}: unit {1}, network {2}, price {3}";
         public static string CO2L1TMK() => " loading ad ";
         public static string CPN20Xm2() => "VideoClicks/ClickThrough";
@@ -1106,18 +1106,18 @@ namespace Strings
         public static string CachedItemsLogFormat() => "Items: {0}";
         public static string CachedItemsMissingMessage() => "[SdkManager] Items missing.";
         public static string CachedManifestLogPrefix() => "[AdPlaybackController] Manifest: ";
-        public static string CachedValueAltErrorPrefix() => "[SdkManager] Value alt error: ";
+        public static string CachedValueAltErrorPrefix() => "[SdkManager] value of ";
         public static string CachedValueAltErrorSeparator() => ", ";
-        public static string CachedValueErrorPrefix() => "[SdkManager] Value error: ";
+        public static string CachedValueErrorPrefix() => "[SdkManager] value of ";
         public static string CachedValueErrorSeparator() => ", ";
         public static string CampaignKey() => "campaign_id";
         public static string CfARjJSg() => "[GameSDK] Import session.";
         public static string CfhzLy72() => "[GameSDK] sync failed: {0}";
         public static string ChRwsqzy() => "device_id";
-        public static string ChannelCheckLogPrefix() => "[SdkManager] Channel check: ";
+        public static string ChannelCheckLogPrefix() => "[SdkManager] channel ";
         public static string ChannelCheckLogSeparator() => ", ";
-        public static string ChannelCheckLogTarget() => "[SdkManager] Channel check log target: ";
-        public static string ChannelCheckNormalized() => "[AdsBridge] Channel check normalized: ";
+        public static string ChannelCheckLogTarget() => " checked against ";
+        public static string ChannelCheckNormalized() => " channel check normalized: ";
         public static string ChannelCheckPrefix() => "[AdsBridge] Channel check: ";
         public static string ChannelCheckResultFormat() => "Channel check result: {0}, {1}";
         public static string ChannelCheckSeparator() => ", ";
@@ -1136,18 +1136,18 @@ namespace Strings
         public static string ClickEntryLogPrefix() => "[AdPlaybackController] Click entry: ";
         public static string ClickedLogText() => "[RewardedAdController2] Clicked.";
         public static string ClickedMessage() => "[InterstitialAdController] Clicked message.";
-        public static string ClickedPrefixText() => "[MaxBannerAdapter] Clicked: ";
-        public static string CloseText() => "[MaxBannerAdapter] Close text.";
-        public static string ClosedMessage() => "[RewardedAdController] Closed message.";
+        public static string ClickedPrefixText() => "[MaxBannerAdapter] clicked: ";
+        public static string CloseText() => "[MaxBannerAdapter] Banner closed.";
+        public static string ClosedMessage() => "[RewardedAdController] Rewarded ad closed.";
         public static string CodeField() => "code";
         public static string CodeParamKey() => "code";
-        public static string CollapseText() => "[MaxBannerAdapter] Collapse text.";
-        public static string CollapsedPrefixText() => "[MaxBannerAdapter] Collapsed: ";
+        public static string CollapseText() => "[MaxBannerAdapter] Collapsing the banner.";
+        public static string CollapsedPrefixText() => "[MaxBannerAdapter] collapsed: ";
         public static string CompleteInitMessage() => "[SdkManager] Complete init.";
-        public static string CompletionMessage() => "[SdkManager] Completion message.";
+        public static string CompletionMessage() => "[SdkManager] Start completed.";
         public static string ComponentObjectName() => "AdComponent";
         public static string ConfigContentPrefix() => "[SdkManager] Config content: ";
-        public static string ConfigDataLogPrefix() => "[SdkManager] Config data: ";
+        public static string ConfigDataLogPrefix() => "[SdkManager] config data: ";
         public static string ConfigErrorFormat() => "Config error: {0}";
         public static string ConfigFetchName() => "bizconfig";
         public static string ConfigJsonPrefix() => "[SdkManager] Config JSON: ";
@@ -1166,7 +1166,7 @@ namespace Strings
         public static string CreativeIdText() => "";
         public static string CredentialSeparator() => ":";
         public static string CryYU393() => "bizconfig";
-        public static string CuXo5ZDQ() => "[MaxRewardedAd] Request show once: ";
+        public static string CuXo5ZDQ() => " request show once.";
         public static string CurrencyField() => "currency";
         public static string CurrencyKey() => "currency";
         public static string CurrentEntriesKey() => "start";
@@ -1215,10 +1215,10 @@ namespace Strings
         public static string DescriptionPart09() => "\nprocessorType: ";
         public static string DescriptionPart10() => "\noperatingSystem: ";
         public static string DescriptionSeparator() => "\n";
-        public static string DestroyAndLogText() => "[MaxBannerAdapter] Destroy and: ";
-        public static string DestroyCleanlyText() => "[MaxBannerAdapter] Destroy cleanly: ";
-        public static string DestroyedText() => "[MaxBannerAdapter] Destroyed text.";
-        public static string DestroyingText() => "[MaxBannerAdapter] Destroying text: ";
+        public static string DestroyAndLogText() => "[MaxBannerAdapter] destroying banner ";
+        public static string DestroyCleanlyText() => "[MaxBannerAdapter] destroying banner ";
+        public static string DestroyedText() => "[MaxBannerAdapter] Banner destroyed.";
+        public static string DestroyingText() => "[MaxBannerAdapter] destroying banner ";
         public static string DeviceIdFallback() => "";
         public static string DeviceIdField() => "initialize_stored_id";
         public static string DeviceIdKey() => "device_id";
@@ -1226,7 +1226,7 @@ namespace Strings
         public static string DeviceInfoCacheKey() => "query";
         public static string DeviceInfoLogSuffix() => ".";
         public static string DeviceInfoRequestKey() => "device_report";
-        public static string DiLOv90x() => "[RewardedAdController5] Initialize ad with delay: ";
+        public static string DiLOv90x() => " initialize ad with delay: ";
         public static string Di_jlGoy() => "";
         public static string DialogAfrikaans() => "Afrikaans";
         public static string DialogArabic() => "العربية";
@@ -1270,19 +1270,19 @@ namespace Strings
         public static string DialogTurkish() => "Türkçe";
         public static string DialogUkrainian() => "Українська";
         public static string DialogVietnamese() => "Tiếng Việt";
-        public static string DictJsonLogPrefix() => "[SdkManager] Dict JSON: ";
+        public static string DictJsonLogPrefix() => "[SdkManager] dictionary ";
         public static string DictJsonLogSeparator() => ", ";
         public static string DictJsonVariableKeyValue() => "net_config";
         public static string DictJsonVariablePrefix() => "[SdkManager] Dict JSON variable: ";
         public static string DictJsonVariableSeparator() => ", ";
-        public static string DictionaryListLogPrefix() => "[SdkManager] Dictionary list: ";
+        public static string DictionaryListLogPrefix() => "[SdkManager] dictionary list ";
         public static string DictionaryListLogSeparator() => ", ";
         public static string DictionaryVariablePrefix() => "[SdkManager] Dictionary variable: ";
         public static string DictionaryVariableSeparator() => ", ";
         public static string DismissedLogText() => "[RewardedAdController2] Dismissed.";
         public static string DismissedMessage() => "[InterstitialAdController] Dismissed message.";
         public static string DispatchErrorFormat() => "Dispatch error: {0}";
-        public static string DisplayedText() => "[MaxBannerAdapter] Displayed text.";
+        public static string DisplayedText() => "[MaxBannerAdapter] Banner displayed.";
         public static string DkKpCxfv() => "Dk kp cxfv: {0}, {1}";
         public static string DkLcgJkb() => "ecpm";
         public static string Ds5ChPLr() => "Select best rewarded ad: {0}, {1}";
@@ -1295,16 +1295,16 @@ namespace Strings
         public static string EKIzkNiD() => "[SdkManager] Handle request response: ";
         public static string ERK7mSOk() => "[SdkManager] Handle ad source JSON: ";
         public static string ERclSJXQ() => "reward";
-        public static string EWWLlEhR() => "[MaxRewardedAd] Request show once: ";
+        public static string EWWLlEhR() => " request show once.";
         public static string EZBNoqgw() => "events";
         public static string E_BgCQ5I() => "[SdkManager] Process request response: ";
         public static string EcMCIP71() => "[ASSETURI]";
         public static string EmnNUljk() => "No app open ad loaded, skipping show";
-        public static string EmptyAdSourceTextWarning() => "[SdkManager] Empty ad source text warning.";
+        public static string EmptyAdSourceTextWarning() => "[SdkManager] The ad source text is empty.";
         public static string EmptyAdSourceWarning() => "[AdsBridge] Empty ad source warning.";
         public static string EmptyApiUrlError() => "[AdsBridge] Empty API URL error.";
         public static string EmptyKeyError() => "empty key";
-        public static string EmptyKeyLog() => "[SdkManager] Empty key.";
+        public static string EmptyKeyLog() => "[SdkManager] The key is empty.";
         public static string EmptyResponseLog() => "[SdkManager] Empty response: ";
         public static string EmptyResponsePrefix() => "[SdkManager] Empty response: ";
         public static string EmptyResponseReason() => "empty";
@@ -1330,10 +1330,10 @@ namespace Strings
         public static string EnvironmentLogSuffix() => ".";
         public static string ErrorCodeFormat() => "code {0}: {1}";
         public static string ErrorDetailFormat() => "Error detail: {0}, {1}";
-        public static string ErrorReportMessage() => "[SdkManager] Error report.";
+        public static string ErrorReportMessage() => "[SdkManager] Error reported.";
         public static string Ev_CTW3H() => "[Tracker] request failed: ";
         public static string ExZ939kp() => "obj";
-        public static string ExpandedPrefixText() => "[MaxBannerAdapter] Expanded: ";
+        public static string ExpandedPrefixText() => "[MaxBannerAdapter] expanded: ";
         public static string ExtraEntriesKey() => "pause";
         public static string ExtraEntryLogPrefix() => "[AdPlaybackController] Extra entry: ";
         public static string ExtraInfoField() => "extra_info";
@@ -1369,7 +1369,7 @@ namespace Strings
         public static string FixedValueC() => "2";
         public static string FnCD95Au() => "taxNo";
         public static string FsvFxxc_() => "code";
-        public static string FusNPgXA() => "[EventBus] Drain queue now: ";
+        public static string FusNPgXA() => "[EventBus] A queued message failed: ";
         public static string Fv3YQisS() => "[APIFRAMEWORKS]";
         public static string G0XquE9J() => " initializing on ";
         public static string GRvakaSI() => "key must not be empty";
@@ -1381,7 +1381,7 @@ namespace Strings
         public static string GetActionKey() => "action";
         public static string GetActiveKeyLogPrefix() => "[SdkManager] Active key: ";
         public static string GetActiveKeyLogSeparator() => ", ";
-        public static string GetAdClosedMessage() => "[RewardAdController] Ad closed: ";
+        public static string GetAdClosedMessage() => " ad closed.";
         public static string GetAdConfigLogPrefix() => "[SdkManager] Ad config: ";
         public static string GetAdConfigParseWarning() => "[SdkManager] Ad config parse warning: ";
         public static string GetAdFormat() => "app_open";
@@ -1389,7 +1389,7 @@ namespace Strings
         public static string GetAdLoadDurationKey() => "duration";
         public static string GetAdLoadStartKey() => "start_time";
         public static string GetAdLoadedString() => "[AppOpenAdManager] App open ad loaded.";
-        public static string GetAdMissingMessage() => "[S1] Ad missing: ";
+        public static string GetAdMissingMessage() => " ad missing.";
         public static string GetAdRevenueMultiplierKey() => "revenue_multiple";
         public static string GetAdSourceKey() => "admob";
         public static string GetAdTypeTag() => "interstitial";
@@ -1414,7 +1414,7 @@ namespace Strings
         public static string GetAppSecret() => "";
         public static string GetAssignedMessage() => "[CodeControl] Assigned message.";
         public static string GetAttributionStatusPrefix() => "[AnalyticsReporter] Attribution status: ";
-        public static string GetAuthorizationLogPrefix() => "[AnalyticsReporter] Authorization: ";
+        public static string GetAuthorizationLogPrefix() => "[AnalyticsReporter] tracking authorization: ";
         public static string GetAvailabilityLogTail() => ".";
         public static string GetBannerEventName() => "banner";
         public static string GetBannerKey1() => "ad_image_index";
@@ -1447,7 +1447,7 @@ namespace Strings
         public static string GetCallerSendSeparator() => ": ";
         public static string GetCallerSeparator() => ": ";
         public static string GetCampaignField() => "campaign";
-        public static string GetCanShowLogHead() => "[AppOpenAdManager] Can show log head: ";
+        public static string GetCanShowLogHead() => "[AppOpenAdManager] ";
         public static string GetCanShowLogTail() => ".";
         public static string GetChannelEventName1() => "ad_revenue_arpu_event";
         public static string GetChannelEventName2() => "ad_revenue_arpu_no_usd";
@@ -1472,14 +1472,14 @@ namespace Strings
         public static string GetChannelValue8() => "na";
         public static string GetChannelsField() => "mmp_channel";
         public static string GetChannelsHeaderLog() => "[SdkManager] Channels header.";
-        public static string GetCheckLogHead() => "[AppOpenAdManager] Check log head: ";
+        public static string GetCheckLogHead() => "[AppOpenAdManager] ";
         public static string GetCheckLogTail() => ".";
         public static string GetCheckpointCounterKey() => "use_ad_count";
         public static string GetCheckpointEventFormat() => "ad_show_{0}";
-        public static string GetClickedLogText() => "[AppOpenAdManager] Clicked: ";
-        public static string GetClickedMessage() => "[S1] Clicked message: ";
-        public static string GetClickedText() => "[InterstitialAdController3] Clicked text: ";
-        public static string GetCompleteLogHead() => "[AppOpenAdManager] Complete log head: ";
+        public static string GetClickedLogText() => " clicked: ";
+        public static string GetClickedMessage() => " clicked message.";
+        public static string GetClickedText() => " clicked text: ";
+        public static string GetCompleteLogHead() => "[AppOpenAdManager] ";
         public static string GetCompleteLogTail() => ".";
         public static string GetConfigCountFormat() => "Config count: {0}";
         public static string GetConfigEventName() => "config";
@@ -1501,7 +1501,7 @@ namespace Strings
         public static string GetConfigureLogHeadB() => "[AppOpenAdManager] ";
         public static string GetConfigureLogTail() => ".";
         public static string GetConfigureLogTailB() => " configured: ";
-        public static string GetConfigureMessage() => "[S1] Configure message: ";
+        public static string GetConfigureMessage() => " configure message: ";
         public static string GetConfigureText() => " configured: ";
         public static string GetCostEventName() => "cost_time";
         public static string GetCostKey1() => "name";
@@ -1541,16 +1541,16 @@ namespace Strings
         public static string GetCrashTypeKey() => "is_sdk";
         public static string GetCrashTypeValue() => "1";
         public static string GetCurrencyField() => "currency";
-        public static string GetDailyLimitErrorA() => "[TopOnAdBridge] Apply default settings: ";
-        public static string GetDailyLimitErrorB() => "[TopOnAdBridge] Apply settings from map: ";
-        public static string GetDailyLimitErrorC() => "[TopOnAdBridge] Apply boot settings: ";
+        public static string GetDailyLimitErrorA() => "[TopOnAdBridge] invalid daily limit: ";
+        public static string GetDailyLimitErrorB() => "[TopOnAdBridge] invalid daily limit: ";
+        public static string GetDailyLimitErrorC() => "[TopOnAdBridge] invalid daily limit: ";
         public static string GetDailyLimitKeyA() => "maxDisplay";
         public static string GetDailyLimitKeyB() => "maxDisplay";
         public static string GetDailyLimitKeyC() => "maxDisplay";
         public static string GetDataField() => "value";
         public static string GetDebugEnabledValue() => "1";
         public static string GetDebugField() => "value";
-        public static string GetDebugSessionMessage() => "[SdkBootstrap] Debug session.";
+        public static string GetDebugSessionMessage() => "[SdkBootstrap] Starting a debug session.";
         public static string GetDefaultCountry() => "default";
         public static string GetDefaultKeywords() => "game";
         public static string GetDefaultMimeType() => "video/mp4";
@@ -1580,13 +1580,13 @@ namespace Strings
         public static string GetDictionaryTypeValue() => "1";
         public static string GetDiffKey() => "duration";
         public static string GetDisabledFormat() => "[AdSdk] In-house ads are switched off (enabled: {0})";
-        public static string GetDismissLogHead() => "[AppOpenAdManager] Dismiss log head: ";
+        public static string GetDismissLogHead() => "[AppOpenAdManager] ";
         public static string GetDismissLogTail() => ".";
-        public static string GetDismissedMessage() => "[S1] Dismissed message: ";
-        public static string GetDisplayFailedLogText() => "[AppOpenAdManager] Display failed: ";
-        public static string GetDisplayFailedText() => "[InterstitialAdController3] Display failed: ";
-        public static string GetDisplayedLogText() => "[AppOpenAdManager] Displayed: ";
-        public static string GetDisplayedText() => "[InterstitialAdController3] Displayed text: ";
+        public static string GetDismissedMessage() => " dismissed message.";
+        public static string GetDisplayFailedLogText() => " failed to display: ";
+        public static string GetDisplayFailedText() => " display failed: ";
+        public static string GetDisplayedLogText() => " displayed: ";
+        public static string GetDisplayedText() => " displayed text: ";
         public static string GetEditorKeywords() => "test";
         public static string GetEighthValue() => "_daily_shows";
         public static string GetEmptyAdConfigWarning() => "[SdkManager] Empty ad config warning.";
@@ -1661,22 +1661,22 @@ namespace Strings
         public static string GetHelpKey4() => "click_invalid_handle";
         public static string GetHelpTypeKey() => "is_sdk";
         public static string GetHelpTypeValue() => "1";
-        public static string GetHiddenLogText() => "[AppOpenAdManager] Hidden: ";
-        public static string GetHiddenText() => "[InterstitialAdController3] Hidden text: ";
+        public static string GetHiddenLogText() => " hidden: ";
+        public static string GetHiddenText() => " hidden text: ";
         public static string GetIapTagKey() => "revenue_type";
         public static string GetIdfaField() => "idfa";
         public static string GetIdfaLogPrefix() => "[SdkManager] IDFA: ";
         public static string GetIdfvField() => "idfv";
         public static string GetIdfvLogPrefix() => "[SdkManager] IDFV: ";
         public static string GetInfoSeparator() => ", ";
-        public static string GetInitConfigLogHead() => "[AppOpenAdManager] Init config log head: ";
+        public static string GetInitConfigLogHead() => "[AppOpenAdManager] ";
         public static string GetInitConfigLogTail() => ".";
         public static string GetInitLogTail() => ".";
         public static string GetInitMessage() => "[S1] Init message: ";
         public static string GetInitRequestName() => "query";
         public static string GetInitResultFormat() => "[AdSdk] init result: success {0}, code {1}, message {2}";
         public static string GetInitializeMessage() => " initializing.";
-        public static string GetInitializedText() => "[InterstitialAdController3] Initialized text: ";
+        public static string GetInitializedText() => " initialized text.";
         public static string GetInstallEventName() => "install";
         public static string GetInstallEventName1() => "install_1";
         public static string GetInstallEventName2() => "install_2";
@@ -1710,7 +1710,7 @@ namespace Strings
         public static string GetInterstitialPriceFormat() => "[AdSdk] interstitial {0} bid {1}";
         public static string GetInterstitialReloadFormat() => "Interstitial reload: {0}, {1}, {2}, {3}";
         public static string GetInterstitialRetryPendingText() => "[AdSdk] An interstitial retry is already pending.";
-        public static string GetInvalidLimitMessage() => "[SdkBootstrap] Invalid limit: ";
+        public static string GetInvalidLimitMessage() => "[SdkBootstrap] invalid daily limit: ";
         public static string GetInventoryEventName() => "inventory";
         public static string GetInventoryKey1() => "item_id";
         public static string GetInventoryKey2() => "price";
@@ -1756,28 +1756,28 @@ namespace Strings
         public static string GetLoadEventD() => "reload_after_close";
         public static string GetLoadFailedEventText() => "load_failed";
         public static string GetLoadFailedLogFormat() => "Load failed: {0}, {1}, {2}, {3}";
-        public static string GetLoadFailedLogText() => "[AppOpenAdManager] Load failed: ";
-        public static string GetLoadFailedMessage() => "[RewardAdController] Load failed: ";
+        public static string GetLoadFailedLogText() => " failed to load: ";
+        public static string GetLoadFailedMessage() => " load failed: ";
         public static string GetLoadFailedStage() => "load_failed";
-        public static string GetLoadFailedText() => "[InterstitialAdController3] Load failed: ";
+        public static string GetLoadFailedText() => " load failed: ";
         public static string GetLoadLogFormat() => "Load: {0}, {1}, {2}, {3}";
-        public static string GetLoadSkipLogHeadA() => "[AppOpenAdManager] Begin ad load: ";
-        public static string GetLoadSkipLogHeadB() => "[AppOpenAdManager] Run ad load: ";
-        public static string GetLoadSkipLogHeadC() => "[AppOpenAdManager] Initiate ad load: ";
-        public static string GetLoadSkipLogHeadD() => "[AppOpenAdManager] Perform ad load: ";
+        public static string GetLoadSkipLogHeadA() => "[AppOpenAdManager] ";
+        public static string GetLoadSkipLogHeadB() => "[AppOpenAdManager] ";
+        public static string GetLoadSkipLogHeadC() => "[AppOpenAdManager] ";
+        public static string GetLoadSkipLogHeadD() => "[AppOpenAdManager] ";
         public static string GetLoadSkipLogTail() => ".";
-        public static string GetLoadSkipLogTailA() => "[AppOpenAdManager] Begin ad load: ";
-        public static string GetLoadSkipLogTailB() => "[AppOpenAdManager] Run ad load: ";
-        public static string GetLoadSkipLogTailC() => "[AppOpenAdManager] Initiate ad load: ";
-        public static string GetLoadSkipLogTailD() => "[AppOpenAdManager] Perform ad load: ";
+        public static string GetLoadSkipLogTailA() => " is already loading, load skipped.";
+        public static string GetLoadSkipLogTailB() => " is already loaded, load skipped.";
+        public static string GetLoadSkipLogTailC() => " has no ad unit, load skipped.";
+        public static string GetLoadSkipLogTailD() => " is showing, load skipped.";
         public static string GetLoadSkippedText() => " load skipped, already loading.";
-        public static string GetLoadedCheckLogHead() => "[AppOpenAdManager] Loaded check log head: ";
+        public static string GetLoadedCheckLogHead() => "[AppOpenAdManager] ";
         public static string GetLoadedCheckLogTail() => ".";
         public static string GetLoadedFormat() => "{0} loaded: {1}, bid {2}";
         public static string GetLoadedLogFormat() => "Loaded: {0}, {1}, {2}";
-        public static string GetLoadedLogText() => "[AppOpenAdManager] Loaded: ";
+        public static string GetLoadedLogText() => " loaded: ";
         public static string GetLoadedMessage() => "[CodeControl] ARPU list loaded.";
-        public static string GetLoadedText() => "[InterstitialAdController3] Loaded text: ";
+        public static string GetLoadedText() => " loaded text: ";
         public static string GetLoadingMessage() => " loading ";
         public static string GetLogEndpointKey() => "log_report_url";
         public static string GetLogEventName() => "log";
@@ -1830,14 +1830,14 @@ namespace Strings
         public static string GetNoCallbackRequiredLogAlt() => "[SdkManager] No callback required.";
         public static string GetNoCountryLimitText() => "[AdSdk] No country limit, every country allowed.";
         public static string GetNoRemoteChannelsLog() => "[SdkManager] No remote channels.";
-        public static string GetNotReadyMessage() => "[SessionTracker] Not ready: ";
-        public static string GetNotReadyMessageB() => "[SessionTracker] Elapsed: ";
-        public static string GetNotReadyMessageC() => "[SessionTracker] Elapsed: ";
-        public static string GetNotReadyMessageD() => "[SessionTracker] Elapsed: ";
+        public static string GetNotReadyMessage() => " not ready.";
+        public static string GetNotReadyMessageB() => " elapsed.";
+        public static string GetNotReadyMessageC() => " elapsed.";
+        public static string GetNotReadyMessageD() => " elapsed.";
         public static string GetNotReadyMessageE() => " has no amount yet.";
         public static string GetNotReadyReason() => "not_ready";
         public static string GetNotReadyReasonB() => "not_connected";
-        public static string GetNotReadyText() => "[InterstitialAdController3] Not ready: ";
+        public static string GetNotReadyText() => " not ready.";
         public static string GetNullDictionaryMessage() => "[KeyMatchExtensions] Null dictionary.";
         public static string GetNumberFormat() => "{0}";
         public static string GetOfferEventName() => "offer";
@@ -1881,7 +1881,7 @@ namespace Strings
         public static string GetPauseKey7() => "ad_platform";
         public static string GetPauseKey8() => "device_id";
         public static string GetPauseKey9() => "extra";
-        public static string GetPauseLogHead() => "[AppOpenAdManager] Pause log head: ";
+        public static string GetPauseLogHead() => "[AppOpenAdManager] ";
         public static string GetPauseLogTail() => ".";
         public static string GetPauseTypeKey() => "is_sdk";
         public static string GetPauseTypeValue() => "1";
@@ -1914,9 +1914,9 @@ namespace Strings
         public static string GetPlayerTypeKey() => "is_sdk";
         public static string GetPlayerTypeValue() => "1";
         public static string GetPostMethod() => "POST";
-        public static string GetPrepareLogHead() => "[AppOpenAdManager] Prepare log head: ";
+        public static string GetPrepareLogHead() => "[AppOpenAdManager] ";
         public static string GetPrepareLogTail() => ".";
-        public static string GetPreparedCheckLogHead() => "[AppOpenAdManager] Prepared check log head: ";
+        public static string GetPreparedCheckLogHead() => "[AppOpenAdManager] ";
         public static string GetPreparedCheckLogTail() => ".";
         public static string GetPriceField() => "price_field";
         public static string GetPriceLogFormat() => "Price: {0}, {1}, {2}";
@@ -1986,7 +1986,7 @@ namespace Strings
         public static string GetRangeStartKey() => "start";
         public static string GetRangeTypeKey() => "is_sdk";
         public static string GetRangeTypeValue() => "1";
-        public static string GetReadyCheckLogHead() => "[AppOpenAdManager] Ready check log head: ";
+        public static string GetReadyCheckLogHead() => "[AppOpenAdManager] ";
         public static string GetReadyCheckLogTail() => ".";
         public static string GetReadyFormat() => "{0} ready: {1}";
         public static string GetReferenceName() => "kwai_rewarded";
@@ -2016,15 +2016,15 @@ namespace Strings
         public static string GetRevenueKey6() => "ad_unit_id";
         public static string GetRevenueKey7() => "ad_unit_name";
         public static string GetRevenueKey8() => "ad_type";
-        public static string GetRevenueLogText() => "[AppOpenAdManager] Revenue: ";
-        public static string GetRevenuePaidText() => "[InterstitialAdController3] Revenue paid: ";
+        public static string GetRevenueLogText() => " paid revenue: ";
+        public static string GetRevenuePaidText() => " revenue paid: ";
         public static string GetRevenueTypeKey() => "is_sdk";
         public static string GetRevenueTypeValue() => "1";
         public static string GetRewardCountFormat() => "Reward count: {0}";
         public static string GetRewardEventName() => "ad_revenue";
-        public static string GetRewardLogHead() => "[AppOpenAdManager] Reward log head: ";
+        public static string GetRewardLogHead() => "[AppOpenAdManager] ";
         public static string GetRewardLogTail() => ".";
-        public static string GetRewardMessage() => "[RewardAdController] Reward message: ";
+        public static string GetRewardMessage() => " reward message.";
         public static string GetRewardPoolFullText() => "[AdSdk] The rewarded cache is full, load skipped.";
         public static string GetRewardPriceFormat() => "[AdSdk] rewarded {0} bid {1}";
         public static string GetRewardReloadFormat() => "Reward reload: {0}, {1}, {2}, {3}";
@@ -2068,14 +2068,14 @@ namespace Strings
         public static string GetSeparator() => ": ";
         public static string GetSessionFailureWarning() => "[SdkManager] The session request failed, retrying later.";
         public static string GetSessionKey() => "session";
-        public static string GetSessionMessage() => "[SdkBootstrap] Session message.";
+        public static string GetSessionMessage() => "[SdkBootstrap] Starting the session.";
         public static string GetSessionRefreshName() => "query";
         public static string GetSessionResetName() => "bizconfig";
         public static string GetSettingsEventName() => "ad_show_failed";
         public static string GetSettingsLogPrefix() => "[SdkManager] Settings: ";
         public static string GetSettingsLogSeparator() => ", ";
         public static string GetSettingsReloadName() => "query";
-        public static string GetSetupLogHead() => "[AppOpenAdManager] Setup log head: ";
+        public static string GetSetupLogHead() => "[AppOpenAdManager] ";
         public static string GetSetupLogTail() => ".";
         public static string GetSeventhValue() => "vosaco";
         public static string GetShortEventName() => "short";
@@ -2085,27 +2085,27 @@ namespace Strings
         public static string GetShowMissEventB() => "queued";
         public static string GetShowMissEventC() => "deferred";
         public static string GetShowMissEventD() => "requested";
-        public static string GetShowMissLogHeadA() => "[AppOpenAdManager] Show ad when ready: ";
-        public static string GetShowMissLogHeadB() => "[AppOpenAdManager] Queue ad show: ";
-        public static string GetShowMissLogHeadC() => "[AppOpenAdManager] Defer ad show: ";
-        public static string GetShowMissLogHeadD() => "[AppOpenAdManager] Request ad show: ";
+        public static string GetShowMissLogHeadA() => "[AppOpenAdManager] ";
+        public static string GetShowMissLogHeadB() => "[AppOpenAdManager] ";
+        public static string GetShowMissLogHeadC() => "[AppOpenAdManager] ";
+        public static string GetShowMissLogHeadD() => "[AppOpenAdManager] ";
         public static string GetShowMissLogTail() => ".";
-        public static string GetShowMissLogTailA() => "[AppOpenAdManager] Show ad when ready: ";
-        public static string GetShowMissLogTailB() => "[AppOpenAdManager] Queue ad show: ";
-        public static string GetShowMissLogTailC() => "[AppOpenAdManager] Defer ad show: ";
-        public static string GetShowMissLogTailD() => "[AppOpenAdManager] Request ad show: ";
-        public static string GetShowReadyLogHeadA() => "[AppOpenAdManager] Show ad when ready: ";
+        public static string GetShowMissLogTailA() => " is not ready, nothing shown.";
+        public static string GetShowMissLogTailB() => " is not loaded, nothing shown.";
+        public static string GetShowMissLogTailC() => " is already showing.";
+        public static string GetShowMissLogTailD() => " has expired, nothing shown.";
+        public static string GetShowReadyLogHeadA() => "[AppOpenAdManager] ";
         public static string GetShowReadyLogHeadB() => "[AppOpenAdManager] Queue ad show: ";
         public static string GetShowReadyLogHeadC() => "[AppOpenAdManager] Defer ad show: ";
         public static string GetShowReadyLogHeadD() => "[AppOpenAdManager] Request ad show: ";
         public static string GetShowReadyLogTail() => ".";
-        public static string GetShowReadyLogTailA() => "[AppOpenAdManager] Show ad when ready: ";
-        public static string GetShowReadyLogTailB() => "[AppOpenAdManager] Queue ad show: ";
-        public static string GetShowReadyLogTailC() => "[AppOpenAdManager] Defer ad show: ";
-        public static string GetShowReadyLogTailD() => "[AppOpenAdManager] Request ad show: ";
-        public static string GetShowedMessage() => "[S1] Showed message: ";
-        public static string GetShowingMessage() => "[RewardAdController] Showing message: ";
-        public static string GetShowingText() => "[InterstitialAdController3] Showing text: ";
+        public static string GetShowReadyLogTailA() => " show ad when ready.";
+        public static string GetShowReadyLogTailB() => " queue ad show.";
+        public static string GetShowReadyLogTailC() => " defer ad show.";
+        public static string GetShowReadyLogTailD() => " request ad show.";
+        public static string GetShowedMessage() => " showed message.";
+        public static string GetShowingMessage() => " showing message.";
+        public static string GetShowingText() => " showing text.";
         public static string GetShownKey() => "shown";
         public static string GetSixthValue() => "self";
         public static string GetSocialEventName() => "social";
@@ -2172,10 +2172,10 @@ namespace Strings
         public static string GetTokenField() => "token";
         public static string GetToolObjectName() => "HttpRequestTool";
         public static string GetTotalCountFormat() => "Total count: {0}, {1}";
-        public static string GetTrackedSessionMessage() => "[SdkBootstrap] Tracked session.";
+        public static string GetTrackedSessionMessage() => "[SdkBootstrap] Starting a tracked session.";
         public static string GetTrackingField() => "media_source";
         public static string GetUnregisterMessage() => " lost the auction, listener removed.";
-        public static string GetUnsupportedVersionMessage() => "[RewardAdController] Unsupported version: ";
+        public static string GetUnsupportedVersionMessage() => " unsupported version.";
         public static string GetUrlKey() => "inhouse_url";
         public static string GetUrlOverrideKey() => "url_value";
         public static string GetUrlPrefix() => "http://localhost:8931";
@@ -2189,11 +2189,11 @@ namespace Strings
         public static string GetVerifyDeviceIdField() => "verify_device_id_field";
         public static string GetVerifyLogPrefix() => "[SdkManager] Verify: ";
         public static string GetVersionText() => "1.0.0";
-        public static string GetVideoEndMessage() => "[RewardAdController] Video end: ";
-        public static string GetVideoErrorMessage() => "[RewardAdController] Video error: ";
+        public static string GetVideoEndMessage() => " video end.";
+        public static string GetVideoErrorMessage() => " video error.";
         public static string GetVideoEventName() => "ad_click";
         public static string GetVideoMimeType() => "video/mp4";
-        public static string GetVideoStartMessage() => "[RewardAdController] Video start: ";
+        public static string GetVideoStartMessage() => " video start.";
         public static string GetVideoUnitKey1() => "videoID_1";
         public static string GetVideoUnitKey2() => "videoID_2";
         public static string GetVideoUnitKeyA() => "videoID";
@@ -2216,25 +2216,25 @@ namespace Strings
         public static string HDnaMhry() => "1";
         public static string HQE8VMuJ() => "bizconfig";
         public static string HhMEvUwH() => " won the auction, listener set.";
-        public static string HidingText() => "[MaxBannerAdapter] Hiding text: ";
+        public static string HidingText() => "[MaxBannerAdapter] hiding banner ";
         public static string HlL_nEXs() => "Config request retry #{0}";
         public static string HlgLrJsz() => "Hlg lr jsz: {0}, {1}, {2}, {3}";
         public static string HmQcsPn2() => " reward granted.";
-        public static string HrbyEVJS() => "[AppOpenAdController] Is ad ready.";
+        public static string HrbyEVJS() => "[AppOpenAdController] Checking whether the app open ad is ready.";
         public static string HssCd57P() => "[SDKADCOMPONENT] Subscribe interstitial show events.";
         public static string HwpzqK4T() => "[PrisaZaADCOMPONENT] No op handler: ";
         public static string I52QwNY7() => "[Request] reply: ";
-        public static string I5DUZFaW() => "[MaxRewardedAd] Handle ad display failed: ";
+        public static string I5DUZFaW() => " handle ad display failed: ";
         public static string I9CBlU8B() => "type";
         public static string I9JXXRRQ() => "[SdkManager] Cancel retry and reload.";
         public static string IM50qvkR() => "00000000";
-        public static string ISWUFjqo() => "[SdkManager] Parse items.";
+        public static string ISWUFjqo() => "[SdkManager] Parsing the config list.";
         public static string IdfaKey() => "idfa";
         public static string IdfaLogPrefix() => "[AdsBridge] IDFA: ";
         public static string IdfvKey() => "idfv";
         public static string IdfvLogPrefix() => "[AdsBridge] IDFV: ";
-        public static string ImPh5t8j() => "[RewardedAdController5] Try show ad fallback: ";
-        public static string ImpressionText() => "[MaxBannerAdapter] Impression text.";
+        public static string ImPh5t8j() => " try show ad fallback.";
+        public static string ImpressionText() => "[MaxBannerAdapter] Banner impression recorded.";
         public static string InfoSeparatorText() => ", ";
         public static string InitAlreadyStarted() => "[AdsBridge] Init already started.";
         public static string InitCampaignKey() => "campaign_id";
@@ -2251,7 +2251,7 @@ namespace Strings
         public static string InitUserIdKey() => "user_id";
         public static string InitVersionKey() => "version";
         public static string InitializeLogText() => "[RewardedAdController2] Initializing.";
-        public static string InitializedText() => "[MaxBannerAdapter] Initialized text.";
+        public static string InitializedText() => "[MaxBannerAdapter] Initialized.";
         public static string InitializingMessage() => "[InterstitialAdController] Initializing.";
         public static string InsecureUrlMessage() => "[SdkManager] Insecure URL.";
         public static string InterstitialAuctionType() => "banner";
@@ -2283,12 +2283,12 @@ namespace Strings
         public static string JPfs2But() => "stored_id";
         public static string JduO96JA() => "AdComponent";
         public static string JeNQfloa() => "[SdkManager] config ";
-        public static string JenhLStf() => "[MaxRewardedAd] Handle ad load failed: ";
+        public static string JenhLStf() => " handle ad load failed: ";
         public static string JoE3t5wB() => "&rewarded=";
         public static string JqGRE5RK() => "networkNameStr";
         public static string Js5jqEpG() => "resume";
         public static string Jv42wtct() => "&secretKey=";
-        public static string Jw0sFT2b() => "[SdkManager] Apply config JSON: ";
+        public static string Jw0sFT2b() => " apply config JSON: ";
         public static string JyMlR0tM() => "[SdkManager] Parse remote config: ";
         public static string K1njDks7() => "[EventBus] Cannot subscribe a null handler.";
         public static string K2yi0FoW() => "0";
@@ -2303,14 +2303,14 @@ namespace Strings
         public static string KeySeparator() => ":";
         public static string KhCtOx_o() => "[RewardedAdController5] Initialize ad with negative delay.";
         public static string KmWch0Ns() => "";
-        public static string KyQldlCn() => "[RewardedAdController5] Ky qldl cn: ";
+        public static string KyQldlCn() => " ky qldl cn.";
         public static string L0wjT5e0() => "[MaxRewardedAd] Can show ad: ";
         public static string L7a8Psac() => "log_report_url";
         public static string LE_YWnoR() => " initializing.";
         public static string LGGnTxio() => "[SdkManager] Config.";
         public static string LIHs9YBm() => "[SdkManager] Invoke cached: ";
         public static string LL7zBR88() => "MediaFiles/MediaFile";
-        public static string LMHyCdSP() => "[RewardedAdController5] Try show ad: ";
+        public static string LMHyCdSP() => " try show ad.";
         public static string LRO130_N() => "Set quota: {0}, {1}";
         public static string LYD7oOZM() => "[\\t\n\\r\\f\\0]";
         public static string LabelAfrikaans() => "af";
@@ -2361,22 +2361,22 @@ namespace Strings
         public static string ListField() => "list_value";
         public static string ListFoundFormat() => "List found: {0}";
         public static string ListKeyValue() => "network_config";
-        public static string ListLogPrefix() => "[SdkManager] List: ";
+        public static string ListLogPrefix() => "[SdkManager] list ";
         public static string ListLogSeparator() => ", ";
         public static string ListMissingMessage() => "[SdkManager] List missing.";
         public static string ListVariablePrefix() => "[SdkManager] List variable: ";
         public static string ListVariableSeparator() => ", ";
         public static string Lj1mAh5Z() => "[SdkManager] Device status.";
-        public static string Ln5kvoj6() => "[MaxRewardedAd] Request new ad: ";
+        public static string Ln5kvoj6() => " request new ad.";
         public static string LoadExtra() => "";
         public static string LoadFailedFormat() => "Load failed: {0}, {1}, {2}";
         public static string LoadFailedLogFormat() => "Load failed: {0}, {1}, {2}";
-        public static string LoadFailedPrefixText() => "[MaxBannerAdapter] Load failed: ";
-        public static string LoadStartedText() => "[MaxBannerAdapter] Load started.";
-        public static string LoadTimeText() => "[MaxBannerAdapter] Load time.";
+        public static string LoadFailedPrefixText() => "[MaxBannerAdapter] load failed: ";
+        public static string LoadStartedText() => "[MaxBannerAdapter] Banner load started.";
+        public static string LoadTimeText() => "[MaxBannerAdapter] Banner load time recorded.";
         public static string LoadedFormat() => "{0} loaded: {1}, bid {2}";
         public static string LoadedLogFormat() => "{0} loaded: {1}, bid {2}";
-        public static string LoadedPrefixText() => "[MaxBannerAdapter] Loaded: ";
+        public static string LoadedPrefixText() => "[MaxBannerAdapter] loaded: ";
         public static string LoadingUnitSeparator() => ", ";
         public static string LocalBundleReceived() => "[AdsBridge] Local bundle received: ";
         public static string LocalCacheCountFormat() => "Local cache count: {0}";
@@ -2399,7 +2399,7 @@ namespace Strings
         public static string MK1WSRya() => "sequence";
         public static string MQMKExUG() => "end_value";
         public static string MQptLGLs() => "[AdsBridge] Show ads.";
-        public static string MQvLBgj0() => "[SdkManager] Apply float setting.";
+        public static string MQvLBgj0() => "[SdkManager] Revenue threshold applied.";
         public static string MRfiOI0E() => "tracking_id";
         public static string MXSPHrcl() => "[GameSDK] sync reply: success {0}, {1}, code {2}";
         public static string MZAWTlnA() => "F2";
@@ -2410,7 +2410,7 @@ namespace Strings
         public static string ManifestVersionLogPrefix() => "[AdPlaybackController] Manifest version: ";
         public static string MarkerPattern() => "[*~\\[\\]\n\\t\\b\\r-]+";
         public static string MarkerReplacement() => " ";
-        public static string MissingAdUnitText() => "[MaxBannerAdapter] Missing ad unit.";
+        public static string MissingAdUnitText() => "[MaxBannerAdapter] No banner ad unit id is configured.";
         public static string MissingConfigFormat() => "Missing config: {0}";
         public static string MissingConfigLog() => "[SdkManager] Missing config.";
         public static string MissingCredentialsMessage() => "[SdkManager] Missing credentials.";
@@ -2448,22 +2448,22 @@ namespace Strings
         public static string Nel8tchI() => "obj";
         public static string NetworkNameKey() => "networkNameStr";
         public static string NetworkNameText() => "AppLovin";
-        public static string NkIzMSxO() => "[RewardedAdController5] Handle ad clicked: ";
+        public static string NkIzMSxO() => " handle ad clicked.";
         public static string NoBannersLabel() => "banner_no_fill";
         public static string NoBannersPlacement() => "banner";
         public static string NoBannersValue() => "0";
         public static string NoBannersWarning() => "[BdYBSHbx3W] No banners warning.";
-        public static string NoCallbackRequiredMessage() => "[SdkManager] No callback required.";
+        public static string NoCallbackRequiredMessage() => "[SdkManager] No AppsFlyer callback required, continuing.";
         public static string NoChannelsLog() => "[AdsBridge] No channels.";
         public static string NoNativeAdsWarning() => "[BdYBSHbx3W] No native ads warning.";
         public static string NoRewardedAdsWarning() => "[BdYBSHbx3W] No rewarded ads warning: ";
-        public static string NormalizedEntryArrow() => "[SdkManager] Normalized entry arrow: ";
+        public static string NormalizedEntryArrow() => " -> ";
         public static string NormalizedEntryLog() => "[SdkManager] Normalized entry: ";
         public static string NotCreatedMessage() => "[InterstitialAdController] Not created.";
         public static string NotInitializedSuffix() => ".";
         public static string NotIosError() => "[BdYBSHbx3W] Tracking authorization is asked only on iOS.";
         public static string NotReadyLogText() => "[RewardedAdController2] Not ready.";
-        public static string NotReadyMessage() => "[RewardedAdController] Not ready.";
+        public static string NotReadyMessage() => "[RewardedAdController] The rewarded ad is not ready.";
         public static string Ns4pQxLe() => "On load failed: {0}, {1}, {2}";
         public static string NullDataPrefix() => "[SdkManager] Null data: ";
         public static string NullMessageError() => "[SdkManager] Null message error: ";
@@ -2472,16 +2472,16 @@ namespace Strings
         public static string O6xOhqjS() => "[PrisaZaADCOMPONENT] No op handler: ";
         public static string OCz6uept() => "AppLovin";
         public static string OHVArobA() => "[CACHEBUSTING]";
-        public static string OKkk8kBp() => "[SdkManager] Invoke parameter or fallback: ";
+        public static string OKkk8kBp() => " invoke parameter or fallback: ";
         public static string ONUHqyvd() => "2";
         public static string OSnFa28I() => "threshold";
         public static string OV9ZRZ4a() => "No rewarded ad is ready to show";
         public static string Oaf1OVKu() => "[SDKADCOMPONENT] Show rewarded with callbacks.";
-        public static string OcvH7qr_() => "[RewardedAdController5] Try show ad or fallback: ";
+        public static string OcvH7qr_() => " try show ad or fallback.";
         public static string Og_zGBKn() => "bizconfig";
         public static string OiFZ7iaK() => "1";
         public static string OjFDSfqm() => "daily_usage.json";
-        public static string OkDecsVj() => "[SdkManager] Ok decs vj.";
+        public static string OkDecsVj() => "[SdkManager] The request was refused.";
         public static string OpenLinkLogPrefix() => "[AdPlaybackController] Open link: ";
         public static string OptionalEntriesKey() => "mute";
         public static string OptionalEntryLogPrefix() => "[AdPlaybackController] Optional entry: ";
@@ -2513,7 +2513,7 @@ namespace Strings
         public static string PaymentTypeKey() => "payment_type";
         public static string PaymentUserIdKey() => "initialize_stored_id";
         public static string Pdm2U04m() => "[SdkManager] Parse remote config.";
-        public static string PendingCallbackMessage() => "[SdkManager] Pending callback.";
+        public static string PendingCallbackMessage() => "[SdkManager] Waiting for the AppsFlyer callback.";
         public static string PendingEntriesKey() => "start";
         public static string PendingEntryLogPrefix() => "[AdPlaybackController] pending entry: ";
         public static string PendingPageLogPrefix() => "[AdPlaybackController] pending page: ";
@@ -2529,8 +2529,8 @@ namespace Strings
         public static string PriceFormat() => "[Interstitial] bid {0} for {1}";
         public static string PriceKey() => "price";
         public static string PriceLogFormat() => "[Rewarded] bid {0} for {1}";
-        public static string PriceParseFailedMessage() => "[RewardedAdController] Price parse failed.";
-        public static string PricingText() => "[MaxBannerAdapter] Pricing text.";
+        public static string PriceParseFailedMessage() => "[RewardedAdController] The bid price could not be read.";
+        public static string PricingText() => "[MaxBannerAdapter] Banner priced.";
         public static string PrimaryCodeFallback() => "0";
         public static string PrimaryCodePlaceholder() => "[ERRORCODE]";
         public static string ProductIdField() => "product_id";
@@ -2540,14 +2540,14 @@ namespace Strings
         public static string ProviderName() => "Bigo";
         public static string Put1dUHj() => "app_open";
         public static string Pw0_Hhkl() => "banner";
-        public static string PwvtxjOZ() => "[BigoRewardedController] Request authorization: ";
+        public static string PwvtxjOZ() => " request authorization.";
         public static string Q5JLBAdG() => "[AdsBridge] remaining today: {0}";
         public static string Q899UJZJ() => "[SdkManager] On response: ";
         public static string Q9NBMpaN() => "[RewardedAdController5] Initialize ad with delay.";
         public static string QDe0LcSh() => "Parse config JSON: {0}";
-        public static string QF1QqDrK() => "[MaxRewardedAd] Handle ad loaded: ";
+        public static string QF1QqDrK() => " handle ad loaded: ";
         public static string QICFvDv9() => "bizconfig";
-        public static string QKQkCmFQ() => "[SdkManager] Log retry status.";
+        public static string QKQkCmFQ() => "[SdkManager] Retrying the request.";
         public static string Qhd45dzj() => "idfv";
         public static string QjTNDrAo() => "[SDKADCOMPONENT] Pick app open ad: ";
         public static string Qk0X7sWJ() => "2";
@@ -2570,14 +2570,14 @@ namespace Strings
         public static string ReferenceName() => "rewarded";
         public static string ReferenceText() => "max_banner";
         public static string RefreshCacheKey() => "bizconfig";
-        public static string RefreshingText() => "[MaxBannerAdapter] Refreshing text: ";
+        public static string RefreshingText() => "[MaxBannerAdapter] refreshing banner ";
         public static string RegisterIdField() => "initialize_stored_id";
         public static string RegisterRequestLog() => "[SdkManager] Register request: ";
         public static string RegistrationLogPrefix() => "[AdsBridge] Registration: ";
         public static string RegistrationPackageKey() => "fallback_text_b";
         public static string RegistrationRequestLog() => "[SdkManager] Registration request: ";
         public static string RegistrationUserIdKey() => "registration_user_id_key";
-        public static string ReloadingText() => "[MaxBannerAdapter] Reloading text: ";
+        public static string ReloadingText() => "[MaxBannerAdapter] reloading banner ";
         public static string RemoteActivePrefix() => "[AdsBridge] Remote active: ";
         public static string RemoteActiveSeparator() => ", ";
         public static string RemoteBundleReceived() => "[AdsBridge] Remote bundle received: ";
@@ -2613,11 +2613,11 @@ namespace Strings
         public static string RestartSessionQuery() => "bizconfig";
         public static string RetryRegisterIdField() => "initialize_stored_id";
         public static string RetryRegisterRequestLog() => "[SdkManager] Retry register request: ";
-        public static string RetryingLoadMessage() => "[RewardedAdController] Retrying load.";
-        public static string RevenueLoggedText() => "[MaxBannerAdapter] Revenue logged.";
-        public static string RevenuePaidPrefixText() => "[MaxBannerAdapter] Revenue paid: ";
-        public static string RevenueTrackedText() => "[MaxBannerAdapter] Revenue tracked.";
-        public static string RevenueWarningText() => "[MaxBannerAdapter] Revenue warning.";
+        public static string RetryingLoadMessage() => "[RewardedAdController] Retrying the load.";
+        public static string RevenueLoggedText() => "[MaxBannerAdapter] Banner revenue logged.";
+        public static string RevenuePaidPrefixText() => "[MaxBannerAdapter] revenue paid: ";
+        public static string RevenueTrackedText() => "[MaxBannerAdapter] Banner revenue tracked.";
+        public static string RevenueWarningText() => "[MaxBannerAdapter] Banner revenue is missing.";
         public static string RewardedAuctionType() => "interstitial";
         public static string RewardedBidFormat() => "Rewarded bid: {0}, {1}, {2}, {3}";
         public static string RewardedCountFormat() => "Rewarded count: {0}";
@@ -2626,7 +2626,7 @@ namespace Strings
         public static string RewardedFirstBidFormat() => "Rewarded first bid: {0}, {1}, {2}";
         public static string RewardedListType() => "reward";
         public static string RewardedLogText() => "[RewardedAdController2] Rewarded.";
-        public static string RewardedMessage() => "[RewardedAdController] Rewarded message.";
+        public static string RewardedMessage() => "[RewardedAdController] Reward granted.";
         public static string RewardedNotReadyError() => "[BdYBSHbx3W] Rewarded not ready error.";
         public static string RewardedNotReadyValue() => "0";
         public static string RewardedShowingMessage() => "[BdYBSHbx3W] Rewarded showing.";
@@ -2677,7 +2677,7 @@ namespace Strings
         public static string SettingsListFormat() => "Settings list: {0}";
         public static string SettingsListKey() => "list_value";
         public static string SettingsListMissing() => "[AdsBridge] Settings list missing.";
-        public static string SettingsLogPrefix() => "[SdkManager] Settings: ";
+        public static string SettingsLogPrefix() => "[SdkManager] settings ";
         public static string SettingsLogSeparator() => ", ";
         public static string SettingsQuery() => "bizconfig";
         public static string SettingsRequestName() => "bizconfig";
@@ -2689,9 +2689,9 @@ namespace Strings
         public static string ShowedMessage() => "[InterstitialAdController] Showed message.";
         public static string ShowingFormatText() => "Showing banner at position {0}";
         public static string ShowingLogText() => "[RewardedAdController2] Showing.";
-        public static string ShowingMessage() => "[RewardedAdController] Showing message.";
+        public static string ShowingMessage() => "[RewardedAdController] Showing the rewarded ad.";
         public static string ShownLogText() => "[RewardedAdController2] Shown.";
-        public static string ShownMessage() => "[RewardedAdController] Shown message.";
+        public static string ShownMessage() => "[RewardedAdController] Rewarded ad shown.";
         public static string SignedAuthHeader() => "Authorization";
         public static string SignedAuthScheme() => "Bearer ";
         public static string SignedDataField() => "data";
@@ -2715,7 +2715,7 @@ namespace Strings
         public static string SourceLogLabel() => ", source: ";
         public static string SourceLogPrefix() => "[AdPlaybackController] Source: ";
         public static string SourceLogSuffix() => ".";
-        public static string SpendText() => "[MaxBannerAdapter] Spend text.";
+        public static string SpendText() => "[MaxBannerAdapter] Banner spend recorded.";
         public static string SrI3fqRz() => "id";
         public static string SrvCP56c() => "query";
         public static string SsgxGb_H() => "fallback_text_b";
@@ -2727,7 +2727,7 @@ namespace Strings
         public static string StockQuery() => "bizconfig";
         public static string StoredIdKey() => "initialize_stored_id";
         public static string StringConfigKeyValue() => "ad_source";
-        public static string StringConfigLogPrefix() => "[SdkManager] String config: ";
+        public static string StringConfigLogPrefix() => "[SdkManager] string config ";
         public static string StringConfigLogSeparator() => ", ";
         public static string StringConfigRequestType() => "bizconfig";
         public static string StringVariablePrefix() => "[SdkManager] String variable: ";
@@ -2739,20 +2739,20 @@ namespace Strings
         public static string TMwFCEJ2() => "[SdkManager] Cancel reload timer.";
         public static string TargetAttributeName() => "bitrate";
         public static string TargetLogLabel() => ", target: ";
-        public static string TdUu5b3A() => "[RewardedAdController5] Handle reward trace: ";
+        public static string TdUu5b3A() => " handle reward trace.";
         public static string TempEntriesKey() => "complete";
         public static string TempEntryLogPrefix() => "[AdPlaybackController] temporary entry: ";
-        public static string TfTGvnX2() => "[SdkManager] Parse items.";
+        public static string TfTGvnX2() => "[SdkManager] Parsing the config list.";
         public static string ThPrMh7m() => "interstitial";
         public static string Ti30llRP() => "[Tracker] reply: ";
         public static string Tid1iABh() => "[Kwai] Starting ads init (enabled: {0})";
         public static string TimeoutFormat() => "Timeout: {0}";
-        public static string TimerStopMessage() => "[SdkManager] Timer stop.";
+        public static string TimerStopMessage() => "[SdkManager] Reload timer stopped.";
         public static string TokenLog() => "[SdkManager] Token created.";
         public static string TrackingKey() => "tracking_id";
         public static string TransactionIdField() => "transaction_id";
         public static string Txi9zVS8() => "[SdkManager] Apply config JSON: ";
-        public static string U09uMD2J() => "[MaxRewardedAd] Handle ad displayed: ";
+        public static string U09uMD2J() => " handle ad displayed: ";
         public static string U4C6ZIec() => "reward";
         public static string U4QYXQ_L() => "[SdkManager] Post signed request secondary.";
         public static string U4W2rPGC() => "manifest_received";
@@ -2764,7 +2764,7 @@ namespace Strings
         public static string UXalW4_N() => "{0} lost the auction, winning price: {1}, winner: {2}";
         public static string UdDVlOgo() => "[SdkManager] Handle request response.";
         public static string Ud_Jtn5L() => " rewarded ad shown";
-        public static string UnregisterText() => "[MaxBannerAdapter] Unregister text.";
+        public static string UnregisterText() => "[MaxBannerAdapter] Lost the auction, listener removed.";
         public static string UqTNhupr() => "idfv";
         public static string UrlAttributeName() => "delivery";
         public static string UrlLogLabel() => ", url: ";
@@ -2774,7 +2774,7 @@ namespace Strings
         public static string V6NIcBiu() => "[SdkManager] Initialize SDK: ";
         public static string V9ekEbkR() => "[SdkManager] Try get cached: ";
         public static string VHM_PyXf() => "[SdkManager] Send init report: ";
-        public static string VI6dYsng() => "[SdkManager] Apply config JSON: ";
+        public static string VI6dYsng() => " apply config JSON: ";
         public static string VMKxWQbd() => "enable";
         public static string VXWMoTUv() => "[SdkManager] Post signed request secondary: ";
         public static string VariableJsonSeparator() => ", ";
@@ -2790,7 +2790,7 @@ namespace Strings
         public static string Vl7ZjXV_() => "bizconfig";
         public static string VmD1Tln5() => "Wrapper/Creatives/Creative/Linear";
         public static string VpnR2lUj() => " | secretKey: ";
-        public static string VtHsEf17() => "[SdkManager] Vt hs ef: ";
+        public static string VtHsEf17() => "[SdkManager] revenue threshold reply: ";
         public static string VymN2L7r() => "[GameSDK] Try start sync.";
         public static string W1PjcZwv() => "paymentTypeCode";
         public static string W2jygkyS() => "no_ad_loaded";
@@ -2803,7 +2803,7 @@ namespace Strings
         public static string WW9L3EB9() => "not_connected";
         public static string WdSU59OK() => "app_open";
         public static string We1fAICB() => "[AnalyticsReporter] Tracking authorization changed: ";
-        public static string WinNoticeMessage() => "[RewardedAdController] Win notice.";
+        public static string WinNoticeMessage() => "[RewardedAdController] Won the auction.";
         public static string WkD4mbxY() => "reload";
         public static string WrBEGN62() => "sdk_log_url";
         public static string X1aAr8co() => "[EventBus] No subscribers for ";
@@ -2819,12 +2819,12 @@ namespace Strings
         public static string Xi2vTBD4() => "custom_event";
         public static string Xp0XfOjv() => "type";
         public static string XuDVsVW2() => "show_request";
-        public static string XvfCCwwV() => "[SdkManager] Report device info: ";
+        public static string XvfCCwwV() => " report device info.";
         public static string Xyijv9NQ() => "[SdkManager] Parse remote config.";
         public static string Y9b6DVfc() => "price_floor_change_{0}";
-        public static string YFnQiDNi() => "[MaxRewardedAd] Request authorization: ";
+        public static string YFnQiDNi() => " request authorization.";
         public static string YHiwzjj7() => "campaign_id";
-        public static string YPBSs6ER() => "[SessionClient] Elapsed time: ";
+        public static string YPBSs6ER() => " elapsed time recorded.";
         public static string YXffbcN0() => "paymentAccount";
         public static string YXj5Ronp() => " ad shown.";
         public static string Yfrg42qZ() => "Session";
@@ -2849,11 +2849,11 @@ namespace Strings
         public static string _8h3bcnU() => "Bigo";
         public static string _A4dEaip() => "[AdsBridge] Show ads.";
         public static string _IZnPHX_() => "[ADSERVINGID]";
-        public static string _JT6kGDm() => "[RewardedAdController5] Try show ad: ";
+        public static string _JT6kGDm() => " try show ad.";
         public static string _cof44Sl() => "fallback_not_ready";
         public static string _dxYEAC9() => "videoID";
         public static string _hE8_vVW() => "not_ready";
-        public static string _l6TVQaZ() => "[SdkManager] Initialize SDK: ";
+        public static string _l6TVQaZ() => " initialize SDK.";
         public static string _rEQ2knD() => "campaign_id";
         public static string aCnAc4I4() => "Empty cleanup: {0}, {1}, {2}, {3}";
         public static string aD5yroMh() => "[MaxRewardedAd] ";
@@ -2863,7 +2863,7 @@ namespace Strings
         public static string abPkE5Mo() => "Duration";
         public static string acaAtDjl() => "Empty cleanup: {0}, {1}, {2}, {3}";
         public static string ahbSVLi7() => "insID";
-        public static string akQsZ0mX() => "[RewardedAdController5] Initialize ad with negative delay: ";
+        public static string akQsZ0mX() => " initialize ad with negative delay: ";
         public static string akR3Av_A() => "idfa";
         public static string anWGcK0m() => "[MaxRewardedAd] Request new ad: ";
         public static string arHgrTSx() => "[SdkManager] Pass with: ";
@@ -2884,8 +2884,8 @@ namespace Strings
         public static string bLMQoAbm() => "Config request retry count: {0}";
         public static string bS_yBseL() => "[SdkManager] Parse config JSON: ";
         public static string bSc1MCbJ() => "Select best app open ad: {0}, {1}";
-        public static string bTenH3v5() => "[SdkManager] Send signed request: ";
-        public static string bZYBtRkZ() => "[SdkManager] Send init report: ";
+        public static string bTenH3v5() => " send signed request.";
+        public static string bZYBtRkZ() => " send init report.";
         public static string b_m6qeTR() => "[SdkManager] On config: ";
         public static string ba3uQSkL() => "[SdkManager] Initialize SDK.";
         public static string bcK3j3cB() => "country";
@@ -2911,16 +2911,16 @@ namespace Strings
         public static string chy() => " configured: ";
         public static string chz() => "{0} load failed, unit: {1}, code: {2}, message: {3}";
         public static string cim() => "init already done";
-        public static string cin() => "[SdkManager] Log pending status.";
-        public static string cio() => "[SdkManager] Apply float setting.";
-        public static string cip() => "[SdkManager] Log hint.";
+        public static string cin() => "[SdkManager] The request is pending.";
+        public static string cio() => "[SdkManager] Revenue threshold applied.";
+        public static string cip() => "[SdkManager] The settings request failed.";
         public static string ciq() => "obj";
         public static string cir() => "Config list item: {0}";
-        public static string cis() => "[SdkManager] Parse items.";
+        public static string cis() => "[SdkManager] Parsing the config list.";
         public static string ciy() => "invalid response";
         public static string ciz() => "parse failed";
         public static string cja() => "amount";
-        public static string cjd() => "[SdkManager] Invoke cached: ";
+        public static string cjd() => " invoke cached: ";
         public static string cje() => "bizconfig";
         public static string cjf() => "utm_source";
         public static string cjg() => ".";
@@ -2944,14 +2944,14 @@ namespace Strings
         public static string ckq() => "";
         public static string cks() => "[SdkManager] Process request response: ";
         public static string ckt() => "[SdkManager] Process request response: ";
-        public static string cku() => "[SdkManager] Apply config JSON: ";
+        public static string cku() => " apply config JSON: ";
         public static string ckv() => ": ";
         public static string ckw() => "[SdkManager] Withdraw orders request: ";
         public static string ckx() => "meditation_autoinit";
         public static string cky() => "[SdkManager] Parse remote config: ";
         public static string ckz() => "[SdkManager] Parse remote config.";
         public static string cla() => "[SdkManager] Apply config response.";
-        public static string clb() => "[SdkManager] Post signed request secondary: ";
+        public static string clb() => " post signed request secondary.";
         public static string clc() => "payload";
         public static string cld() => "signature";
         public static string cle() => "Bearer ";
@@ -2959,10 +2959,10 @@ namespace Strings
         public static string clt() => "[Kwai] loaded {0}, bid {1}, amount {2}";
         public static string clz() => "[06_KwaiAdPlatform] Register listener.";
         public static string cma() => "[Kwai] interstitial ready: {0}";
-        public static string cmy() => "[RewardedAdController3] Retry load after: ";
+        public static string cmy() => " retry load after.";
         public static string cna() => "On loaded: {0}, {1}, {2}, {3}";
         public static string cnc() => "{0} ready: {1}";
-        public static string cng() => "[RewardedAdController3] On reward: ";
+        public static string cng() => " on reward.";
         public static string cnl() => "Load ad: {0}, {1}, {2}, {3}, {4}";
         public static string cnp() => "rewarded_video";
         public static string cnr() => "[Kwai] Is country allowed: ";
@@ -2973,15 +2973,15 @@ namespace Strings
         public static string col() => "rewarded";
         public static string cp749XiO() => "[SdkManager] Parse items: ";
         public static string cp_851iy() => "[SdkManager] empty reply for request ";
-        public static string cpq() => "[MaxRewardedAd] Handle reward received: ";
+        public static string cpq() => " handle reward received: ";
         public static string cpt() => " has no cached ad.";
         public static string cpw() => " asking for authorization.";
-        public static string cqb() => "[MaxRewardedAd] Handle ad display failed: ";
-        public static string cqc() => "[MaxRewardedAd] Handle ad displayed: ";
+        public static string cqb() => " handle ad display failed: ";
+        public static string cqc() => " handle ad displayed: ";
         public static string cqf() => " configured: ";
         public static string cqg() => "[MaxRewardedAd] Request show legacy: ";
-        public static string cqh() => "[MaxRewardedAd] Request show legacy: ";
-        public static string cqi() => "[MaxRewardedAd] Handle ad hidden: ";
+        public static string cqh() => " request show legacy.";
+        public static string cqi() => " handle ad hidden: ";
         public static string cqk() => "AppLovin";
         public static string cri() => ".json";
         public static string crj() => "[IFA]";
@@ -3016,10 +3016,10 @@ namespace Strings
         public static string cwo() => "key must not be empty";
         public static string cwq() => "key must not be empty";
         public static string cwr() => "key must not be empty";
-        public static string cwu() => "[EventBus] EventBus.";
-        public static string cye() => "[RewardedAdController5] Handle ad load failed: ";
-        public static string cyf() => "[RewardedAdController5] Handle video error: ";
-        public static string cyi() => "[RewardedAdController5] Initialize ad with delay: ";
+        public static string cwu() => "[EventBus] Cannot publish a null message.";
+        public static string cye() => " handle ad load failed: ";
+        public static string cyf() => " handle video error.";
+        public static string cyi() => " initialize ad with delay: ";
         public static string cyj() => "video";
         public static string cyo() => "[RewardedAdController5] Initialize ad with delay: ";
         public static string cyz() => "[AdsBridge] Handle init result.";
@@ -3040,7 +3040,7 @@ namespace Strings
         public static string dhhJH9S0() => "key must not be empty";
         public static string di0tXLUZ() => "Banner winner {0}: unit {1}, network {2}, price {3}";
         public static string dkq6foGf() => "limit must be -1 or more";
-        public static string dmp16Nwv() => "[GameSDK] Log session URL: ";
+        public static string dmp16Nwv() => " log session URL.";
         public static string dtTH7Jw5() => "header";
         public static string dzwunqX5() => " is not available.";
         public static string e4DqdBGl() => "data";
@@ -3048,10 +3048,10 @@ namespace Strings
         public static string eLnsJlax() => "No rewarded ad loaded, skipping show";
         public static string eP1Wv6Q5() => "show_request";
         public static string egiBGxzi() => "On show failed: {0}, {1}";
-        public static string ekBRROok() => "[RewardedAdController5] Try show ad or fallback: ";
+        public static string ekBRROok() => " try show ad or fallback.";
         public static string ekjIlBLb() => "[SdkManager] Send device report.";
         public static string eoUpx5EI() => ": ";
-        public static string ep6oRbN2() => "[RewardedAdController5] Try show ad fallback: ";
+        public static string ep6oRbN2() => " try show ad fallback.";
         public static string ez0RBhyv() => "is_sdk";
         public static string ezgw40SZ() => "[SdkManager] Handle request response: ";
         public static string fBm_lj9R() => "[SdkManager] Post signed request secondary: ";
@@ -3061,7 +3061,7 @@ namespace Strings
         public static string fPoaVuUu() => ", rewardedUnitId=";
         public static string fWfjeodJ() => "version";
         public static string fWvjYfSw() => "empty response";
-        public static string fXb6L7NC() => "[MaxRewardedAd] Request show final: ";
+        public static string fXb6L7NC() => " request show final.";
         public static string fbDyMHXw() => "[SdkManager] Parse ad source JSON.";
         public static string fnbuoGx3() => "Request timeout set to {0} s";
         public static string fpcOrflB() => "AppLovin";
@@ -3076,7 +3076,7 @@ namespace Strings
         public static string g7cmUbZ4() => "midpoint";
         public static string gBewCv5r() => "Select best rewarded ad: {0}, {1}";
         public static string gCObQQcl() => "fallback_text_b";
-        public static string gDYgqiDV() => "[MaxRewardedAd] Handle ad clicked: ";
+        public static string gDYgqiDV() => " handle ad clicked: ";
         public static string gV_EgGuH() => " | rewarded: ";
         public static string gVtIuWyn() => "tracking_id";
         public static string gZPKSlI8() => "[SdkManager] Apply config JSON: ";
@@ -3088,7 +3088,7 @@ namespace Strings
         public static string hM2Q0s47() => "response";
         public static string hT7Z3LbD() => "[IFATYPE]";
         public static string hTClp_h0() => "[SdkManager] Process request response.";
-        public static string hXkuYeBQ() => "[MaxRewardedAd] Request show safe: ";
+        public static string hXkuYeBQ() => " request show safe.";
         public static string hYmDPgjg() => "[SdkManager] config list reply: ";
         public static string hYpqz7W0() => " ad opened.";
         public static string hih7L1fZ() => "[DailyUsageLimiter] Could not load the usage file: ";
@@ -3117,13 +3117,13 @@ namespace Strings
         public static string jNfUt_bs() => "{0} loaded: {1}, bid {2}";
         public static string jTD_jebg() => "reward_no_fill";
         public static string jX4EUqIP() => "interstitial";
-        public static string jeq3UOGI() => "[MaxRewardedAd] Handle reward received: ";
+        public static string jeq3UOGI() => " handle reward received: ";
         public static string jpS2pYaL() => "Interstitial candidate {0}: unit {1}, network {2}, price {3}";
         public static string jqyXYadk() => "[RewardedAdController5] Initialize ad with negative delay: ";
         public static string kEGQ25xL() => "rewarded";
         public static string kF3G1jU4() => "Bigo rewarded ad has not been created";
         public static string kFPcyciI() => "[MaxRewardedAd] Request show once: ";
-        public static string kGEEkDlR() => "[SdkManager] Log record status.";
+        public static string kGEEkDlR() => "[SdkManager] The record request failed.";
         public static string kKiGfuNY() => "[PrisaZaADCOMPONENT] Empty teardown.";
         public static string kN6ZWWQw() => "Authorization";
         public static string kUgQMN2o() => "unit=";
@@ -3135,11 +3135,11 @@ namespace Strings
         public static string ktQ2A4df() => "aaid";
         public static string kyTF8rRc() => "[GameSDK] Clear stored assets: ";
         public static string lEhUYc_b() => "params";
-        public static string lHGjoqgy() => "[MaxRewardedAd] Request show safe: ";
-        public static string lKpm56Ne() => "[MaxRewardedAd] Handle revenue paid: ";
+        public static string lHGjoqgy() => " request show safe.";
+        public static string lKpm56Ne() => " handle revenue paid: ";
         public static string lRHjbWi7() => "country";
         public static string lWxw1Qfg() => "[ERRORCODE]";
-        public static string lZ1SyO2H() => "[SdkManager] Apply config JSON: ";
+        public static string lZ1SyO2H() => " apply config JSON: ";
         public static string lh2bFOik() => "[SdkManager] Withdraw orders: ";
         public static string liPd1Clz() => "device_report";
         public static string lilkxoCm() => "[Kwai] Checking whether the country is allowed.";
@@ -3180,7 +3180,7 @@ namespace Strings
         public static string oY1j_YHL() => "[SdkManager] Initialize SDK: ";
         public static string oZEeTdy3() => "\n[rewarded]\n";
         public static string oZIZbDSG() => "";
-        public static string odjCLEUq() => "[SdkManager] Apply config JSON: ";
+        public static string odjCLEUq() => " apply config JSON: ";
         public static string omxYrsSp() => "no_ad_ready";
         public static string ozd0ZqzJ() => "query";
         public static string p43hi9H5() => "att_authorized";
@@ -3198,13 +3198,13 @@ namespace Strings
         public static string q4UA8uQs() => "Showing the best rewarded ad";
         public static string qJrhmXOA() => "arpu";
         public static string qK1XUptr() => " | appKey: ";
-        public static string qMVb8eq0() => "[SDKADCOMPONENT] Select best app open ad: ";
+        public static string qMVb8eq0() => " select best app open ad.";
         public static string qRz28L1L() => "default_rewarded";
         public static string qS0f61M0() => "[ASSETURI]";
         public static string qXFTWile() => "[SdkManager] Complete init.";
         public static string qXNdjn9d() => "[AdsBridge] Show ads.";
         public static string qYvXwUFn() => "app_open";
-        public static string qe_QDTvM() => "[EventBus] Drain queue: ";
+        public static string qe_QDTvM() => "[EventBus] A queued message failed while draining: ";
         public static string qjJ1Kofg() => "no_ad_loaded";
         public static string qjddGvVZ() => "fallback_text_b";
         public static string qlJR9Ccw() => " video ended.";
@@ -3221,7 +3221,7 @@ namespace Strings
         public static string rD7wBexy() => "Channel item: {0}";
         public static string rEvODBOC() => "revenue_type";
         public static string rITzaF5W() => "[SdkManager] Initialize SDK: ";
-        public static string rNKANtgh() => "[SdkManager] Log alert status.";
+        public static string rNKANtgh() => "[SdkManager] The request failed.";
         public static string rQaC0jaX() => "[unit]\n";
         public static string rWSZm6IA() => "[SdkManager] Apply config JSON: ";
         public static string rem32mQ6() => "initialize_stored_id";
@@ -3236,7 +3236,7 @@ namespace Strings
         public static string sG0oIMMt() => "0";
         public static string sHWykuuc() => "[GameSDK] Try start sync checked.";
         public static string sKTSZi9G() => "Pick app open ad: {0}, {1}";
-        public static string sKrGvthg() => "[SdkManager] Apply config JSON: ";
+        public static string sKrGvthg() => " apply config JSON: ";
         public static string sfZXXuwg() => "skipoffset";
         public static string slhMBfwA() => "[SdkManager] Parse config JSON.";
         public static string sliaBJM8() => "[SdkManager] Report payment result: ";
@@ -3259,9 +3259,9 @@ namespace Strings
         public static string tgCIDqWs() => "already_showing";
         public static string tnh3DfSP() => " ad closed.";
         public static string trwt1h11() => "data";
-        public static string tsw1Sje5() => "[GameSDK] Log user profile URL: ";
+        public static string tsw1Sje5() => " log user profile URL.";
         public static string txBilGG0() => "[AdsBridge] Show ads.";
-        public static string u5d_wSKF() => "[RewardedVideoAd] Retry after: ";
+        public static string u5d_wSKF() => " retry after.";
         public static string u6Me5Nmw() => "version";
         public static string u6eCSdJl() => "bigo_splash";
         public static string uI0brH8a() => "No interstitial ad loaded, skipping show";
@@ -3298,7 +3298,7 @@ namespace Strings
         public static string vlgIfejb() => "[PrisaZaADCOMPONENT] Empty cleanup.";
         public static string w3kr9bpw() => "reward";
         public static string w4QHEfhW() => "receipt";
-        public static string w5Ns24Ri() => "[MaxRewardedAd] Can show ad: ";
+        public static string w5Ns24Ri() => " can show ad.";
         public static string w6RPZt58() => "banner";
         public static string w7lMzarm() => "[06_KwaiAdPlatform] Retry load after.";
         public static string wKVwfNar() => "Showing the best rewarded ad";
@@ -3319,7 +3319,7 @@ namespace Strings
         public static string xSlybR45() => "Select best app open ad: {0}, {1}";
         public static string xVjm9Sd9() => ", source ";
         public static string xXuBSW4J() => "[GameSDK] first section: ";
-        public static string xhv2sCoZ() => "[MaxRewardedAd] Request show legacy: ";
+        public static string xhv2sCoZ() => " request show legacy.";
         public static string xlQzqAxB() => "sdk_log_url";
         public static string xmYN5Nku() => " lost the auction, listener removed.";
         public static string xneB2f4J() => "1";
@@ -3330,7 +3330,7 @@ namespace Strings
         public static string yD5UWF9o() => "sync";
         public static string yIQfL00K() => "bizconfig";
         public static string yO7f9YRh() => "{0} loaded, unit: {1}, price: {2}";
-        public static string yOAikdN6() => "[SdkManager] Invoke parameter safe: ";
+        public static string yOAikdN6() => " invoke parameter safe: ";
         public static string yQu23YxU() => "game config not found";
         public static string yTh5WbbN() => "value";
         public static string ychPLOL8() => "Parse config JSON: {0}";
@@ -3348,10 +3348,10 @@ namespace Strings
         public static string zVSz9xEJ() => "accountType";
         public static string zW8sDHoJ() => "[Request] failed after ";
         public static string zWMFHRbq() => "[MaxRewardedAd] Request show legacy: ";
-        public static string z_8DHloF() => "[MaxRewardedAd] Request show final: ";
+        public static string z_8DHloF() => " request show final.";
         public static string zaiZLHOP() => "Tracking consent is only requested on iOS";
         public static string zj1vRqv6() => "[SplashAd] Initialize.";
         public static string zpenU4SY() => "[SdkManager] Set pending token.";
-        public static string zt9gN1he() => "[MaxRewardedAd] Handle ad display failed: ";
+        public static string zt9gN1he() => " handle ad display failed: ";
     }
 }
