@@ -24,7 +24,9 @@ namespace AdSdk
             foreach (var source in this)
             {
                 string normalizedSourceKey = TextNormalizer.NormalizeValue(source.Key);
-                var normalizedCountries = new Dictionary<string, AdTypeData>();
+                Dictionary<string, AdTypeData> normalizedCountries;
+                if (!_normalizedSources.TryGetValue(normalizedSourceKey, out normalizedCountries))
+                    normalizedCountries = new Dictionary<string, AdTypeData>();
 
                 foreach (var country in source.Value)
                 {
