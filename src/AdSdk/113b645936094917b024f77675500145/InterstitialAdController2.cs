@@ -423,6 +423,8 @@ namespace AdSdk
         {
             DebugLogger.LogInfoPortion(StringTable.GetString83());
             this.OnShowFailed?.Invoke();
+            this.closeCallback?.Invoke();
+            this.closeCallback = null;
             EventReporter.SendDetailedEventC(this.currentRecord.Notes, this.placement, this.requestId, string.Format(StringTable.GetString84(), error), AdFormat, this.adConfig.ThirdText, AdMobManager.FormatValueC(this.currentRecord.Amount), this.currentRecord.Summary, this.currentRecord.Category, StringTable.GetString10());
             this.ReloadInterstitialEta();
         }
@@ -594,6 +596,10 @@ namespace AdSdk
             else
             {
                 DebugLogger.LogInfoPortion(StringTable.GetString94() + ad.GetResponseInfo()?.ToString());
+                if ((this.interstitialAd != null) && (this.interstitialAd != ad) && this.interstitialAd.CanShowAd())
+                {
+                    this.interstitialAd.Destroy();
+                }
                 this.interstitialAd = ad;
                 this.interstitialAd.OnAdPaid += new System.Action<AdValue>(this.HandleAdPaid);
                 this.interstitialAd.OnAdImpressionRecorded += new System.Action(this.HandleImpression);
