@@ -255,6 +255,7 @@ namespace AdSdk {
                 EventReporter.SendDeckEvent(record.Notes, placement, requestId, AdFormat, AdMobManager.FormatValueC(record.Amount), string.Format(Strings.StringTable.GetString84(), (object)error), unitConfig.FirstText, record.Summary, record.Category, Strings.StringTable.GetString10());
             } else {
                 DebugLogger.LogInfoPortion(Strings.StringTable.GetString126() + ad.GetResponseInfo()?.ToString());
+                if (appOpenAd != null && appOpenAd != ad && appOpenAd.CanShowAd()) appOpenAd.Destroy();
                 appOpenAd = ad;
                 appOpenAd.OnAdPaid += HandleAdPaid;
                 appOpenAd.OnAdImpressionRecorded += HandleImpressionRecorded;
@@ -519,6 +520,8 @@ namespace AdSdk {
         private void HandleFullScreenFailed(AdError error) {
             DebugLogger.LogInfoPortion(Strings.StringTable.GetString143());
             OnShowFailed?.Invoke();
+            pendingCallback?.Invoke();
+            pendingCallback = null;
             EventReporter.SendDetailedEventC(record.Notes, placement, requestId, string.Format(Strings.StringTable.GetString84(), (object)error), AdFormat, unitConfig.ThirdText, AdMobManager.FormatValueC(record.Amount), record.Summary, record.Category, Strings.StringTable.GetString10());
             LoadAdE();
         }
