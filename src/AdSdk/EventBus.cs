@@ -231,19 +231,21 @@ namespace AdSdk
         /// </summary>
         public void DrainQueue()
         {
+            Action[] pending;
             lock (mainThreadQueue)
             {
-                while (mainThreadQueue.Count > 0)
+                pending = mainThreadQueue.ToArray();
+                mainThreadQueue.Clear();
+            }
+            foreach (Action action in pending)
+            {
+                try
                 {
-                    Action action = mainThreadQueue.Dequeue();
-                    try
-                    {
-                        action();
-                    }
-                    catch (Exception ex)
-                    {
-                        Debug.LogError(Strings.StringTable.qe_QDTvM() + ex.Message);
-                    }
+                    action();
+                }
+                catch (Exception ex)
+                {
+                    Debug.LogError(Strings.StringTable.qe_QDTvM() + ex.Message);
                 }
             }
         }
