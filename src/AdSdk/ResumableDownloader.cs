@@ -133,7 +133,14 @@ namespace AdSdk
                 yield break;
             }
             // Nhận độ lớn file
-            Timestamp = long.Parse(headRequest.GetResponseHeader(Localization.Strings2.ContentLengthHeader()));
+            long contentLength;
+            if (!long.TryParse(headRequest.GetResponseHeader(Localization.Strings2.ContentLengthHeader()), out contentLength))
+            {
+                if (this.Policy != null)
+                    this.Policy(Localization.Strings2.ContentLengthHeader());
+                yield break;
+            }
+            Timestamp = contentLength;
             // Nếu File ghi mới, xóa File cũ để ghi mới
             if (this.Mode == ApiEnvironment.Production && File.Exists(TargetPath))
             {
@@ -174,16 +181,29 @@ namespace AdSdk
                     Close2();
                     yield break;
                 }
+                if (Offset > 0 && downloadRequest.responseCode == 200)
+                {
+                    fileStream.SetLength(0);
+                    fileStream.Seek(0, SeekOrigin.Begin);
+                    Offset = 0;
+                }
                 int readOffset = 0;
                 while (Offset < Timestamp)
                 {
                     if (IsMuted)
                     {
                         Close2();
-                        break;
+                        yield break;
                     }
                     yield return null;
                     byte[] data = downloadRequest.downloadHandler.data;
+                    if (data == null || data.Length <= readOffset)
+                    {
+                        if (this.Policy != null)
+                            this.Policy(Localization.Strings2.ContentLengthHeader());
+                        Close2();
+                        yield break;
+                    }
                     if (data != null)
                     {
                         int count = data.Length - readOffset;
