@@ -848,6 +848,9 @@ namespace AdSdk
             AdDisplayFailed?.Invoke();
             DebugLogger.LogInfoPortion(StringTable.GetLogPrefix() + GetReference() + StringTable.GetDisplayFailedLogText() + adUnitId + StringTable.GetErrorSeparator() + errorInfo.ToString() + StringTable.GetAdInfoSeparator() + adInfo.ToString());
             EventReporter.SendDetailedEventC(record.Notes, placement, requestId, errorInfo.ToString(), adInfo.NetworkName, adInfo.AdUnitIdentifier, adInfo.Revenue.ToString(provider: System.Globalization.CultureInfo.InvariantCulture), record.Summary, record.Category, StringTable.GetString10());
+            onClosed?.Invoke();
+            onClosed = null;
+            RefreshAdLoad();
         }
 
         public string GetRequestValue()
