@@ -474,6 +474,11 @@ namespace AdSdk
 
         private static void OnSdkInitialized(MaxSdkBase.SdkConfiguration sdkConfig)
         {
+            MaxSdkCallbacks.OnSdkInitializedEvent -= OnSdkInitialized;
+            if (isInitialized)
+            {
+                return;
+            }
             isInitialized = true;
             DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.DKRN_pJq(), sdkConfig.IsSuccessfullyInitialized, sdkConfig.IsTestModeEnabled, sdkConfig.CountryCode, sdkConfig.ConsentDialogState, sdkConfig.ConsentFlowUserGeography));
             CreateAdUnits();
