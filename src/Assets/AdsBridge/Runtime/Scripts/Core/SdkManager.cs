@@ -522,8 +522,10 @@ namespace AdSdk
                 var response = JsonConvert.DeserializeObject<Dictionary<string, object>>(f2WQ58FI);
                 if (response != null)
                 {
+                    bool codeOk = !response.ContainsKey(StringTable.ResponseCodeKey());
                     if (response.TryGetValue(StringTable.ResponseCodeKey(), out object code) && int.TryParse(code.ToString(), out int newCode) && newCode == 0)
                     {
+                        codeOk = true;
                         DebugLogger.LogInfoPortion(StringTable.ResponseSuccessLog());
                         if (xHTJ6TiS.Equals(paymentEndpoint))
                         {
@@ -538,14 +540,14 @@ namespace AdSdk
                     if (response.TryGetValue(StringTable.ResponseMessageKey(), out object msg))
                     {
 
-                        if (msg != null)
+                        if (msg != null && codeOk)
                         {
                             JHbQHdVP?.Invoke(msg.ToString());
 
                             AnalyticsReporter.TrackUserProperty(xHTJ6TiS, XzkcekX8, msg.ToString(), 1);
                             return;
                         }
-                        errMsg = StringTable.NullMessageError() + xHTJ6TiS;
+                        errMsg = msg != null ? msg.ToString() : StringTable.NullMessageError() + xHTJ6TiS;
                     }
                     else
                     {
