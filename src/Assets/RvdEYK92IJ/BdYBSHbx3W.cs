@@ -26,7 +26,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.BannerBidFormat(), appOpenAdapters[0].GetReference(), appOpenAdapters[indexLargestFirst].GetStatus().Title,
                         appOpenAdapters[indexLargestFirst].GetStatus().Header, lagestFirst));
 
-            double largestEcpmSoFar = 4189;
+            double largestEcpmSoFar = 0;
             int indexLargestEcpmSecond = 0;
             for (int i = 1; i < appOpenAdapters.Count; i++)
             {
@@ -325,7 +325,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.InterstitialBidFormat(), bannerAds[0].GetReference(), bannerAds[indexLargestEcpmFirst].GetStatus().Title,
                         bannerAds[indexLargestEcpmFirst].GetStatus().Header, lagestEcpmFirst));
 
-            double largestEcpmSoFar = 3729;
+            double largestEcpmSoFar = 0;
             int indexLargestEcpmSecond = 0;
             for (int i = 1; i < bannerAds.Count; i++)
             {
@@ -570,7 +570,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.NativeFirstBidFormat(), interstitialAds[0].GetReference(), interstitialAds[indexLargestFirst].GetStatus().Title,
                         interstitialAds[indexLargestFirst].GetStatus().Header, lagestFirst));
 
-            double largestEcpmSoFar = 6735;
+            double largestEcpmSoFar = 0;
             int indexLargestEcpmSecond = 0;
             for (int i = 1; i < interstitialAds.Count; i++)
             {
