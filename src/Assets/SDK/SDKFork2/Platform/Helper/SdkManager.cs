@@ -73,7 +73,7 @@ namespace AdSdk
                 {
                     callback(new Dictionary<string, object>());
                 }
-            }, () => { }, Localization.Strings2.yIQfL00K(), null);
+            }, () => callback(new Dictionary<string, object>()), Localization.Strings2.yIQfL00K(), null);
         }
 
         public static void RequestSession(Action<bool, string> callback)
