@@ -137,7 +137,7 @@ namespace AdSdk
                 appOpenAdapters[0].GetReference(), appOpenAdapters[bestIndex].GetStatus().Title,
                 appOpenAdapters[bestIndex].GetStatus().Header, bestBid));
 
-            var secondBid = 2834d;
+            var secondBid = 0d;
             var secondIndex = 0;
             for (var i = 1; i < appOpenAdapters.Count; i++)
             {
@@ -202,7 +202,7 @@ namespace AdSdk
                 rewardedAds[0].GetReference(), rewardedAds[bestIndex].GetStatus().Title,
                 rewardedAds[bestIndex].GetStatus().Header, bestBid));
 
-            var secondBid = 4634d;
+            var secondBid = 0d;
             var secondIndex = 0;
             for (var i = 1; i < rewardedAds.Count; i++)
             {
@@ -607,7 +607,7 @@ namespace AdSdk
                 bannerAds[0].GetReference(), bannerAds[bestIndex].GetStatus().Title,
                 bannerAds[bestIndex].GetStatus().Header, bestBid));
 
-            var secondBid = 3630d;
+            var secondBid = 0d;
             var secondIndex = 0;
             for (var i = 1; i < bannerAds.Count; i++)
             {
