@@ -56,12 +56,15 @@ namespace AdSdk
         {
             if (limit != int.MinValue) SetThreshold(key, limit); 
             
-            // Check if the count has exceeded the count possible to display ads
-            if (!IsAvailable(key)) return false;
-            
-            // Increase the number of ads has been displayed
-            Consume(key);
-            return true;
+            lock (_sync)
+            {
+                // Check if the count has exceeded the count possible to display ads
+                if (!IsAvailable(key)) return false;
+                
+                // Increase the number of ads has been displayed
+                Consume(key);
+                return true;
+            }
         }
         
         public static bool TryUse(string key, int limit = int.MinValue)
@@ -236,7 +239,9 @@ namespace AdSdk
             {
                 if (_entries.TryGetValue(key, out var entry))
                 {
-                    return entry.Limit == -1;
+                    if (entry.Limit == -1) return false;
+                    ResetIfNewDay(entry);
+                    return entry.UsedCount >= entry.Limit;
                 }
                 return false;
             }
