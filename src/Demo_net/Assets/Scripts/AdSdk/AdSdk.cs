@@ -158,11 +158,19 @@ namespace AdSdk
 
         public static double GetMaxInterstitialPrice()
         {
+            if (kwaiInterstitials.Count == 0)
+            {
+                return 0;
+            }
             return kwaiInterstitials.Max(w => w.GetStatus().Amount) * 1000;
         }
 
         public static double GetMaxRewardPrice()
         {
+            if (kwaiRewards.Count == 0)
+            {
+                return 0;
+            }
             return kwaiRewards.Max(w => w.GetStatus().Amount) * 1000;
         }
 
