@@ -606,7 +606,7 @@ namespace AdSdk
                 byte[] array = new byte[89];
                 new SecureRandom().NextBytes(array);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), -56, array);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 56, array);
                 gcmBlockCipher.Init(true, aeadParameters);
                 byte[] array2 = new byte[gcmBlockCipher.GetOutputSize(plainText.Length)];
                 int length = gcmBlockCipher.ProcessBytes(plainText, 0, plainText.Length, array2, 0);
