@@ -106,6 +106,9 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(string.Format(StringTable.AdErrorFormat(), errorCode, errorMessage));
             Failed?.Invoke();
             EventReporter.SendDetailedEventC(adInfo.Notes, placement, requestId, string.Format(StringTable.ErrorDetailFormat(), errorCode, errorMessage), adType, adConfig.ThirdText, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, StringTable.GetString10());
+            closeCallback?.Invoke();
+            closeCallback = null;
+            LoadAd();
         }
         public void Open() {
             Close(null);
