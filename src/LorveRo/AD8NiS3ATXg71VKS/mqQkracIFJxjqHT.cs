@@ -402,6 +402,11 @@ namespace AdSdk
                 return;
             }
 
+            if (!AdsEnabled || !IsCountryAllowed())
+            {
+                return;
+            }
+
             DebugLogger.LogInfoPortion(StringTable.GetString211());
 
             MobileAds.Initialize(LogInitializationStatus);
@@ -662,7 +667,7 @@ namespace AdSdk
             {
                 DebugLogger.LogWarningReport(StringTable.GetString204());
 
-                if (!adsCreated)
+                if (!adsCreated && AdsEnabled && IsCountryAllowed())
                 {
                     adsCreated = true;
                     DebugLogger.LogInfoPortion(StringTable.GetString205());
