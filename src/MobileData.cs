@@ -2199,6 +2199,8 @@ namespace AdSdk
                             {
                                 DebugLogger.LogErrorText(StringTable.CachedString545() + this.request.error);
                             }
+                            this.request.Dispose();
+                            this.request = null;
                             return false;
                         }
                     default:
@@ -2233,6 +2235,11 @@ namespace AdSdk
             [DebuggerHidden]
             void IDisposable.Dispose()
             {
+                if (this.request != null)
+                {
+                    this.request.Dispose();
+                    this.request = null;
+                }
             }
 
             [DebuggerHidden]
