@@ -646,7 +646,8 @@ namespace AdSdk
                         Dictionary<string, object> result = JsonConvert.DeserializeObject<Dictionary<string, object>>(response);
                         if (result != null && result.ContainsKey(StringTable.b2pvEgsP()))
                         {
-                            bool succeeded = bool.Parse (result[StringTable.b2pvEgsP()].ToString());
+                            string retText = result[StringTable.b2pvEgsP()]?.ToString() ?? "";
+                            bool succeeded = !(retText == "-1" || retText.ToLower() == "false");
                             
                             if (succeeded)
                             {
