@@ -160,14 +160,28 @@ public class IEnumeratorTool : UnityEngine.MonoBehaviour
     /// <param name="onComplete">action之后执行的action</param>
     public static void QueueEarlyCallback(Action action, Action onComplete = null)
     {
-        CheckAndCreateGameObject();
+        if (_mainThreadId == -1 || System.Threading.Thread.CurrentThread.ManagedThreadId == _mainThreadId)
+        {
+            CheckAndCreateGameObject();
+        }
 
         CallbackPair handler = new CallbackPair()
         {
             Work = action,
             Completion = onComplete
         };
-        _delQueue.Enqueue(handler);
+        lock (_delQueue)
+        {
+            _delQueue.Enqueue(handler);
+        }
+    }
+
+    private static int _mainThreadId = -1;
+
+    [RuntimeInitializeOnLoadMethod(RuntimeInitializeLoadType.BeforeSceneLoad)]
+    private static void RecordMainThread()
+    {
+        _mainThreadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
     }
 
     public static void QueueEarlyCallback2(Action action, Action onComplete = null)
@@ -317,6 +331,10 @@ public class IEnumeratorTool : UnityEngine.MonoBehaviour
         if(isStopAll)
         {
             StopAllCoroutines();
+            _startQueue.Clear();
+            _cacheStartDic.Clear();
+            _cacheMapDic.Clear();
+            _stopQueue.Clear();
             isStopAll = false;
         }
 
@@ -328,7 +346,7 @@ public class IEnumeratorTool : UnityEngine.MonoBehaviour
                 StopCoroutine(cor);
                 _cacheMapDic.Remove(t);
             }
-            else
+            else if (!_cacheStartDic.Remove(t))
             {
                 UnityEngine.Debug.LogErrorFormat("stop routine {0} failed; routine not exist",t);
                 DebugLogger.LogWarningReport($"stop routine {t} failed; routine not exist");
@@ -350,9 +368,14 @@ public class IEnumeratorTool : UnityEngine.MonoBehaviour
                 DebugLogger.LogWarningAssigned($"start routine {t} failed,routine not exist",t);
             }
         }
-        while (_delQueue.Count > 0)
+        while (true)
         {
-            var handler = _delQueue.Dequeue();
+            CallbackPair handler;
+            lock (_delQueue)
+            {
+                if (_delQueue.Count == 0) break;
+                handler = _delQueue.Dequeue();
+            }
             handler.Work?.Invoke();
             handler.Completion?.Invoke();
         }
