@@ -23,6 +23,7 @@ namespace AdSdk
         private readonly bool _useEncryption;
         private bool _isProcessing = false;
         private readonly Queue<Action> _taskQueue = new Queue<Action>();
+        private static readonly object _indexLock = new object();
 
         public void ClearAllAsync(Action<bool> callback = null)
         {
@@ -698,34 +699,40 @@ namespace AdSdk
         }
         public bool ClearAllEntries()
         {
-            try
+            lock (_indexLock)
             {
-                var keys = LoadKeys();
-                foreach (string key in keys)
+                try
                 {
-                    var filePath = GetFilePath(key);
-                    if (File.Exists(filePath))
-                        File.Delete(filePath);
-                }
-                var metadataFile = Path.Combine(_dataPath, StringTable.CachedString416());
-                File.Delete(metadataFile);
+                    var keys = LoadKeys();
+                    foreach (string key in keys)
+                    {
+                        var filePath = GetFilePath(key);
+                        if (File.Exists(filePath))
+                            File.Delete(filePath);
+                    }
+                    var metadataFile = Path.Combine(_dataPath, StringTable.CachedString416());
+                    File.Delete(metadataFile);
 
-                Debug.Log(StringTable.CachedString423());
-                return true;
-            }
-            catch (Exception e)
-            {
-                Debug.LogError(StringTable.CachedString424() + e.Message);
-                return false;
+                    Debug.Log(StringTable.CachedString423());
+                    return true;
+                }
+                catch (Exception e)
+                {
+                    Debug.LogError(StringTable.CachedString424() + e.Message);
+                    return false;
+                }
             }
         }
         private void AddKey(string key)
         {
-            var keys = LoadKeys();
-            if (!keys.Contains(key))
+            lock (_indexLock)
             {
-                keys.Add(key);
-                SaveKeys(keys);
+                var keys = LoadKeys();
+                if (!keys.Contains(key))
+                {
+                    keys.Add(key);
+                    SaveKeys(keys);
+                }
             }
         }
         public void AddChangedListener(UnityAction<string> handler)
@@ -1168,6 +1175,7 @@ namespace AdSdk
             catch (Exception e)
             {
                 Debug.LogError(StringTable.CachedString434() + e.Message);
+                throw;
             }
         }
         public void AddChangedSink(UnityAction<string> handler)
@@ -1214,7 +1222,7 @@ namespace AdSdk
         }
         public void SubscribeChanged(UnityAction<string> handler)
         {
-            Saved += handler;
+            Changed += handler;
         }
         public void HookPruned(UnityAction<int> handler)
         {
@@ -1249,6 +1257,7 @@ namespace AdSdk
         {
             if (DateTime.Now - _lastCleanupTime >= _cleanupCooldown)
             {
+                _lastCleanupTime = DateTime.Now;
                 System.Threading.Tasks.Task.Run(() => RunCleanup());
             }
         }
@@ -1490,10 +1499,20 @@ namespace AdSdk
         }
         private void RemoveKey(string key)
         {
-            var keys = LoadKeys();
-            if (keys.Remove(key))
+            lock (_indexLock)
             {
-                SaveKeys(keys);
+                var keys = LoadKeys();
+                if (keys.Remove(key))
+                {
+                    try
+                    {
+                        SaveKeys(keys);
+                    }
+                    catch
+                    {
+                        // Already logged by SaveKeys
+                    }
+                }
             }
         }
         public void RemoveDeletedSink(UnityAction<string> handler)
