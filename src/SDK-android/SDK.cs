@@ -503,7 +503,7 @@ namespace AdSdk
             {
                 return;
             }
-            if (Application.platform == RuntimePlatform.OSXPlayer)
+            if (Application.platform == RuntimePlatform.Android)
             {
                 string stackInfo = (new StackTrace(2, true)).ToString();
                 string stackMsg = msg + Localization.Strings2.TraceSeparatorA() + stackInfo;
