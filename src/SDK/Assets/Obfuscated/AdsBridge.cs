@@ -456,6 +456,12 @@ namespace AdSdk
                         return;
                     }
                 }
+                if (requestName.Equals(paymentEndpoint) && code != null) {
+                    DebugLogger.LogWarningReport(errorMessage);
+                    onFailure?.Invoke();
+                    AnalyticsReporter.TrackUserProperty(requestName, requestTime, code.ToString(), 1);
+                    return;
+                }
                 if (data.TryGetValue(StringTable.ResponseDataKey(), out object payload)) {
                     if ((object)payload != null) {
                         onSuccess?.Invoke(payload.ToString());
