@@ -47,11 +47,11 @@ namespace AdSdk
         public List<string> FindEntries(string entryKey, bool preferCache)
         {
             List<string> cached;
-            if (preferCache && Cache.TryGetValue(entryKey, out cached))
+            if (preferCache && Cache != null && Cache.TryGetValue(entryKey, out cached))
             {
                 return cached;
             }
-            if (Lookup.TryGetValue(entryKey, out List<string> found))
+            if (Lookup != null && Lookup.TryGetValue(entryKey, out List<string> found))
             {
                 return found;
             }
@@ -182,7 +182,7 @@ namespace AdSdk
             {
                 return Items;
             }
-            return Options.Items;
+            return Options != null ? Options.Items : null;
         }
 
         public string[] PickItems(bool useOwn)
@@ -529,7 +529,7 @@ namespace AdSdk
             {
                 return Value;
             }
-            return Options.PrimaryText;
+            return Options != null ? Options.PrimaryText : string.Empty;
         }
 
         public string GetIdentifier()
