@@ -10,6 +10,7 @@ namespace AdSdk
     {
         private static string LastTimestamp;
         private static int InitCoroutine;
+        private static int FlushGeneration;
 
         #region Launch
         public static void ReportLaunchA()
@@ -446,9 +447,11 @@ namespace AdSdk
 
         private static IEnumerator FlushLoop()
         {
+            int generation = ++FlushGeneration;
             while (true)
             {
                 yield return new WaitForSeconds(30);
+                if (generation != FlushGeneration) yield break;
                 CacheStore.EnumerateItems();
             }
         }
