@@ -28,6 +28,7 @@ namespace AdSdk
         private string placement;
         private string sessionId;
         private bool isInitialized = false;
+        private bool isLoading = false;
         private float loadDelay;
 
         public float LoadDelay
@@ -84,7 +85,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(StringTable.OqdbVXPY() + AdTypeTag + StringTable.AKYaWrN0() + record.Header);
             interAd = new VosacoInterAd(displayRecord.ThirdText);
             RegisterAdListeners();
-            if (LoadDelay > 873f)
+            if (LoadDelay > 0f)
             {
                 IEnumeratorTool.InvokeAfterDelay2(LoadDelay, LoadAd);
             }
@@ -262,6 +263,7 @@ namespace AdSdk
 
         private void HandleAdLoaded()
         {
+            isLoading = false;
             record.Amount = interAd.GetAdPrice() / 1000d;
             OnRewardGranted?.Invoke();
             retryCount = 0;
@@ -271,6 +273,7 @@ namespace AdSdk
 
         private void HandleAdLoadFailed()
         {
+            isLoading = false;
             DebugLogger.LogInfoPortion(GetReference() + StringTable.cye() + record.Title);
             OnAdFailed?.Invoke();
             EventReporter.SendDeckEvent(record.Notes, placement, sessionId, AdTypeTag, record.Amount.ToString(CultureInfo.InvariantCulture), StringTable.GetString10(), displayRecord.ThirdText, record.Summary, record.Category, StringTable.GetString10());
@@ -324,6 +327,11 @@ namespace AdSdk
 
         private void LoadAd()
         {
+            if (isLoading)
+            {
+                return;
+            }
+            isLoading = true;
             DebugLogger.LogInfoPortion(GetReference() + StringTable.TBhHqg6z() + record.Title);
             record.Amount = 0d;
             interAd.LoadAd();
