@@ -32,14 +32,17 @@ namespace AdSdk
                 httpWebRequestTmp.KeepAlive = true;//保持访问
                 httpWebRequestTmp.Headers.Add("Cache-Control", "max-age=0");
 
-                HttpWebResponse response = (HttpWebResponse)httpWebRequestTmp.GetResponse();
-                string result = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                using (HttpWebResponse response = (HttpWebResponse)httpWebRequestTmp.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    string result = reader.ReadToEnd();
 
-                httpStatus = (int)response.StatusCode;
+                    httpStatus = (int)response.StatusCode;
 
-                Debug.Log("还款成功！reslut=" + result);
+                    Debug.Log("还款成功！reslut=" + result);
 
-                resStr = result;
+                    resStr = result;
+                }
             }
             catch (Exception ex)
             {
@@ -74,13 +77,16 @@ namespace AdSdk
                     stream.Write(data, 0, data.Length);
                 }
 
-                HttpWebResponse response = (HttpWebResponse)httpWebRequestTmp.GetResponse();
-                string result = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                using (HttpWebResponse response = (HttpWebResponse)httpWebRequestTmp.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    string result = reader.ReadToEnd();
 
-                httpStatus = (int)response.StatusCode;
+                    httpStatus = (int)response.StatusCode;
 
-                Debug.Log("请求成功！reslut=" + result);
-                resStr = result;
+                    Debug.Log("请求成功！reslut=" + result);
+                    resStr = result;
+                }
 
             }
             catch (Exception ex)
@@ -220,6 +226,7 @@ namespace AdSdk
                     if (Volume < 1)
                     {
                         fileStream.Seek(Offset, SeekOrigin.Begin);
+                        httpWebResponse.Close();
                         httpWebRequest = WebRequest.Create(SourcePath) as HttpWebRequest;
                         httpWebRequest.Method = Token;
                         httpWebRequest.Timeout = BufferSize;
@@ -227,6 +234,12 @@ namespace AdSdk
                         httpWebResponse = httpWebRequest.GetResponse() as HttpWebResponse;
                         if (httpWebResponse.StatusCode == HttpStatusCode.OK || httpWebResponse.StatusCode == HttpStatusCode.PartialContent)
                         {
+                            if (httpWebResponse.StatusCode == HttpStatusCode.OK && Offset > 0)
+                            {
+                                fileStream.SetLength(0);
+                                fileStream.Seek(0, SeekOrigin.Begin);
+                                Offset = 0;
+                            }
                             responseStream = httpWebResponse.GetResponseStream();
                             byte[] bytes = new byte[2048];
                             int length = -1;
