@@ -183,6 +183,9 @@ namespace AdSdk
             DisplayFailed?.Invoke();
             DebugLogger.LogInfoPortion(StringTable.GetLogPrefix() + GetReference() + StringTable.GetDisplayFailedText() + adUnitId + StringTable.GetErrorSeparator() + errorInfo + StringTable.GetAdInfoSeparator() + info);
             EventReporter.SendDetailedEventC(adInfo.Notes, placement, requestId, errorInfo.ToString(), info.NetworkName, info.AdUnitIdentifier, info.Revenue.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, StringTable.GetString10());
+            closeCallback?.Invoke();
+            closeCallback = null;
+            LoadAdCore();
         }
 
         public void UnregisterListener(Measurement listener)
