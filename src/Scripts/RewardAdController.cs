@@ -235,6 +235,8 @@ namespace AdSdk
         {
             DebugLogger.LogInfoPortion(GetReference() + StringTable.GetAdClosedMessage());
             ResetRequested?.Invoke();
+            showCallback?.Invoke(false);
+            showCallback = null;
             closeCallback?.Invoke();
             closeCallback = null;
             sessionId = StringTable.GetString10();
