@@ -579,7 +579,7 @@ public partial class SdkManager
         if (saved != null && saved.TryGetValue(StringTable.JMGqjS1X(), out var value))
         {
             DebugLogger.LogInfoPortion(string.Format(StringTable.lzI755yH(), value));
-            List<Dictionary<string, object>> items = (value as JArray).ToObject<List<Dictionary<string, object>>>();
+            List<Dictionary<string, object>> items = (value as JArray)?.ToObject<List<Dictionary<string, object>>>();
             if (items != null)
             {
                 try
@@ -673,10 +673,11 @@ public partial class SdkManager
                         {
                             callback(null);
                         }
-                        break;
+                        return;
                     }
                 }
             }
+            callback(null);
         }
     }
 }
