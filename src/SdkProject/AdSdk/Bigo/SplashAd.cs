@@ -205,6 +205,9 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(string.Format(StringTable.noObHTrZ(), code, message));
             OnAdShowFailed?.Invoke();
             EventReporter.SendDetailedEventC(record.Notes, placement, sessionId, string.Format(StringTable.cgp(), code, message), NetworkName, config.FirstText, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary, record.Category, StringTable.GetString10());
+            closeCallback?.Invoke();
+            closeCallback = null;
+            LoadAd();
         }
 
         private void OnClicked()
