@@ -136,7 +136,7 @@ namespace AdSdk {
                 {
                     if (i < interstitialAds.Count - 1)
                     {
-                        if (interstitialAds[i] is InterstitialAdController4 interstitialController) interstitialController.OnRequestFailed += OnInterstitialRequestFailed;
+                        if (interstitialAds[i] is InterstitialAdController4 interstitialController) { interstitialController.OnRequestFailed -= OnInterstitialRequestFailed; interstitialController.OnRequestFailed += OnInterstitialRequestFailed; }
                     }
                 }
 
@@ -144,7 +144,7 @@ namespace AdSdk {
                 {
                     if (i < rewardAds.Count - 1)
                     {
-                        if (rewardAds[i] is BigoRewardedController rewardController) rewardController.OnLoadFailed += OnRewardLoadFailed;
+                        if (rewardAds[i] is BigoRewardedController rewardController) { rewardController.OnLoadFailed -= OnRewardLoadFailed; rewardController.OnLoadFailed += OnRewardLoadFailed; }
                     }
                 }
 
@@ -221,7 +221,7 @@ namespace AdSdk {
                 {
                     if (i < interstitialAds.Count - 1)
                     {
-                        if (interstitialAds[i] is InterstitialAdController4 interstitialController) interstitialController.OnRequestFailed += OnInterstitialRequestFailed;
+                        if (interstitialAds[i] is InterstitialAdController4 interstitialController) { interstitialController.OnRequestFailed -= OnInterstitialRequestFailed; interstitialController.OnRequestFailed += OnInterstitialRequestFailed; }
                     }
                 }
 
@@ -229,7 +229,7 @@ namespace AdSdk {
                 {
                     if (i < rewardAds.Count - 1)
                     {
-                        if (rewardAds[i] is BigoRewardedController rewardController) rewardController.OnLoadFailed += OnRewardLoadFailed;
+                        if (rewardAds[i] is BigoRewardedController rewardController) { rewardController.OnLoadFailed -= OnRewardLoadFailed; rewardController.OnLoadFailed += OnRewardLoadFailed; }
                     }
                 }
 
@@ -1434,7 +1434,7 @@ namespace AdSdk {
                 {
                     if (i < interstitialAds.Count - 1)
                     {
-                        if (interstitialAds[i] is InterstitialAdController4 interstitialController) interstitialController.OnRequestFailed += OnInterstitialRequestFailed;
+                        if (interstitialAds[i] is InterstitialAdController4 interstitialController) { interstitialController.OnRequestFailed -= OnInterstitialRequestFailed; interstitialController.OnRequestFailed += OnInterstitialRequestFailed; }
                     }
                 }
 
@@ -1442,7 +1442,7 @@ namespace AdSdk {
                 {
                     if (i < rewardAds.Count - 1)
                     {
-                        if (rewardAds[i] is BigoRewardedController rewardController) rewardController.OnLoadFailed += OnRewardLoadFailed;
+                        if (rewardAds[i] is BigoRewardedController rewardController) { rewardController.OnLoadFailed -= OnRewardLoadFailed; rewardController.OnLoadFailed += OnRewardLoadFailed; }
                     }
                 }
 
