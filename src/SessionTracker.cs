@@ -194,6 +194,7 @@ namespace AdSdk
             {
                 this.Reload();
                 EventReporter.SendSettingsEvent(this.record.Notes, this.placement, this.requestId, StringTable.GetString46());
+                callback?.Invoke(false);
             }
         }
 
