@@ -139,6 +139,9 @@ public class InterstitialAdController5 : IPaymentSession, IPaymentGateway, IKwai
 			DebugLogger.LogInfoPortion(StringTable.cln());
 			LoadAd();
 			EventReporter.SendSettingsEvent(record.Notes, placement, sessionId, StringTable.GetString46());
+			Action callback = closeCallback;
+			closeCallback = null;
+			callback?.Invoke();
 		}
 	}
 
@@ -241,5 +244,9 @@ public class InterstitialAdController5 : IPaymentSession, IPaymentGateway, IKwai
 		DebugLogger.LogInfoPortion(string.Format(StringTable.egiBGxzi(), code, msg));
 		ShowFailed?.Invoke();
 		EventReporter.SendDetailedEventC(record.Notes, placement, sessionId, string.Format(StringTable.cgp(), code, msg), AdSourceName, adConfig.ThirdText, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary, record.Category, StringTable.GetString10());
+		Action callback = closeCallback;
+		closeCallback = null;
+		callback?.Invoke();
+		LoadAd();
 	}
 }
