@@ -54,6 +54,7 @@ namespace AdSdk
         private int _activeRequestsCount = 0;
 
         private readonly Dictionary<string, UnityWebRequest> _activeRequests = new Dictionary<string, UnityWebRequest>();
+        private readonly HashSet<string> _cancelledRequests = new HashSet<string>();
 
         public enum HttpMethod { Get = 0, Post = 1, Put = 2, Delete = 3, Patch = 4 }
 
@@ -263,14 +264,17 @@ namespace AdSdk
                     yield return null;
                 }
 
+                bool cancelled;
                 lock (_activeRequests)
                 {
                     _activeRequests.Remove(requestId);
+                    cancelled = _cancelledRequests.Remove(requestId);
                 }
 
-                if (requestInfo.cancellationToken.IsCancellationRequested)
+                if (cancelled || requestInfo.cancellationToken.IsCancellationRequested)
                 {
                     request.Dispose();
+                    FinishRequest();
                     yield break;
                 }
 
@@ -384,6 +388,7 @@ namespace AdSdk
                 {
                     request.Abort();
                     _activeRequests.Remove(requestId);
+                    _cancelledRequests.Add(requestId);
                 }
             }
         }
