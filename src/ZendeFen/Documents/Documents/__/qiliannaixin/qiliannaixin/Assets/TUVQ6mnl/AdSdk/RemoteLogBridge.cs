@@ -57,7 +57,7 @@ namespace AdSdk
 			{
 				return;
 			}
-			FieldInfo field = type.GetField(RemoteLogBridge.fieldName, ~(BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public));
+			FieldInfo field = type.GetField(RemoteLogBridge.fieldName, ~(BindingFlags.IgnoreCase | BindingFlags.Instance));
 			if (field == null)
 			{
 				return;
@@ -84,7 +84,7 @@ namespace AdSdk
 			{
 				return;
 			}
-			FieldInfo field = type.GetField(RemoteLogBridge.fieldName, BindingFlags.FlattenHierarchy | BindingFlags.Instance);
+			FieldInfo field = type.GetField(RemoteLogBridge.fieldName, BindingFlags.FlattenHierarchy | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 			if (field == null)
 			{
 				return;
@@ -200,7 +200,7 @@ namespace AdSdk
 			{
 				return;
 			}
-			FieldInfo field = type.GetField(RemoteLogBridge.fieldName, ~(BindingFlags.Static | BindingFlags.DeclaredOnly));
+			FieldInfo field = type.GetField(RemoteLogBridge.fieldName, ~(BindingFlags.Instance | BindingFlags.DeclaredOnly));
 			if (field == null)
 			{
 				return;
