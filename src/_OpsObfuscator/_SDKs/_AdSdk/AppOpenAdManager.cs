@@ -89,6 +89,10 @@ namespace AdSdk
             if (error == null && ad != null)
             {
                 DebugLogger.LogInfoPortion(StringTable.GetString321() + (ad.GetResponseInfo())?.ToString());
+                if (rewardedAd != null && rewardedAd != ad && rewardedAd.CanShowAd())
+                {
+                    rewardedAd.Destroy();
+                }
                 rewardedAd = ad;     // 记录 RewardAd 加载后的广告引用
                 // Register to ad events to extend functionality.
                 // Invoked when the ad is estimated to have earned money.
