@@ -16,6 +16,8 @@ namespace AdSdk
 
         private static readonly string reportKey = StringTable.GetString10();
 
+        private UnityTimer.Timer reportTimer;
+
         private static ServerSelector instance = new ServerSelector();
 
         public static ServerSelector Instance
@@ -337,7 +339,8 @@ namespace AdSdk
             if (Application.isEditor) return;
 
             DebugLogger.LogInfoPortion(StringTable.GetLoadedMessage());
-            UnityTimer.Timer.Register(60f, () => { ReportArpu(); }, isLooped: true, useRealTime: true);
+            if (reportTimer != null) reportTimer.Cancel();
+            reportTimer = UnityTimer.Timer.Register(60f, () => { ReportArpu(); }, isLooped: true, useRealTime: true);
         }
 
         public void UpdateServers(List<RevenueInfo> data)
