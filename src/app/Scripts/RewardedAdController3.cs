@@ -91,6 +91,8 @@ namespace AdSdk
                 return;
             }
             EventReporter.SendSettingsEvent(adInfo.Notes, placement, requestId, StringTable.GetString46());
+            pendingCallback?.Invoke();
+            pendingCallback = null;
         }
 
         public void LoadAd()
