@@ -93,7 +93,7 @@ namespace AdSdk
                 bannerAds[bestIndex].GetStatus().Header,
                 bestBid
             }));
-            double secondBid = 6478.0;
+            double secondBid = 0.0;
             int secondIndex = 0;
             for (int i = 1; i < bannerAds.Count; i++)
             {
@@ -151,7 +151,7 @@ namespace AdSdk
                 bannerAds[bestIndex].GetStatus().Header,
                 bestBid
             }));
-            double secondBid = 1750.0;
+            double secondBid = 0.0;
             int secondIndex = 0;
             for (int i = 1; i < bannerAds.Count; i++)
             {
@@ -400,7 +400,7 @@ namespace AdSdk
                 bannerAds[bestIndex].GetStatus().Header,
                 bestBid
             }));
-            double secondBid = 7634.0;
+            double secondBid = 0.0;
             int secondIndex = 0;
             for (int i = 1; i < bannerAds.Count; i++)
             {
