@@ -221,6 +221,8 @@ namespace AdSdk
                 code, message),
                 AdapterName, config.ThirdText, adRecord.Amount.ToString(CultureInfo.InvariantCulture),
                 adRecord.Summary, adRecord.Category, adRecord.Rating.ToString(CultureInfo.InvariantCulture));
+            closeCallback?.Invoke();
+            closeCallback = null;
         }
 
         private void HandleAdShowed()

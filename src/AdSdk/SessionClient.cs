@@ -103,6 +103,7 @@ namespace AdSdk
             }
             Reload();
             EventReporter.SendSettingsEvent(record.Notes, placement, sessionId, Strings.StringTable.GetString46());
+            onShown?.Invoke();
         }
 
         public void Open()

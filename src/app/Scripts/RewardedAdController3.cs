@@ -228,6 +228,8 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(string.Format(StringTable.K_b0yGds(), GetReference(), code, msg));
             ShowFailed?.Invoke();
             EventReporter.SendDetailedEventC(adInfo.Notes, placement, requestId, string.Format(StringTable.cgp(), code, msg), networkName, context.ThirdText, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, floorPrice.ToString(CultureInfo.InvariantCulture));
+            pendingCallback?.Invoke();
+            pendingCallback = null;
         }
 
         public void OnReward()

@@ -323,6 +323,9 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(GetReference() + StringTable.cyf());
             OnAdDismissed?.Invoke();
             EventReporter.SendDetailedEventC(record.Notes, placement, sessionId, StringTable.GetString10(), AdTypeTag, displayRecord.ThirdText, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary, record.Category, StringTable.GetString10());
+            closeCallback?.Invoke();
+            closeCallback = null;
+            LoadAd();
         }
 
         private void LoadAd()
@@ -480,6 +483,8 @@ namespace AdSdk
                 DebugLogger.LogInfoPortion(GetReference() + StringTable.hYpqz7W0());
                 LoadAd();
                 EventReporter.SendSettingsEvent(record.Notes, placement, sessionId, StringTable.GetString46());
+                closeCallback?.Invoke();
+                closeCallback = null;
             }
         }
 
