@@ -264,6 +264,8 @@ namespace AdSdk
         {
             DebugLogger.LogInfoPortion(StringTable.ClosedMessage());
             Closed?.Invoke();
+            showCallback?.Invoke(false);
+            showCallback = null;
             closeCallback?.Invoke();
             closeCallback = null;
             LoadAd();

@@ -229,6 +229,8 @@ namespace AdSdk
         {
             DebugLogger.LogInfoPortion(GetReference() + StringTable.tnh3DfSP());
             Closing?.Invoke();
+            showCallback?.Invoke(false);
+            showCallback = null;
             closeCallback?.Invoke();
             closeCallback = null;
             double a = NetworkState.GetMaxRewardPrice();
