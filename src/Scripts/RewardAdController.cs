@@ -44,6 +44,7 @@ namespace AdSdk
         private string sessionId;
 
         private bool initialized;
+        private bool isLoading = false;
 
         private static string networkName = StringTable.GetNetworkName();
 
@@ -180,6 +181,11 @@ namespace AdSdk
 
         private void LoadAd()
         {
+            if (isLoading)
+            {
+                return;
+            }
+            isLoading = true;
             DebugLogger.LogInfoPortion(GetReference() + StringTable.GetLoadingMessage() + adRecord.Title);
             adRecord.Amount = 0d;
             rewardAd.LoadAd();
@@ -201,6 +207,7 @@ namespace AdSdk
 
         private void OnAdLoaded()
         {
+            isLoading = false;
             adRecord.Amount = rewardAd.GetAdPrice() / 1000d;
             PriceUpdated?.Invoke();
             loadAttempts = 0;
@@ -210,6 +217,7 @@ namespace AdSdk
 
         private void OnAdLoadFailed()
         {
+            isLoading = false;
             DebugLogger.LogInfoPortion(GetReference() + StringTable.GetLoadFailedMessage() + adRecord.Title);
             ImpressionRecorded?.Invoke();
             EventReporter.SendDeckEvent(adRecord.Notes, placement, sessionId, networkName, adRecord.Amount.ToString(CultureInfo.InvariantCulture), StringTable.GetString10(), adRecord.Title, adRecord.Summary, adRecord.Category, StringTable.GetString10());
