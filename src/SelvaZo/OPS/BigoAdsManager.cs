@@ -287,6 +287,11 @@ namespace AdSdk {
 
             BigoAdSdk.OnInitFinish += () =>
             {
+                if (isInitialized)
+                {
+                    return;
+                }
+
                 DebugLogger.LogInfoPortion("初始化成功......");
 
                 isInitialized = true;
