@@ -433,6 +433,7 @@ namespace AdSdk
                     PlayerPrefs.SetString(StringTable.CachedString544(), value);
                 }
             }
+            request.Dispose();
         }
         public static string GetDeviceIdentifierK()
         {
