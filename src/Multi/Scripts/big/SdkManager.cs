@@ -564,7 +564,7 @@ namespace AdSdk
                     DebugLogger.LogInfoPortion (StringTable.I52QwNY7 () + text);
                     this.onSuccess?.Invoke(text);
                 }
-                else
+                else if (success)
                 {
                     DebugLogger.LogErrorText (StringTable.cp_851iy() + this.requestId);
                     if (this.failureCallback != null)
