@@ -35,6 +35,7 @@ namespace AdSdk.Tests
             Assert.Contains("5f2b8c1e9a4d4e7fb03c6a81d2e49f10", evt.Body);
             var ad = Newtonsoft.Json.Linq.JObject.Parse(Server.ReceivedCopy().Single(r => r.Path == "/track/ad_event").Body);
             Assert.Equal("unit-1", (string)ad["mama2"]["DwgCamp3Id"]);
+            Assert.Equal(SystemInfo.deviceModel, (string)ad["hehe1"]["dwgmll2"]);
             Assert.Equal(DeviceHelper.sign((string)ad["hehe1"]["dwgidaid"], (string)ad["titi3"]), (string)ad["toto4"]);
         }
 

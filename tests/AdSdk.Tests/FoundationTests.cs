@@ -62,6 +62,8 @@ namespace AdSdk.Tests
             Assert.Equal(1.5f, ad.Interstitial["unit-a"]);
             Assert.Equal(2.5f, ad.Reward["unit-b"]);
             Assert.False(data.TryGetNormalizedAdData("maxbidding", "br", out _));
+            data = AdSourceLoader.LoadAdSource("{\"Max-Bidding\":{\"US\":{\"interstitial\":{\"unit-a\":1.5}}},\"maxbidding\":{\"BR\":{\"interstitial\":{\"unit-c\":3}}}}");
+            Assert.True(data.TryGetNormalizedAdData("maxbidding", "us", out _) && data.TryGetNormalizedAdData("maxbidding", "br", out _));
             Assert.Null(AdSourceLoader.LoadAdSource("[1,2]"));
         }
 
@@ -153,11 +155,13 @@ namespace AdSdk.Tests
         public void DeferredMessageArrivesOnTheNextFrame()
         {
             var got = new List<int>();
-            new object().SubscribeHandler<Ping>(p => got.Add(p.Value));
+            new object().SubscribeHandler<Ping>(p => { got.Add(p.Value); if (p.Value == 7) new Ping { Value = 8 }.AttachTarget(); });
             new Ping { Value = 7 }.AttachTarget();
             Assert.Empty(got);
             EngineLoop.Frame();
             Assert.Equal(new[] { 7 }, got);
+            EngineLoop.Frame();
+            Assert.Equal(new[] { 7, 8 }, got);
         }
     }
 }

@@ -123,5 +123,34 @@ namespace AdSdk.Tests
             Assert.False(sdk.IsVideoReady());
             Assert.NotEqual(true, reward);
         }
+
+        [Fact]
+        public void AdmobSwitchedOffByTheServerBringsNoAdmobAds()
+        {
+            SDKConfig.AdmobSplashUnitId = "admob-open-1";
+            try
+            {
+                EditNetworks(networks => networks["data"][0]["enable"] = "0");
+                Relaunch();
+                Start("game_config");
+                EngineLoop.RunFor(1);
+                var ads = new[] { "interstitialAds", "rewardedAds" }.SelectMany(list => ((System.Collections.IEnumerable)typeof(PrisaZaADCOMPONENT).GetField(list, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Cast<object>());
+                Assert.DoesNotContain(ads, ad => ad is InterstitialAdController2 || ad is RewardedAdController4);
+            }
+            finally { SDKConfig.AdmobSplashUnitId = ""; }
+        }
+
+        [Fact]
+        public void ShowingBeforeAnyAdHasLoadedAnswersAtOnce()
+        {
+            Relaunch();
+            Start("game_config");
+            bool hidden = false;
+            bool? reward = null;
+            sdk.ShowInter("level_start", () => hidden = true);
+            sdk.ShowRewardVideo("chest", r => reward = r, () => { });
+            Assert.True(hidden);
+            Assert.Equal(false, reward);
+        }
     }
 }

@@ -33,6 +33,18 @@ namespace AdSdk.Tests
         }
 
         [Fact]
+        public void AFailedVariablesRequestAnswersOnceWithNoVariables()
+        {
+            Relaunch();
+            SDKConfig.LogReportUrl = "http://localhost:1/api";
+            var answers = new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>>();
+            SdkManager.RequestVariables(answers.Add);
+            Assert.True(EngineLoop.RunUntil(() => answers.Count > 0, 20));
+            EngineLoop.RunFor(1);
+            Assert.Empty(Assert.Single(answers));
+        }
+
+        [Fact]
         public void ARequestWithAWrongSecretIsRefused()
         {
             string old = SDKConfig.AppSecret;

@@ -75,6 +75,19 @@ namespace AdSdk.Tests
         }
 
         [Fact]
+        public void ACancelledRequestIsNeitherAnsweredNorSentAgain()
+        {
+            var tool = HttpRequestTool.Instance;
+            string cancelled = null, next = null;
+            tool.CancelRequest1(tool.SendTextRequest1(Server.BaseUrl + "/ip", callback: (ok, text) => cancelled = ok + text));
+            tool.SendTextRequest1(Server.BaseUrl + "/ip", callback: (ok, text) => next = ok + text);
+            Assert.True(EngineLoop.RunUntil(() => next != null));
+            EngineLoop.RunFor(2);
+            Assert.Null(cancelled);
+            Assert.Single(Server.ReceivedCopy(), r => r.Path == "/ip");
+        }
+
+        [Fact]
         public void DownloadResumesFromAPartialFileWithRange()
         {
             string target = Path.Combine(Application.persistentDataPath, "sample.bin");
@@ -87,6 +100,19 @@ namespace AdSdk.Tests
             Assert.Null(error);
             Assert.Equal(4096, new FileInfo(target).Length);
             Assert.Contains(Server.ReceivedCopy(), r => r.Method == "GET" && r.Headers.TryGetValue("Range", out var range) && range == "bytes=1000-4095");
+        }
+
+        [Fact]
+        public void AMutedDownloadDoesNotReportItFinished()
+        {
+            string target = Path.Combine(Application.persistentDataPath, "sample.bin");
+            File.WriteAllBytes(target, new byte[1000]);
+            bool done = false;
+            var downloader = new ResumableDownloader();
+            downloader.Initialize(Server.BaseUrl + "/files/sample.bin", target, ApiEnvironment.Sandbox, null, () => done = true, null, e => { });
+            downloader.IsMuted = true;
+            EngineLoop.RunFor(1);
+            Assert.False(done);
         }
     }
 }

@@ -57,7 +57,11 @@ namespace AdSdk.Tests
         {
             Relaunch();
             Start("game_config");
-            Assert.False(Create("no_such_scene"));
+            int answers = 0;
+            sdk.CreateWithDrawOrder("no_such_scene", PaymentTypeCode.PIX, "11999990000", "phone", "Ana Souza", "12345678900", r => answers++);
+            Assert.True(UnityEngine.EngineLoop.RunUntil(() => answers > 0, 20));
+            UnityEngine.EngineLoop.RunFor(1);
+            Assert.Equal(1, answers);
             Assert.Empty(Server.Replies["withdraw"]["orders"]);
             string old = SDKConfig.AppSecret;
             try
