@@ -91,6 +91,8 @@ namespace AdSdk
                 return;
             }
             EventReporter.SendSettingsEvent(adInfo.Notes, placement, requestId, StringTable.GetString46());
+            pendingCallback?.Invoke();
+            pendingCallback = null;
         }
 
         public void LoadAd()
@@ -226,6 +228,8 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(string.Format(StringTable.K_b0yGds(), GetReference(), code, msg));
             ShowFailed?.Invoke();
             EventReporter.SendDetailedEventC(adInfo.Notes, placement, requestId, string.Format(StringTable.cgp(), code, msg), networkName, context.ThirdText, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, floorPrice.ToString(CultureInfo.InvariantCulture));
+            pendingCallback?.Invoke();
+            pendingCallback = null;
         }
 
         public void OnReward()

@@ -28,6 +28,7 @@ namespace AdSdk
         private string placement;
         private string sessionId;
         private bool isInitialized = false;
+        private bool isLoading = false;
         private float loadDelay;
 
         public float LoadDelay
@@ -84,7 +85,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(StringTable.OqdbVXPY() + AdTypeTag + StringTable.AKYaWrN0() + record.Header);
             interAd = new VosacoInterAd(displayRecord.ThirdText);
             RegisterAdListeners();
-            if (LoadDelay > 873f)
+            if (LoadDelay > 0f)
             {
                 IEnumeratorTool.InvokeAfterDelay2(LoadDelay, LoadAd);
             }
@@ -262,6 +263,7 @@ namespace AdSdk
 
         private void HandleAdLoaded()
         {
+            isLoading = false;
             record.Amount = interAd.GetAdPrice() / 1000d;
             OnRewardGranted?.Invoke();
             retryCount = 0;
@@ -271,6 +273,7 @@ namespace AdSdk
 
         private void HandleAdLoadFailed()
         {
+            isLoading = false;
             DebugLogger.LogInfoPortion(GetReference() + StringTable.cye() + record.Title);
             OnAdFailed?.Invoke();
             EventReporter.SendDeckEvent(record.Notes, placement, sessionId, AdTypeTag, record.Amount.ToString(CultureInfo.InvariantCulture), StringTable.GetString10(), displayRecord.ThirdText, record.Summary, record.Category, StringTable.GetString10());
@@ -320,10 +323,18 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(GetReference() + StringTable.cyf());
             OnAdDismissed?.Invoke();
             EventReporter.SendDetailedEventC(record.Notes, placement, sessionId, StringTable.GetString10(), AdTypeTag, displayRecord.ThirdText, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary, record.Category, StringTable.GetString10());
+            closeCallback?.Invoke();
+            closeCallback = null;
+            LoadAd();
         }
 
         private void LoadAd()
         {
+            if (isLoading)
+            {
+                return;
+            }
+            isLoading = true;
             DebugLogger.LogInfoPortion(GetReference() + StringTable.TBhHqg6z() + record.Title);
             record.Amount = 0d;
             interAd.LoadAd();
@@ -472,6 +483,8 @@ namespace AdSdk
                 DebugLogger.LogInfoPortion(GetReference() + StringTable.hYpqz7W0());
                 LoadAd();
                 EventReporter.SendSettingsEvent(record.Notes, placement, sessionId, StringTable.GetString46());
+                closeCallback?.Invoke();
+                closeCallback = null;
             }
         }
 
