@@ -91,7 +91,7 @@ namespace AdSdk
                 return false;
             }
 
-            return AdController.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.FirstText);
         }
 
         public void OnAdDismissed(Measurement measurement)
@@ -107,7 +107,7 @@ namespace AdSdk
                 return false;
             }
 
-            return AdController.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.FirstText);
         }
 
         public string GetPlacementName()
@@ -157,7 +157,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                AdController.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.FirstText);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadA() + GetReference() + StringTable.GetShowReadyLogTailA());
                 return;
             }
@@ -179,7 +179,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                AdController.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.FirstText);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadB() + GetReference() + StringTable.GetShowReadyLogTailB());
                 return;
             }
@@ -199,7 +199,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventA());
@@ -225,7 +225,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetString10());
@@ -247,7 +247,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                AdController.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.FirstText);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadC() + GetReference() + StringTable.GetShowReadyLogTailC());
                 return;
             }
@@ -289,7 +289,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                AdController.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.FirstText);
                 DebugLogger.LogInfoPortion(StringTable.GetLogPrefix() + GetReference() + StringTable.GetShowReadyLogTail());
                 return;
             }
@@ -359,7 +359,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventB());
@@ -392,7 +392,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                AdController.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.FirstText);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadD() + GetReference() + StringTable.GetShowReadyLogTailD());
                 return;
             }
@@ -417,7 +417,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventC());
@@ -439,7 +439,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                AdController.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.FirstText);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadD() + GetReference() + StringTable.GetShowReadyLogTailD());
                 return;
             }
@@ -466,7 +466,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventD());
@@ -481,7 +481,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventB());
@@ -546,7 +546,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventB());
@@ -578,7 +578,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                AdController.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.FirstText);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadD() + GetReference() + StringTable.GetShowReadyLogTailD());
                 return;
             }
@@ -619,7 +619,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventC());
@@ -644,7 +644,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetString10());
@@ -659,7 +659,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventD());
@@ -686,7 +686,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                AdController.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.FirstText);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadC() + GetReference() + StringTable.GetShowReadyLogTailC());
                 return;
             }
@@ -721,7 +721,7 @@ namespace AdSdk
                 return false;
             }
 
-            return AdController.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.FirstText);
         }
 
         public string GetAdapterLabel()
@@ -753,7 +753,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventA());
@@ -778,7 +778,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventD());
@@ -803,7 +803,7 @@ namespace AdSdk
                 return false;
             }
 
-            return AdController.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.FirstText);
         }
 
         public void LaunchAdLoad()
@@ -814,7 +814,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventD());
@@ -868,7 +868,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                AdController.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.FirstText);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadB() + GetReference() + StringTable.GetShowReadyLogTailB());
                 return;
             }
@@ -895,7 +895,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                AdController.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.FirstText);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadD() + GetReference() + StringTable.GetShowReadyLogTailD());
                 return;
             }
@@ -915,7 +915,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventC());
@@ -935,7 +935,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventC());
@@ -967,7 +967,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                AdController.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.FirstText);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadA() + GetReference() + StringTable.GetShowReadyLogTailA());
                 return;
             }
@@ -997,7 +997,7 @@ namespace AdSdk
                 return false;
             }
 
-            return AdController.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.FirstText);
         }
 
         public void OnAdAcknowledged(Measurement measurement)
@@ -1013,7 +1013,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventB());
@@ -1033,7 +1033,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventB());
@@ -1053,7 +1053,7 @@ namespace AdSdk
                 return false;
             }
 
-            return AdController.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.FirstText);
         }
 
         public void LogAdFlag()
@@ -1076,7 +1076,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                AdController.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.FirstText);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadC() + GetReference() + StringTable.GetShowReadyLogTailC());
                 return;
             }
@@ -1121,7 +1121,7 @@ namespace AdSdk
                 return false;
             }
 
-            return AdController.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.FirstText);
         }
 
         public bool IsAdOnHand()
@@ -1132,7 +1132,7 @@ namespace AdSdk
                 return false;
             }
 
-            return AdController.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.FirstText);
         }
 
         public void Reset()
@@ -1148,7 +1148,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventA());
@@ -1182,7 +1182,7 @@ namespace AdSdk
                 return false;
             }
 
-            return AdController.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.FirstText);
         }
 
         public string GetAdapterCode()
@@ -1195,7 +1195,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                AdController.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.FirstText);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadD() + GetReference() + StringTable.GetShowReadyLogTailD());
                 return;
             }
@@ -1238,7 +1238,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                AdController.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.FirstText);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadC() + GetReference() + StringTable.GetShowReadyLogTailC());
                 return;
             }
@@ -1258,7 +1258,7 @@ namespace AdSdk
                 return false;
             }
 
-            return AdController.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.FirstText);
         }
 
         public void AwaitAdShow(System.Action onComplete)
@@ -1266,7 +1266,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                AdController.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.FirstText);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadC() + GetReference() + StringTable.GetShowReadyLogTailC());
                 return;
             }
@@ -1306,7 +1306,7 @@ namespace AdSdk
                 return;
             }
 
-            AdController.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.FirstText);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventC());

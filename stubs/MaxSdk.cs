@@ -1,5 +1,4 @@
-// Stand-in for the AppLovin MAX SDK (an ad network: not rebuilt here). The SDK calls MAX's static class
-// under the name `AdController` (its initialise, key, verbose and rewarded calls under scrambled names).
+// Stand-in for the AppLovin MAX SDK (an ad network: not rebuilt here), its static class MaxSdk and its callbacks.
 // A load succeeds on a later frame with a price (Prices, else DefaultPrice), and fails on an empty unit id;
 // a show raises displayed, the reward where the format has one, hidden, and the paid event with that price.
 using System;
@@ -96,8 +95,8 @@ public static class MaxSdkCallbacks
     public static readonly FormatEvents Banner = new FormatEvents();
 }
 
-/// <summary>MAX's static class, under the name the SDK calls.</summary>
-public static class AdController
+/// <summary>MAX's static class.</summary>
+public static class MaxSdk
 {
     public static double DefaultPrice = 0.01;
     public static readonly Dictionary<string, double> Prices = new Dictionary<string, double>();
@@ -111,11 +110,11 @@ public static class AdController
     /// <summary>Prepares the SDK for a new start (consent flow); nothing is kept between starts here.</summary>
     public static void Jmi4L_q1() { Initialized = false; }
     /// <summary>Verbose logging.</summary>
-    public static void HSkO7s7h(bool verbose) { Verbose = verbose; }
+    public static void SetVerboseLogging(bool verbose) { Verbose = verbose; }
     /// <summary>Sets the SDK key.</summary>
-    public static void qOsi6yAd(string sdkKey) { SdkKey = sdkKey; }
+    public static void SetSdkKey(string sdkKey) { SdkKey = sdkKey; }
     /// <summary>Initialises the SDK: the initialised event comes on a later frame.</summary>
-    public static void NKiZiQOc()
+    public static void InitializeSdk()
     {
         EngineLoop.Post(() =>
         {
@@ -163,11 +162,11 @@ public static class AdController
     public static void ShowAppOpenAd(string unitId) => Show(MaxSdkCallbacks.AppOpen, "APPOPEN", unitId, false);
 
     /// <summary>Loads a rewarded ad.</summary>
-    public static void NPsQuOLk(string unitId) => Load(MaxSdkCallbacks.Rewarded, "REWARDED", unitId);
+    public static void LoadRewardedAd(string unitId) => Load(MaxSdkCallbacks.Rewarded, "REWARDED", unitId);
     /// <summary>Whether a rewarded ad is ready.</summary>
-    public static bool qebtnNYK(string unitId) => ready.ContainsKey("REWARDED" + unitId);
+    public static bool IsRewardedAdReady(string unitId) => ready.ContainsKey("REWARDED" + unitId);
     /// <summary>Shows a rewarded ad.</summary>
-    public static void anm(string unitId) => Show(MaxSdkCallbacks.Rewarded, "REWARDED", unitId, true);
+    public static void ShowRewardedAd(string unitId) => Show(MaxSdkCallbacks.Rewarded, "REWARDED", unitId, true);
 
     public static void CreateBanner(string unitId, MaxSdkBase.BannerPosition position) => Load(MaxSdkCallbacks.Banner, "BANNER", unitId);
     public static void PrepareBanner(string unitId) { }

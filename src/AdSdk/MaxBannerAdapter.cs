@@ -57,11 +57,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			AdController.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.SecondText);
 		}
 		else
 		{
-			AdController.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.SecondText);
 		}
 	}
 	public void LogImpression(Measurement measurement)
@@ -70,7 +70,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void ReloadBanner()
 	{
-		AdController.ReloadBanner(adUnitRecord.SecondText);
+		MaxSdk.ReloadBanner(adUnitRecord.SecondText);
 		DebugLogger.LogInfoPortion(StringTable.ReloadingText() + adUnitRecord.SecondText);
 	}
 	public void LogLoadStarted()
@@ -101,7 +101,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void LoadBanner()
 	{
-		AdController.ReloadBanner(adUnitRecord.SecondText);
+		MaxSdk.ReloadBanner(adUnitRecord.SecondText);
 		DebugLogger.LogInfoPortion(StringTable.ReloadingText() + adUnitRecord.SecondText);
 	}
 	public void Attach(DisplayRecord record)
@@ -125,13 +125,13 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void DestroyBanner()
 	{
-		AdController.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
 		this.isLoaded = false;
 		DebugLogger.LogInfoPortion(StringTable.DestroyingText() + adUnitRecord.SecondText);
 	}
 	public void DestroyBannerAd()
 	{
-		AdController.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
 		this.isLoaded = false;
 		DebugLogger.LogInfoPortion(StringTable.HidingText() + adUnitRecord.SecondText);
 	}
@@ -141,7 +141,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void RemoveBanner()
 	{
-		AdController.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
 		this.isLoaded = false;
 		DebugLogger.LogInfoPortion(StringTable.DestroyingText() + adUnitRecord.SecondText);
 	}
@@ -171,11 +171,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			AdController.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.SecondText);
 		}
 		else
 		{
-			AdController.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.SecondText);
 		}
 	}
 	public void Start(DisplayRecord record)
@@ -193,11 +193,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			AdController.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.SecondText);
 		}
 		else
 		{
-			AdController.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.SecondText);
 		}
 	}
 	public void Initialize()
@@ -214,7 +214,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void HideBanner()
 	{
-		AdController.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
 		this.isLoaded = false;
 		DebugLogger.LogInfoPortion(StringTable.HidingText() + adUnitRecord.SecondText);
 	}
@@ -232,7 +232,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void RefreshBanner()
 	{
-		AdController.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
 		this.isLoaded = false;
 		DebugLogger.LogInfoPortion(StringTable.RefreshingText() + adUnitRecord.SecondText);
 	}
@@ -244,16 +244,16 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			AdController.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.SecondText);
 		}
 		else
 		{
-			AdController.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.SecondText);
 		}
 	}
 	public void DestroyAndLog()
 	{
-		AdController.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
 		this.isLoaded = false;
 		DebugLogger.LogInfoPortion(StringTable.DestroyAndLogText() + adUnitRecord.SecondText);
 	}
@@ -279,7 +279,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void DestroyBannerSilent()
 	{
-		AdController.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
 		this.isLoaded = false;
 		DebugLogger.LogInfoPortion(StringTable.DestroyingText() + adUnitRecord.SecondText);
 	}
@@ -289,7 +289,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void DestroyOnHide()
 	{
-		AdController.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
 		this.isLoaded = false;
 		DebugLogger.LogInfoPortion(StringTable.DestroyingText() + adUnitRecord.SecondText);
 	}
@@ -301,11 +301,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			AdController.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.SecondText);
 		}
 		else
 		{
-			AdController.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.SecondText);
 		}
 	}
 	public string GetAdSource()
@@ -318,7 +318,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void DestroyBannerEnd()
 	{
-		AdController.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
 		this.isLoaded = false;
 		DebugLogger.LogInfoPortion(StringTable.DestroyingText() + adUnitRecord.SecondText);
 	}
@@ -360,7 +360,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void DestroyBannerCleanly()
 	{
-		AdController.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
 		this.isLoaded = false;
 		DebugLogger.LogInfoPortion(StringTable.DestroyCleanlyText() + adUnitRecord.SecondText);
 	}
@@ -372,11 +372,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			AdController.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.SecondText);
 		}
 		else
 		{
-			AdController.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.SecondText);
 		}
 	}
 	public double GetAmount()
@@ -404,11 +404,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 				DebugLogger.LogErrorText(StringTable.MissingAdUnitText());
 				return;
 			}
-			AdController.CreateBanner(this.adUnitRecord.SecondText, MaxSdkBase.BannerPosition.BottomCenter);
-			AdController.PrepareBanner(this.adUnitRecord.SecondText);
+			MaxSdk.CreateBanner(this.adUnitRecord.SecondText, MaxSdkBase.BannerPosition.BottomCenter);
+			MaxSdk.PrepareBanner(this.adUnitRecord.SecondText);
 			this.bannerToken = SessionUtility.GenerateGuidA();
 		}
-		AdController.ShowBanner(this.adUnitRecord.SecondText);
+		MaxSdk.ShowBanner(this.adUnitRecord.SecondText);
 		DebugLogger.LogInfoPortion(string.Format(StringTable.ShowingFormatText(), position));
 	}
 	public void LogPaidEvent(Measurement measurement)
@@ -445,7 +445,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void DestroyBannerFinal()
 	{
-		AdController.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
 		this.isLoaded = false;
 		DebugLogger.LogInfoPortion(StringTable.HidingText() + adUnitRecord.SecondText);
 	}
@@ -469,11 +469,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			AdController.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.SecondText);
 		}
 		else
 		{
-			AdController.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.SecondText);
 		}
 	}
 	public void ShowBannerAt(MaxSdkBase.BannerPosition position)
@@ -485,11 +485,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 				DebugLogger.LogErrorText(StringTable.MissingAdUnitText());
 				return;
 			}
-			AdController.CreateBanner(this.adUnitRecord.SecondText, MaxSdkBase.BannerPosition.BottomCenter);
-			AdController.PrepareBanner(this.adUnitRecord.SecondText);
+			MaxSdk.CreateBanner(this.adUnitRecord.SecondText, MaxSdkBase.BannerPosition.BottomCenter);
+			MaxSdk.PrepareBanner(this.adUnitRecord.SecondText);
 			this.bannerToken = SessionUtility.GenerateGuidA();
 		}
-		AdController.ShowBanner(this.adUnitRecord.SecondText);
+		MaxSdk.ShowBanner(this.adUnitRecord.SecondText);
 		DebugLogger.LogInfoPortion(string.Format(StringTable.ShowingFormatText(), position));
 	}
 	public void LogSecondary(Measurement measurement)
@@ -552,11 +552,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 				DebugLogger.LogErrorText(StringTable.MissingAdUnitText());
 				return;
 			}
-			AdController.CreateBanner(this.adUnitRecord.SecondText, MaxSdkBase.BannerPosition.BottomCenter);
-			AdController.PrepareBanner(this.adUnitRecord.SecondText);
+			MaxSdk.CreateBanner(this.adUnitRecord.SecondText, MaxSdkBase.BannerPosition.BottomCenter);
+			MaxSdk.PrepareBanner(this.adUnitRecord.SecondText);
 			this.bannerToken = SessionUtility.GenerateGuidA();
 		}
-		AdController.ShowBanner(this.adUnitRecord.SecondText);
+		MaxSdk.ShowBanner(this.adUnitRecord.SecondText);
 		DebugLogger.LogInfoPortion(string.Format(StringTable.ShowingFormatText(), position));
 	}
 	public bool IsAdLoadedNow()
@@ -588,11 +588,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			AdController.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.SecondText);
 		}
 		else
 		{
-			AdController.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.SecondText);
 		}
 	}
 	public string GetAdapterKey()
@@ -607,11 +607,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			AdController.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.SecondText);
 		}
 		else
 		{
-			AdController.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.SecondText);
 		}
 	}
 	public void LogRevenueTrace(Measurement measurement)
@@ -626,16 +626,16 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			AdController.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.SecondText);
 		}
 		else
 		{
-			AdController.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.SecondText);
 		}
 	}
 	public void DestroyBannerLater()
 	{
-		AdController.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
 		this.isLoaded = false;
 		DebugLogger.LogInfoPortion(StringTable.DestroyAndLogText() + adUnitRecord.SecondText);
 	}
@@ -653,7 +653,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void DestroyBannerSafe()
 	{
-		AdController.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
 		this.isLoaded = false;
 		DebugLogger.LogInfoPortion(StringTable.DestroyAndLogText() + adUnitRecord.SecondText);
 	}
@@ -663,7 +663,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void DestroyBannerNow()
 	{
-		AdController.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
 		this.isLoaded = false;
 		DebugLogger.LogInfoPortion(StringTable.HidingText() + adUnitRecord.SecondText);
 	}
@@ -673,7 +673,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void ReloadBannerNow()
 	{
-		AdController.ReloadBanner(adUnitRecord.SecondText);
+		MaxSdk.ReloadBanner(adUnitRecord.SecondText);
 		DebugLogger.LogInfoPortion(StringTable.ReloadingText() + adUnitRecord.SecondText);
 	}
 	public void LogRevenueInfo(Measurement measurement)
@@ -703,7 +703,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void ReloadBannerAgain()
 	{
-		AdController.ReloadBanner(adUnitRecord.SecondText);
+		MaxSdk.ReloadBanner(adUnitRecord.SecondText);
 		DebugLogger.LogInfoPortion(StringTable.ReloadingText() + adUnitRecord.SecondText);
 	}
 	public void LogImpressionRecord(Measurement measurement)
@@ -753,16 +753,16 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			AdController.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.SecondText);
 		}
 		else
 		{
-			AdController.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.SecondText);
 		}
 	}
 	public void DestroyBannerQuiet()
 	{
-		AdController.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
 		this.isLoaded = false;
 		DebugLogger.LogInfoPortion(StringTable.DestroyAndLogText() + adUnitRecord.SecondText);
 	}
@@ -814,11 +814,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 				DebugLogger.LogErrorText(StringTable.MissingAdUnitText());
 				return;
 			}
-			AdController.CreateBanner(this.adUnitRecord.SecondText, MaxSdkBase.BannerPosition.BottomCenter);
-			AdController.PrepareBanner(this.adUnitRecord.SecondText);
+			MaxSdk.CreateBanner(this.adUnitRecord.SecondText, MaxSdkBase.BannerPosition.BottomCenter);
+			MaxSdk.PrepareBanner(this.adUnitRecord.SecondText);
 			this.bannerToken = SessionUtility.GenerateGuidA();
 		}
-		AdController.ShowBanner(this.adUnitRecord.SecondText);
+		MaxSdk.ShowBanner(this.adUnitRecord.SecondText);
 		DebugLogger.LogInfoPortion(string.Format(StringTable.ShowingFormatText(), position));
 	}
 }

@@ -132,10 +132,10 @@ namespace AdSdk
             }
             onAdsReady = onReady;
             MaxSdkCallbacks.OnSdkInitializedEvent += OnSdkInitialized;
-            AdController.Jmi4L_q1();
-            AdController.HSkO7s7h(SDKConfig.IsDebug);
-            AdController.qOsi6yAd(SDKConfig.MaxAppKey);
-            AdController.NKiZiQOc();
+            MaxSdk.Jmi4L_q1();
+            MaxSdk.SetVerboseLogging(SDKConfig.IsDebug);
+            MaxSdk.SetSdkKey(SDKConfig.MaxAppKey);
+            MaxSdk.InitializeSdk();
             initStartTime = Time.realtimeSinceStartup;
         }
 
@@ -158,10 +158,10 @@ namespace AdSdk
             }
             onAdsReady = onReady;
             MaxSdkCallbacks.OnSdkInitializedEvent += OnSdkInitialized;
-            AdController.Jmi4L_q1();
-            AdController.HSkO7s7h(SDKConfig.IsDebug);
-            AdController.qOsi6yAd(SDKConfig.MaxAppKey);
-            AdController.NKiZiQOc();
+            MaxSdk.Jmi4L_q1();
+            MaxSdk.SetVerboseLogging(SDKConfig.IsDebug);
+            MaxSdk.SetSdkKey(SDKConfig.MaxAppKey);
+            MaxSdk.InitializeSdk();
             initStartTime = Time.realtimeSinceStartup;
         }
 
@@ -314,10 +314,10 @@ namespace AdSdk
             }
             onAdsReady = onReady;
             MaxSdkCallbacks.OnSdkInitializedEvent += OnSdkInitialized;
-            AdController.Jmi4L_q1();
-            AdController.HSkO7s7h(SDKConfig.IsDebug);
-            AdController.qOsi6yAd(SDKConfig.MaxAppKey);
-            AdController.NKiZiQOc();
+            MaxSdk.Jmi4L_q1();
+            MaxSdk.SetVerboseLogging(SDKConfig.IsDebug);
+            MaxSdk.SetSdkKey(SDKConfig.MaxAppKey);
+            MaxSdk.InitializeSdk();
             initStartTime = Time.realtimeSinceStartup;
         }
 
@@ -506,10 +506,10 @@ namespace AdSdk
             }
             onAdsReady = onReady;
             MaxSdkCallbacks.OnSdkInitializedEvent += OnSdkInitialized;
-            AdController.Jmi4L_q1();
-            AdController.HSkO7s7h(SDKConfig.IsDebug);
-            AdController.qOsi6yAd(SDKConfig.MaxAppKey);
-            AdController.NKiZiQOc();
+            MaxSdk.Jmi4L_q1();
+            MaxSdk.SetVerboseLogging(SDKConfig.IsDebug);
+            MaxSdk.SetSdkKey(SDKConfig.MaxAppKey);
+            MaxSdk.InitializeSdk();
             initStartTime = Time.realtimeSinceStartup;
         }
 
@@ -536,10 +536,10 @@ namespace AdSdk
             }
             onAdsReady = onReady;
             MaxSdkCallbacks.OnSdkInitializedEvent += OnSdkInitialized;
-            AdController.Jmi4L_q1();
-            AdController.HSkO7s7h(SDKConfig.IsDebug);
-            AdController.qOsi6yAd(SDKConfig.MaxAppKey);
-            AdController.NKiZiQOc();
+            MaxSdk.Jmi4L_q1();
+            MaxSdk.SetVerboseLogging(SDKConfig.IsDebug);
+            MaxSdk.SetSdkKey(SDKConfig.MaxAppKey);
+            MaxSdk.InitializeSdk();
             initStartTime = Time.realtimeSinceStartup;
         }
 
@@ -640,10 +640,10 @@ namespace AdSdk
             }
             onAdsReady = onReady;
             MaxSdkCallbacks.OnSdkInitializedEvent += OnSdkInitialized;
-            AdController.Jmi4L_q1();
-            AdController.HSkO7s7h(SDKConfig.IsDebug);
-            AdController.qOsi6yAd(SDKConfig.MaxAppKey);
-            AdController.NKiZiQOc();
+            MaxSdk.Jmi4L_q1();
+            MaxSdk.SetVerboseLogging(SDKConfig.IsDebug);
+            MaxSdk.SetSdkKey(SDKConfig.MaxAppKey);
+            MaxSdk.InitializeSdk();
             initStartTime = Time.realtimeSinceStartup;
         }
 
@@ -668,10 +668,10 @@ namespace AdSdk
             }
             onAdsReady = onReady;
             MaxSdkCallbacks.OnSdkInitializedEvent += OnSdkInitialized;
-            AdController.Jmi4L_q1();
-            AdController.HSkO7s7h(SDKConfig.IsDebug);
-            AdController.qOsi6yAd(SDKConfig.MaxAppKey);
-            AdController.NKiZiQOc();
+            MaxSdk.Jmi4L_q1();
+            MaxSdk.SetVerboseLogging(SDKConfig.IsDebug);
+            MaxSdk.SetSdkKey(SDKConfig.MaxAppKey);
+            MaxSdk.InitializeSdk();
             initStartTime = Time.realtimeSinceStartup;
         }
     }

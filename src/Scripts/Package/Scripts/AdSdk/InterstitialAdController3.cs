@@ -56,7 +56,7 @@ namespace AdSdk
                 return;
             }
             
-            AdController.LoadInterstitial(adUnit.ThirdText);
+            MaxSdk.LoadInterstitial(adUnit.ThirdText);
             requestId = SessionUtility.GenerateGuidA();
             adInfo.Author = requestId;
             EventReporter.SendSeasonEvent(adInfo.Notes, placement, requestId, adInfo.Summary, adInfo.Title, adInfo.Category, AdFormat, StringTable.GetString10());
@@ -98,7 +98,7 @@ namespace AdSdk
                 return false;
             }
             
-            return AdController.IsInterstitialReady(adUnit.ThirdText);
+            return MaxSdk.IsInterstitialReady(adUnit.ThirdText);
         }
 
         public void ExecuteCommand(string placementName, Action onClosed)
@@ -215,7 +215,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.GetLogPrefix() + GetReference() + StringTable.GetShowingText());
-                AdController.ShowInterstitial(adUnit.ThirdText);
+                MaxSdk.ShowInterstitial(adUnit.ThirdText);
                 return;
             }
             

@@ -75,7 +75,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.cqg() + GetReference() + StringTable.xhv2sCoZ());
-                AdController.NPsQuOLk(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.FourthText);
             }
             else
             {
@@ -128,7 +128,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.cqg() + GetReference() + StringTable.xhv2sCoZ());
-                AdController.NPsQuOLk(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.FourthText);
             }
             else
             {
@@ -148,7 +148,7 @@ namespace AdSdk
             {
 
                 DebugLogger.LogInfoPortion(StringTable.aD5yroMh() + GetReference() + StringTable.YFnQiDNi());
-                AdController.NPsQuOLk(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.FourthText);
             }
             else
             {
@@ -225,7 +225,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.c5xe1xaZ() + GetReference() + StringTable.lHGjoqgy());
-                AdController.NPsQuOLk(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.FourthText);
             }
             else
             {
@@ -270,7 +270,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.kjrBbsi9() + GetReference() + StringTable.EWWLlEhR());
-                AdController.NPsQuOLk(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.FourthText);
             }
             else
             {
@@ -294,7 +294,7 @@ namespace AdSdk
                 DebugLogger.LogErrorText(StringTable.anWGcK0m() + GetReference() + StringTable.Ln5kvoj6());
                 return;
             }
-            AdController.anm(config.FourthText);
+            MaxSdk.ShowRewardedAd(config.FourthText);
             requestId = SessionUtility.GenerateGuidA();
             adRecord.Author = requestId;
             EventReporter.SendSeasonEvent(adRecord.Notes, placement, requestId, 
@@ -317,7 +317,7 @@ namespace AdSdk
                 DebugLogger.LogErrorText(StringTable.aD5yroMh() + GetReference() + StringTable.cpt());
                 return;
             }
-            AdController.anm(config.FourthText);
+            MaxSdk.ShowRewardedAd(config.FourthText);
             requestId = SessionUtility.GenerateGuidA();
             adRecord.Author = requestId;
             EventReporter.SendSeasonEvent(adRecord.Notes, placement, requestId,
@@ -332,7 +332,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.cqg() + GetReference() + StringTable.xhv2sCoZ());
-                AdController.NPsQuOLk(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.FourthText);
             }
             else
             {
@@ -352,7 +352,7 @@ namespace AdSdk
                 return false;
             }
 
-            return AdController.qebtnNYK(config.FourthText);
+            return MaxSdk.IsRewardedAdReady(config.FourthText);
         }
 
         public void RequestShowChecked(Action<bool> callback)
@@ -362,7 +362,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.c5xe1xaZ() + GetReference() + StringTable.lHGjoqgy());
-                AdController.NPsQuOLk(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.FourthText);
             }
             else
             {
@@ -389,7 +389,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.kjrBbsi9() + GetReference() + StringTable.EWWLlEhR());
-                AdController.NPsQuOLk(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.FourthText);
             }
             else
             {
@@ -436,7 +436,7 @@ namespace AdSdk
                 DebugLogger.LogErrorText(StringTable.aD5yroMh() + GetReference() + StringTable.cpt());
                 return;
             }
-            AdController.anm(config.FourthText);
+            MaxSdk.ShowRewardedAd(config.FourthText);
             requestId = SessionUtility.GenerateGuidA();
             adRecord.Author = requestId;
             EventReporter.SendSeasonEvent(adRecord.Notes, placement, requestId,
@@ -451,7 +451,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.c5xe1xaZ() + GetReference() + StringTable.lHGjoqgy());
-                AdController.NPsQuOLk(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.FourthText);
             }
             else
             {
@@ -501,7 +501,7 @@ namespace AdSdk
                 return false;
             }
 
-            return AdController.qebtnNYK(config.FourthText);
+            return MaxSdk.IsRewardedAdReady(config.FourthText);
         }
 
         private void HandleRewardReceived(string adUnitId, MaxSdkBase.Reward reward, MaxSdkBase.AdInfo adInfo)
@@ -521,7 +521,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.c5xe1xaZ() + GetReference() + StringTable.lHGjoqgy());
-                AdController.NPsQuOLk(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.FourthText);
             }
             else
             {
@@ -540,7 +540,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.nr7SZ9hz() + GetReference() + StringTable.z_8DHloF());
-                AdController.NPsQuOLk(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.FourthText);
             }
             else
             {
