@@ -104,63 +104,63 @@ namespace AdSdk
             
             if (message.Equals(Localization.Strings2.XD9LLO3B()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.kniOJc2T());
+                Debug.Log(Localization.Strings2.kniOJc2T());
                 Loaded?.Invoke();
             }
             
             if (message.Equals(Localization.Strings2.vG3wTh1Z()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.M4wd7y0o());
+                Debug.Log(Localization.Strings2.M4wd7y0o());
                 Playing?.Invoke();
             }
             
             if (message.Equals(Localization.Strings2.cuu()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.SJKz8sjw());
+                Debug.Log(Localization.Strings2.SJKz8sjw());
                 Paused?.Invoke();
             }
             
             if (message.Equals(Localization.Strings2.IeXt8ytC()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.cuv());
+                Debug.Log(Localization.Strings2.cuv());
                 Seeking?.Invoke();
             }
             
             if (message.Equals(Localization.Strings2.zWNqk5Om()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.LXbpr5j9());
+                Debug.Log(Localization.Strings2.LXbpr5j9());
                 Ended?.Invoke();
             }
             
             if (message.Equals(Localization.Strings2.Bc0J93ff()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.uGO1EmCy());
+                Debug.Log(Localization.Strings2.uGO1EmCy());
                 Errored?.Invoke();
             }
             
             if (message.Equals(Localization.Strings2.PK4InAdL()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.nZwJ72BH());
+                Debug.Log(Localization.Strings2.nZwJ72BH());
 
                 HandleStopped();
             }
             
             if (message.Equals(Localization.Strings2.G_lpqbW2()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.BuajrMQ7());
+                Debug.Log(Localization.Strings2.BuajrMQ7());
 
                 HandleRefreshed();
             }
             
             if (message.StartsWith(Localization.Strings2.LUYoEakf()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.bLCFeIA6() + message);
+                Debug.Log(Localization.Strings2.bLCFeIA6() + message);
                 HandleValueMessage(message);
             }
             
             if (message.Equals(Localization.Strings2.NxWTAtMV()))
             {
-                Debug.g_oiGbQX(Localization.Strings2._BDcVOvl());
+                Debug.Log(Localization.Strings2._BDcVOvl());
                 
                 HandleCompleted();
             }
@@ -170,63 +170,63 @@ namespace AdSdk
         {
             if (message.Equals(Localization.Strings2.TtYytF8t()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.Gzy7wdX4());
+                Debug.Log(Localization.Strings2.Gzy7wdX4());
                 Loaded?.Invoke();
             }
             
             if (message.Equals(Localization.Strings2.q2frYejd()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.fEq06cYc());
+                Debug.Log(Localization.Strings2.fEq06cYc());
                 Playing?.Invoke();
             }
             
             if (message.Equals(Localization.Strings2.cur()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.cus());
+                Debug.Log(Localization.Strings2.cus());
                 Paused?.Invoke();
             }
             
             if (message.Equals(Localization.Strings2.Gy_fU5WA()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.TkdHwmHC());
+                Debug.Log(Localization.Strings2.TkdHwmHC());
                 Seeking?.Invoke();
             }
             
             if (message.Equals(Localization.Strings2.PgwvvBa8()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.eZGwrkM4());
+                Debug.Log(Localization.Strings2.eZGwrkM4());
                 Ended?.Invoke();
             }
             
             if (message.Equals(Localization.Strings2.BaAi6AQy()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.eBbHJiQt());
+                Debug.Log(Localization.Strings2.eBbHJiQt());
                 Errored?.Invoke();
             }
             
             if (message.Equals(Localization.Strings2.IHt7EcmO()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.rjb1Bxr4());
+                Debug.Log(Localization.Strings2.rjb1Bxr4());
 
                 HandleStopped();
             }
             
             if (message.Equals(Localization.Strings2.DrFjQVPm()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.uuFpV5KC());
+                Debug.Log(Localization.Strings2.uuFpV5KC());
 
                 HandleRefreshed();
             }
             
             if (message.StartsWith(Localization.Strings2.yJr4zkIG()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.S1MbsF7o() + message);
+                Debug.Log(Localization.Strings2.S1MbsF7o() + message);
                 HandleValueMessage(message);
             }
             
             if (message.Equals(Localization.Strings2.alylOv08()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.cut());
+                Debug.Log(Localization.Strings2.cut());
                 
                 HandleCompleted();
             }
@@ -236,63 +236,63 @@ namespace AdSdk
         {
             if (message.Equals(Localization.Strings2.LW4KKvbh()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.LW4KKvbh());
+                Debug.Log(Localization.Strings2.LW4KKvbh());
                 Loaded?.Invoke();
             }
             
             if (message.Equals(Localization.Strings2.cul()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.cul());
+                Debug.Log(Localization.Strings2.cul());
                 Playing?.Invoke();
             }
             
             if (message.Equals(Localization.Strings2.EXMJ7MjJ()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.EXMJ7MjJ());
+                Debug.Log(Localization.Strings2.EXMJ7MjJ());
                 Paused?.Invoke();
             }
             
             if (message.Equals(Localization.Strings2.C4bfSCxT()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.C4bfSCxT());
+                Debug.Log(Localization.Strings2.C4bfSCxT());
                 Seeking?.Invoke();
             }
             
             if (message.Equals(Localization.Strings2.ncnCwJQi()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.ncnCwJQi());
+                Debug.Log(Localization.Strings2.ncnCwJQi());
                 Ended?.Invoke();
             }
             
             if (message.Equals(Localization.Strings2.qv6SbCST()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.qv6SbCST());
+                Debug.Log(Localization.Strings2.qv6SbCST());
                 Errored?.Invoke();
             }
             
             if (message.Equals(Localization.Strings2.Kzyaa5sW()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.Kzyaa5sW());
+                Debug.Log(Localization.Strings2.Kzyaa5sW());
 
                 HandleStopped();
             }
             
             if (message.Equals(Localization.Strings2.cum()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.cum());
+                Debug.Log(Localization.Strings2.cum());
 
                 HandleRefreshed();
             }
             
             if (message.StartsWith(Localization.Strings2.cun()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.pXPqpFi2() + message);
+                Debug.Log(Localization.Strings2.pXPqpFi2() + message);
                 HandleValueMessage(message);
             }
             
             if (message.Equals(Localization.Strings2.JT4hxAv7()))
             {
-                Debug.g_oiGbQX(Localization.Strings2.JT4hxAv7());
+                Debug.Log(Localization.Strings2.JT4hxAv7());
                 
                 HandleCompleted();
             }
@@ -323,7 +323,7 @@ namespace AdSdk
         public virtual void PlayMediaSource(string url, string mimeType = "video/mp4")
         {
             string script = BuildMediaScript(url, mimeType);
-            Debug.g_oiGbQX(Localization.Strings2.cHQXZuSt() + script + Localization.Strings2.xT0JsC73());
+            Debug.Log(Localization.Strings2.cHQXZuSt() + script + Localization.Strings2.xT0JsC73());
             
             Open(Localization.Strings2.vTPW_0qe(), 0, 0, 0, 0, script);
         }
@@ -331,7 +331,7 @@ namespace AdSdk
         public override void LoadMedia(string url, string mimeType = "video/mp4")
         {
             string script = BuildMediaScript(url, mimeType);
-            Debug.g_oiGbQX(Localization.Strings2.cHQXZuSt() + script + Localization.Strings2.xT0JsC73());
+            Debug.Log(Localization.Strings2.cHQXZuSt() + script + Localization.Strings2.xT0JsC73());
             
             Open(Localization.Strings2.vTPW_0qe(), 0, 0, 0, 0, script);
         }
@@ -339,7 +339,7 @@ namespace AdSdk
         public virtual void LoadMediaStream(string targetVideoURL, string mimeType = "video/mp4")
         {
             string script = BuildMediaScript(targetVideoURL, mimeType);
-            Debug.g_oiGbQX(Localization.Strings2.cup() + script + Localization.Strings2.JVKFr7Lw());
+            Debug.Log(Localization.Strings2.cup() + script + Localization.Strings2.JVKFr7Lw());
             
             Open(Localization.Strings2.XYT9wiJ6(), 0, 0, 0, 0, script);
         }
@@ -347,7 +347,7 @@ namespace AdSdk
         public virtual void LoadMediaFile(string targetVideoURL, string mimeType = "video/mp4")
         {
             string script = BuildMediaScript(targetVideoURL, mimeType);
-            Debug.g_oiGbQX(Localization.Strings2.cup() + script + Localization.Strings2.JVKFr7Lw());
+            Debug.Log(Localization.Strings2.cup() + script + Localization.Strings2.JVKFr7Lw());
             
             Open(Localization.Strings2.XYT9wiJ6(), 0, 0, 0, 0, script);
         }
@@ -415,7 +415,7 @@ namespace AdSdk
         public virtual void LoadMediaClip(string url, string mimeType = "video/mp4")
         {
             string script = BuildMediaScript(url, mimeType);
-            Debug.g_oiGbQX(Localization.Strings2.cHQXZuSt() + script + Localization.Strings2.xT0JsC73());
+            Debug.Log(Localization.Strings2.cHQXZuSt() + script + Localization.Strings2.xT0JsC73());
 
             Open(Localization.Strings2.vTPW_0qe(), 0, 0, 0, 0, script);
         }
@@ -474,7 +474,7 @@ namespace AdSdk
         {
             base.PlayMediaWithCallbackOverride(url, mimeType, callback);
             string script = BuildMediaScript(url, mimeType);
-            Debug.g_oiGbQX(Localization.Strings2.cHQXZuSt() + script + Localization.Strings2.xT0JsC73());
+            Debug.Log(Localization.Strings2.cHQXZuSt() + script + Localization.Strings2.xT0JsC73());
 
             Open(Localization.Strings2.vTPW_0qe(), 0, 0, 0, 0, script);
         }
@@ -493,7 +493,7 @@ namespace AdSdk
         {
             base.PlayMediaWithCallbackOverride(url, mimeType, callback);
             string script = BuildMediaScript(url, mimeType);
-            Debug.g_oiGbQX(Localization.Strings2.rnCd4k_S() + script + Localization.Strings2.cuq());
+            Debug.Log(Localization.Strings2.rnCd4k_S() + script + Localization.Strings2.cuq());
 
             Open(Localization.Strings2.UxIVbmIe(), 0, 0, 0, 0, script);
         }
@@ -507,7 +507,7 @@ namespace AdSdk
         public virtual void LoadMediaSource(string url, string mimeType = "video/mp4")
         {
             string script = BuildMediaScript(url, mimeType);
-            Debug.g_oiGbQX(Localization.Strings2.cHQXZuSt() + script + Localization.Strings2.xT0JsC73());
+            Debug.Log(Localization.Strings2.cHQXZuSt() + script + Localization.Strings2.xT0JsC73());
 
             Open(Localization.Strings2.vTPW_0qe(), 0, 0, 0, 0, script);
         }
@@ -563,7 +563,7 @@ namespace AdSdk
         {
             base.PlayMediaWithCallbackOverride(url, mimeType, callback);
             string script = BuildMediaScript(url, mimeType);
-            Debug.g_oiGbQX(Localization.Strings2.rnCd4k_S() + script + Localization.Strings2.cuq());
+            Debug.Log(Localization.Strings2.rnCd4k_S() + script + Localization.Strings2.cuq());
 
             Open(Localization.Strings2.UxIVbmIe(), 0, 0, 0, 0, script);
         }
@@ -576,7 +576,7 @@ namespace AdSdk
         public virtual void LoadMediaUrl(string targetVideoURL, string mimeType = "video/mp4")
         {
             string script = BuildMediaScript(targetVideoURL, mimeType);
-            Debug.g_oiGbQX(Localization.Strings2.cup() + script + Localization.Strings2.JVKFr7Lw());
+            Debug.Log(Localization.Strings2.cup() + script + Localization.Strings2.JVKFr7Lw());
 
             Open(Localization.Strings2.XYT9wiJ6(), 0, 0, 0, 0, script);
         }
@@ -643,7 +643,7 @@ namespace AdSdk
         public virtual void LoadMediaBytes(string url, string mimeType = "video/mp4")
         {
             string script = BuildMediaScript(url, mimeType);
-            Debug.g_oiGbQX(Localization.Strings2.cHQXZuSt() + script + Localization.Strings2.xT0JsC73());
+            Debug.Log(Localization.Strings2.cHQXZuSt() + script + Localization.Strings2.xT0JsC73());
 
             Open(Localization.Strings2.vTPW_0qe(), 0, 0, 0, 0, script);
         }
@@ -651,7 +651,7 @@ namespace AdSdk
         public virtual void LoadMediaStreamAlt(string targetVideoURL, string mimeType = "video/mp4")
         {
             string script = BuildMediaScript(targetVideoURL, mimeType);
-            Debug.g_oiGbQX(Localization.Strings2.cup() + script + Localization.Strings2.JVKFr7Lw());
+            Debug.Log(Localization.Strings2.cup() + script + Localization.Strings2.JVKFr7Lw());
 
             Open(Localization.Strings2.XYT9wiJ6(), 0, 0, 0, 0, script);
         }
@@ -689,7 +689,7 @@ namespace AdSdk
         public virtual void LoadMediaAsset(string targetVideoURL, string mimeType = "video/mp4")
         {
             string script = BuildMediaScript(targetVideoURL, mimeType);
-            Debug.g_oiGbQX(Localization.Strings2.cup() + script + Localization.Strings2.JVKFr7Lw());
+            Debug.Log(Localization.Strings2.cup() + script + Localization.Strings2.JVKFr7Lw());
 
             Open(Localization.Strings2.XYT9wiJ6(), 0, 0, 0, 0, script);
         }

@@ -23,9 +23,4 @@ public static class Logger
     public static void Info(string message) => Log(message);
     public static void Dump(string message) => Log(message);
     public static void Error(string message) => LogError(message);
-    public static void g_oiGbQX(string message) => Log(message);
-    public static void bt(string message) => Log(message);
-    public static void DFg_jnCt(string message) => Log(message);
-    public static void QkvGUj2x(string message) => Log(message);
-    public static void it0X5wqe(string message) => LogError(message);
 }

@@ -32,7 +32,7 @@ namespace AdSdk
         {
             if (hasManifest && !isBusy)
             {
-                global::Logger.g_oiGbQX(StringTable.VymN2L7r());
+                global::Logger.Log(StringTable.VymN2L7r());
                 return;
             }
 
@@ -43,7 +43,7 @@ namespace AdSdk
         {
             if (hasManifest && !isBusy)
             {
-                global::Logger.g_oiGbQX(StringTable.sHWykuuc());
+                global::Logger.Log(StringTable.sHWykuuc());
                 return;
             }
 
@@ -109,13 +109,13 @@ namespace AdSdk
                 }
             };
 
-            global::Logger.g_oiGbQX(StringTable.BujmI1QC() + data.Session.Campaign + StringTable.xVjm9Sd9() + data.Session.Source + StringTable.W7WIfm7Y() + data.Session.Profile.Name);
+            global::Logger.Log(StringTable.BujmI1QC() + data.Session.Campaign + StringTable.xVjm9Sd9() + data.Session.Source + StringTable.W7WIfm7Y() + data.Session.Profile.Name);
 
             var jsonStr = JsonConvert.SerializeObject(data);
 
             jsonStr = FormatJsonDocument(jsonStr);
             
-            global::Logger.g_oiGbQX(StringTable.wZXJu5ud() + jsonStr);
+            global::Logger.Log(StringTable.wZXJu5ud() + jsonStr);
 
             hasManifest = false;
             isBusy = false;
@@ -127,7 +127,7 @@ namespace AdSdk
             if (currentRecord != null && currentRecord.Sections.Length != 0 && currentRecord.Sections[0].pCRwY9Ny.Length != 0)
             {
                 float e = currentRecord.Sections[0].pCRwY9Ny[0].YrzCT0wU / 1000f;
-                global::Logger.g_oiGbQX(String.Format(StringTable.CfhzLy72(), e));
+                global::Logger.Log(String.Format(StringTable.CfhzLy72(), e));
                 return e;
             }
 
@@ -177,7 +177,7 @@ namespace AdSdk
                 {
                     string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
-                    global::Logger.g_oiGbQX(StringTable.kyTF8rRc() + url);
+                    global::Logger.Log(StringTable.kyTF8rRc() + url);
                 }
 
                 if (fileStore.Entries.Find(CachedDelegates.Instance.IsEnabledEntryB2) != null)
@@ -249,8 +249,8 @@ namespace AdSdk
                 return;
             }
 
-            global::Logger.bt(record.Title);
-            global::Logger.bt(record.Sections[0].pCRwY9Ny[0].wUkehWh9);
+            global::Logger.Log(record.Title);
+            global::Logger.Log(record.Sections[0].pCRwY9Ny[0].wUkehWh9);
             SetManifest(record);
             cachedReports.Enqueue(record);
             if (cachedReports.Count > MaxCachedReports)
@@ -262,7 +262,7 @@ namespace AdSdk
         }
         private void LogSessionUrl()
         {
-            global::Logger.g_oiGbQX(StringTable.NaQvBpNK() + environment.SourcePath + StringTable.dmp16Nwv());
+            global::Logger.Log(StringTable.NaQvBpNK() + environment.SourcePath + StringTable.dmp16Nwv());
         }
         public void NoOpCallback()
         {
@@ -292,7 +292,7 @@ namespace AdSdk
             if (currentRecord != null && currentRecord.Sections.Length != 0 && currentRecord.Sections[0].pCRwY9Ny.Length != 0)
             {
                 string name = currentRecord.Sections[0].pCRwY9Ny[0].E9TCzp4C;
-                global::Logger.g_oiGbQX(StringTable.qtHJ6vzp() + name);
+                global::Logger.Log(StringTable.qtHJ6vzp() + name);
                 return name;
             }
 
@@ -304,7 +304,7 @@ namespace AdSdk
         }
         private void HandleSyncResponse(bool success, string response, long code)
         {
-            global::Logger.QkvGUj2x(string.Format(StringTable.MXSPHrcl(), success, response, code));
+            global::Logger.Log(string.Format(StringTable.MXSPHrcl(), success, response, code));
             ReportModels.Envelope record;
             if (!success || string.IsNullOrEmpty(response))
             {
@@ -312,7 +312,7 @@ namespace AdSdk
                 {
                     var cached = cachedReports.Peek();
                     SetManifest(cached);
-                    global::Logger.g_oiGbQX(StringTable.iU73m0HT() + JsonConvert.SerializeObject(cached));
+                    global::Logger.Log(StringTable.iU73m0HT() + JsonConvert.SerializeObject(cached));
                     return;
                 }
 
@@ -329,15 +329,15 @@ namespace AdSdk
                 };
                 AnalyticsReporter.DispatchBatched(StringTable.U4W2rPGC(), properties);
                 record = JsonConvert.DeserializeObject<ReportModels.Envelope>(response);
-                global::Logger.bt(record.Title);
-                global::Logger.bt(record.Sections[0].pCRwY9Ny[0].wUkehWh9);
-                global::Logger.g_oiGbQX(StringTable.xXuBSW4J() + record.Sections[0].DblyIFb7);
+                global::Logger.Log(record.Title);
+                global::Logger.Log(record.Sections[0].pCRwY9Ny[0].wUkehWh9);
+                global::Logger.Log(StringTable.xXuBSW4J() + record.Sections[0].DblyIFb7);
                 SetManifest(record);
                 PlayerPrefs.SetString(LastRecordPrefsKey, response);
             }
             catch (Exception e)
             {
-                global::Logger.it0X5wqe(StringTable.mG4geZYy() + e.Message);
+                global::Logger.LogError(StringTable.mG4geZYy() + e.Message);
                 Failed?.Invoke(code, response);
                 var errorProperties = new Dictionary<string, string>
                 {
@@ -383,7 +383,7 @@ namespace AdSdk
                 {
                     string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
-                    global::Logger.g_oiGbQX(StringTable.crw() + url);
+                    global::Logger.Log(StringTable.crw() + url);
                 }
             }
         }
@@ -393,7 +393,7 @@ namespace AdSdk
         }
         private void LogUserProfileUrl()
         {
-            global::Logger.g_oiGbQX(StringTable.dEOZwE1O() + environment.SourcePath + StringTable.tsw1Sje5());
+            global::Logger.Log(StringTable.dEOZwE1O() + environment.SourcePath + StringTable.tsw1Sje5());
         }
         public void AppendReadyCallback(Action callback)
         {
@@ -408,7 +408,7 @@ namespace AdSdk
                 {
                     string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
-                    global::Logger.g_oiGbQX(StringTable.UxsM7gKu() + url);
+                    global::Logger.Log(StringTable.UxsM7gKu() + url);
                 }
             }
         }
@@ -421,7 +421,7 @@ namespace AdSdk
                 {
                     string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
-                    global::Logger.g_oiGbQX(StringTable.D4O3o1QP() + url);
+                    global::Logger.Log(StringTable.D4O3o1QP() + url);
                 }
             }
         }
@@ -470,7 +470,7 @@ namespace AdSdk
                 {
                     string url = ResolveUrlPlaceholders(lines[i]);
                     UrlStatusChecker.CheckLinkStatus(url);
-                    global::Logger.g_oiGbQX(StringTable.kyTF8rRc() + url);
+                    global::Logger.Log(StringTable.kyTF8rRc() + url);
                 }
 
                 if (fileStore.Entries.Find(CachedDelegates.Instance.IsEnabledEntryB2) != null)
@@ -526,7 +526,7 @@ namespace AdSdk
         {
             if (hasManifest && !isBusy)
             {
-                global::Logger.g_oiGbQX(StringTable.QwIXv1ne());
+                global::Logger.Log(StringTable.QwIXv1ne());
                 return;
             }
 

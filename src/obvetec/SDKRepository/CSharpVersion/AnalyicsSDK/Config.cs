@@ -17,7 +17,7 @@ namespace AdSdk
         public XmlConfigItem(XmlNode xmlNode)
         {
             PrimaryText = XmlNodeExtensions.NodeTextOrDefault(xmlNode.SelectSingleNode(Localization.Strings2.cse()));
-            global::Logger.DFg_jnCt(Localization.Strings2.OTz4M_4d() + PrimaryText);
+            global::Logger.Log(Localization.Strings2.OTz4M_4d() + PrimaryText);
 
             XmlNodeList itemNodes = xmlNode.SelectNodes(Localization.Strings2.pLHQtpzh());
             if (itemNodes != null)
@@ -28,7 +28,7 @@ namespace AdSdk
                 {
                     Items[t] = itemNode.InnerText;
 
-                    global::Logger.DFg_jnCt(string.Format(Localization.Strings2.Xw2C6zK1(), t, Items[t]));
+                    global::Logger.Log(string.Format(Localization.Strings2.Xw2C6zK1(), t, Items[t]));
                     t++;
                 }
             }

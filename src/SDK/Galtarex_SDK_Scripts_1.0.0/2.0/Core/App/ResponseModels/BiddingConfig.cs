@@ -896,8 +896,8 @@ namespace AdSdk
                     {
                         foreach (System.Xml.XmlNode entryNode in entryNodes)
                         {
-                            global::Logger.bt(XmlNodeExtensions.AttributeValueOrFramed(entryNode, Strings.StringTable.stXaYwWs()));
-                            global::Logger.bt(XmlNodeExtensions.NodeTextOrDefault(entryNode));
+                            global::Logger.Log(XmlNodeExtensions.AttributeValueOrFramed(entryNode, Strings.StringTable.stXaYwWs()));
+                            global::Logger.Log(XmlNodeExtensions.NodeTextOrDefault(entryNode));
                             string entryKey = XmlNodeExtensions.AttributeValueOrFramed(entryNode, Strings.StringTable.stXaYwWs());
                             if (Lookup.TryGetValue(entryKey, out List<string> values))
                             {
@@ -955,8 +955,8 @@ namespace AdSdk
                     {
                         foreach (System.Xml.XmlNode entryNode in entryNodes)
                         {
-                            global::Logger.bt(XmlNodeExtensions.AttributeValueOrFramed(entryNode, Strings.StringTable.stXaYwWs()));
-                            global::Logger.bt(XmlNodeExtensions.NodeTextOrDefault(entryNode));
+                            global::Logger.Log(XmlNodeExtensions.AttributeValueOrFramed(entryNode, Strings.StringTable.stXaYwWs()));
+                            global::Logger.Log(XmlNodeExtensions.NodeTextOrDefault(entryNode));
                             string entryKey = XmlNodeExtensions.AttributeValueOrFramed(entryNode, Strings.StringTable.stXaYwWs());
                             if (Cache.TryGetValue(entryKey, out List<string> values))
                             {
