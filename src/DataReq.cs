@@ -27,9 +27,9 @@ namespace AdSdk
             {
                 AndroidId = DeviceHelper.device_id(),
                 PackageName = Application.identifier,
-                AppVersion = "" + DeviceHelper.xV5pNCiE(),
+                AppVersion = "" + DeviceHelper.app_version_code(),
                 AppVersionName = Application.version,
-                AndroidVersion = DeviceHelper.kbl7S0va(),
+                AndroidVersion = DeviceHelper.android_version(),
                 AndroidVersionName = SystemInfo.operatingSystem,
                 PhoneBrand = SystemInfo.deviceModel,
                 PhoneModel = SystemInfo.deviceModel,
@@ -83,9 +83,9 @@ namespace AdSdk
             {
                 AndroidId = DeviceHelper.device_id(),
                 PackageName = Application.identifier,
-                AppVersion = "" + DeviceHelper.xV5pNCiE(),
+                AppVersion = "" + DeviceHelper.app_version_code(),
                 AppVersionName = Application.version,
-                AndroidVersion = DeviceHelper.kbl7S0va(),
+                AndroidVersion = DeviceHelper.android_version(),
                 AndroidVersionName = SystemInfo.operatingSystem,
                 PhoneBrand = SystemInfo.deviceModel,
                 PhoneModel = SystemInfo.deviceModel,

@@ -167,7 +167,7 @@ namespace AdSdk
         }
 
         /// <summary>The app's version code, built from the parts of its version name (1.2.3 -> 10203).</summary>
-        public static int xV5pNCiE()
+        public static int app_version_code()
         {
             int code = 0;
             foreach (string part in Application.version.Split('.'))
@@ -178,7 +178,7 @@ namespace AdSdk
         }
 
         /// <summary>The OS version: the API level where the system reports one, else the system's name.</summary>
-        public static string kbl7S0va()
+        public static string android_version()
         {
             Match match = Regex.Match(SystemInfo.operatingSystem, @"API-(\d+)");
             return match.Success ? match.Groups[1].Value : SystemInfo.operatingSystem;
