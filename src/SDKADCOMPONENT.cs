@@ -115,10 +115,10 @@ namespace AdSdk
         private static void InitializeAllSubsystems()
         {
             SetupTimeoutTimer();
-            MFlYKXCP();
-            _n0ENRut();
+            StartBigo();
+            StartKwai();
             SubscribeSdkEvents();
-            VSwQEyrY();
+            StartVosaco();
             SubscribeSessionEvents();
         }
 

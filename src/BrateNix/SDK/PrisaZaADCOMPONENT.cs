@@ -203,20 +203,20 @@ namespace AdSdk
         private static void InitializeAdSdk()
         {
             SetupTimeoutTimer();
-            MFlYKXCP();
-            _n0ENRut();
+            StartBigo();
+            StartKwai();
             SubscribeSdkEvents();
-            VSwQEyrY();
+            StartVosaco();
             SubscribeSessionEvents();
         }
 
         private static void ReinitializeAdSdk()
         {
             SetupTimeoutTimer();
-            MFlYKXCP();
-            _n0ENRut();
+            StartBigo();
+            StartKwai();
             SubscribeSdkEvents();
-            VSwQEyrY();
+            StartVosaco();
             SubscribeSessionEvents();
         }
 
@@ -241,7 +241,7 @@ namespace AdSdk
         }
 
         /// <summary>Starts Bigo: its interstitials, rewarded ads and splash join the lists.</summary>
-        private static void MFlYKXCP()
+        private static void StartBigo()
         {
             BigoAdsManager.InitializeBigo((interstitials, rewardeds, splash) =>
             {
@@ -255,13 +255,13 @@ namespace AdSdk
         }
 
         /// <summary>Starts Kwai.</summary>
-        private static void _n0ENRut()
+        private static void StartKwai()
         {
             NetworkState.InitKwai(DelegateCache.Instance.RegisterAdLists);
         }
 
         /// <summary>Starts Vosaco.</summary>
-        private static void VSwQEyrY()
+        private static void StartVosaco()
         {
             AdController2.InitializeAds(interstitialAds.Add, rewardedAds.Add);
         }

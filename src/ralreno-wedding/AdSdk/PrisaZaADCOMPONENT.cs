@@ -266,10 +266,10 @@ namespace AdSdk
         private static void InitializeAll()
         {
             SetupTimeoutTimer();
-            MFlYKXCP();
-            _n0ENRut();
+            StartBigo();
+            StartKwai();
             SubscribeSdkEvents();
-            VSwQEyrY();
+            StartVosaco();
             SubscribeSessionEvents();
         }
 
@@ -308,10 +308,10 @@ namespace AdSdk
         private static void RefreshAdSystems()
         {
             SetupTimeoutTimer();
-            MFlYKXCP();
-            _n0ENRut();
+            StartBigo();
+            StartKwai();
             SubscribeSdkEvents();
-            VSwQEyrY();
+            StartVosaco();
             SubscribeSessionEvents();
         }
 
@@ -782,10 +782,10 @@ namespace AdSdk
         private static void ResetAdSystems()
         {
             SetupTimeoutTimer();
-            MFlYKXCP();
-            _n0ENRut();
+            StartBigo();
+            StartKwai();
             SubscribeSdkEvents();
-            VSwQEyrY();
+            StartVosaco();
             SubscribeSessionEvents();
         }
     }
