@@ -29,7 +29,7 @@ namespace AdSdk
             return adsEnabled;
         }
 
-        public static void RequestAllAds(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> rfCKlf3w)
+        public static void RequestAllAds(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> onAdsCreated)
         {
             if (initialized)
             {
@@ -65,7 +65,7 @@ namespace AdSdk
                         vose.OnClosed += () => ForwardStatus(vose.GetStatus());
                     }
 
-                    rfCKlf3w?.Invoke(null, interAd, vose);
+                    onAdsCreated?.Invoke(null, interAd, vose);
                 }
                 return;
             }
@@ -89,13 +89,13 @@ namespace AdSdk
             }
 
             initStartTime = Time.realtimeSinceStartup;
-            pendingCallback = rfCKlf3w;
+            pendingCallback = onAdsCreated;
 
             MobileAds.Initialize(OnAdMobInitialized);
             initialized = true;
         }
 
-        public static void RequestAllAdsOnce(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> OhuJH5v3)
+        public static void RequestAllAdsOnce(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> onAdsCreated)
         {
             if (initialized)
             {
@@ -131,7 +131,7 @@ namespace AdSdk
                         vose.OnClosed += () => ForwardStatus(vose.GetStatus());
                     }
 
-                    OhuJH5v3?.Invoke(null, interAd, vose);
+                    onAdsCreated?.Invoke(null, interAd, vose);
                 }
                 return;
             }
@@ -155,30 +155,30 @@ namespace AdSdk
             }
 
             initStartTime = Time.realtimeSinceStartup;
-            pendingCallback = OhuJH5v3;
+            pendingCallback = onAdsCreated;
 
             MobileAds.Initialize(OnAdMobInitialized);
             initialized = true;
         }
 
-        public static void ApplyRemoteConfig(Dictionary<string, object> a407Kjye)
+        public static void ApplyRemoteConfig(Dictionary<string, object> config)
         {
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString212(), out var appId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString212(), out var appId))
             {
                 SDKConfig.AdmobAppId = appId.ToString();
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString213(), out var videoId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString213(), out var videoId))
             {
                 SDKConfig.AdmobVideoUnitId = videoId.ToString();
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString214(), out var interId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString214(), out var interId))
             {
                 SDKConfig.AdmobInterUnitId = interId.ToString();
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString215(), out var limitValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString215(), out var limitValue))
             {
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
@@ -191,12 +191,12 @@ namespace AdSdk
                 }
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString217(), out var showValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString217(), out var showValue))
             {
                 AdsEnabled = showValue.ToString().Equals(StringTable.GetString218());
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString219(), out var countryValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString219(), out var countryValue))
             {
                 countryList = countryValue.ToString().Replace(StringTable.GetString220(), StringTable.GetString221()).Split(new char[] { ',', ';', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.ToUpper()).Distinct().ToList();
             }
@@ -261,24 +261,24 @@ namespace AdSdk
             }
         }
 
-        public static void ApplyRemoteConfigB(Dictionary<string, object> a407Kjye)
+        public static void ApplyRemoteConfigB(Dictionary<string, object> config)
         {
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString212(), out var appId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString212(), out var appId))
             {
                 SDKConfig.AdmobAppId = appId.ToString();
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString213(), out var videoId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString213(), out var videoId))
             {
                 SDKConfig.AdmobVideoUnitId = videoId.ToString();
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString214(), out var interId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString214(), out var interId))
             {
                 SDKConfig.AdmobInterUnitId = interId.ToString();
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString215(), out var limitValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString215(), out var limitValue))
             {
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
@@ -291,12 +291,12 @@ namespace AdSdk
                 }
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString217(), out var showValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString217(), out var showValue))
             {
                 AdsEnabled = showValue.ToString().Equals(StringTable.GetString218());
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString219(), out var countryValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString219(), out var countryValue))
             {
                 countryList = countryValue.ToString().Replace(StringTable.GetString220(), StringTable.GetString221()).Split(new char[] { ',', ';', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.ToUpper()).Distinct().ToList();
             }
@@ -317,7 +317,7 @@ namespace AdSdk
             return value / -6521d;
         }
 
-        public static void RequestAllAdsWithLog(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> QoVJGiNw)
+        public static void RequestAllAdsWithLog(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> onAdsCreated)
         {
             if (initialized)
             {
@@ -353,7 +353,7 @@ namespace AdSdk
                         vose.OnClosed += () => ForwardStatus(vose.GetStatus());
                     }
 
-                    QoVJGiNw?.Invoke(null, interAd, vose);
+                    onAdsCreated?.Invoke(null, interAd, vose);
                 }
                 return;
             }
@@ -377,7 +377,7 @@ namespace AdSdk
             }
 
             initStartTime = Time.realtimeSinceStartup;
-            pendingCallback = QoVJGiNw;
+            pendingCallback = onAdsCreated;
 
             MobileAds.Initialize(OnAdMobInitialized);
             initialized = true;
@@ -388,7 +388,7 @@ namespace AdSdk
             return value / 919d;
         }
 
-        public static void InitAppOpen(Action<AppOpenAdController> Xm1wiA__)
+        public static void InitAppOpen(Action<AppOpenAdController> onAppOpenCreated)
         {
             if (string.IsNullOrEmpty(SDKConfig.AdmobSplashUnitId))
             {
@@ -424,27 +424,27 @@ namespace AdSdk
             interAd.Configure(units);
             interAd.Initialize();
 
-            Xm1wiA__?.Invoke(interAd);
+            onAppOpenCreated?.Invoke(interAd);
         }
 
-        public static void ApplyRemoteConfigC(Dictionary<string, object> a407Kjye)
+        public static void ApplyRemoteConfigC(Dictionary<string, object> config)
         {
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString212(), out var appId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString212(), out var appId))
             {
                 SDKConfig.AdmobAppId = appId.ToString();
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString213(), out var videoId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString213(), out var videoId))
             {
                 SDKConfig.AdmobVideoUnitId = videoId.ToString();
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString214(), out var interId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString214(), out var interId))
             {
                 SDKConfig.AdmobInterUnitId = interId.ToString();
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString215(), out var limitValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString215(), out var limitValue))
             {
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
@@ -457,18 +457,18 @@ namespace AdSdk
                 }
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString217(), out var showValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString217(), out var showValue))
             {
                 AdsEnabled = showValue.ToString().Equals(StringTable.GetString218());
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString219(), out var countryValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString219(), out var countryValue))
             {
                 countryList = countryValue.ToString().Replace(StringTable.GetString220(), StringTable.GetString221()).Split(new char[] { ',', ';', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.ToUpper()).Distinct().ToList();
             }
         }
 
-        public static void InitAppOpenAlt(Action<AppOpenAdController> weUSXUPV)
+        public static void InitAppOpenAlt(Action<AppOpenAdController> onAppOpenCreated)
         {
             if (string.IsNullOrEmpty(SDKConfig.AdmobSplashUnitId))
             {
@@ -499,7 +499,7 @@ namespace AdSdk
             interAd.Configure(units);
             interAd.Initialize();
 
-            weUSXUPV?.Invoke(interAd);
+            onAppOpenCreated?.Invoke(interAd);
         }
 
         public static double ScaleByNegativeFive(double value)
@@ -614,24 +614,24 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(string.Format(StringTable.GetString229(), shuaxin));
         }
 
-        public static void ApplyRemoteConfigF(Dictionary<string, object> VxKghugN)
+        public static void ApplyRemoteConfigF(Dictionary<string, object> config)
         {
-            if (VxKghugN.TryGetValueByNormalizedAlias(StringTable.GetString191(), out var appId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString191(), out var appId))
             {
                 SDKConfig.AdmobAppId = appId.ToString();
             }
 
-            if (VxKghugN.TryGetValueByNormalizedAlias(StringTable.GetString192(), out var videoId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString192(), out var videoId))
             {
                 SDKConfig.AdmobVideoUnitId = videoId.ToString();
             }
 
-            if (VxKghugN.TryGetValueByNormalizedAlias(StringTable.GetString193(), out var interId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString193(), out var interId))
             {
                 SDKConfig.AdmobInterUnitId = interId.ToString();
             }
 
-            if (VxKghugN.TryGetValueByNormalizedAlias(StringTable.GetString194(), out var limitValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString194(), out var limitValue))
             {
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
@@ -644,12 +644,12 @@ namespace AdSdk
                 }
             }
 
-            if (VxKghugN.TryGetValueByNormalizedAlias(StringTable.GetString196(), out var showValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString196(), out var showValue))
             {
                 AdsEnabled = showValue.ToString().Equals(StringTable.GetString197());
             }
 
-            if (VxKghugN.TryGetValueByNormalizedAlias(StringTable.GetString198(), out var countryValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString198(), out var countryValue))
             {
                 countryList = countryValue.ToString().Replace(StringTable.GetString4(), StringTable.GetString10()).Split(new char[] { ',', ';', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.ToUpper()).Distinct().ToList();
             }
@@ -661,7 +661,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(string.Format(StringTable.GetString229(), num));
         }
 
-        public static void RetryAllAds(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> EdpuPXfD)
+        public static void RetryAllAds(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> onAdsCreated)
         {
             if (initialized)
             {
@@ -697,7 +697,7 @@ namespace AdSdk
                         vose.OnClosed += () => ForwardStatus(vose.GetStatus());
                     }
 
-                    EdpuPXfD?.Invoke(null, interAd, vose);
+                    onAdsCreated?.Invoke(null, interAd, vose);
                 }
                 return;
             }
@@ -721,7 +721,7 @@ namespace AdSdk
             }
 
             initStartTime = Time.realtimeSinceStartup;
-            pendingCallback = EdpuPXfD;
+            pendingCallback = onAdsCreated;
 
             MobileAds.Initialize(OnAdMobInitialized);
             initialized = true;
@@ -732,7 +732,7 @@ namespace AdSdk
             return adsEnabled;
         }
 
-        public static void RetryAllAdsWithLog(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> EdpuPXfD)
+        public static void RetryAllAdsWithLog(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> onAdsCreated)
         {
             if (initialized)
             {
@@ -768,7 +768,7 @@ namespace AdSdk
                         vose.OnClosed += () => ForwardStatus(vose.GetStatus());
                     }
 
-                    EdpuPXfD?.Invoke(null, interAd, vose);
+                    onAdsCreated?.Invoke(null, interAd, vose);
                 }
                 return;
             }
@@ -792,7 +792,7 @@ namespace AdSdk
             }
 
             initStartTime = Time.realtimeSinceStartup;
-            pendingCallback = EdpuPXfD;
+            pendingCallback = onAdsCreated;
 
             MobileAds.Initialize(OnAdMobInitialized);
             initialized = true;
@@ -817,24 +817,24 @@ namespace AdSdk
             return value / 1167d;
         }
 
-        public static void ApplyRemoteConfigD(Dictionary<string, object> a407Kjye)
+        public static void ApplyRemoteConfigD(Dictionary<string, object> config)
         {
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString212(), out var appId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString212(), out var appId))
             {
                 SDKConfig.AdmobAppId = appId.ToString();
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString213(), out var videoId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString213(), out var videoId))
             {
                 SDKConfig.AdmobVideoUnitId = videoId.ToString();
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString214(), out var interId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString214(), out var interId))
             {
                 SDKConfig.AdmobInterUnitId = interId.ToString();
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString215(), out var limitValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString215(), out var limitValue))
             {
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
@@ -847,12 +847,12 @@ namespace AdSdk
                 }
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString217(), out var showValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString217(), out var showValue))
             {
                 AdsEnabled = showValue.ToString().Equals(StringTable.GetString218());
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString219(), out var countryValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString219(), out var countryValue))
             {
                 countryList = countryValue.ToString().Replace(StringTable.GetString220(), StringTable.GetString221()).Split(new char[] { ',', ';', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.ToUpper()).Distinct().ToList();
             }
@@ -914,7 +914,7 @@ namespace AdSdk
             }
         }
 
-        public static void StartAllAds(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> rfCKlf3w)
+        public static void StartAllAds(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> onAdsCreated)
         {
             if (initialized)
             {
@@ -950,7 +950,7 @@ namespace AdSdk
                         vose.OnClosed += () => ForwardStatus(vose.GetStatus());
                     }
 
-                    rfCKlf3w?.Invoke(null, interAd, vose);
+                    onAdsCreated?.Invoke(null, interAd, vose);
                 }
                 return;
             }
@@ -974,7 +974,7 @@ namespace AdSdk
             }
 
             initStartTime = Time.realtimeSinceStartup;
-            pendingCallback = rfCKlf3w;
+            pendingCallback = onAdsCreated;
 
             MobileAds.Initialize(OnAdMobInitialized);
             initialized = true;
@@ -996,7 +996,7 @@ namespace AdSdk
             return value / 90d;
         }
 
-        public static void PrepareAllAds(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> OhuJH5v3)
+        public static void PrepareAllAds(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> onAdsCreated)
         {
             if (initialized)
             {
@@ -1032,7 +1032,7 @@ namespace AdSdk
                         vose.OnClosed += () => ForwardStatus(vose.GetStatus());
                     }
 
-                    OhuJH5v3?.Invoke(null, interAd, vose);
+                    onAdsCreated?.Invoke(null, interAd, vose);
                 }
                 return;
             }
@@ -1056,7 +1056,7 @@ namespace AdSdk
             }
 
             initStartTime = Time.realtimeSinceStartup;
-            pendingCallback = OhuJH5v3;
+            pendingCallback = onAdsCreated;
 
             MobileAds.Initialize(OnAdMobInitialized);
             initialized = true;
@@ -1067,7 +1067,7 @@ namespace AdSdk
             return DailyUsageLimiter.IsAvailable(ApiConstants.FirstValue + ApiConstants.EighthValue);
         }
 
-        public static void ShowAppOpen(Action<AppOpenAdController> weUSXUPV)
+        public static void ShowAppOpen(Action<AppOpenAdController> onAppOpenCreated)
         {
             if (string.IsNullOrEmpty(SDKConfig.AdmobSplashUnitId))
             {
@@ -1098,7 +1098,7 @@ namespace AdSdk
             interAd.Configure(units);
             interAd.Initialize();
 
-            weUSXUPV?.Invoke(interAd);
+            onAppOpenCreated?.Invoke(interAd);
         }
 
         public static bool AdsEnabled
@@ -1128,7 +1128,7 @@ namespace AdSdk
             return a.ToString(CultureInfo.InvariantCulture);
         }
 
-        public static void PrepareAllAdsWithLog(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> EdpuPXfD)
+        public static void PrepareAllAdsWithLog(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> onAdsCreated)
         {
             if (initialized)
             {
@@ -1164,7 +1164,7 @@ namespace AdSdk
                         vose.OnClosed += () => ForwardStatus(vose.GetStatus());
                     }
 
-                    EdpuPXfD?.Invoke(null, interAd, vose);
+                    onAdsCreated?.Invoke(null, interAd, vose);
                 }
                 return;
             }
@@ -1188,13 +1188,13 @@ namespace AdSdk
             }
 
             initStartTime = Time.realtimeSinceStartup;
-            pendingCallback = EdpuPXfD;
+            pendingCallback = onAdsCreated;
 
             MobileAds.Initialize(OnAdMobInitialized);
             initialized = true;
         }
 
-        public static void EnsureAllAdsWithLog(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> QoVJGiNw)
+        public static void EnsureAllAdsWithLog(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> onAdsCreated)
         {
             if (initialized)
             {
@@ -1230,7 +1230,7 @@ namespace AdSdk
                         vose.OnClosed += () => ForwardStatus(vose.GetStatus());
                     }
 
-                    QoVJGiNw?.Invoke(null, interAd, vose);
+                    onAdsCreated?.Invoke(null, interAd, vose);
                 }
                 return;
             }
@@ -1254,7 +1254,7 @@ namespace AdSdk
             }
 
             initStartTime = Time.realtimeSinceStartup;
-            pendingCallback = QoVJGiNw;
+            pendingCallback = onAdsCreated;
 
             MobileAds.Initialize(OnAdMobInitialized);
             initialized = true;
@@ -1265,7 +1265,7 @@ namespace AdSdk
             return defaultTimeout;
         }
 
-        public static void ReloadAllAds(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> EdpuPXfD)
+        public static void ReloadAllAds(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> onAdsCreated)
         {
             if (initialized)
             {
@@ -1301,7 +1301,7 @@ namespace AdSdk
                         vose.OnClosed += () => ForwardStatus(vose.GetStatus());
                     }
 
-                    EdpuPXfD?.Invoke(null, interAd, vose);
+                    onAdsCreated?.Invoke(null, interAd, vose);
                 }
                 return;
             }
@@ -1325,7 +1325,7 @@ namespace AdSdk
             }
 
             initStartTime = Time.realtimeSinceStartup;
-            pendingCallback = EdpuPXfD;
+            pendingCallback = onAdsCreated;
 
             MobileAds.Initialize(OnAdMobInitialized);
             initialized = true;
@@ -1341,7 +1341,7 @@ namespace AdSdk
             return DailyUsageLimiter.IsAvailable(ApiConstants.FirstValue + ApiConstants.EighthValue);
         }
 
-        public static void ReloadAllAdsWithLog(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> QoVJGiNw)
+        public static void ReloadAllAdsWithLog(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> onAdsCreated)
         {
             if (initialized)
             {
@@ -1377,7 +1377,7 @@ namespace AdSdk
                         vose.OnClosed += () => ForwardStatus(vose.GetStatus());
                     }
 
-                    QoVJGiNw?.Invoke(null, interAd, vose);
+                    onAdsCreated?.Invoke(null, interAd, vose);
                 }
                 return;
             }
@@ -1401,13 +1401,13 @@ namespace AdSdk
             }
 
             initStartTime = Time.realtimeSinceStartup;
-            pendingCallback = QoVJGiNw;
+            pendingCallback = onAdsCreated;
 
             MobileAds.Initialize(OnAdMobInitialized);
             initialized = true;
         }
 
-        public static void EnsureAllAds(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> QoVJGiNw)
+        public static void EnsureAllAds(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> onAdsCreated)
         {
             if (initialized)
             {
@@ -1443,7 +1443,7 @@ namespace AdSdk
                         vose.OnClosed += () => ForwardStatus(vose.GetStatus());
                     }
 
-                    QoVJGiNw?.Invoke(null, interAd, vose);
+                    onAdsCreated?.Invoke(null, interAd, vose);
                 }
                 return;
             }
@@ -1467,7 +1467,7 @@ namespace AdSdk
             }
 
             initStartTime = Time.realtimeSinceStartup;
-            pendingCallback = QoVJGiNw;
+            pendingCallback = onAdsCreated;
 
             MobileAds.Initialize(OnAdMobInitialized);
             initialized = true;
@@ -1483,24 +1483,24 @@ namespace AdSdk
             return value / -7488d;
         }
 
-        public static void ApplyRemoteConfigG(Dictionary<string, object> VxKghugN)
+        public static void ApplyRemoteConfigG(Dictionary<string, object> config)
         {
-            if (VxKghugN.TryGetValueByNormalizedAlias(StringTable.GetString191(), out var appId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString191(), out var appId))
             {
                 SDKConfig.AdmobAppId = appId.ToString();
             }
 
-            if (VxKghugN.TryGetValueByNormalizedAlias(StringTable.GetString192(), out var videoId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString192(), out var videoId))
             {
                 SDKConfig.AdmobVideoUnitId = videoId.ToString();
             }
 
-            if (VxKghugN.TryGetValueByNormalizedAlias(StringTable.GetString193(), out var interId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString193(), out var interId))
             {
                 SDKConfig.AdmobInterUnitId = interId.ToString();
             }
 
-            if (VxKghugN.TryGetValueByNormalizedAlias(StringTable.GetString194(), out var limitValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString194(), out var limitValue))
             {
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
@@ -1513,18 +1513,18 @@ namespace AdSdk
                 }
             }
 
-            if (VxKghugN.TryGetValueByNormalizedAlias(StringTable.GetString196(), out var showValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString196(), out var showValue))
             {
                 AdsEnabled = showValue.ToString().Equals(StringTable.GetString197());
             }
 
-            if (VxKghugN.TryGetValueByNormalizedAlias(StringTable.GetString198(), out var countryValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString198(), out var countryValue))
             {
                 countryList = countryValue.ToString().Replace(StringTable.GetString4(), StringTable.GetString10()).Split(new char[] { ',', ';', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.ToUpper()).Distinct().ToList();
             }
         }
 
-        public static void ShowAppOpenAlt(Action<AppOpenAdController> weUSXUPV)
+        public static void ShowAppOpenAlt(Action<AppOpenAdController> onAppOpenCreated)
         {
             if (string.IsNullOrEmpty(SDKConfig.AdmobSplashUnitId))
             {
@@ -1555,27 +1555,27 @@ namespace AdSdk
             interAd.Configure(units);
             interAd.Initialize();
 
-            weUSXUPV?.Invoke(interAd);
+            onAppOpenCreated?.Invoke(interAd);
         }
 
-        public static void ApplyRemoteConfigE(Dictionary<string, object> a407Kjye)
+        public static void ApplyRemoteConfigE(Dictionary<string, object> config)
         {
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString212(), out var appId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString212(), out var appId))
             {
                 SDKConfig.AdmobAppId = appId.ToString();
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString213(), out var videoId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString213(), out var videoId))
             {
                 SDKConfig.AdmobVideoUnitId = videoId.ToString();
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString214(), out var interId))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString214(), out var interId))
             {
                 SDKConfig.AdmobInterUnitId = interId.ToString();
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString215(), out var limitValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString215(), out var limitValue))
             {
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
@@ -1588,12 +1588,12 @@ namespace AdSdk
                 }
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString217(), out var showValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString217(), out var showValue))
             {
                 AdsEnabled = showValue.ToString().Equals(StringTable.GetString218());
             }
 
-            if (a407Kjye.TryGetValueByNormalizedAlias(StringTable.GetString219(), out var countryValue))
+            if (config.TryGetValueByNormalizedAlias(StringTable.GetString219(), out var countryValue))
             {
                 countryList = countryValue.ToString().Replace(StringTable.GetString220(), StringTable.GetString221()).Split(new char[] { ',', ';', '，', '；' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.ToUpper()).Distinct().ToList();
             }
@@ -1674,9 +1674,9 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(StringTable.GetString173() + JsonConvert.SerializeObject(status.getAdapterStatusMap()));
         }
 
-        private static void OnAdMobInitialized(InitializationStatus qFMwExCo)
+        private static void OnAdMobInitialized(InitializationStatus status)
         {
-            DebugLogger.LogInfoPortion(StringTable.GetString174() + JsonConvert.SerializeObject(qFMwExCo.getAdapterStatusMap()));
+            DebugLogger.LogInfoPortion(StringTable.GetString174() + JsonConvert.SerializeObject(status.getAdapterStatusMap()));
 
             var units = new DisplayRecord()
             {
