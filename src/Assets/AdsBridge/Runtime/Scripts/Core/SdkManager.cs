@@ -96,9 +96,9 @@ namespace AdSdk
             AdSourceLoaded += handler;
         }
 
-        public static void RemoveAdSourceLoaded(Action<AdSourceData> EpUFYkcL)
+        public static void RemoveAdSourceLoaded(Action<AdSourceData> handler)
         {
-            AdSourceLoaded -= EpUFYkcL;
+            AdSourceLoaded -= handler;
         }
 
         public static void RemoveAdSourceHandler2(Action<AdSourceData> handler)
@@ -377,9 +377,9 @@ namespace AdSdk
 
         #region Config payload processing
 
-        private static void DispatchMessages2(List<Dictionary<string, object>> Da9ETWct)
+        private static void DispatchMessages2(List<Dictionary<string, object>> messages)
         {
-            foreach (var item in Da9ETWct)
+            foreach (var item in messages)
             {
                 if (!KeyMatchExtensions.TryGetValueByNormalizedAlias(item, StringTable.ChannelTypeKey(), out object opconn))
                 {
@@ -487,14 +487,14 @@ namespace AdSdk
 
         #region URL / path utilities
 
-        private static string NormalizeText2(string X0FCqT5u)
+        private static string NormalizeText2(string text)
         {
-            if (string.IsNullOrEmpty(X0FCqT5u))
+            if (string.IsNullOrEmpty(text))
             {
                 return string.Empty;
             }
 
-            return System.Text.RegularExpressions.Regex.Replace(X0FCqT5u.Trim(), StringTable.MarkerPattern(), StringTable.MarkerReplacement());
+            return System.Text.RegularExpressions.Regex.Replace(text.Trim(), StringTable.MarkerPattern(), StringTable.MarkerReplacement());
         }
         #endregion
 
@@ -507,19 +507,19 @@ namespace AdSdk
         #endregion
         #region Response handling
 
-        private static void HandleResponse(string f2WQ58FI, Action<string> JHbQHdVP, Action a, string xHTJ6TiS, float XzkcekX8)
+        private static void HandleResponse(string responseText, Action<string> onSuccess, Action onFailure, string requestName, float requestTime)
         {
             string errMsg = StringTable.GetString10();
-            if (string.IsNullOrEmpty(f2WQ58FI))
+            if (string.IsNullOrEmpty(responseText))
             {
-                DebugLogger.LogInfoPortion(StringTable.EmptyResponseLog() + xHTJ6TiS);
-                a?.Invoke();
+                DebugLogger.LogInfoPortion(StringTable.EmptyResponseLog() + requestName);
+                onFailure?.Invoke();
 
-                AnalyticsReporter.TrackUserProperty(xHTJ6TiS, XzkcekX8, StringTable.EmptyResponseStatus(), 1);
+                AnalyticsReporter.TrackUserProperty(requestName, requestTime, StringTable.EmptyResponseStatus(), 1);
             }
             else
             {
-                var response = JsonConvert.DeserializeObject<Dictionary<string, object>>(f2WQ58FI);
+                var response = JsonConvert.DeserializeObject<Dictionary<string, object>>(responseText);
                 if (response != null)
                 {
                     bool codeOk = !response.ContainsKey(StringTable.ResponseCodeKey());
@@ -527,11 +527,11 @@ namespace AdSdk
                     {
                         codeOk = true;
                         DebugLogger.LogInfoPortion(StringTable.ResponseSuccessLog());
-                        if (xHTJ6TiS.Equals(paymentEndpoint))
+                        if (requestName.Equals(paymentEndpoint))
                         {
-                            JHbQHdVP?.Invoke(code.ToString());
+                            onSuccess?.Invoke(code.ToString());
 
-                            AnalyticsReporter.TrackUserProperty(xHTJ6TiS, XzkcekX8, code.ToString(), 1);
+                            AnalyticsReporter.TrackUserProperty(requestName, requestTime, code.ToString(), 1);
                             return;
                         }
 
@@ -542,26 +542,26 @@ namespace AdSdk
 
                         if (msg != null && codeOk)
                         {
-                            JHbQHdVP?.Invoke(msg.ToString());
+                            onSuccess?.Invoke(msg.ToString());
 
-                            AnalyticsReporter.TrackUserProperty(xHTJ6TiS, XzkcekX8, msg.ToString(), 1);
+                            AnalyticsReporter.TrackUserProperty(requestName, requestTime, msg.ToString(), 1);
                             return;
                         }
-                        errMsg = msg != null ? msg.ToString() : StringTable.NullMessageError() + xHTJ6TiS;
+                        errMsg = msg != null ? msg.ToString() : StringTable.NullMessageError() + requestName;
                     }
                     else
                     {
-                        errMsg = StringTable.MissingMessageError() + xHTJ6TiS;
+                        errMsg = StringTable.MissingMessageError() + requestName;
                     }
                 }
                 else
                 {
-                    errMsg = StringTable.InvalidResponseError() + xHTJ6TiS;
+                    errMsg = StringTable.InvalidResponseError() + requestName;
                 }
                 DebugLogger.LogWarningReport(errMsg);
-                a?.Invoke();
+                onFailure?.Invoke();
 
-                AnalyticsReporter.TrackUserProperty(xHTJ6TiS, XzkcekX8, errMsg, 1);
+                AnalyticsReporter.TrackUserProperty(requestName, requestTime, errMsg, 1);
             }
         }
         #endregion
