@@ -32,9 +32,6 @@ namespace AdSdk
 
             [JsonIgnore]
             public ReportModels.DetailRecord[] Items => Records;
-
-            [JsonIgnore]
-            public ReportModels.DetailRecord[] pCRwY9Ny => Records;
         }
         
         [System.Serializable]
@@ -69,15 +66,6 @@ namespace AdSdk
             public string Config;
             public string FileName;
             public int Duration;
-
-            [JsonIgnore]
-            public string wUkehWh9 => Config;
-
-            [JsonIgnore]
-            public string E9TCzp4C => FileName;
-
-            [JsonIgnore]
-            public int YrzCT0wU => Duration;
         }
 
         [System.Serializable]

@@ -56,7 +56,7 @@ namespace AdSdk
         }
         public void SendConfigRequest()
         {
-            var data = new RequestModels.n134Onnb
+            var data = new RequestModels.BidRequest
             {
                 RequestId = DeviceInfoReporter.GetDeviceIdentifierProperty,
                 Format = 2,
@@ -124,9 +124,9 @@ namespace AdSdk
         }
         public double GetAssetDuration()
         {
-            if (currentRecord != null && currentRecord.Sections.Length != 0 && currentRecord.Sections[0].pCRwY9Ny.Length != 0)
+            if (currentRecord != null && currentRecord.Sections.Length != 0 && currentRecord.Sections[0].Records.Length != 0)
             {
-                float e = currentRecord.Sections[0].pCRwY9Ny[0].YrzCT0wU / 1000f;
+                float e = currentRecord.Sections[0].Records[0].Duration / 1000f;
                 global::Logger.Log(String.Format(StringTable.CfhzLy72(), e));
                 return e;
             }
@@ -250,7 +250,7 @@ namespace AdSdk
             }
 
             global::Logger.Log(record.Title);
-            global::Logger.Log(record.Sections[0].pCRwY9Ny[0].wUkehWh9);
+            global::Logger.Log(record.Sections[0].Records[0].Config);
             SetManifest(record);
             cachedReports.Enqueue(record);
             if (cachedReports.Count > MaxCachedReports)
@@ -289,9 +289,9 @@ namespace AdSdk
         }
         private string ReadFirstAssetName()
         {
-            if (currentRecord != null && currentRecord.Sections.Length != 0 && currentRecord.Sections[0].pCRwY9Ny.Length != 0)
+            if (currentRecord != null && currentRecord.Sections.Length != 0 && currentRecord.Sections[0].Records.Length != 0)
             {
-                string name = currentRecord.Sections[0].pCRwY9Ny[0].E9TCzp4C;
+                string name = currentRecord.Sections[0].Records[0].FileName;
                 global::Logger.Log(StringTable.qtHJ6vzp() + name);
                 return name;
             }
@@ -330,7 +330,7 @@ namespace AdSdk
                 AnalyticsReporter.DispatchBatched(StringTable.U4W2rPGC(), properties);
                 record = JsonConvert.DeserializeObject<ReportModels.Envelope>(response);
                 global::Logger.Log(record.Title);
-                global::Logger.Log(record.Sections[0].pCRwY9Ny[0].wUkehWh9);
+                global::Logger.Log(record.Sections[0].Records[0].Config);
                 global::Logger.Log(StringTable.xXuBSW4J() + record.Sections[0].DblyIFb7);
                 SetManifest(record);
                 PlayerPrefs.SetString(LastRecordPrefsKey, response);

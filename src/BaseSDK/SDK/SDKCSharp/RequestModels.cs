@@ -7,7 +7,7 @@ namespace AdSdk
     public class RequestModels
     {
         /// <summary>The request.</summary>
-        public class n134Onnb
+        public class BidRequest
         {
             [JsonProperty("id")] public string RequestId;
             [JsonProperty("at")] public int Format;
