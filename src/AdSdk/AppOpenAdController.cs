@@ -239,7 +239,7 @@ namespace AdSdk {
         }
 
         private void HandleAdPaid(AdValue adValue) {
-            DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.GetString142(), (object)adValue.Precision, (object)adValue.CurrencyCode, (object)adValue.Value));
+            DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.GetString142(), adValue.Precision, adValue.CurrencyCode, adValue.Value));
             record.Amount = AdMobManager.ScaleByMillion(adValue.Value);
             EventReporter.SendMissionEventB(record.Notes, placement, requestId, AdFormat, unitConfig.ThirdText, AdMobManager.FormatValueC(record.Amount), record.Summary, record.Category, Strings.StringTable.GetString10());
             AnalyticsReporter.TrackRevenue(record.Notes, placement, requestId, AdFormat, unitConfig.FirstText, record.Amount, record.Summary, record.Category, Strings.StringTable.GetString10());
@@ -251,8 +251,8 @@ namespace AdSdk {
                 retryAttempt++;
                 var delay = Math.Pow(2, Math.Min(6, retryAttempt));
                 IEnumeratorTool.RegisterCoroutine6(ReloadAfterDelay((float)delay));
-                DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.GetString125(), (object)error));
-                EventReporter.SendDeckEvent(record.Notes, placement, requestId, AdFormat, AdMobManager.FormatValueC(record.Amount), string.Format(Strings.StringTable.GetString84(), (object)error), unitConfig.FirstText, record.Summary, record.Category, Strings.StringTable.GetString10());
+                DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.GetString125(), error));
+                EventReporter.SendDeckEvent(record.Notes, placement, requestId, AdFormat, AdMobManager.FormatValueC(record.Amount), string.Format(Strings.StringTable.GetString84(), error), unitConfig.FirstText, record.Summary, record.Category, Strings.StringTable.GetString10());
             } else {
                 DebugLogger.LogInfoPortion(Strings.StringTable.GetString126() + ad.GetResponseInfo()?.ToString());
                 if (appOpenAd != null && appOpenAd != ad && appOpenAd.CanShowAd()) appOpenAd.Destroy();
@@ -522,7 +522,7 @@ namespace AdSdk {
             OnShowFailed?.Invoke();
             pendingCallback?.Invoke();
             pendingCallback = null;
-            EventReporter.SendDetailedEventC(record.Notes, placement, requestId, string.Format(Strings.StringTable.GetString84(), (object)error), AdFormat, unitConfig.ThirdText, AdMobManager.FormatValueC(record.Amount), record.Summary, record.Category, Strings.StringTable.GetString10());
+            EventReporter.SendDetailedEventC(record.Notes, placement, requestId, string.Format(Strings.StringTable.GetString84(), error), AdFormat, unitConfig.ThirdText, AdMobManager.FormatValueC(record.Amount), record.Summary, record.Category, Strings.StringTable.GetString10());
             LoadAdE();
         }
 

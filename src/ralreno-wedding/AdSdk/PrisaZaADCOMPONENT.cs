@@ -599,7 +599,7 @@ namespace AdSdk
             {
                 foreach (IPaymentProcessor item in rewardedAds)
                 {
-                    if ((object)item != (object)winner)
+                    if (item != winner)
                     {
                         item.UnregisterListener(result);
                         continue;
@@ -611,7 +611,7 @@ namespace AdSdk
             {
                 foreach (IPaymentSession item2 in interstitialAds)
                 {
-                    if ((object)item2 != (object)winner)
+                    if (item2 != winner)
                     {
                         item2.UnregisterListener(result);
                         continue;
@@ -623,7 +623,7 @@ namespace AdSdk
             {
                 foreach (IPaymentNotifier item3 in bannerAds)
                 {
-                    if ((object)item3 != (object)winner)
+                    if (item3 != winner)
                     {
                         item3.UnregisterListener(result);
                         continue;
@@ -635,7 +635,7 @@ namespace AdSdk
             {
                 foreach (IPaymentCanceller item4 in appOpenAdapters)
                 {
-                    if ((object)item4 != (object)winner)
+                    if (item4 != winner)
                     {
                         item4.UnregisterListener(result);
                         continue;

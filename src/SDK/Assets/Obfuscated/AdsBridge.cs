@@ -218,7 +218,7 @@ namespace AdSdk
 
         public static bool IsChannelEnabled(string channelName) {
             SdkManager.ChannelCheck check = new SdkManager.ChannelCheck();
-            if ((object)currentConfig?.Channels == null || currentConfig.Channels.Count == 0) {
+            if (currentConfig?.Channels == null || currentConfig.Channels.Count == 0) {
                 return false;
             }
             string name = string.IsNullOrEmpty(channelName) ? defaultChannel : channelName;
@@ -230,10 +230,10 @@ namespace AdSdk
         private static void ProcessSettingsResponse(string response) {
             System.Collections.Generic.Dictionary<string, object> data = JsonConvert.DeserializeObject<System.Collections.Generic.Dictionary<string, object>>(response);
             object listValue;
-            if ((object)data != null && data.TryGetValue(StringTable.SettingsListKey(), out listValue)) {
+            if (data != null && data.TryGetValue(StringTable.SettingsListKey(), out listValue)) {
                 DebugLogger.LogInfoPortion(string.Format(StringTable.SettingsListFormat(), listValue));
                 System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>> items = ((JArray)listValue).ToObject<System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>>>();
-                if ((object)items != null) {
+                if (items != null) {
                     try {
                         DispatchConfigItems(items);
                         pendingCallbacks?.Invoke();
@@ -295,7 +295,7 @@ namespace AdSdk
             }
             try {
                 AdSourceData adSource = AdSourceLoader.LoadAdSource(json);
-                if ((object)adSource != null) {
+                if (adSource != null) {
                     AdSourceLoaded?.Invoke(adSource);
                 }
             } catch (System.Exception ex) {
@@ -309,10 +309,10 @@ namespace AdSdk
         private static void ProcessConfigResponse(string response) {
             System.Collections.Generic.Dictionary<string, object> data = JsonConvert.DeserializeObject<System.Collections.Generic.Dictionary<string, object>>(response);
             object listValue;
-            if ((object)data != null && data.TryGetValue(StringTable.ConfigListKey(), out listValue)) {
+            if (data != null && data.TryGetValue(StringTable.ConfigListKey(), out listValue)) {
                 DebugLogger.LogInfoPortion(string.Format(StringTable.ConfigListFormat(), listValue));
                 System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>> items = ((JArray)listValue).ToObject<System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>>>();
-                if ((object)items != null) {
+                if (items != null) {
                     try {
                         DispatchConfigItems(items);
                         pendingCallbacks?.Invoke();
@@ -369,14 +369,14 @@ namespace AdSdk
                 isReady = true;
                 SanitizeStrings(currentConfig?.Channels);
                 AdConfigReceived?.Invoke(currentConfig);
-                if ((object)onReady != null) {
+                if (onReady != null) {
                     DebugLogger.LogInfoPortion(StringTable.PendingReadyLog());
                     onReady();
                     onReady = null;
                 }
                 bool runFallback = true;
                 bool hasChannels;
-                if ((object)currentConfig?.Channels != null) {
+                if (currentConfig?.Channels != null) {
                     SdkOptions config = currentConfig;
                     if (config == null) {
                         hasChannels = false;
@@ -447,7 +447,7 @@ namespace AdSdk
                 return;
             }
             System.Collections.Generic.Dictionary<string, object> data = JsonConvert.DeserializeObject<System.Collections.Generic.Dictionary<string, object>>(response);
-            if ((object)data != null) {
+            if (data != null) {
                 if (data.TryGetValue(StringTable.ResponseCodeKey(), out object code) && int.TryParse(code.ToString(), out var codeValue) && codeValue == 0) {
                     DebugLogger.LogInfoPortion(StringTable.ResponseCodeSuccess());
                     if (requestName.Equals(paymentEndpoint)) {
@@ -463,7 +463,7 @@ namespace AdSdk
                     return;
                 }
                 if (data.TryGetValue(StringTable.ResponseDataKey(), out object payload)) {
-                    if ((object)payload != null) {
+                    if (payload != null) {
                         onSuccess?.Invoke(payload.ToString());
                         AnalyticsReporter.TrackUserProperty(requestName, requestTime, payload.ToString(), 1);
                         return;

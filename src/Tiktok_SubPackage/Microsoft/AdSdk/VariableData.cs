@@ -68,7 +68,7 @@ namespace AdSdk
                 foreach (JObject jo in obj) {
                     Dictionary<string, object> dictionary = ((JToken)jo).ToObject<Dictionary<string, object>>();
                     result.Add(dictionary);
-                    DebugLogger.LogInfoPortion(Localization.Strings2.DataEntryMessage() + ((object)jo).ToString());
+                    DebugLogger.LogInfoPortion(Localization.Strings2.DataEntryMessage() + jo.ToString());
                 }
                 return result;
             }
@@ -187,7 +187,7 @@ namespace AdSdk
                 foreach (JObject jo in obj) {
                     Dictionary<string, object> dictionary = ((JToken)jo).ToObject<Dictionary<string, object>>();
                     result.Add(dictionary);
-                    DebugLogger.LogInfoPortion(Localization.Strings2.ListEntryMessage() + ((object)jo).ToString());
+                    DebugLogger.LogInfoPortion(Localization.Strings2.ListEntryMessage() + jo.ToString());
                 }
                 return result;
             }
@@ -212,7 +212,7 @@ namespace AdSdk
                 foreach (JObject jo in obj) {
                     Dictionary<string, object> dictionary = ((JToken)jo).ToObject<Dictionary<string, object>>();
                     result.Add(dictionary);
-                    DebugLogger.LogInfoPortion(Localization.Strings2.DataEntryMessage() + ((object)jo).ToString());
+                    DebugLogger.LogInfoPortion(Localization.Strings2.DataEntryMessage() + jo.ToString());
                 }
                 return result;
             }
@@ -264,7 +264,7 @@ namespace AdSdk
                 foreach (JObject jo in obj) {
                     Dictionary<string, object> dictionary = ((JToken)jo).ToObject<Dictionary<string, object>>();
                     result.Add(dictionary);
-                    DebugLogger.LogInfoPortion(Localization.Strings2.ListEntryMessage() + ((object)jo).ToString());
+                    DebugLogger.LogInfoPortion(Localization.Strings2.ListEntryMessage() + jo.ToString());
                 }
                 return result;
             }
