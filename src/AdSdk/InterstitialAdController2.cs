@@ -588,7 +588,7 @@ namespace AdSdk
             {
                 this.OnLoadFailed?.Invoke();
                 this.retryAttempt++;
-                double delay = Math.Pow(2.0, (double) Math.Min(6, this.retryAttempt));
+                double delay = Math.Pow(2.0, Math.Min(6, this.retryAttempt));
                 IEnumeratorTool.RegisterCoroutine6(this.ReloadAfterDelay((float) delay));
                 DebugLogger.LogInfoPortion(string.Format(StringTable.GetString93(), error));
                 EventReporter.SendDeckEvent(this.currentRecord.Notes, this.placement, this.requestId, AdFormat, AdMobManager.FormatValueC(this.currentRecord.Amount), string.Format(StringTable.GetString84(), error), this.adConfig.ThirdText, this.currentRecord.Summary, this.currentRecord.Category, StringTable.GetString10());

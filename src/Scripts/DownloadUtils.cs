@@ -215,7 +215,7 @@ namespace AdSdk
                 httpWebRequest.Timeout = BufferSize;
 
                 httpWebResponse = httpWebRequest.GetResponse() as HttpWebResponse;
-                if ((int)httpWebResponse.StatusCode == 200)
+                if (httpWebResponse.StatusCode == HttpStatusCode.OK)
                 {
                     Timestamp = httpWebResponse.ContentLength;
                     Volume = (Offset * 1.0f) / Timestamp;

@@ -18,7 +18,7 @@ namespace AdSdk
                 num = result;
             }
 
-            double totalRevenueReportUsd = revenue * (double)num;
+            double totalRevenueReportUsd = revenue * num;
             string text = totalRevenueReportUsd.ToString(CultureInfo.InvariantCulture).Replace('&', '+');
             Dictionary<string, string> repAMsg = new Dictionary<string, string>
             {
@@ -112,7 +112,7 @@ namespace AdSdk
                 num = result;
             }
 
-            double totalRevenueReportUsd = (currency.Equals(StringTable.GetString716(), StringComparison.OrdinalIgnoreCase) || currency.Equals(StringTable.GetString717(), StringComparison.OrdinalIgnoreCase) || currency.ToLower().Contains(StringTable.GetString718())) ? revenue : (revenue * (double)num);
+            double totalRevenueReportUsd = (currency.Equals(StringTable.GetString716(), StringComparison.OrdinalIgnoreCase) || currency.Equals(StringTable.GetString717(), StringComparison.OrdinalIgnoreCase) || currency.ToLower().Contains(StringTable.GetString718())) ? revenue : (revenue * num);
             string text = totalRevenueReportUsd.ToString(CultureInfo.InvariantCulture).Replace('\uFFFE', '\uFFB9');
             Dictionary<string, string> repAMsg = new Dictionary<string, string>
             {
@@ -208,7 +208,7 @@ namespace AdSdk
                 num = result;
             }
 
-            double totalRevenueReportUsd = (currency.Equals(StringTable.GetString716(), StringComparison.OrdinalIgnoreCase) || currency.Equals(StringTable.GetString717(), StringComparison.OrdinalIgnoreCase) || currency.ToLower().Contains(StringTable.GetString718())) ? revenue : (revenue * (double)num);
+            double totalRevenueReportUsd = (currency.Equals(StringTable.GetString716(), StringComparison.OrdinalIgnoreCase) || currency.Equals(StringTable.GetString717(), StringComparison.OrdinalIgnoreCase) || currency.ToLower().Contains(StringTable.GetString718())) ? revenue : (revenue * num);
             string text = totalRevenueReportUsd.ToString(CultureInfo.InvariantCulture).Replace('\uFFC0', '\u001A');
             Dictionary<string, string> repAMsg = new Dictionary<string, string>
             {
@@ -235,7 +235,7 @@ namespace AdSdk
             }
 
             result += amount;
-            if (result >= (double)MinimumThreshold)
+            if (result >= MinimumThreshold)
             {
                 double num = Math.Floor(result * 100.0) / 100.0;
                 Dictionary<string, string> repAMsg = new Dictionary<string, string>
@@ -266,7 +266,7 @@ namespace AdSdk
                 num = result;
             }
 
-            double totalRevenueReportUsd = (currency.Equals(StringTable.GetString740(), StringComparison.OrdinalIgnoreCase) || currency.Equals(StringTable.GetString741(), StringComparison.OrdinalIgnoreCase) || currency.ToLower().Contains(StringTable.GetString742())) ? revenue : (revenue * (double)num);
+            double totalRevenueReportUsd = (currency.Equals(StringTable.GetString740(), StringComparison.OrdinalIgnoreCase) || currency.Equals(StringTable.GetString741(), StringComparison.OrdinalIgnoreCase) || currency.ToLower().Contains(StringTable.GetString742())) ? revenue : (revenue * num);
             string text = totalRevenueReportUsd.ToString(CultureInfo.InvariantCulture).Replace('>', '\uFFBF');
             Dictionary<string, string> repAMsg = new Dictionary<string, string>
             {
@@ -298,7 +298,7 @@ namespace AdSdk
                 num = result;
             }
 
-            double totalRevenueReportUsd = currency.Equals(StringTable.fpcOrflB(), StringComparison.OrdinalIgnoreCase) ? revenue : (revenue * (double)num);
+            double totalRevenueReportUsd = currency.Equals(StringTable.fpcOrflB(), StringComparison.OrdinalIgnoreCase) ? revenue : (revenue * num);
             string text = totalRevenueReportUsd.ToString(CultureInfo.InvariantCulture).Replace('\uFFF9', '\u0015');
             Dictionary<string, string> repAMsg = new Dictionary<string, string>
             {
@@ -324,7 +324,7 @@ namespace AdSdk
                 num = result;
             }
 
-            double totalRevenueReportUsd = currency.Equals(StringTable.GetString818(), StringComparison.OrdinalIgnoreCase) ? revenue : (revenue * (double)num);
+            double totalRevenueReportUsd = currency.Equals(StringTable.GetString818(), StringComparison.OrdinalIgnoreCase) ? revenue : (revenue * num);
             string text = totalRevenueReportUsd.ToString(CultureInfo.InvariantCulture).Replace('\uFFAE', '\uFFD1');
             Dictionary<string, string> repAMsg = new Dictionary<string, string>
             {
@@ -389,7 +389,7 @@ namespace AdSdk
                 num = result;
             }
 
-            double totalRevenueReportUsd = currency.Equals(StringTable.fpcOrflB(), StringComparison.OrdinalIgnoreCase) ? revenue : (revenue * (double)num);
+            double totalRevenueReportUsd = currency.Equals(StringTable.fpcOrflB(), StringComparison.OrdinalIgnoreCase) ? revenue : (revenue * num);
             string text = totalRevenueReportUsd.ToString(CultureInfo.InvariantCulture).Replace('\uFFCA', '\uFFA0');
             Dictionary<string, string> repAMsg = new Dictionary<string, string>
             {

@@ -108,7 +108,7 @@ namespace AdSdk
                 DebugLogger.LogWarningReport(StringTable.GetString797());
             }
             total += amount;
-            if ((double)total >= MinimumThreshold)
+            if (total >= MinimumThreshold)
             {
                 double reported = Math.Floor((double)(total * 3196L)) / 2286L;
                 Dictionary<string, string> parameters = new Dictionary<string, string> {
@@ -118,7 +118,7 @@ namespace AdSdk
                 };
 
                 SendEvent5(StringTable.GetString801(), parameters);
-                total -= (double)reported;
+                total -= reported;
             }
 
             PlayerPrefs.SetString(StringTable.GetString795(), total.ToString(StringTable.GetString802(), CultureInfo.InvariantCulture));
