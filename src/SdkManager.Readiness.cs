@@ -171,8 +171,7 @@ namespace AdSdk
 
 		public static void RunOrDeferInit(bool force)
 		{
-			object obj = syncLock;
-			lock (obj)
+			lock (syncLock)
 			{
 				if (isReady)
 				{
@@ -219,8 +218,7 @@ namespace AdSdk
 
 		private static void MarkReadyAndNotify2()
 		{
-			object obj = syncLock;
-			lock (obj)
+			lock (syncLock)
 			{
 				isReady = true;
 				SanitizeStrings(currentConfig?.Channels);
@@ -229,8 +227,7 @@ namespace AdSdk
 				{
 					action(currentConfig);
 				}
-				bool flag2 = onReady != null;
-				if (flag2)
+				if (onReady != null)
 				{
 					DebugLogger.LogInfoPortion("Cached Callbacks.");
 					onReady();
@@ -240,24 +237,21 @@ namespace AdSdk
 				bool flag4;
 				if (currentConfig?.Channels != null)
 				{
-					SdkOptions options = currentConfig;
-					flag4 = options != null && options.Channels.Count > 0;
+					flag4 = currentConfig != null && currentConfig.Channels.Count > 0;
 				}
 				else
 				{
 					flag4 = false;
 				}
 				int? mustAfCallback = currentConfig?.MustAfCallback;
-				bool flag5 = flag4;
-				if (flag5)
+				if (flag4)
 				{
 					flag3 = false;
 				}
 				else
 				{
 					int? num = mustAfCallback;
-					bool flag6 = num.GetValueOrDefault() == 0 & num != null;
-					if (flag6)
+					if (num.GetValueOrDefault() == 0 & num != null)
 					{
 						DebugLogger.LogInfoPortion("Android and IOS 14+ or ATTStatusAuthorized, trigger OPS now");
 						CompleteInit();
@@ -268,8 +262,7 @@ namespace AdSdk
 						flag3 = (num.GetValueOrDefault() != 1 || num == null);
 					}
 				}
-				bool flag7 = flag3;
-				if (flag7)
+				if (flag3)
 				{
 					DoNothing();
 				}
@@ -367,8 +360,7 @@ namespace AdSdk
 
 		public static void RunOrDeferRefresh(bool force)
 		{
-			object obj = syncLock;
-			lock (obj)
+			lock (syncLock)
 			{
 				if (isReady)
 				{
@@ -459,8 +451,7 @@ namespace AdSdk
 
 		public static void RunOrDeferReset(bool force)
 		{
-			object obj = syncLock;
-			lock (obj)
+			lock (syncLock)
 			{
 				if (isReady)
 				{
@@ -508,8 +499,7 @@ namespace AdSdk
 
 		public static void RunOrDeferLoad(bool force)
 		{
-			object obj = syncLock;
-			lock (obj)
+			lock (syncLock)
 			{
 				if (isReady)
 				{
@@ -522,8 +512,7 @@ namespace AdSdk
 
 		private static void FinalizeReadiness()
 		{
-			object obj = syncLock;
-			lock (obj)
+			lock (syncLock)
 			{
 				isReady = true;
 				SanitizeStrings(currentConfig?.Channels);
@@ -532,8 +521,7 @@ namespace AdSdk
 				{
 					action(currentConfig);
 				}
-				bool flag2 = onReady != null;
-				if (flag2)
+				if (onReady != null)
 				{
 					DebugLogger.LogInfoPortion("Cached Callbacks.");
 					onReady();
@@ -543,24 +531,21 @@ namespace AdSdk
 				bool flag4;
 				if (currentConfig?.Channels != null)
 				{
-					SdkOptions options = currentConfig;
-					flag4 = options != null && options.Channels.Count > 0;
+					flag4 = currentConfig != null && currentConfig.Channels.Count > 0;
 				}
 				else
 				{
 					flag4 = false;
 				}
 				int? mustAfCallback = currentConfig?.MustAfCallback;
-				bool flag5 = flag4;
-				if (flag5)
+				if (flag4)
 				{
 					flag3 = false;
 				}
 				else
 				{
 					int? num = mustAfCallback;
-					bool flag6 = num.GetValueOrDefault() == 0 & num != null;
-					if (flag6)
+					if (num.GetValueOrDefault() == 0 & num != null)
 					{
 						DebugLogger.LogInfoPortion("Android");
 						CompleteInit();
@@ -571,8 +556,7 @@ namespace AdSdk
 						flag3 = (num.GetValueOrDefault() != 1 || num == null);
 					}
 				}
-				bool flag7 = flag3;
-				if (flag7)
+				if (flag3)
 				{
 					DoNothing();
 				}
@@ -586,8 +570,7 @@ namespace AdSdk
 		private static void ParseChannelsJson(string json)
 		{
 			DebugLogger.LogInfoPortion("[Json network data]:" + json);
-			bool flag = string.IsNullOrEmpty(json);
-			if (flag)
+			if (string.IsNullOrEmpty(json))
 			{
 				DebugLogger.LogWarningReport("JsonParser Failed, jsonResult is empty");
 				return;
@@ -596,8 +579,7 @@ namespace AdSdk
 			{
 				JObject jobject = JObject.Parse(json);
 				JToken jtoken = jobject["channels"];
-				bool flag2 = jtoken != null;
-				if (flag2)
+				if (jtoken != null)
 				{
 					currentConfig.Channels = ((jtoken.Type == JTokenType.Array) ? jtoken.ToObject<List<string>>() : new List<string>
 					{
@@ -605,19 +587,16 @@ namespace AdSdk
 					});
 				}
 				JToken jtoken2 = jobject["meditation_auto_init"];
-				bool flag3 = jtoken2 != null;
-				if (flag3)
+				if (jtoken2 != null)
 				{
 					currentConfig.MeditationAutoInit = jtoken2.ToObject<int>();
 				}
 				JToken jtoken3 = jobject["must_af_callback"];
-				bool flag4 = jtoken3 != null;
-				if (flag4)
+				if (jtoken3 != null)
 				{
 					currentConfig.MustAfCallback = jtoken3.ToObject<int>();
 				}
-				bool flag5 = currentConfig != null && currentConfig.Channels != null;
-				if (flag5)
+				if (currentConfig != null && currentConfig.Channels != null)
 				{
 					DebugLogger.LogInfoPortion("[Json network data] Channels: ");
 					foreach (string text in currentConfig.Channels)

@@ -322,8 +322,7 @@ namespace AdSdk
             {
                 subscribers.Clear();
             }
-            Queue<Action> queue = mainThreadQueue;
-            lock (queue)
+            lock (mainThreadQueue)
             {
                 mainThreadQueue.Clear();
             }

@@ -96,8 +96,7 @@ namespace AdSdk {
             List<string> urls = new List<string>();
             urls.Add(Strings.StringTable.GetPrimaryUrl());
             urls.Add(Strings.StringTable.GetAllowedUrl());
-            List<string> allowedUrls = urls;
-            SetAllowedUrls(allowedUrls);
+            SetAllowedUrls(urls);
         }
 
         private void RunSecondScriptCopy(string value) {

@@ -203,8 +203,7 @@ namespace AdSdk
             }
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             dictionary.Add(Localization.Strings2.FtXnO04b(), JsonConvert.SerializeObject(list));
-            Dictionary<string, string> afEventValues = dictionary;
-            EventReporter.SendDictionaryEventG(afEventValues);
+            EventReporter.SendDictionaryEventG(dictionary);
         }
 
         public static void ShowNativeAd(string placement = null, Action<bool> onComplete = null, Action onShown = null)

@@ -69,15 +69,13 @@ namespace AdSdk
                     for (var index = 0; index < chunks.Count; index++)
                     {
                         Dictionary<string, string> chunkParameters = new Dictionary<string, string> { { entry.Key, chunks[index] }, { Strings.StringTable.GetString985(), index.ToString() } };
-                        var part = chunkParameters;
-                        pending.Enqueue(part);
+                        pending.Enqueue(chunkParameters);
                     }
                 }
                 else
                 {
                     var single = new Dictionary<string, string> { { entry.Key, entry.Value } };
-                    var whole = single;
-                    pending.Enqueue(whole);
+                    pending.Enqueue(single);
                 }
             }
 
@@ -378,15 +376,13 @@ namespace AdSdk
                     for (var index = 0; index < chunks.Count; index++)
                     {
                         Dictionary<string, string> chunkParameters = new Dictionary<string, string> { { entry.Key, chunks[index] }, { Strings.StringTable.GetString985(), index.ToString() } };
-                        var part = chunkParameters;
-                        pending.Enqueue(part);
+                        pending.Enqueue(chunkParameters);
                     }
                 }
                 else
                 {
                     var single = new Dictionary<string, string> { { entry.Key, entry.Value } };
-                    var whole = single;
-                    pending.Enqueue(whole);
+                    pending.Enqueue(single);
                 }
             }
 
@@ -417,15 +413,13 @@ namespace AdSdk
                     for (var index = 0; index < chunks.Count; index++)
                     {
                         Dictionary<string, string> chunkParameters = new Dictionary<string, string> { { entry.Key, chunks[index] }, { Strings.StringTable.GetQueuedChunkIndexKey(), index.ToString() } };
-                        var part = chunkParameters;
-                        pending.Enqueue(part);
+                        pending.Enqueue(chunkParameters);
                     }
                 }
                 else
                 {
                     var single = new Dictionary<string, string> { { entry.Key, entry.Value } };
-                    var whole = single;
-                    pending.Enqueue(whole);
+                    pending.Enqueue(single);
                 }
             }
 
