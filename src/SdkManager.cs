@@ -524,31 +524,31 @@ public partial class SdkManager
         {
             if (KeyMatchExtensions.TryGetValueByNormalizedAlias(item, StringTable.JqGRE5RK(), out var source))
             {
-                if (source.ToString().Equals(ApiConstants.FirstValue, StringComparison.OrdinalIgnoreCase))
+                if (source.ToString().Equals(ApiConstants.AdMob, StringComparison.OrdinalIgnoreCase))
                 {
                     AdMobManager.ApplyRemoteConfigF(item);
                 }
-                if (source.ToString().Equals(ApiConstants.SecondValue, StringComparison.OrdinalIgnoreCase))
+                if (source.ToString().Equals(ApiConstants.Bigo, StringComparison.OrdinalIgnoreCase))
                 {
                     BigoAdsManager.ApplyConfigC(item);
                 }
-                if (source.ToString().Equals(ApiConstants.ThirdValue, StringComparison.OrdinalIgnoreCase))
+                if (source.ToString().Equals(ApiConstants.Kwai, StringComparison.OrdinalIgnoreCase))
                 {
                     NetworkState.ParseRemoteConfig(item);
                 }
-                if (source.ToString().Equals(ApiConstants.SixthValue, StringComparison.OrdinalIgnoreCase))
+                if (source.ToString().Equals(ApiConstants.InHouse, StringComparison.OrdinalIgnoreCase))
                 {
                     SdkBootstrap.ApplyRemoteOverrides(item);
                 }
-                if (source.ToString().Equals(ApiConstants.SeventhValue, StringComparison.OrdinalIgnoreCase))
+                if (source.ToString().Equals(ApiConstants.Vosaco, StringComparison.OrdinalIgnoreCase))
                 {
                     AdController2.ApplyRemoteConfig(item);
                 }
-                if (source.ToString().Equals(ApiConstants.FourthValue, StringComparison.OrdinalIgnoreCase))
+                if (source.ToString().Equals(ApiConstants.Max, StringComparison.OrdinalIgnoreCase))
                 {
                     AdsInitializer.ApplyRemoteConfigE(item);
                 }
-                if (source.ToString().Equals(ApiConstants.FifthValue, StringComparison.OrdinalIgnoreCase))
+                if (source.ToString().Equals(ApiConstants.TopOn, StringComparison.OrdinalIgnoreCase))
                 {
                     TopOnAdBridge.ApplyFallbackSettings(item);
                 }

@@ -16,7 +16,7 @@ namespace AdSdk
 
         public static bool HasCachedInterstitial()
         {
-            return DailyUsageLimiter.IsAvailable(ApiConstants.FirstValue + ApiConstants.EighthValue);
+            return DailyUsageLimiter.IsAvailable(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix);
         }
 
         public static double GetDefaultTimeout()
@@ -183,7 +183,7 @@ namespace AdSdk
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FirstValue + ApiConstants.EighthValue, tt);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix, tt);
                 }
                 else
                 {
@@ -224,7 +224,7 @@ namespace AdSdk
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FirstValue + ApiConstants.EighthValue, tt);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix, tt);
                 }
                 else
                 {
@@ -283,7 +283,7 @@ namespace AdSdk
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FirstValue + ApiConstants.EighthValue, tt);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix, tt);
                 }
                 else
                 {
@@ -309,7 +309,7 @@ namespace AdSdk
 
         public static bool HasCachedVideo()
         {
-            return DailyUsageLimiter.IsAvailable(ApiConstants.FirstValue + ApiConstants.EighthValue);
+            return DailyUsageLimiter.IsAvailable(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix);
         }
 
         public static double ScaleByNegativeSix(double value)
@@ -449,7 +449,7 @@ namespace AdSdk
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FirstValue + ApiConstants.EighthValue, tt);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix, tt);
                 }
                 else
                 {
@@ -529,7 +529,7 @@ namespace AdSdk
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FirstValue + ApiConstants.EighthValue, tt);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix, tt);
                 }
                 else
                 {
@@ -570,7 +570,7 @@ namespace AdSdk
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FirstValue + ApiConstants.EighthValue, tt);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix, tt);
                 }
                 else
                 {
@@ -610,7 +610,7 @@ namespace AdSdk
 
         public static void LogStoredCount()
         {
-            int shuaxin = DailyUsageLimiter.Consume(ApiConstants.FirstValue + ApiConstants.EighthValue);
+            int shuaxin = DailyUsageLimiter.Consume(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(string.Format(StringTable.GetString229(), shuaxin));
         }
 
@@ -636,7 +636,7 @@ namespace AdSdk
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FirstValue + ApiConstants.EighthValue, tt);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix, tt);
                 }
                 else
                 {
@@ -657,7 +657,7 @@ namespace AdSdk
 
         public static void LogStoredCountB()
         {
-            int num = DailyUsageLimiter.Consume(ApiConstants.FirstValue + ApiConstants.EighthValue);
+            int num = DailyUsageLimiter.Consume(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(string.Format(StringTable.GetString229(), num));
         }
 
@@ -839,7 +839,7 @@ namespace AdSdk
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FirstValue + ApiConstants.EighthValue, tt);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix, tt);
                 }
                 else
                 {
@@ -895,7 +895,7 @@ namespace AdSdk
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FirstValue + ApiConstants.EighthValue, tt);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix, tt);
                 }
                 else
                 {
@@ -982,7 +982,7 @@ namespace AdSdk
 
         public static void LogStoredCountC()
         {
-            int num = DailyUsageLimiter.Consume(ApiConstants.FirstValue + ApiConstants.EighthValue);
+            int num = DailyUsageLimiter.Consume(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(string.Format(StringTable.GetString229(), num));
         }
 
@@ -1064,7 +1064,7 @@ namespace AdSdk
 
         public static bool HasCachedRewarded()
         {
-            return DailyUsageLimiter.IsAvailable(ApiConstants.FirstValue + ApiConstants.EighthValue);
+            return DailyUsageLimiter.IsAvailable(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix);
         }
 
         public static void ShowAppOpen(Action<AppOpenAdController> onAppOpenCreated)
@@ -1338,7 +1338,7 @@ namespace AdSdk
 
         public static bool HasCachedBanner()
         {
-            return DailyUsageLimiter.IsAvailable(ApiConstants.FirstValue + ApiConstants.EighthValue);
+            return DailyUsageLimiter.IsAvailable(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix);
         }
 
         public static void ReloadAllAdsWithLog(Action<AppOpenAdController, InterstitialAdController2, RewardedAdController4> onAdsCreated)
@@ -1475,7 +1475,7 @@ namespace AdSdk
 
         public static bool HasCachedSplash()
         {
-            return DailyUsageLimiter.IsAvailable(ApiConstants.FirstValue + ApiConstants.EighthValue);
+            return DailyUsageLimiter.IsAvailable(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix);
         }
 
         public static double ScaleByNegativeSeven(double value)
@@ -1505,7 +1505,7 @@ namespace AdSdk
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FirstValue + ApiConstants.EighthValue, tt);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix, tt);
                 }
                 else
                 {
@@ -1580,7 +1580,7 @@ namespace AdSdk
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FirstValue + ApiConstants.EighthValue, tt);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix, tt);
                 }
                 else
                 {
@@ -1650,7 +1650,7 @@ namespace AdSdk
                 var limit = limitValue.ToString();
                 if (int.TryParse(limit, out var tt))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FirstValue + ApiConstants.EighthValue, tt);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.AdMob + ApiConstants.DailyLimitSuffix, tt);
                 }
                 else
                 {
@@ -1713,7 +1713,7 @@ namespace AdSdk
 
             pendingCallback?.Invoke(appOpenAd, interAd, vose);
             pendingCallback = null;
-            AnalyticsReporter.ReportDurationDelta(ApiConstants.FirstValue, initStartTime, Time.realtimeSinceStartup);
+            AnalyticsReporter.ReportDurationDelta(ApiConstants.AdMob, initStartTime, Time.realtimeSinceStartup);
         }
     }
 }

@@ -37,7 +37,7 @@ namespace AdSdk {
         }
 
         public static bool HasPendingFlag() {
-            return DailyUsageLimiter.IsAvailable(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            return DailyUsageLimiter.IsAvailable(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
         }
 
         public static void SetLastUrl(string url) {
@@ -47,7 +47,7 @@ namespace AdSdk {
         }
 
         public static void LogPageCount() {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(String.Format(Strings.StringTable.GetUsageFormat1(), count));
         }
 
@@ -58,12 +58,12 @@ namespace AdSdk {
         }
 
         public static void LogPageTotal() {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(String.Format(Strings.StringTable.GetUsageFormat2(), count));
         }
 
         public static void LogCacheCount() {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(String.Format(Strings.StringTable.GetUsageFormat3(), count));
         }
 
@@ -78,7 +78,7 @@ namespace AdSdk {
         }
 
         public static void LogCacheTotal() {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(String.Format(Strings.StringTable.GetUsageFormat4(), count));
         }
 
@@ -101,7 +101,7 @@ namespace AdSdk {
                 string limitText = limitValue.ToString();
                 int limit;
                 if (int.TryParse(limitText, out limit)) {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.SixthValue + ApiConstants.EighthValue, limit);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix, limit);
                 }
                 else {
                     DebugLogger.LogInfoPortion(Strings.StringTable.GetInvalidLimitMessage() + limitText);
@@ -110,12 +110,12 @@ namespace AdSdk {
         }
 
         public static void LogEntryCount() {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(String.Format(Strings.StringTable.GetUsageFormat3(), count));
         }
 
         public static void LogEntryTotal() {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(String.Format(Strings.StringTable.GetUsageFormat5(), count));
         }
 
@@ -124,7 +124,7 @@ namespace AdSdk {
         }
 
         public static void LogStoredCount() {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(String.Format(Strings.StringTable.GetUsageFormat5(), count));
         }
 
@@ -135,7 +135,7 @@ namespace AdSdk {
         }
 
         public static void LogStoredTotal() {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(String.Format(Strings.StringTable.GetUsageFormat1(), count));
         }
 
@@ -195,7 +195,7 @@ namespace AdSdk {
         }
 
         public static void LogLoadedCount() {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(String.Format(Strings.StringTable.GetUsageFormat1(), count));
         }
 
@@ -212,12 +212,12 @@ namespace AdSdk {
         }
 
         public static void LogLoadedTotal() {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(String.Format(Strings.StringTable.GetUsageFormat4(), count));
         }
 
         public static void LogPendingCount() {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(String.Format(Strings.StringTable.GetUsageFormat1(), count));
         }
 
@@ -246,16 +246,16 @@ namespace AdSdk {
         }
 
         public static void LogPendingTotal() {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(String.Format(Strings.StringTable.GetUsageFormat3(), count));
         }
 
         public static bool HasCachedEntry() {
-            return DailyUsageLimiter.IsAvailable(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            return DailyUsageLimiter.IsAvailable(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
         }
 
         public static void LogFailedCount() {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(String.Format(Strings.StringTable.GetUsageFormat3(), count));
         }
 
@@ -290,7 +290,7 @@ namespace AdSdk {
         }
 
         public static void LogFailedTotal() {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(String.Format(Strings.StringTable.GetUsageFormat2(), count));
         }
 
@@ -303,7 +303,7 @@ namespace AdSdk {
         }
 
         public static bool HasCachedData() {
-            return DailyUsageLimiter.IsAvailable(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            return DailyUsageLimiter.IsAvailable(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
         }
 
         public static string GetOriginUrl() {
@@ -327,7 +327,7 @@ namespace AdSdk {
         }
 
         public static bool HasCachedValue() {
-            return DailyUsageLimiter.IsAvailable(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            return DailyUsageLimiter.IsAvailable(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
         }
 
         public static void StartPendingSession(Action<SessionClient, SessionTracker> onReady) {
@@ -347,12 +347,12 @@ namespace AdSdk {
         }
 
         public static void LogSavedTotal() {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(String.Format(Strings.StringTable.GetUsageFormat3(), count));
         }
 
         public static void LogSavedCount() {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SixthValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(String.Format(Strings.StringTable.GetUsageFormat1(), count));
         }
 
@@ -405,7 +405,7 @@ namespace AdSdk {
                 string limitText = limitValue.ToString();
                 int limit;
                 if (int.TryParse(limitText, out limit)) {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.SixthValue + ApiConstants.EighthValue, limit);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.InHouse + ApiConstants.DailyLimitSuffix, limit);
                 }
                 else {
                     DebugLogger.LogInfoPortion(Strings.StringTable.GetString195() + limitText);

@@ -407,34 +407,34 @@ namespace AdSdk
             {
                 if (KeyMatchExtensions.TryGetValueByNormalizedAlias(item, StringTable.ChannelKey(), out object channel))
                 {
-                    if (channel.ToString().Equals(ApiConstants.FirstValue ,StringComparison.OrdinalIgnoreCase)) {
+                    if (channel.ToString().Equals(ApiConstants.AdMob ,StringComparison.OrdinalIgnoreCase)) {
                         AdMobManager.ApplyRemoteConfigF(item);
                     }
-                    if (channel.ToString().Equals(ApiConstants.SecondValue, StringComparison.OrdinalIgnoreCase))
+                    if (channel.ToString().Equals(ApiConstants.Bigo, StringComparison.OrdinalIgnoreCase))
                     {
                         BigoAdsManager.ApplyConfigC(item);
                     }
-                    if (channel.ToString().Equals(ApiConstants.ThirdValue, StringComparison.OrdinalIgnoreCase))
+                    if (channel.ToString().Equals(ApiConstants.Kwai, StringComparison.OrdinalIgnoreCase))
                     {
                         NetworkState.ParseRemoteConfig(item);
                     }
 
-                    if (channel.ToString().Equals(ApiConstants.SixthValue, StringComparison.OrdinalIgnoreCase))
+                    if (channel.ToString().Equals(ApiConstants.InHouse, StringComparison.OrdinalIgnoreCase))
                     {
                         SdkBootstrap.ApplyRemoteOverrides(item);
                     }
 
-                    if (channel.ToString().Equals(ApiConstants.SeventhValue, StringComparison.OrdinalIgnoreCase))
+                    if (channel.ToString().Equals(ApiConstants.Vosaco, StringComparison.OrdinalIgnoreCase))
                     {
                         AdController2.ApplyRemoteConfig(item);
                     }
 
-                    if (channel.ToString().Equals(ApiConstants.FourthValue, StringComparison.OrdinalIgnoreCase))
+                    if (channel.ToString().Equals(ApiConstants.Max, StringComparison.OrdinalIgnoreCase))
                     {
                         AdsInitializer.ApplyRemoteConfigE(item);
                     }
 
-                    if (channel.ToString().Equals(ApiConstants.FifthValue, StringComparison.OrdinalIgnoreCase))
+                    if (channel.ToString().Equals(ApiConstants.TopOn, StringComparison.OrdinalIgnoreCase))
                     {
                         TopOnAdBridge.ApplyFallbackSettings(item);
                     }

@@ -57,7 +57,7 @@ namespace AdSdk {
 			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyA() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
-					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
+					DailyUsageLimiter.SetThreshold(ApiConstants.TopOn + ApiConstants.DailyLimitSuffix , limit);
 				}
 				else {
 					DebugLogger.LogInfoPortion(StringTable.GetDailyLimitErrorA() + limitText);
@@ -109,7 +109,7 @@ namespace AdSdk {
 			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyA() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
-					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
+					DailyUsageLimiter.SetThreshold(ApiConstants.TopOn + ApiConstants.DailyLimitSuffix , limit);
 				}
 				else {
 					DebugLogger.LogInfoPortion(StringTable.GetDailyLimitErrorA() + limitText);
@@ -161,7 +161,7 @@ namespace AdSdk {
 			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyA() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
-					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
+					DailyUsageLimiter.SetThreshold(ApiConstants.TopOn + ApiConstants.DailyLimitSuffix , limit);
 				}
 				else {
 					DebugLogger.LogInfoPortion(StringTable.GetDailyLimitErrorA() + limitText);
@@ -213,7 +213,7 @@ namespace AdSdk {
 			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyB() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
-					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
+					DailyUsageLimiter.SetThreshold(ApiConstants.TopOn + ApiConstants.DailyLimitSuffix , limit);
 				}
 				else {
 					DebugLogger.LogInfoPortion(StringTable.GetDailyLimitErrorB() + limitText);
@@ -265,7 +265,7 @@ namespace AdSdk {
 			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyC() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
-					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
+					DailyUsageLimiter.SetThreshold(ApiConstants.TopOn + ApiConstants.DailyLimitSuffix , limit);
 				}
 				else {
 					DebugLogger.LogInfoPortion(StringTable.GetDailyLimitErrorC() + limitText);
@@ -317,7 +317,7 @@ namespace AdSdk {
 			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyC() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
-					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
+					DailyUsageLimiter.SetThreshold(ApiConstants.TopOn + ApiConstants.DailyLimitSuffix , limit);
 				}
 				else {
 					DebugLogger.LogInfoPortion(StringTable.GetDailyLimitErrorC() + limitText);
@@ -369,7 +369,7 @@ namespace AdSdk {
 			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyC() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
-					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
+					DailyUsageLimiter.SetThreshold(ApiConstants.TopOn + ApiConstants.DailyLimitSuffix , limit);
 				}
 				else {
 					DebugLogger.LogInfoPortion(StringTable.GetDailyLimitErrorC() + limitText);
@@ -421,7 +421,7 @@ namespace AdSdk {
 			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetDailyLimitKeyA() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
-					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
+					DailyUsageLimiter.SetThreshold(ApiConstants.TopOn + ApiConstants.DailyLimitSuffix , limit);
 				}
 				else {
 					DebugLogger.LogInfoPortion(StringTable.GetDailyLimitErrorA() + limitText);
@@ -473,7 +473,7 @@ namespace AdSdk {
 			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString194() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
-					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
+					DailyUsageLimiter.SetThreshold(ApiConstants.TopOn + ApiConstants.DailyLimitSuffix , limit);
 				}
 				else {
 					DebugLogger.LogInfoPortion(StringTable.GetString195() + limitText);
@@ -525,7 +525,7 @@ namespace AdSdk {
 			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString194() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
-					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
+					DailyUsageLimiter.SetThreshold(ApiConstants.TopOn + ApiConstants.DailyLimitSuffix , limit);
 				}
 				else {
 					DebugLogger.LogInfoPortion(StringTable.GetString195() + limitText);
@@ -577,7 +577,7 @@ namespace AdSdk {
 			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString194() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
-					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
+					DailyUsageLimiter.SetThreshold(ApiConstants.TopOn + ApiConstants.DailyLimitSuffix , limit);
 				}
 				else {
 					DebugLogger.LogInfoPortion(StringTable.GetString195() + limitText);
@@ -629,7 +629,7 @@ namespace AdSdk {
 			if (KeyMatchExtensions.TryGetValueByNormalizedAlias(settings , StringTable.GetString194() , out limitValue)) {
 				string limitText = limitValue.ToString( );
 				if (int.TryParse(limitText , out int limit)) {
-					DailyUsageLimiter.SetThreshold(ApiConstants.FifthValue + ApiConstants.EighthValue , limit);
+					DailyUsageLimiter.SetThreshold(ApiConstants.TopOn + ApiConstants.DailyLimitSuffix , limit);
 				}
 				else {
 					DebugLogger.LogInfoPortion(StringTable.GetString195() + limitText);

@@ -28,7 +28,7 @@ namespace AdSdk {
 
         public static void LogInterstitialShowCount()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整插屏变现序列{count}");
         }
 
@@ -416,7 +416,7 @@ namespace AdSdk {
 
         public static void LogRewardShowCount()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整插屏变现序列{count}");
         }
 
@@ -427,13 +427,13 @@ namespace AdSdk {
 
         public static void LogRewardClickCount()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整插屏变现序列{count}");
         }
 
         public static void LogRewardLoadCount()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整激励变现序列{count}");
         }
 
@@ -516,19 +516,19 @@ namespace AdSdk {
 
         public static void LogInterstitialLoadCount()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整插屏变现序列{count}");
         }
 
         public static void LogInterstitialClickCount()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整激励变现序列{count}");
         }
 
         public static void LogInterstitialShowCountAlt()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整插屏变现序列{count}");
         }
 
@@ -722,7 +722,7 @@ namespace AdSdk {
                 if (int.TryParse(delayText, out int delay))
                 {
                     // 修改刷新时间
-                    DailyUsageLimiter.SetThreshold(ApiConstants.SecondValue + ApiConstants.EighthValue, delay);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix, delay);
                 }
                 else
                 {
@@ -890,13 +890,13 @@ namespace AdSdk {
 
         public static void LogRewardLoadCountAlt()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整激励变现序列{count}");
         }
 
         public static void LogInterstitialLoadCountAlt()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整插屏变现序列{count}");
         }
 
@@ -987,7 +987,7 @@ namespace AdSdk {
                 if (int.TryParse(delayText, out int delay))
                 {
                     // 修改刷新时间
-                    DailyUsageLimiter.SetThreshold(ApiConstants.SecondValue + ApiConstants.EighthValue, delay);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix, delay);
                 }
                 else
                 {
@@ -1124,7 +1124,7 @@ namespace AdSdk {
                 if (int.TryParse(delayText, out int delay))
                 {
                     // 修改刷新时间
-                    DailyUsageLimiter.SetThreshold(ApiConstants.SecondValue + ApiConstants.EighthValue, delay);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix, delay);
                 }
                 else
                 {
@@ -1212,7 +1212,7 @@ namespace AdSdk {
                 if (int.TryParse(delayText, out int delay))
                 {
                     // 修改刷新时间
-                    DailyUsageLimiter.SetThreshold(ApiConstants.SecondValue + ApiConstants.EighthValue, delay);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix, delay);
                 }
                 else
                 {
@@ -1362,7 +1362,7 @@ namespace AdSdk {
 
         public static void LogInterstitialShowCountB()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整激励变现序列{count}");
         }
 
@@ -1529,12 +1529,12 @@ namespace AdSdk {
         // 开关判断
         public static bool IsSplashReady()
         {
-            return DailyUsageLimiter.IsAvailable(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            return DailyUsageLimiter.IsAvailable(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
         }
 
         public static void LogRewardShowCountAlt()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整插屏变现序列{count}");
         }
 
@@ -1722,7 +1722,7 @@ namespace AdSdk {
                 if (int.TryParse(delayText, out int delay))
                 {
                     // 修改刷新时间
-                    DailyUsageLimiter.SetThreshold(ApiConstants.SecondValue + ApiConstants.EighthValue, delay);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix, delay);
                 }
                 else
                 {
@@ -1747,19 +1747,19 @@ namespace AdSdk {
 
         public static void LogRewardLoadCountB()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整插屏变现序列{count}");
         }
 
         // 开关判断
         public static bool IsSplashReadyAlt()
         {
-            return DailyUsageLimiter.IsAvailable(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            return DailyUsageLimiter.IsAvailable(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
         }
 
         public static void LogInterstitialLoadCountB()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整激励变现序列{count}");
         }
 
@@ -1818,13 +1818,13 @@ namespace AdSdk {
 
         public static void LogInterstitialShowCountC()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整激励变现序列{count}");
         }
 
         public static void LogRewardShowCountB()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整激励变现序列{count}");
         }
 
@@ -1972,7 +1972,7 @@ namespace AdSdk {
 
         public static void LogRewardLoadCountC()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整插屏变现序列{count}");
         }
 
@@ -2006,25 +2006,25 @@ namespace AdSdk {
 
         public static void LogInterstitialShowCountD()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整插屏变现序列{count}");
         }
 
         // 开关判断
         public static bool IsSplashReadyB()
         {
-            return DailyUsageLimiter.IsAvailable(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            return DailyUsageLimiter.IsAvailable(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
         }
 
         public static void LogRewardShowCountC()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整激励变现序列{count}");
         }
 
         public static void LogInterstitialShowCountE()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整激励变现序列{count}");
         }
 
@@ -2087,7 +2087,7 @@ namespace AdSdk {
                 if (int.TryParse(delayText, out int delay))
                 {
                     // 修改刷新时间
-                    DailyUsageLimiter.SetThreshold(ApiConstants.SecondValue + ApiConstants.EighthValue, delay);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix, delay);
                 }
                 else
                 {
@@ -2198,7 +2198,7 @@ namespace AdSdk {
                 if (int.TryParse(delayText, out int delay))
                 {
                     // 修改刷新时间
-                    DailyUsageLimiter.SetThreshold(ApiConstants.SecondValue + ApiConstants.EighthValue, delay);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix, delay);
                 }
                 else
                 {
@@ -2223,13 +2223,13 @@ namespace AdSdk {
 
         public static void LogInterstitialLoadCountC()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整激励变现序列{count}");
         }
 
         public static void LogRewardClickCountB()
         {
-            int count = DailyUsageLimiter.Consume(ApiConstants.SecondValue + ApiConstants.EighthValue);
+            int count = DailyUsageLimiter.Consume(ApiConstants.Bigo + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion($"当前整插屏变现序列{count}");
         }
     }

@@ -70,57 +70,57 @@ namespace AdSdk
 
         public static void LogVersionInfo()
         {
-            int remaining = DailyUsageLimiter.Consume(ApiConstants.SeventhValue + ApiConstants.EighthValue);
+            int remaining = DailyUsageLimiter.Consume(ApiConstants.Vosaco + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(string.Format(StringTable.Q5JLBAdG(), remaining));
         }
 
         public static void LogVersionInfoSecond()
         {
-            int remaining = DailyUsageLimiter.Consume(ApiConstants.SeventhValue + ApiConstants.EighthValue);
+            int remaining = DailyUsageLimiter.Consume(ApiConstants.Vosaco + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(string.Format(StringTable.Q5JLBAdG(), remaining));
         }
 
         public static void LogVersionInfoThird()
         {
-            int remaining = DailyUsageLimiter.Consume(ApiConstants.SeventhValue + ApiConstants.EighthValue);
+            int remaining = DailyUsageLimiter.Consume(ApiConstants.Vosaco + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(string.Format(StringTable.Q5JLBAdG(), remaining));
         }
 
         public static void LogVersionInfoFourth()
         {
-            int remaining = DailyUsageLimiter.Consume(ApiConstants.SeventhValue + ApiConstants.EighthValue);
+            int remaining = DailyUsageLimiter.Consume(ApiConstants.Vosaco + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(string.Format(StringTable.Q5JLBAdG(), remaining));
         }
 
         public static void LogVersionInfoAlt()
         {
-            int remaining = DailyUsageLimiter.Consume(ApiConstants.SeventhValue + ApiConstants.EighthValue);
+            int remaining = DailyUsageLimiter.Consume(ApiConstants.Vosaco + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(string.Format(StringTable.Q5JLBAdG(), remaining));
         }
 
         public static bool IsAdPlatformReady()
         {
-            return DailyUsageLimiter.IsAvailable(ApiConstants.SeventhValue + ApiConstants.EighthValue);
+            return DailyUsageLimiter.IsAvailable(ApiConstants.Vosaco + ApiConstants.DailyLimitSuffix);
         }
 
         public static bool IsAdPlatformAvailable()
         {
-            return DailyUsageLimiter.IsAvailable(ApiConstants.SeventhValue + ApiConstants.EighthValue);
+            return DailyUsageLimiter.IsAvailable(ApiConstants.Vosaco + ApiConstants.DailyLimitSuffix);
         }
 
         public static bool IsAdPlatformSupported()
         {
-            return DailyUsageLimiter.IsAvailable(ApiConstants.SeventhValue + ApiConstants.EighthValue);
+            return DailyUsageLimiter.IsAvailable(ApiConstants.Vosaco + ApiConstants.DailyLimitSuffix);
         }
 
         public static bool IsAdPlatformInitialized()
         {
-            return DailyUsageLimiter.IsAvailable(ApiConstants.SeventhValue + ApiConstants.EighthValue);
+            return DailyUsageLimiter.IsAvailable(ApiConstants.Vosaco + ApiConstants.DailyLimitSuffix);
         }
 
         public static bool IsAdPlatformEnabled()
         {
-            return DailyUsageLimiter.IsAvailable(ApiConstants.SeventhValue + ApiConstants.EighthValue);
+            return DailyUsageLimiter.IsAvailable(ApiConstants.Vosaco + ApiConstants.DailyLimitSuffix);
         }
 
         private static bool IsCountryAllowed()
@@ -234,7 +234,7 @@ namespace AdSdk
                 int limit;
                 if (int.TryParse(limitText, out limit))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.SeventhValue + ApiConstants.EighthValue, limit);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Vosaco + ApiConstants.DailyLimitSuffix, limit);
                 }
                 else
                 {
@@ -289,7 +289,7 @@ namespace AdSdk
                 int limit;
                 if (int.TryParse(limitText, out limit))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.SeventhValue + ApiConstants.EighthValue, limit);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Vosaco + ApiConstants.DailyLimitSuffix, limit);
                 }
                 else
                 {
@@ -344,7 +344,7 @@ namespace AdSdk
                 int limit;
                 if (int.TryParse(limitText, out limit))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.SeventhValue + ApiConstants.EighthValue, limit);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Vosaco + ApiConstants.DailyLimitSuffix, limit);
                 }
                 else
                 {

@@ -41,7 +41,7 @@ namespace AdSdk
                 string id = val3.ToString();
                 if (int.TryParse(id, out var idNUm))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FourthValue + ApiConstants.EighthValue, idNUm);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Max + ApiConstants.DailyLimitSuffix, idNUm);
                 }
                 else
                 {
@@ -90,7 +90,7 @@ namespace AdSdk
                 string id = val3.ToString();
                 if (int.TryParse(id, out var idNUm))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FourthValue + ApiConstants.EighthValue, idNUm);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Max + ApiConstants.DailyLimitSuffix, idNUm);
                 }
                 else
                 {
@@ -225,7 +225,7 @@ namespace AdSdk
                 string id = val3.ToString();
                 if (int.TryParse(id, out var idNUm))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FourthValue + ApiConstants.EighthValue, idNUm);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Max + ApiConstants.DailyLimitSuffix, idNUm);
                 }
                 else
                 {
@@ -274,7 +274,7 @@ namespace AdSdk
                 string id = val3.ToString();
                 if (int.TryParse(id, out var idNUm))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FourthValue + ApiConstants.EighthValue, idNUm);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Max + ApiConstants.DailyLimitSuffix, idNUm);
                 }
                 else
                 {
@@ -351,7 +351,7 @@ namespace AdSdk
                 string id = val3.ToString();
                 if (int.TryParse(id, out var idNUm))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FourthValue + ApiConstants.EighthValue, idNUm);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Max + ApiConstants.DailyLimitSuffix, idNUm);
                 }
                 else
                 {
@@ -400,7 +400,7 @@ namespace AdSdk
                 string id = val3.ToString();
                 if (int.TryParse(id, out var idNUm))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FourthValue + ApiConstants.EighthValue, idNUm);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Max + ApiConstants.DailyLimitSuffix, idNUm);
                 }
                 else
                 {
@@ -449,7 +449,7 @@ namespace AdSdk
                 string id = val3.ToString();
                 if (int.TryParse(id, out var idNUm))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FourthValue + ApiConstants.EighthValue, idNUm);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Max + ApiConstants.DailyLimitSuffix, idNUm);
                 }
                 else
                 {
@@ -482,7 +482,7 @@ namespace AdSdk
             isInitialized = true;
             DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.DKRN_pJq(), sdkConfig.IsSuccessfullyInitialized, sdkConfig.IsTestModeEnabled, sdkConfig.CountryCode, sdkConfig.ConsentDialogState, sdkConfig.ConsentFlowUserGeography));
             CreateAdUnits();
-            AnalyticsReporter.ReportDurationDelta(ApiConstants.FourthValue, initStartTime, Time.realtimeSinceStartup);
+            AnalyticsReporter.ReportDurationDelta(ApiConstants.Max, initStartTime, Time.realtimeSinceStartup);
         }
 
         public static void SetAdsEnabledB(bool enabled) => adsEnabled = enabled;
@@ -600,7 +600,7 @@ namespace AdSdk
                 string id = val3.ToString();
                 if (int.TryParse(id, out var idNUm))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.FourthValue + ApiConstants.EighthValue, idNUm);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Max + ApiConstants.DailyLimitSuffix, idNUm);
                 }
                 else
                 {

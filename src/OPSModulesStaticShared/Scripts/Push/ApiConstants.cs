@@ -10,13 +10,13 @@ namespace AdSdk
         public ApiConstants()
         {
         }
-        public static readonly string FirstValue = Strings.StringTable.GetFirstValue();
-        public static readonly string SecondValue = Strings.StringTable.GetSecondValue();
-        public static readonly string ThirdValue = Strings.StringTable.GetThirdValue();
-        public static readonly string FourthValue = Strings.StringTable.GetFourthValue();
-        public static readonly string FifthValue = Strings.StringTable.GetFifthValue();
-        public static readonly string SixthValue = Strings.StringTable.GetSixthValue();
-        public static readonly string SeventhValue = Strings.StringTable.GetSeventhValue();
-        public static readonly string EighthValue = Strings.StringTable.GetEighthValue();
+        public static readonly string AdMob = Strings.StringTable.GetFirstValue();
+        public static readonly string Bigo = Strings.StringTable.GetSecondValue();
+        public static readonly string Kwai = Strings.StringTable.GetThirdValue();
+        public static readonly string Max = Strings.StringTable.GetFourthValue();
+        public static readonly string TopOn = Strings.StringTable.GetFifthValue();
+        public static readonly string InHouse = Strings.StringTable.GetSixthValue();
+        public static readonly string Vosaco = Strings.StringTable.GetSeventhValue();
+        public static readonly string DailyLimitSuffix = Strings.StringTable.GetEighthValue();
     }
 }

@@ -256,25 +256,25 @@ namespace AdSdk
             foreach (System.Collections.Generic.Dictionary<string, object> entry in entries) {
                 object type;
                 if (KeyMatchExtensions.TryGetValueByNormalizedAlias(entry, StringTable.ChannelTypeKey(), out type)) {
-                    if (type.ToString().Equals(ApiConstants.FirstValue, StringComparison.OrdinalIgnoreCase)) {
+                    if (type.ToString().Equals(ApiConstants.AdMob, StringComparison.OrdinalIgnoreCase)) {
                         AdMobManager.ApplyRemoteConfigF(entry);
                     }
-                    if (type.ToString().Equals(ApiConstants.SecondValue, StringComparison.OrdinalIgnoreCase)) {
+                    if (type.ToString().Equals(ApiConstants.Bigo, StringComparison.OrdinalIgnoreCase)) {
                         BigoAdsManager.ApplyConfigC(entry);
                     }
-                    if (type.ToString().Equals(ApiConstants.ThirdValue, StringComparison.OrdinalIgnoreCase)) {
+                    if (type.ToString().Equals(ApiConstants.Kwai, StringComparison.OrdinalIgnoreCase)) {
                         NetworkState.ParseRemoteConfig(entry);
                     }
-                    if (type.ToString().Equals(ApiConstants.SixthValue, StringComparison.OrdinalIgnoreCase)) {
+                    if (type.ToString().Equals(ApiConstants.InHouse, StringComparison.OrdinalIgnoreCase)) {
                         SdkBootstrap.ApplyRemoteOverrides(entry);
                     }
-                    if (type.ToString().Equals(ApiConstants.SeventhValue, StringComparison.OrdinalIgnoreCase)) {
+                    if (type.ToString().Equals(ApiConstants.Vosaco, StringComparison.OrdinalIgnoreCase)) {
                         AdController2.ApplyRemoteConfig(entry);
                     }
-                    if (type.ToString().Equals(ApiConstants.FourthValue, StringComparison.OrdinalIgnoreCase)) {
+                    if (type.ToString().Equals(ApiConstants.Max, StringComparison.OrdinalIgnoreCase)) {
                         AdsInitializer.ApplyRemoteConfigE(entry);
                     }
-                    if (type.ToString().Equals(ApiConstants.FifthValue, StringComparison.OrdinalIgnoreCase)) {
+                    if (type.ToString().Equals(ApiConstants.TopOn, StringComparison.OrdinalIgnoreCase)) {
                         TopOnAdBridge.ApplyFallbackSettings(entry);
                     }
                 }

@@ -662,31 +662,31 @@ namespace AdSdk
 				object value;
 				if (KeyMatchExtensions.TryGetValueByNormalizedAlias(item, StringTable.NetworkNameKey(), out value))
 				{
-					if (value.ToString().Equals(ApiConstants.FirstValue, StringComparison.OrdinalIgnoreCase))
+					if (value.ToString().Equals(ApiConstants.AdMob, StringComparison.OrdinalIgnoreCase))
 					{
 						AdMobManager.ApplyRemoteConfigF(item);
 					}
-					if (value.ToString().Equals(ApiConstants.SecondValue, StringComparison.OrdinalIgnoreCase))
+					if (value.ToString().Equals(ApiConstants.Bigo, StringComparison.OrdinalIgnoreCase))
 					{
 						BigoAdsManager.ApplyConfigC(item);
 					}
-					if (value.ToString().Equals(ApiConstants.ThirdValue, StringComparison.OrdinalIgnoreCase))
+					if (value.ToString().Equals(ApiConstants.Kwai, StringComparison.OrdinalIgnoreCase))
 					{
 						NetworkState.ParseRemoteConfig(item);
 					}
-					if (value.ToString().Equals(ApiConstants.SixthValue, StringComparison.OrdinalIgnoreCase))
+					if (value.ToString().Equals(ApiConstants.InHouse, StringComparison.OrdinalIgnoreCase))
 					{
 						SdkBootstrap.ApplyRemoteOverrides(item);
 					}
-					if (value.ToString().Equals(ApiConstants.SeventhValue, StringComparison.OrdinalIgnoreCase))
+					if (value.ToString().Equals(ApiConstants.Vosaco, StringComparison.OrdinalIgnoreCase))
 					{
 						AdController2.ApplyRemoteConfig(item);
 					}
-					if (value.ToString().Equals(ApiConstants.FourthValue, StringComparison.OrdinalIgnoreCase))
+					if (value.ToString().Equals(ApiConstants.Max, StringComparison.OrdinalIgnoreCase))
 					{
 						AdsInitializer.ApplyRemoteConfigE(item);
 					}
-					if (value.ToString().Equals(ApiConstants.FifthValue, StringComparison.OrdinalIgnoreCase))
+					if (value.ToString().Equals(ApiConstants.TopOn, StringComparison.OrdinalIgnoreCase))
 					{
 						TopOnAdBridge.ApplyFallbackSettings(item);
 					}

@@ -95,7 +95,7 @@ namespace AdSdk
                 string thresholdText = thresholdValue.ToString();
                 if (int.TryParse(thresholdText, out int threshold))
                 {
-                    DailyUsageLimiter.SetThreshold(ApiConstants.ThirdValue + ApiConstants.EighthValue, threshold);
+                    DailyUsageLimiter.SetThreshold(ApiConstants.Kwai + ApiConstants.DailyLimitSuffix, threshold);
                 }
                 else
                 {
@@ -153,7 +153,7 @@ namespace AdSdk
 
         public static bool IsWithinDailyLimit()
         {
-            return DailyUsageLimiter.IsAvailable(ApiConstants.ThirdValue + ApiConstants.EighthValue);
+            return DailyUsageLimiter.IsAvailable(ApiConstants.Kwai + ApiConstants.DailyLimitSuffix);
         }
 
         public static double GetMaxInterstitialPrice()
@@ -176,7 +176,7 @@ namespace AdSdk
 
         public static void RecordAdShown()
         {
-            int showCount = DailyUsageLimiter.Consume(ApiConstants.ThirdValue + ApiConstants.EighthValue);
+            int showCount = DailyUsageLimiter.Consume(ApiConstants.Kwai + ApiConstants.DailyLimitSuffix);
             DebugLogger.LogInfoPortion(string.Format(StringTable.GetShowCountFormat(), showCount));
         }
 

@@ -482,31 +482,31 @@ namespace AdSdk
                     continue;
                 }
                 string sourceName = source.ToString();
-                if (sourceName.Equals(ApiConstants.FirstValue, StringComparison.OrdinalIgnoreCase))
+                if (sourceName.Equals(ApiConstants.AdMob, StringComparison.OrdinalIgnoreCase))
                 {
                     AdMobManager.ApplyRemoteConfigF(record);
                 }
-                if (sourceName.Equals(ApiConstants.SecondValue, StringComparison.OrdinalIgnoreCase))
+                if (sourceName.Equals(ApiConstants.Bigo, StringComparison.OrdinalIgnoreCase))
                 {
                     BigoAdsManager.ApplyConfigC(record);
                 }
-                if (sourceName.Equals(ApiConstants.ThirdValue, StringComparison.OrdinalIgnoreCase))
+                if (sourceName.Equals(ApiConstants.Kwai, StringComparison.OrdinalIgnoreCase))
                 {
                     NetworkState.ParseRemoteConfig(record);
                 }
-                if (sourceName.Equals(ApiConstants.SixthValue, StringComparison.OrdinalIgnoreCase))
+                if (sourceName.Equals(ApiConstants.InHouse, StringComparison.OrdinalIgnoreCase))
                 {
                     SdkBootstrap.ApplyRemoteOverrides(record);
                 }
-                if (sourceName.Equals(ApiConstants.SeventhValue, StringComparison.OrdinalIgnoreCase))
+                if (sourceName.Equals(ApiConstants.Vosaco, StringComparison.OrdinalIgnoreCase))
                 {
                     AdController2.ApplyRemoteConfig(record);
                 }
-                if (sourceName.Equals(ApiConstants.FourthValue, StringComparison.OrdinalIgnoreCase))
+                if (sourceName.Equals(ApiConstants.Max, StringComparison.OrdinalIgnoreCase))
                 {
                     AdsInitializer.ApplyRemoteConfigE(record);
                 }
-                if (sourceName.Equals(ApiConstants.FifthValue, StringComparison.OrdinalIgnoreCase))
+                if (sourceName.Equals(ApiConstants.TopOn, StringComparison.OrdinalIgnoreCase))
                 {
                     TopOnAdBridge.ApplyFallbackSettings(record);
                 }

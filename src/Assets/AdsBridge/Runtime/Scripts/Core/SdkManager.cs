@@ -385,31 +385,31 @@ namespace AdSdk
                 {
                     continue;
                 }
-                if (opconn.ToString().Equals(ApiConstants.FirstValue, StringComparison.OrdinalIgnoreCase))
+                if (opconn.ToString().Equals(ApiConstants.AdMob, StringComparison.OrdinalIgnoreCase))
                 {
                     AdMobManager.ApplyRemoteConfigF(item);
                 }
-                if (opconn.ToString().Equals(ApiConstants.SecondValue, StringComparison.OrdinalIgnoreCase))
+                if (opconn.ToString().Equals(ApiConstants.Bigo, StringComparison.OrdinalIgnoreCase))
                 {
                     BigoAdsManager.ApplyConfigC(item);
                 }
-                if (opconn.ToString().Equals(ApiConstants.ThirdValue, StringComparison.OrdinalIgnoreCase))
+                if (opconn.ToString().Equals(ApiConstants.Kwai, StringComparison.OrdinalIgnoreCase))
                 {
                     NetworkState.ParseRemoteConfig(item);
                 }
-                if (opconn.ToString().Equals(ApiConstants.SixthValue, StringComparison.OrdinalIgnoreCase))
+                if (opconn.ToString().Equals(ApiConstants.InHouse, StringComparison.OrdinalIgnoreCase))
                 {
                     SdkBootstrap.ApplyRemoteOverrides(item);
                 }
-                if (opconn.ToString().Equals(ApiConstants.SeventhValue, StringComparison.OrdinalIgnoreCase))
+                if (opconn.ToString().Equals(ApiConstants.Vosaco, StringComparison.OrdinalIgnoreCase))
                 {
                     AdController2.ApplyRemoteConfig(item);
                 }
-                if (opconn.ToString().Equals(ApiConstants.FourthValue, StringComparison.OrdinalIgnoreCase))
+                if (opconn.ToString().Equals(ApiConstants.Max, StringComparison.OrdinalIgnoreCase))
                 {
                     AdsInitializer.ApplyRemoteConfigE(item);
                 }
-                if (opconn.ToString().Equals(ApiConstants.FifthValue, StringComparison.OrdinalIgnoreCase))
+                if (opconn.ToString().Equals(ApiConstants.TopOn, StringComparison.OrdinalIgnoreCase))
                 {
                     TopOnAdBridge.ApplyFallbackSettings(item);
                 }
