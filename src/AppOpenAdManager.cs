@@ -85,13 +85,13 @@ namespace AdSdk
 
         public bool IsAdReady()
         {
-            if (config == null || string.IsNullOrEmpty(config.FirstText))
+            if (config == null || string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetReadyCheckLogHead() + GetReference() + StringTable.GetReadyCheckLogTail());
                 return false;
             }
 
-            return MaxSdk.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.SplashUnitId);
         }
 
         public void OnAdDismissed(Measurement measurement)
@@ -101,13 +101,13 @@ namespace AdSdk
 
         public bool IsAdAvailable()
         {
-            if (config == null || string.IsNullOrEmpty(config.FirstText))
+            if (config == null || string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetReadyCheckLogHead() + GetReference() + StringTable.GetReadyCheckLogTail());
                 return false;
             }
 
-            return MaxSdk.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.SplashUnitId);
         }
 
         public string GetPlacementName()
@@ -157,7 +157,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                MaxSdk.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.SplashUnitId);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadA() + GetReference() + StringTable.GetShowReadyLogTailA());
                 return;
             }
@@ -179,7 +179,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                MaxSdk.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.SplashUnitId);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadB() + GetReference() + StringTable.GetShowReadyLogTailB());
                 return;
             }
@@ -193,13 +193,13 @@ namespace AdSdk
 
         public void BeginAdLoad()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadSkipLogHeadA() + GetReference() + StringTable.GetLoadSkipLogTailA());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventA());
@@ -219,13 +219,13 @@ namespace AdSdk
 
         public void StartAdFetch()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLogPrefix() + GetReference() + StringTable.GetLoadSkipLogTail());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetString10());
@@ -247,7 +247,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                MaxSdk.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.SplashUnitId);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadC() + GetReference() + StringTable.GetShowReadyLogTailC());
                 return;
             }
@@ -289,7 +289,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                MaxSdk.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.SplashUnitId);
                 DebugLogger.LogInfoPortion(StringTable.GetLogPrefix() + GetReference() + StringTable.GetShowReadyLogTail());
                 return;
             }
@@ -353,13 +353,13 @@ namespace AdSdk
 
         public void RunAdLoad()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadSkipLogHeadB() + GetReference() + StringTable.GetLoadSkipLogTailB());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventB());
@@ -392,7 +392,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                MaxSdk.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.SplashUnitId);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadD() + GetReference() + StringTable.GetShowReadyLogTailD());
                 return;
             }
@@ -411,13 +411,13 @@ namespace AdSdk
 
         public void InitiateAdLoad()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadSkipLogHeadC() + GetReference() + StringTable.GetLoadSkipLogTailC());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventC());
@@ -439,7 +439,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                MaxSdk.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.SplashUnitId);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadD() + GetReference() + StringTable.GetShowReadyLogTailD());
                 return;
             }
@@ -460,13 +460,13 @@ namespace AdSdk
 
         public void PerformAdLoad()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadSkipLogHeadD() + GetReference() + StringTable.GetLoadSkipLogTailD());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventD());
@@ -475,13 +475,13 @@ namespace AdSdk
 
         public void ExecuteAdLoad()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadSkipLogHeadB() + GetReference() + StringTable.GetLoadSkipLogTailB());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventB());
@@ -540,13 +540,13 @@ namespace AdSdk
 
         public void TriggerAdLoad()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadSkipLogHeadB() + GetReference() + StringTable.GetLoadSkipLogTailB());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventB());
@@ -578,7 +578,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                MaxSdk.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.SplashUnitId);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadD() + GetReference() + StringTable.GetShowReadyLogTailD());
                 return;
             }
@@ -594,7 +594,7 @@ namespace AdSdk
         {
             return new TextRecord(AdFormat)
             {
-                Title = config.FirstText,
+                Title = config.SplashUnitId,
                 Summary = EventReporter.UserKeys.SessionKey.ToString(),
                 Notes = EventReporter.EventKeys.CategoryKey.ToString(),
                 Category = EventReporter.AppKeys.RegionKey
@@ -613,13 +613,13 @@ namespace AdSdk
 
         public void KickOffAdLoad()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadSkipLogHeadC() + GetReference() + StringTable.GetLoadSkipLogTailC());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventC());
@@ -638,13 +638,13 @@ namespace AdSdk
 
         public void RefreshAdLoad()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLogPrefix() + GetReference() + StringTable.GetLoadSkipLogTail());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetString10());
@@ -653,13 +653,13 @@ namespace AdSdk
 
         public void CommenceAdLoad()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadSkipLogHeadD() + GetReference() + StringTable.GetLoadSkipLogTailD());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventD());
@@ -686,7 +686,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                MaxSdk.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.SplashUnitId);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadC() + GetReference() + StringTable.GetShowReadyLogTailC());
                 return;
             }
@@ -715,13 +715,13 @@ namespace AdSdk
 
         public bool CanShowAd()
         {
-            if (config == null || string.IsNullOrEmpty(config.FirstText))
+            if (config == null || string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetCanShowLogHead() + GetReference() + StringTable.GetCanShowLogTail());
                 return false;
             }
 
-            return MaxSdk.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.SplashUnitId);
         }
 
         public string GetAdapterLabel()
@@ -747,13 +747,13 @@ namespace AdSdk
 
         public void StartAdLoading()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadSkipLogHeadA() + GetReference() + StringTable.GetLoadSkipLogTailA());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventA());
@@ -772,13 +772,13 @@ namespace AdSdk
 
         public void BeginAdFetch()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadSkipLogHeadD() + GetReference() + StringTable.GetLoadSkipLogTailD());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventD());
@@ -797,24 +797,24 @@ namespace AdSdk
 
         public bool HasLoadedAd()
         {
-            if (config == null || string.IsNullOrEmpty(config.FirstText))
+            if (config == null || string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadedCheckLogHead() + GetReference() + StringTable.GetLoadedCheckLogTail());
                 return false;
             }
 
-            return MaxSdk.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.SplashUnitId);
         }
 
         public void LaunchAdLoad()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadSkipLogHeadD() + GetReference() + StringTable.GetLoadSkipLogTailD());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventD());
@@ -868,7 +868,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                MaxSdk.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.SplashUnitId);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadB() + GetReference() + StringTable.GetShowReadyLogTailB());
                 return;
             }
@@ -895,7 +895,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                MaxSdk.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.SplashUnitId);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadD() + GetReference() + StringTable.GetShowReadyLogTailD());
                 return;
             }
@@ -909,13 +909,13 @@ namespace AdSdk
 
         public void ProceedAdLoad()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadSkipLogHeadC() + GetReference() + StringTable.GetLoadSkipLogTailC());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventC());
@@ -929,13 +929,13 @@ namespace AdSdk
 
         public void ContinueAdLoad()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadSkipLogHeadC() + GetReference() + StringTable.GetLoadSkipLogTailC());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventC());
@@ -967,7 +967,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                MaxSdk.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.SplashUnitId);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadA() + GetReference() + StringTable.GetShowReadyLogTailA());
                 return;
             }
@@ -991,13 +991,13 @@ namespace AdSdk
 
         public bool IsAdReadyToShow()
         {
-            if (config == null || string.IsNullOrEmpty(config.FirstText))
+            if (config == null || string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLogPrefix() + GetReference() + StringTable.GetAvailabilityLogTail());
                 return false;
             }
 
-            return MaxSdk.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.SplashUnitId);
         }
 
         public void OnAdAcknowledged(Measurement measurement)
@@ -1007,13 +1007,13 @@ namespace AdSdk
 
         public void RequestAdLoad()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadSkipLogHeadB() + GetReference() + StringTable.GetLoadSkipLogTailB());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventB());
@@ -1027,13 +1027,13 @@ namespace AdSdk
 
         public void StartAdRequest()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadSkipLogHeadB() + GetReference() + StringTable.GetLoadSkipLogTailB());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventB());
@@ -1047,13 +1047,13 @@ namespace AdSdk
 
         public bool IsAvailable()
         {
-            if (config == null || string.IsNullOrEmpty(config.FirstText))
+            if (config == null || string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLogPrefix() + GetReference() + StringTable.GetAvailabilityLogTail());
                 return false;
             }
 
-            return MaxSdk.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.SplashUnitId);
         }
 
         public void LogAdFlag()
@@ -1076,7 +1076,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                MaxSdk.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.SplashUnitId);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadC() + GetReference() + StringTable.GetShowReadyLogTailC());
                 return;
             }
@@ -1115,24 +1115,24 @@ namespace AdSdk
 
         public bool IsAdCached()
         {
-            if (config == null || string.IsNullOrEmpty(config.FirstText))
+            if (config == null || string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLogPrefix() + GetReference() + StringTable.GetAvailabilityLogTail());
                 return false;
             }
 
-            return MaxSdk.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.SplashUnitId);
         }
 
         public bool IsAdOnHand()
         {
-            if (config == null || string.IsNullOrEmpty(config.FirstText))
+            if (config == null || string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLogPrefix() + GetReference() + StringTable.GetAvailabilityLogTail());
                 return false;
             }
 
-            return MaxSdk.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.SplashUnitId);
         }
 
         public void Reset()
@@ -1142,13 +1142,13 @@ namespace AdSdk
 
         public void FetchAdNow()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadSkipLogHeadA() + GetReference() + StringTable.GetLoadSkipLogTailA());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventA());
@@ -1165,7 +1165,7 @@ namespace AdSdk
         {
             AdLoadFailed?.Invoke();
             DebugLogger.LogInfoPortion(StringTable.GetLogPrefix() + GetReference() + StringTable.GetLoadFailedLogText() + adUnitId + StringTable.GetErrorSeparator() + errorInfo.ToString());
-            EventReporter.SendDeckEvent(record.Notes, placement, requestId, AdFormat, StringTable.GetLoadFailedEventText(), errorInfo.ToString(), config.FirstText, record.Summary, record.Category, StringTable.GetString10());
+            EventReporter.SendDeckEvent(record.Notes, placement, requestId, AdFormat, StringTable.GetLoadFailedEventText(), errorInfo.ToString(), config.SplashUnitId, record.Summary, record.Category, StringTable.GetString10());
         }
 
         public void ApplyPlacementAndLoad(string placementName, System.Action onComplete)
@@ -1176,13 +1176,13 @@ namespace AdSdk
 
         public bool IsAdPrepared()
         {
-            if (config == null || string.IsNullOrEmpty(config.FirstText))
+            if (config == null || string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetPreparedCheckLogHead() + GetReference() + StringTable.GetPreparedCheckLogTail());
                 return false;
             }
 
-            return MaxSdk.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.SplashUnitId);
         }
 
         public string GetAdapterCode()
@@ -1195,7 +1195,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                MaxSdk.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.SplashUnitId);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadD() + GetReference() + StringTable.GetShowReadyLogTailD());
                 return;
             }
@@ -1238,7 +1238,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                MaxSdk.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.SplashUnitId);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadC() + GetReference() + StringTable.GetShowReadyLogTailC());
                 return;
             }
@@ -1252,13 +1252,13 @@ namespace AdSdk
 
         public bool IsAdStored()
         {
-            if (config == null || string.IsNullOrEmpty(config.FirstText))
+            if (config == null || string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadedCheckLogHead() + GetReference() + StringTable.GetLoadedCheckLogTail());
                 return false;
             }
 
-            return MaxSdk.IsAppOpenAdReady(config.FirstText);
+            return MaxSdk.IsAppOpenAdReady(config.SplashUnitId);
         }
 
         public void AwaitAdShow(System.Action onComplete)
@@ -1266,7 +1266,7 @@ namespace AdSdk
             onClosed = onComplete;
             if (IsAvailable())
             {
-                MaxSdk.ShowAppOpenAd(config.FirstText);
+                MaxSdk.ShowAppOpenAd(config.SplashUnitId);
                 DebugLogger.LogInfoPortion(StringTable.GetShowReadyLogHeadC() + GetReference() + StringTable.GetShowReadyLogTailC());
                 return;
             }
@@ -1300,13 +1300,13 @@ namespace AdSdk
 
         public void DoAdLoad()
         {
-            if (string.IsNullOrEmpty(config.FirstText))
+            if (string.IsNullOrEmpty(config.SplashUnitId))
             {
                 DebugLogger.LogWarningReport(StringTable.GetLoadSkipLogHeadC() + GetReference() + StringTable.GetLoadSkipLogTailC());
                 return;
             }
 
-            MaxSdk.LoadAppOpenAd(config.FirstText);
+            MaxSdk.LoadAppOpenAd(config.SplashUnitId);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, AdFormat, StringTable.GetLoadEventC());

@@ -37,13 +37,13 @@ namespace AdSdk {
             return Strings.StringTable.j53152M2();
         }
         private TextRecord CreateRecord() {
-            return new TextRecord(AdFormat){Title = placement?.FourthText, Summary = EventReporter.UserKeys.DeviceKey.ToString(), Notes = EventReporter.EventKeys.ActionKey.ToString(), Category = EventReporter.AppKeys.AppKey, Rating = placement?.Score ?? 0f};
+            return new TextRecord(AdFormat){Title = placement?.RewardedUnitId, Summary = EventReporter.UserKeys.DeviceKey.ToString(), Notes = EventReporter.EventKeys.ActionKey.ToString(), Category = EventReporter.AppKeys.AppKey, Rating = placement?.Score ?? 0f};
         }
         private void HandleLoadFailed(int code, string message) {
             record.IsPublished = false;
             DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.chz(), GetReference(), record.Title, code, message));
             OnLoadFailed?.Invoke();
-            EventReporter.SendDeckEvent(record.Notes, sceneName, sessionId, AdFormat, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), string.Format(Strings.StringTable.cgp(), code, message), placement.FourthText, record.Summary, record.Category, record.Rating.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            EventReporter.SendDeckEvent(record.Notes, sceneName, sessionId, AdFormat, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), string.Format(Strings.StringTable.cgp(), code, message), placement.RewardedUnitId, record.Summary, record.Category, record.Rating.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
         private void HandleDismissed() {
             DebugLogger.LogInfoPortion(GetReference() + Strings.StringTable.xPgoBC8A());
@@ -62,7 +62,7 @@ namespace AdSdk {
         public void Initialize() {
             DebugLogger.LogInfoPortion(GetReference() + Strings.StringTable.b2ibYrYr());
             record = CreateRecord();
-            rewardedAd = new BigoAds.Scripts.Api.BigoRewardedAd(placement.FourthText);
+            rewardedAd = new BigoAds.Scripts.Api.BigoRewardedAd(placement.RewardedUnitId);
             rewardedAd.OnLoad += HandleLoaded;
             rewardedAd.OnLoadFailed += HandleLoadFailed;
             rewardedAd.OnUserEarnedReward += HandleRewarded;
@@ -76,7 +76,7 @@ namespace AdSdk {
             OnRewarded?.Invoke();
             showCallback?.Invoke(true);
             showCallback = null;
-            EventReporter.ObserveEventB(record.Notes, sceneName, sessionId, AdFormat, placement.FourthText, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            EventReporter.ObserveEventB(record.Notes, sceneName, sessionId, AdFormat, placement.RewardedUnitId, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
         public void UnregisterListener(Measurement lossInfo) {
             BigoAds.Scripts.Common.BigoBaseAd<BigoAds.Scripts.Api.BigoRewardedRequest>.BigoAdBid bid = rewardedAd.GetBid();
@@ -98,8 +98,8 @@ namespace AdSdk {
         private void HandleShown() {
             DebugLogger.LogInfoPortion(GetReference() + Strings.StringTable.Ud_Jtn5L());
             OnShown?.Invoke();
-            EventReporter.SendMissionEventB(record.Notes, sceneName, sessionId, AdFormat, placement.FourthText, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), record.Summary, record.Category, record.Rating.ToString(System.Globalization.CultureInfo.InvariantCulture));
-            AnalyticsReporter.TrackRevenue(record.Notes, sceneName, sessionId, AdFormat, placement.FourthText, record.Amount, record.Summary, record.Category, record.Rating.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            EventReporter.SendMissionEventB(record.Notes, sceneName, sessionId, AdFormat, placement.RewardedUnitId, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), record.Summary, record.Category, record.Rating.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            AnalyticsReporter.TrackRevenue(record.Notes, sceneName, sessionId, AdFormat, placement.RewardedUnitId, record.Amount, record.Summary, record.Category, record.Rating.ToString(System.Globalization.CultureInfo.InvariantCulture));
             BigoAdsManager.LogRewardShowCountAlt();
         }
         public void RecreateAd() {
@@ -129,7 +129,7 @@ namespace AdSdk {
             OnLoaded?.Invoke();
             retryCount = 0;
             DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.yO7f9YRh(), GetReference(), record.Title, record.Amount));
-            EventReporter.SendDetailedEventB(record.Notes, sceneName, sessionId, AdFormat, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), placement.FourthText, record.Summary, record.Category, record.Rating.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            EventReporter.SendDetailedEventB(record.Notes, sceneName, sessionId, AdFormat, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), placement.RewardedUnitId, record.Summary, record.Category, record.Rating.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
         public void ProcessPayment(string scene, System.Action<bool> onShowResult, System.Action onClosed) {
             sceneName = scene;
@@ -149,7 +149,7 @@ namespace AdSdk {
             OnError?.Invoke();
             showCallback?.Invoke(false);
             showCallback = null;
-            EventReporter.SendDetailedEventC(record.Notes, sceneName, sessionId, string.Format(Strings.StringTable.cgp(), code, message), AdFormat, placement.FourthText, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), record.Summary, record.Category, record.Rating.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            EventReporter.SendDetailedEventC(record.Notes, sceneName, sessionId, string.Format(Strings.StringTable.cgp(), code, message), AdFormat, placement.RewardedUnitId, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), record.Summary, record.Category, record.Rating.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
         private void UpdatePriceFromBid() {
             BigoAds.Scripts.Common.BigoBaseAd<BigoAds.Scripts.Api.BigoRewardedRequest>.BigoAdBid bid = rewardedAd.GetBid();
@@ -168,7 +168,7 @@ namespace AdSdk {
         private void HandleClicked() {
             DebugLogger.LogInfoPortion(GetReference() + Strings.StringTable.XTBK9i3A());
             OnClicked?.Invoke();
-            EventReporter.SendVideoEventB(record.Notes, sceneName, sessionId, AdFormat, placement.FourthText, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), record.Summary);
+            EventReporter.SendVideoEventB(record.Notes, sceneName, sessionId, AdFormat, placement.RewardedUnitId, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), record.Summary);
         }
         public void RequestAuthorization(System.Action<bool> onShowResult) {
             showCallback = onShowResult;

@@ -89,7 +89,7 @@ namespace AdSdk
             retryAttempt++;
             double a = Math.Pow(2.00, Math.Min(6, retryAttempt));
             IEnumeratorTool.RegisterCoroutine6(ReloadAfterDelay((float)a));
-            EventReporter.SendDeckEvent(adInfo.Notes, placement, requestId, adType, adInfo.Amount.ToString(CultureInfo.InvariantCulture), string.Format(StringTable.ErrorDetailFormat(), errorCode, errorMessage), adConfig.ThirdText, adInfo.Summary, adInfo.Category, StringTable.GetString10());
+            EventReporter.SendDeckEvent(adInfo.Notes, placement, requestId, adType, adInfo.Amount.ToString(CultureInfo.InvariantCulture), string.Format(StringTable.ErrorDetailFormat(), errorCode, errorMessage), adConfig.InterstitialUnitId, adInfo.Summary, adInfo.Category, StringTable.GetString10());
         }
         public void Configure(DisplayRecord config) {
             DebugLogger.LogInfoPortion(StringTable.ConfigureMessage() + config.Summarize());
@@ -100,12 +100,12 @@ namespace AdSdk
             Loaded?.Invoke();
             retryAttempt = 0;
             DebugLogger.LogInfoPortion(string.Format(StringTable.LoadedFormat(), GetReference(), adInfo.Title, adInfo.Amount));
-            EventReporter.SendDetailedEventB(adInfo.Notes, placement, requestId, adType, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adConfig.ThirdText, adInfo.Summary, adInfo.Category, StringTable.GetString10());
+            EventReporter.SendDetailedEventB(adInfo.Notes, placement, requestId, adType, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adConfig.InterstitialUnitId, adInfo.Summary, adInfo.Category, StringTable.GetString10());
         }
         private void OnAdError(int errorCode, string errorMessage) {
             DebugLogger.LogInfoPortion(string.Format(StringTable.AdErrorFormat(), errorCode, errorMessage));
             Failed?.Invoke();
-            EventReporter.SendDetailedEventC(adInfo.Notes, placement, requestId, string.Format(StringTable.ErrorDetailFormat(), errorCode, errorMessage), adType, adConfig.ThirdText, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, StringTable.GetString10());
+            EventReporter.SendDetailedEventC(adInfo.Notes, placement, requestId, string.Format(StringTable.ErrorDetailFormat(), errorCode, errorMessage), adType, adConfig.InterstitialUnitId, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, StringTable.GetString10());
             closeCallback?.Invoke();
             closeCallback = null;
             LoadAd();
@@ -115,7 +115,7 @@ namespace AdSdk
         }
         private TextRecord CreateAdInfo() {
             return new TextRecord(adType) {
-                Title = adConfig?.ThirdText,
+                Title = adConfig?.InterstitialUnitId,
                 Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.LabelKey.ToString(),
                 Category = EventReporter.AppKeys.RegionKey
@@ -137,7 +137,7 @@ namespace AdSdk
         private void OnAdClicked() {
             DebugLogger.LogInfoPortion(StringTable.ClickedMessage());
             Clicked?.Invoke();
-            EventReporter.SendVideoEventB(adInfo.Notes, placement, requestId, adType, adConfig.ThirdText, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary);
+            EventReporter.SendVideoEventB(adInfo.Notes, placement, requestId, adType, adConfig.InterstitialUnitId, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary);
         }
         public TextRecord GetStatus() {
             if (adInfo is not null) {
@@ -159,7 +159,7 @@ namespace AdSdk
         public void Initialize() {
             DebugLogger.LogInfoPortion(StringTable.InitializingMessage());
             adInfo = CreateAdInfo();
-            interstitialAd = new BigoInterstitialAd(adConfig.ThirdText);
+            interstitialAd = new BigoInterstitialAd(adConfig.InterstitialUnitId);
             interstitialAd.OnLoad += OnAdLoaded;
             interstitialAd.OnLoadFailed += OnAdLoadFailed;
             interstitialAd.OnAdClicked += OnAdClicked;
@@ -184,8 +184,8 @@ namespace AdSdk
         private void OnAdShowed() {
             DebugLogger.LogInfoPortion(StringTable.ShowedMessage());
             Showed?.Invoke();
-            EventReporter.SendMissionEventB(adInfo.Notes, placement, requestId, adType, adConfig.ThirdText, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, StringTable.GetString10());
-            AnalyticsReporter.TrackRevenue(adInfo.Notes, placement, requestId, adType, adConfig.ThirdText, adInfo.Amount, adInfo.Summary, adInfo.Category, StringTable.GetString10());
+            EventReporter.SendMissionEventB(adInfo.Notes, placement, requestId, adType, adConfig.InterstitialUnitId, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, StringTable.GetString10());
+            AnalyticsReporter.TrackRevenue(adInfo.Notes, placement, requestId, adType, adConfig.InterstitialUnitId, adInfo.Amount, adInfo.Summary, adInfo.Category, StringTable.GetString10());
             BigoAdsManager.LogRewardShowCountAlt();
         }
         public double GetAmount() {

@@ -76,7 +76,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(GetReference() + StringTable.GetInitMessage());
 
             adRecord = CreateRecord();
-            interstitialAd = new BigoInterstitialAd(config.ThirdText);
+            interstitialAd = new BigoInterstitialAd(config.InterstitialUnitId);
 
             interstitialAd.OnLoad += HandleAdLoaded;
             interstitialAd.OnLoadFailed += HandleLoadFailed;
@@ -174,7 +174,7 @@ namespace AdSdk
         {
             return new TextRecord(AdapterName)
             {
-                Title = config?.ThirdText,
+                Title = config?.InterstitialUnitId,
                 Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.LabelKey.ToString(),
                 Category = EventReporter.AppKeys.AppKey,
@@ -198,7 +198,7 @@ namespace AdSdk
 
             EventReporter.SendDetailedEventB(adRecord.Notes, placement, requestId, AdapterName,
                 adRecord.Amount.ToString(CultureInfo.InvariantCulture),
-                config.ThirdText, adRecord.Summary, adRecord.Category, adRecord.Rating.ToString(CultureInfo.InvariantCulture));
+                config.InterstitialUnitId, adRecord.Summary, adRecord.Category, adRecord.Rating.ToString(CultureInfo.InvariantCulture));
         }
 
         private void HandleLoadFailed(int code, string message)
@@ -209,7 +209,7 @@ namespace AdSdk
             OnRequestFailed?.Invoke();
             EventReporter.SendDeckEvent(adRecord.Notes, placement, requestId, AdapterName,
                 adRecord.Amount.ToString(CultureInfo.InvariantCulture), string.Format(StringTable.GetErrorFormat(), code, message),
-                config.ThirdText, adRecord.Summary, adRecord.Category, adRecord.Rating.ToString(CultureInfo.InvariantCulture));
+                config.InterstitialUnitId, adRecord.Summary, adRecord.Category, adRecord.Rating.ToString(CultureInfo.InvariantCulture));
         }
 
         private void HandleAdError(int code, string message)
@@ -219,7 +219,7 @@ namespace AdSdk
             OnDisplayFailed?.Invoke();
             EventReporter.SendDetailedEventC(adRecord.Notes, placement, requestId, string.Format(StringTable.GetErrorFormat(),
                 code, message),
-                AdapterName, config.ThirdText, adRecord.Amount.ToString(CultureInfo.InvariantCulture),
+                AdapterName, config.InterstitialUnitId, adRecord.Amount.ToString(CultureInfo.InvariantCulture),
                 adRecord.Summary, adRecord.Category, adRecord.Rating.ToString(CultureInfo.InvariantCulture));
             closeCallback?.Invoke();
             closeCallback = null;
@@ -230,9 +230,9 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(GetReference() + StringTable.GetShowedMessage());
             OnAdShown?.Invoke();
             EventReporter.SendMissionEventB(adRecord.Notes, placement, requestId, AdapterName,
-                config.ThirdText, adRecord.Amount.ToString(CultureInfo.InvariantCulture), adRecord.Summary, adRecord.Category, adRecord.Rating.ToString(CultureInfo.InvariantCulture));
+                config.InterstitialUnitId, adRecord.Amount.ToString(CultureInfo.InvariantCulture), adRecord.Summary, adRecord.Category, adRecord.Rating.ToString(CultureInfo.InvariantCulture));
 
-            AnalyticsReporter.TrackRevenue(adRecord.Notes, placement, requestId, AdapterName, config.ThirdText, adRecord.Amount,
+            AnalyticsReporter.TrackRevenue(adRecord.Notes, placement, requestId, AdapterName, config.InterstitialUnitId, adRecord.Amount,
                 adRecord.Summary, adRecord.Category, adRecord.Rating.ToString(CultureInfo.InvariantCulture));
             BigoAdsManager.LogRewardShowCountAlt();
         }
@@ -242,7 +242,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(GetReference() + StringTable.GetClickedMessage());
             OnAdClicked?.Invoke();
             EventReporter.SendVideoEventB(adRecord.Notes, placement, requestId, AdapterName,
-                config.ThirdText, adRecord.Amount.ToString(CultureInfo.InvariantCulture), adRecord.Summary);
+                config.InterstitialUnitId, adRecord.Amount.ToString(CultureInfo.InvariantCulture), adRecord.Summary);
         }
 
         private void HandleAdDismissed()

@@ -42,13 +42,13 @@ namespace AdSdk
 
                     var units = new DisplayRecord()
                     {
-                        ThirdText = SDKConfig.AdmobInterUnitId,
-                        FourthText = SDKConfig.AdmobVideoUnitId,
-                        FirstText = SDKConfig.AdmobSplashUnitId
+                        InterstitialUnitId = SDKConfig.AdmobInterUnitId,
+                        RewardedUnitId = SDKConfig.AdmobVideoUnitId,
+                        SplashUnitId = SDKConfig.AdmobSplashUnitId
                     };
 
                     InterstitialAdController2 interAd = null;
-                    if (!string.IsNullOrEmpty(units.ThirdText))
+                    if (!string.IsNullOrEmpty(units.InterstitialUnitId))
                     {
                         interAd = new InterstitialAdController2();
                         interAd.Configure(units);
@@ -57,7 +57,7 @@ namespace AdSdk
                     }
 
                     RewardedAdController4 vose = null;
-                    if (!string.IsNullOrEmpty(units.FourthText))
+                    if (!string.IsNullOrEmpty(units.RewardedUnitId))
                     {
                         vose = new RewardedAdController4();
                         vose.Configure(units);
@@ -108,13 +108,13 @@ namespace AdSdk
 
                     var units = new DisplayRecord()
                     {
-                        ThirdText = SDKConfig.AdmobInterUnitId,
-                        FourthText = SDKConfig.AdmobVideoUnitId,
-                        FirstText = SDKConfig.AdmobSplashUnitId
+                        InterstitialUnitId = SDKConfig.AdmobInterUnitId,
+                        RewardedUnitId = SDKConfig.AdmobVideoUnitId,
+                        SplashUnitId = SDKConfig.AdmobSplashUnitId
                     };
 
                     InterstitialAdController2 interAd = null;
-                    if (!string.IsNullOrEmpty(units.ThirdText))
+                    if (!string.IsNullOrEmpty(units.InterstitialUnitId))
                     {
                         interAd = new InterstitialAdController2();
                         interAd.Configure(units);
@@ -123,7 +123,7 @@ namespace AdSdk
                     }
 
                     RewardedAdController4 vose = null;
-                    if (!string.IsNullOrEmpty(units.FourthText))
+                    if (!string.IsNullOrEmpty(units.RewardedUnitId))
                     {
                         vose = new RewardedAdController4();
                         vose.Configure(units);
@@ -330,13 +330,13 @@ namespace AdSdk
 
                     var units = new DisplayRecord()
                     {
-                        ThirdText = SDKConfig.AdmobInterUnitId,
-                        FourthText = SDKConfig.AdmobVideoUnitId,
-                        FirstText = SDKConfig.AdmobSplashUnitId
+                        InterstitialUnitId = SDKConfig.AdmobInterUnitId,
+                        RewardedUnitId = SDKConfig.AdmobVideoUnitId,
+                        SplashUnitId = SDKConfig.AdmobSplashUnitId
                     };
 
                     InterstitialAdController2 interAd = null;
-                    if (!string.IsNullOrEmpty(units.ThirdText))
+                    if (!string.IsNullOrEmpty(units.InterstitialUnitId))
                     {
                         interAd = new InterstitialAdController2();
                         interAd.Configure(units);
@@ -345,7 +345,7 @@ namespace AdSdk
                     }
 
                     RewardedAdController4 vose = null;
-                    if (!string.IsNullOrEmpty(units.FourthText))
+                    if (!string.IsNullOrEmpty(units.RewardedUnitId))
                     {
                         vose = new RewardedAdController4();
                         vose.Configure(units);
@@ -415,9 +415,9 @@ namespace AdSdk
 
             var units = new DisplayRecord()
             {
-                ThirdText = SDKConfig.AdmobInterUnitId,
-                FourthText = SDKConfig.AdmobVideoUnitId,
-                FirstText = SDKConfig.AdmobSplashUnitId
+                InterstitialUnitId = SDKConfig.AdmobInterUnitId,
+                RewardedUnitId = SDKConfig.AdmobVideoUnitId,
+                SplashUnitId = SDKConfig.AdmobSplashUnitId
             };
 
             AppOpenAdController interAd = new AppOpenAdController();
@@ -490,9 +490,9 @@ namespace AdSdk
 
             var units = new DisplayRecord()
             {
-                ThirdText = SDKConfig.AdmobInterUnitId,
-                FourthText = SDKConfig.AdmobVideoUnitId,
-                FirstText = SDKConfig.AdmobSplashUnitId
+                InterstitialUnitId = SDKConfig.AdmobInterUnitId,
+                RewardedUnitId = SDKConfig.AdmobVideoUnitId,
+                SplashUnitId = SDKConfig.AdmobSplashUnitId
             };
 
             AppOpenAdController interAd = new AppOpenAdController();
@@ -674,13 +674,13 @@ namespace AdSdk
 
                     var units = new DisplayRecord()
                     {
-                        ThirdText = SDKConfig.AdmobInterUnitId,
-                        FourthText = SDKConfig.AdmobVideoUnitId,
-                        FirstText = SDKConfig.AdmobSplashUnitId
+                        InterstitialUnitId = SDKConfig.AdmobInterUnitId,
+                        RewardedUnitId = SDKConfig.AdmobVideoUnitId,
+                        SplashUnitId = SDKConfig.AdmobSplashUnitId
                     };
 
                     InterstitialAdController2 interAd = null;
-                    if (!string.IsNullOrEmpty(units.ThirdText))
+                    if (!string.IsNullOrEmpty(units.InterstitialUnitId))
                     {
                         interAd = new InterstitialAdController2();
                         interAd.Configure(units);
@@ -689,7 +689,7 @@ namespace AdSdk
                     }
 
                     RewardedAdController4 vose = null;
-                    if (!string.IsNullOrEmpty(units.FourthText))
+                    if (!string.IsNullOrEmpty(units.RewardedUnitId))
                     {
                         vose = new RewardedAdController4();
                         vose.Configure(units);
@@ -745,13 +745,13 @@ namespace AdSdk
 
                     var units = new DisplayRecord()
                     {
-                        ThirdText = SDKConfig.AdmobInterUnitId,
-                        FourthText = SDKConfig.AdmobVideoUnitId,
-                        FirstText = SDKConfig.AdmobSplashUnitId
+                        InterstitialUnitId = SDKConfig.AdmobInterUnitId,
+                        RewardedUnitId = SDKConfig.AdmobVideoUnitId,
+                        SplashUnitId = SDKConfig.AdmobSplashUnitId
                     };
 
                     InterstitialAdController2 interAd = null;
-                    if (!string.IsNullOrEmpty(units.ThirdText))
+                    if (!string.IsNullOrEmpty(units.InterstitialUnitId))
                     {
                         interAd = new InterstitialAdController2();
                         interAd.Configure(units);
@@ -760,7 +760,7 @@ namespace AdSdk
                     }
 
                     RewardedAdController4 vose = null;
-                    if (!string.IsNullOrEmpty(units.FourthText))
+                    if (!string.IsNullOrEmpty(units.RewardedUnitId))
                     {
                         vose = new RewardedAdController4();
                         vose.Configure(units);
@@ -927,13 +927,13 @@ namespace AdSdk
 
                     var units = new DisplayRecord()
                     {
-                        ThirdText = SDKConfig.AdmobInterUnitId,
-                        FourthText = SDKConfig.AdmobVideoUnitId,
-                        FirstText = SDKConfig.AdmobSplashUnitId
+                        InterstitialUnitId = SDKConfig.AdmobInterUnitId,
+                        RewardedUnitId = SDKConfig.AdmobVideoUnitId,
+                        SplashUnitId = SDKConfig.AdmobSplashUnitId
                     };
 
                     InterstitialAdController2 interAd = null;
-                    if (!string.IsNullOrEmpty(units.ThirdText))
+                    if (!string.IsNullOrEmpty(units.InterstitialUnitId))
                     {
                         interAd = new InterstitialAdController2();
                         interAd.Configure(units);
@@ -942,7 +942,7 @@ namespace AdSdk
                     }
 
                     RewardedAdController4 vose = null;
-                    if (!string.IsNullOrEmpty(units.FourthText))
+                    if (!string.IsNullOrEmpty(units.RewardedUnitId))
                     {
                         vose = new RewardedAdController4();
                         vose.Configure(units);
@@ -1009,13 +1009,13 @@ namespace AdSdk
 
                     var units = new DisplayRecord()
                     {
-                        ThirdText = SDKConfig.AdmobInterUnitId,
-                        FourthText = SDKConfig.AdmobVideoUnitId,
-                        FirstText = SDKConfig.AdmobSplashUnitId
+                        InterstitialUnitId = SDKConfig.AdmobInterUnitId,
+                        RewardedUnitId = SDKConfig.AdmobVideoUnitId,
+                        SplashUnitId = SDKConfig.AdmobSplashUnitId
                     };
 
                     InterstitialAdController2 interAd = null;
-                    if (!string.IsNullOrEmpty(units.ThirdText))
+                    if (!string.IsNullOrEmpty(units.InterstitialUnitId))
                     {
                         interAd = new InterstitialAdController2();
                         interAd.Configure(units);
@@ -1024,7 +1024,7 @@ namespace AdSdk
                     }
 
                     RewardedAdController4 vose = null;
-                    if (!string.IsNullOrEmpty(units.FourthText))
+                    if (!string.IsNullOrEmpty(units.RewardedUnitId))
                     {
                         vose = new RewardedAdController4();
                         vose.Configure(units);
@@ -1089,9 +1089,9 @@ namespace AdSdk
 
             var units = new DisplayRecord()
             {
-                ThirdText = SDKConfig.AdmobInterUnitId,
-                FourthText = SDKConfig.AdmobVideoUnitId,
-                FirstText = SDKConfig.AdmobSplashUnitId
+                InterstitialUnitId = SDKConfig.AdmobInterUnitId,
+                RewardedUnitId = SDKConfig.AdmobVideoUnitId,
+                SplashUnitId = SDKConfig.AdmobSplashUnitId
             };
 
             AppOpenAdController interAd = new AppOpenAdController();
@@ -1141,13 +1141,13 @@ namespace AdSdk
 
                     var units = new DisplayRecord()
                     {
-                        ThirdText = SDKConfig.AdmobInterUnitId,
-                        FourthText = SDKConfig.AdmobVideoUnitId,
-                        FirstText = SDKConfig.AdmobSplashUnitId
+                        InterstitialUnitId = SDKConfig.AdmobInterUnitId,
+                        RewardedUnitId = SDKConfig.AdmobVideoUnitId,
+                        SplashUnitId = SDKConfig.AdmobSplashUnitId
                     };
 
                     InterstitialAdController2 interAd = null;
-                    if (!string.IsNullOrEmpty(units.ThirdText))
+                    if (!string.IsNullOrEmpty(units.InterstitialUnitId))
                     {
                         interAd = new InterstitialAdController2();
                         interAd.Configure(units);
@@ -1156,7 +1156,7 @@ namespace AdSdk
                     }
 
                     RewardedAdController4 vose = null;
-                    if (!string.IsNullOrEmpty(units.FourthText))
+                    if (!string.IsNullOrEmpty(units.RewardedUnitId))
                     {
                         vose = new RewardedAdController4();
                         vose.Configure(units);
@@ -1207,13 +1207,13 @@ namespace AdSdk
 
                     var units = new DisplayRecord()
                     {
-                        ThirdText = SDKConfig.AdmobInterUnitId,
-                        FourthText = SDKConfig.AdmobVideoUnitId,
-                        FirstText = SDKConfig.AdmobSplashUnitId
+                        InterstitialUnitId = SDKConfig.AdmobInterUnitId,
+                        RewardedUnitId = SDKConfig.AdmobVideoUnitId,
+                        SplashUnitId = SDKConfig.AdmobSplashUnitId
                     };
 
                     InterstitialAdController2 interAd = null;
-                    if (!string.IsNullOrEmpty(units.ThirdText))
+                    if (!string.IsNullOrEmpty(units.InterstitialUnitId))
                     {
                         interAd = new InterstitialAdController2();
                         interAd.Configure(units);
@@ -1222,7 +1222,7 @@ namespace AdSdk
                     }
 
                     RewardedAdController4 vose = null;
-                    if (!string.IsNullOrEmpty(units.FourthText))
+                    if (!string.IsNullOrEmpty(units.RewardedUnitId))
                     {
                         vose = new RewardedAdController4();
                         vose.Configure(units);
@@ -1278,13 +1278,13 @@ namespace AdSdk
 
                     var units = new DisplayRecord()
                     {
-                        ThirdText = SDKConfig.AdmobInterUnitId,
-                        FourthText = SDKConfig.AdmobVideoUnitId,
-                        FirstText = SDKConfig.AdmobSplashUnitId
+                        InterstitialUnitId = SDKConfig.AdmobInterUnitId,
+                        RewardedUnitId = SDKConfig.AdmobVideoUnitId,
+                        SplashUnitId = SDKConfig.AdmobSplashUnitId
                     };
 
                     InterstitialAdController2 interAd = null;
-                    if (!string.IsNullOrEmpty(units.ThirdText))
+                    if (!string.IsNullOrEmpty(units.InterstitialUnitId))
                     {
                         interAd = new InterstitialAdController2();
                         interAd.Configure(units);
@@ -1293,7 +1293,7 @@ namespace AdSdk
                     }
 
                     RewardedAdController4 vose = null;
-                    if (!string.IsNullOrEmpty(units.FourthText))
+                    if (!string.IsNullOrEmpty(units.RewardedUnitId))
                     {
                         vose = new RewardedAdController4();
                         vose.Configure(units);
@@ -1354,13 +1354,13 @@ namespace AdSdk
 
                     var units = new DisplayRecord()
                     {
-                        ThirdText = SDKConfig.AdmobInterUnitId,
-                        FourthText = SDKConfig.AdmobVideoUnitId,
-                        FirstText = SDKConfig.AdmobSplashUnitId
+                        InterstitialUnitId = SDKConfig.AdmobInterUnitId,
+                        RewardedUnitId = SDKConfig.AdmobVideoUnitId,
+                        SplashUnitId = SDKConfig.AdmobSplashUnitId
                     };
 
                     InterstitialAdController2 interAd = null;
-                    if (!string.IsNullOrEmpty(units.ThirdText))
+                    if (!string.IsNullOrEmpty(units.InterstitialUnitId))
                     {
                         interAd = new InterstitialAdController2();
                         interAd.Configure(units);
@@ -1369,7 +1369,7 @@ namespace AdSdk
                     }
 
                     RewardedAdController4 vose = null;
-                    if (!string.IsNullOrEmpty(units.FourthText))
+                    if (!string.IsNullOrEmpty(units.RewardedUnitId))
                     {
                         vose = new RewardedAdController4();
                         vose.Configure(units);
@@ -1420,13 +1420,13 @@ namespace AdSdk
 
                     var units = new DisplayRecord()
                     {
-                        ThirdText = SDKConfig.AdmobInterUnitId,
-                        FourthText = SDKConfig.AdmobVideoUnitId,
-                        FirstText = SDKConfig.AdmobSplashUnitId
+                        InterstitialUnitId = SDKConfig.AdmobInterUnitId,
+                        RewardedUnitId = SDKConfig.AdmobVideoUnitId,
+                        SplashUnitId = SDKConfig.AdmobSplashUnitId
                     };
 
                     InterstitialAdController2 interAd = null;
-                    if (!string.IsNullOrEmpty(units.ThirdText))
+                    if (!string.IsNullOrEmpty(units.InterstitialUnitId))
                     {
                         interAd = new InterstitialAdController2();
                         interAd.Configure(units);
@@ -1435,7 +1435,7 @@ namespace AdSdk
                     }
 
                     RewardedAdController4 vose = null;
-                    if (!string.IsNullOrEmpty(units.FourthText))
+                    if (!string.IsNullOrEmpty(units.RewardedUnitId))
                     {
                         vose = new RewardedAdController4();
                         vose.Configure(units);
@@ -1546,9 +1546,9 @@ namespace AdSdk
 
             var units = new DisplayRecord()
             {
-                ThirdText = SDKConfig.AdmobInterUnitId,
-                FourthText = SDKConfig.AdmobVideoUnitId,
-                FirstText = SDKConfig.AdmobSplashUnitId
+                InterstitialUnitId = SDKConfig.AdmobInterUnitId,
+                RewardedUnitId = SDKConfig.AdmobVideoUnitId,
+                SplashUnitId = SDKConfig.AdmobSplashUnitId
             };
 
             AppOpenAdController interAd = new AppOpenAdController();
@@ -1680,13 +1680,13 @@ namespace AdSdk
 
             var units = new DisplayRecord()
             {
-                ThirdText = SDKConfig.AdmobInterUnitId,
-                FourthText = SDKConfig.AdmobVideoUnitId,
-                FirstText = SDKConfig.AdmobSplashUnitId
+                InterstitialUnitId = SDKConfig.AdmobInterUnitId,
+                RewardedUnitId = SDKConfig.AdmobVideoUnitId,
+                SplashUnitId = SDKConfig.AdmobSplashUnitId
             };
 
             AppOpenAdController appOpenAd = null;
-            if (!string.IsNullOrEmpty(units.FirstText))
+            if (!string.IsNullOrEmpty(units.SplashUnitId))
             {
                 appOpenAd = new AppOpenAdController();
                 appOpenAd.Configure(units);
@@ -1694,7 +1694,7 @@ namespace AdSdk
             }
 
             InterstitialAdController2 interAd = null;
-            if (!string.IsNullOrEmpty(units.ThirdText))
+            if (!string.IsNullOrEmpty(units.InterstitialUnitId))
             {
                 interAd = new InterstitialAdController2();
                 interAd.Configure(units);
@@ -1703,7 +1703,7 @@ namespace AdSdk
             }
 
             RewardedAdController4 vose = null;
-            if (!string.IsNullOrEmpty(units.FourthText))
+            if (!string.IsNullOrEmpty(units.RewardedUnitId))
             {
                 vose = new RewardedAdController4();
                 vose.Configure(units);

@@ -53,7 +53,7 @@ namespace AdSdk {
         private void HandleAdClicked() {
             DebugLogger.LogInfoPortion(Strings.StringTable.GetString137());
             OnAdOpened?.Invoke();
-            EventReporter.SendVideoEventB(record.Notes, placement, requestId, AdFormat, unitConfig.ThirdText, AdMobManager.FormatValueC(record.Amount), record.Summary);
+            EventReporter.SendVideoEventB(record.Notes, placement, requestId, AdFormat, unitConfig.InterstitialUnitId, AdMobManager.FormatValueC(record.Amount), record.Summary);
         }
 
         public void SetUnitConfigC(DisplayRecord config) {
@@ -166,7 +166,7 @@ namespace AdSdk {
                 appOpenAd = null;
             }
             var request = new AdRequest();
-            AppOpenAd.Load(unitConfig.FirstText, request, HandleAdLoaded);
+            AppOpenAd.Load(unitConfig.SplashUnitId, request, HandleAdLoaded);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, record.Header, Strings.StringTable.GetString169());
@@ -241,8 +241,8 @@ namespace AdSdk {
         private void HandleAdPaid(AdValue adValue) {
             DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.GetString142(), adValue.Precision, adValue.CurrencyCode, adValue.Value));
             record.Amount = AdMobManager.ScaleByMillion(adValue.Value);
-            EventReporter.SendMissionEventB(record.Notes, placement, requestId, AdFormat, unitConfig.ThirdText, AdMobManager.FormatValueC(record.Amount), record.Summary, record.Category, Strings.StringTable.GetString10());
-            AnalyticsReporter.TrackRevenue(record.Notes, placement, requestId, AdFormat, unitConfig.FirstText, record.Amount, record.Summary, record.Category, Strings.StringTable.GetString10());
+            EventReporter.SendMissionEventB(record.Notes, placement, requestId, AdFormat, unitConfig.InterstitialUnitId, AdMobManager.FormatValueC(record.Amount), record.Summary, record.Category, Strings.StringTable.GetString10());
+            AnalyticsReporter.TrackRevenue(record.Notes, placement, requestId, AdFormat, unitConfig.SplashUnitId, record.Amount, record.Summary, record.Category, Strings.StringTable.GetString10());
         }
 
         private void HandleAdLoaded(AppOpenAd ad, LoadAdError error) {
@@ -252,7 +252,7 @@ namespace AdSdk {
                 var delay = Math.Pow(2, Math.Min(6, retryAttempt));
                 IEnumeratorTool.RegisterCoroutine6(ReloadAfterDelay((float)delay));
                 DebugLogger.LogInfoPortion(string.Format(Strings.StringTable.GetString125(), error));
-                EventReporter.SendDeckEvent(record.Notes, placement, requestId, AdFormat, AdMobManager.FormatValueC(record.Amount), string.Format(Strings.StringTable.GetString84(), error), unitConfig.FirstText, record.Summary, record.Category, Strings.StringTable.GetString10());
+                EventReporter.SendDeckEvent(record.Notes, placement, requestId, AdFormat, AdMobManager.FormatValueC(record.Amount), string.Format(Strings.StringTable.GetString84(), error), unitConfig.SplashUnitId, record.Summary, record.Category, Strings.StringTable.GetString10());
             } else {
                 DebugLogger.LogInfoPortion(Strings.StringTable.GetString126() + ad.GetResponseInfo()?.ToString());
                 if (appOpenAd != null && appOpenAd != ad && appOpenAd.CanShowAd()) appOpenAd.Destroy();
@@ -266,7 +266,7 @@ namespace AdSdk {
                 DebugLogger.LogInfoPortion(Strings.StringTable.GetString127());
                 OnLoaded?.Invoke();
                 retryAttempt = 0;
-                EventReporter.SendDetailedEventB(record.Notes, placement, requestId, AdFormat, AdMobManager.FormatValueC(record.Amount), unitConfig.ThirdText, record.Summary, record.Category, Strings.StringTable.GetString10());
+                EventReporter.SendDetailedEventB(record.Notes, placement, requestId, AdFormat, AdMobManager.FormatValueC(record.Amount), unitConfig.InterstitialUnitId, record.Summary, record.Category, Strings.StringTable.GetString10());
                 EventReporter.SendFloatEventH(record.Summary, loadStartTime, Time.realtimeSinceStartup, record.Notes);
             }
         }
@@ -285,7 +285,7 @@ namespace AdSdk {
                 appOpenAd = null;
             }
             var request = new AdRequest();
-            AppOpenAd.Load(unitConfig.FirstText, request, HandleAdLoaded);
+            AppOpenAd.Load(unitConfig.SplashUnitId, request, HandleAdLoaded);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, record.Header, Strings.StringTable.GetString169());
@@ -367,7 +367,7 @@ namespace AdSdk {
                 appOpenAd = null;
             }
             var request = new AdRequest();
-            AppOpenAd.Load(unitConfig.FirstText, request, HandleAdLoaded);
+            AppOpenAd.Load(unitConfig.SplashUnitId, request, HandleAdLoaded);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, record.Header, Strings.StringTable.GetString10());
@@ -412,7 +412,7 @@ namespace AdSdk {
 
         private TextRecord CreateRecord() {
             return new TextRecord(AdFormat) {
-                Title = unitConfig?.FirstText, Summary = EventReporter.UserKeys.DeviceKey.ToString(), Notes = EventReporter.EventKeys.CategoryKey.ToString(), Amount = AdMobManager.TimeoutSeconds, Category = EventReporter.AppKeys.RegionKey
+                Title = unitConfig?.SplashUnitId, Summary = EventReporter.UserKeys.DeviceKey.ToString(), Notes = EventReporter.EventKeys.CategoryKey.ToString(), Amount = AdMobManager.TimeoutSeconds, Category = EventReporter.AppKeys.RegionKey
             };
         }
 
@@ -493,7 +493,7 @@ namespace AdSdk {
                 appOpenAd = null;
             }
             var request = new AdRequest();
-            AppOpenAd.Load(unitConfig.FirstText, request, HandleAdLoaded);
+            AppOpenAd.Load(unitConfig.SplashUnitId, request, HandleAdLoaded);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, record.Header, Strings.StringTable.GetString158());
@@ -506,7 +506,7 @@ namespace AdSdk {
                 appOpenAd = null;
             }
             var request = new AdRequest();
-            AppOpenAd.Load(unitConfig.FirstText, request, HandleAdLoaded);
+            AppOpenAd.Load(unitConfig.SplashUnitId, request, HandleAdLoaded);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, record.Header, Strings.StringTable.GetString10());
@@ -522,7 +522,7 @@ namespace AdSdk {
             OnShowFailed?.Invoke();
             pendingCallback?.Invoke();
             pendingCallback = null;
-            EventReporter.SendDetailedEventC(record.Notes, placement, requestId, string.Format(Strings.StringTable.GetString84(), error), AdFormat, unitConfig.ThirdText, AdMobManager.FormatValueC(record.Amount), record.Summary, record.Category, Strings.StringTable.GetString10());
+            EventReporter.SendDetailedEventC(record.Notes, placement, requestId, string.Format(Strings.StringTable.GetString84(), error), AdFormat, unitConfig.InterstitialUnitId, AdMobManager.FormatValueC(record.Amount), record.Summary, record.Category, Strings.StringTable.GetString10());
             LoadAdE();
         }
 
@@ -585,7 +585,7 @@ namespace AdSdk {
                 appOpenAd = null;
             }
             var request = new AdRequest();
-            AppOpenAd.Load(unitConfig.FirstText, request, HandleAdLoaded);
+            AppOpenAd.Load(unitConfig.SplashUnitId, request, HandleAdLoaded);
             requestId = SessionUtility.GenerateGuidA();
             record.Author = requestId;
             EventReporter.SendSeasonEvent(record.Notes, placement, requestId, record.Summary, record.Title, record.Category, record.Header, Strings.StringTable.GetString158());

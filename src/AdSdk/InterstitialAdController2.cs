@@ -66,8 +66,8 @@ namespace AdSdk
         {
             DebugLogger.LogInfoPortion(string.Format(StringTable.GetString89(), adValue.Precision, adValue.CurrencyCode, adValue.Value));
             this.currentRecord.Amount = AdMobManager.ScaleByMillion(adValue.Value);
-            EventReporter.SendMissionEventB(this.currentRecord.Notes, this.placement, this.requestId, AdFormat, this.adConfig.ThirdText, AdMobManager.FormatValueC(this.currentRecord.Amount), this.currentRecord.Summary, this.currentRecord.Category, StringTable.GetString10());
-            AnalyticsReporter.TrackRevenue(this.currentRecord.Notes, this.placement, this.requestId, AdFormat, this.adConfig.ThirdText, this.currentRecord.Amount, this.currentRecord.Summary, this.currentRecord.Category, StringTable.GetString10());
+            EventReporter.SendMissionEventB(this.currentRecord.Notes, this.placement, this.requestId, AdFormat, this.adConfig.InterstitialUnitId, AdMobManager.FormatValueC(this.currentRecord.Amount), this.currentRecord.Summary, this.currentRecord.Category, StringTable.GetString10());
+            AnalyticsReporter.TrackRevenue(this.currentRecord.Notes, this.placement, this.requestId, AdFormat, this.adConfig.InterstitialUnitId, this.currentRecord.Amount, this.currentRecord.Summary, this.currentRecord.Category, StringTable.GetString10());
         }
 
         public TextRecord GetStatus()
@@ -141,7 +141,7 @@ namespace AdSdk
                 this.interstitialAd = null;
             }
             AdRequest request = new AdRequest();
-            InterstitialAd.Load(this.adConfig.ThirdText, request, new System.Action<InterstitialAd, LoadAdError>(this.HandleLoaded));
+            InterstitialAd.Load(this.adConfig.InterstitialUnitId, request, new System.Action<InterstitialAd, LoadAdError>(this.HandleLoaded));
             this.requestId = SessionUtility.GenerateGuidA();
             this.currentRecord.Author = this.requestId;
             EventReporter.SendSeasonEvent(this.currentRecord.Notes, this.placement, this.requestId, this.currentRecord.Summary, this.currentRecord.Title, this.currentRecord.Category, this.currentRecord.Header, StringTable.GetString108());
@@ -156,7 +156,7 @@ namespace AdSdk
                 this.interstitialAd = null;
             }
             AdRequest request = new AdRequest();
-            InterstitialAd.Load(this.adConfig.ThirdText, request, new System.Action<InterstitialAd, LoadAdError>(this.HandleLoaded));
+            InterstitialAd.Load(this.adConfig.InterstitialUnitId, request, new System.Action<InterstitialAd, LoadAdError>(this.HandleLoaded));
             this.requestId = SessionUtility.GenerateGuidA();
             this.currentRecord.Author = this.requestId;
             EventReporter.SendSeasonEvent(this.currentRecord.Notes, this.placement, this.requestId, this.currentRecord.Summary, this.currentRecord.Title, this.currentRecord.Category, this.currentRecord.Header, StringTable.GetString10());
@@ -275,7 +275,7 @@ namespace AdSdk
                 this.interstitialAd = null;
             }
             AdRequest request = new AdRequest();
-            InterstitialAd.Load(this.adConfig.ThirdText, request, new System.Action<InterstitialAd, LoadAdError>(this.HandleLoaded));
+            InterstitialAd.Load(this.adConfig.InterstitialUnitId, request, new System.Action<InterstitialAd, LoadAdError>(this.HandleLoaded));
             this.requestId = SessionUtility.GenerateGuidA();
             this.currentRecord.Author = this.requestId;
             EventReporter.SendSeasonEvent(this.currentRecord.Notes, this.placement, this.requestId, this.currentRecord.Summary, this.currentRecord.Title, this.currentRecord.Category, this.currentRecord.Header, StringTable.GetString108());
@@ -372,7 +372,7 @@ namespace AdSdk
                 this.interstitialAd = null;
             }
             AdRequest request = new AdRequest();
-            InterstitialAd.Load(this.adConfig.ThirdText, request, new System.Action<InterstitialAd, LoadAdError>(this.HandleLoaded));
+            InterstitialAd.Load(this.adConfig.InterstitialUnitId, request, new System.Action<InterstitialAd, LoadAdError>(this.HandleLoaded));
             this.requestId = SessionUtility.GenerateGuidA();
             this.currentRecord.Author = this.requestId;
             EventReporter.SendSeasonEvent(this.currentRecord.Notes, this.placement, this.requestId, this.currentRecord.Summary, this.currentRecord.Title, this.currentRecord.Category, this.currentRecord.Header, StringTable.GetString108());
@@ -425,7 +425,7 @@ namespace AdSdk
             this.OnShowFailed?.Invoke();
             this.closeCallback?.Invoke();
             this.closeCallback = null;
-            EventReporter.SendDetailedEventC(this.currentRecord.Notes, this.placement, this.requestId, string.Format(StringTable.GetString84(), error), AdFormat, this.adConfig.ThirdText, AdMobManager.FormatValueC(this.currentRecord.Amount), this.currentRecord.Summary, this.currentRecord.Category, StringTable.GetString10());
+            EventReporter.SendDetailedEventC(this.currentRecord.Notes, this.placement, this.requestId, string.Format(StringTable.GetString84(), error), AdFormat, this.adConfig.InterstitialUnitId, AdMobManager.FormatValueC(this.currentRecord.Amount), this.currentRecord.Summary, this.currentRecord.Category, StringTable.GetString10());
             this.ReloadInterstitialEta();
         }
 
@@ -438,7 +438,7 @@ namespace AdSdk
         {
             DebugLogger.LogInfoPortion(StringTable.GetString88());
             this.OnAdClicked?.Invoke();
-            EventReporter.SendVideoEventB(this.currentRecord.Notes, this.placement, this.requestId, AdFormat, this.adConfig.ThirdText, AdMobManager.FormatValueC(this.currentRecord.Amount), this.currentRecord.Summary);
+            EventReporter.SendVideoEventB(this.currentRecord.Notes, this.placement, this.requestId, AdFormat, this.adConfig.InterstitialUnitId, AdMobManager.FormatValueC(this.currentRecord.Amount), this.currentRecord.Summary);
         }
 
         public void LogSignalTwentyTwo(Measurement measurement)
@@ -452,7 +452,7 @@ namespace AdSdk
         }
 
         private TextRecord GetNowBid() => 
-            new TextRecord(AdFormat) { Title = this.adConfig?.ThirdText, Summary = EventReporter.UserKeys.DeviceKey.ToString(), Notes = EventReporter.EventKeys.LabelKey.ToString(), Amount = AdMobManager.TimeoutSeconds, Category = EventReporter.AppKeys.RegionKey };
+            new TextRecord(AdFormat) { Title = this.adConfig?.InterstitialUnitId, Summary = EventReporter.UserKeys.DeviceKey.ToString(), Notes = EventReporter.EventKeys.LabelKey.ToString(), Amount = AdMobManager.TimeoutSeconds, Category = EventReporter.AppKeys.RegionKey };
 
         public bool IsLoadedAdPresentable()
         {
@@ -591,7 +591,7 @@ namespace AdSdk
                 double delay = Math.Pow(2.0, Math.Min(6, this.retryAttempt));
                 IEnumeratorTool.RegisterCoroutine6(this.ReloadAfterDelay((float) delay));
                 DebugLogger.LogInfoPortion(string.Format(StringTable.GetString93(), error));
-                EventReporter.SendDeckEvent(this.currentRecord.Notes, this.placement, this.requestId, AdFormat, AdMobManager.FormatValueC(this.currentRecord.Amount), string.Format(StringTable.GetString84(), error), this.adConfig.ThirdText, this.currentRecord.Summary, this.currentRecord.Category, StringTable.GetString10());
+                EventReporter.SendDeckEvent(this.currentRecord.Notes, this.placement, this.requestId, AdFormat, AdMobManager.FormatValueC(this.currentRecord.Amount), string.Format(StringTable.GetString84(), error), this.adConfig.InterstitialUnitId, this.currentRecord.Summary, this.currentRecord.Category, StringTable.GetString10());
             }
             else
             {
@@ -610,7 +610,7 @@ namespace AdSdk
                 DebugLogger.LogInfoPortion(StringTable.GetString95());
                 this.OnAdLoaded?.Invoke();
                 this.retryAttempt = 0;
-                EventReporter.SendDetailedEventB(this.currentRecord.Notes, this.placement, this.requestId, AdFormat, AdMobManager.FormatValueC(this.currentRecord.Amount), this.adConfig.ThirdText, this.currentRecord.Summary, this.currentRecord.Category, StringTable.GetString10());
+                EventReporter.SendDetailedEventB(this.currentRecord.Notes, this.placement, this.requestId, AdFormat, AdMobManager.FormatValueC(this.currentRecord.Amount), this.adConfig.InterstitialUnitId, this.currentRecord.Summary, this.currentRecord.Category, StringTable.GetString10());
                 EventReporter.SendFloatEventH(this.currentRecord.Summary, this.loadStartTime, Time.realtimeSinceStartup, this.currentRecord.Notes);
             }
         }
@@ -682,7 +682,7 @@ namespace AdSdk
                 this.interstitialAd = null;
             }
             AdRequest request = new AdRequest();
-            InterstitialAd.Load(this.adConfig.ThirdText, request, new System.Action<InterstitialAd, LoadAdError>(this.HandleLoaded));
+            InterstitialAd.Load(this.adConfig.InterstitialUnitId, request, new System.Action<InterstitialAd, LoadAdError>(this.HandleLoaded));
             this.requestId = SessionUtility.GenerateGuidA();
             this.currentRecord.Author = this.requestId;
             EventReporter.SendSeasonEvent(this.currentRecord.Notes, this.placement, this.requestId, this.currentRecord.Summary, this.currentRecord.Title, this.currentRecord.Category, this.currentRecord.Header, StringTable.GetString108());
@@ -711,7 +711,7 @@ namespace AdSdk
                 this.interstitialAd = null;
             }
             AdRequest request = new AdRequest();
-            InterstitialAd.Load(this.adConfig.ThirdText, request, new System.Action<InterstitialAd, LoadAdError>(this.HandleLoaded));
+            InterstitialAd.Load(this.adConfig.InterstitialUnitId, request, new System.Action<InterstitialAd, LoadAdError>(this.HandleLoaded));
             this.requestId = SessionUtility.GenerateGuidA();
             this.currentRecord.Author = this.requestId;
             EventReporter.SendSeasonEvent(this.currentRecord.Notes, this.placement, this.requestId, this.currentRecord.Summary, this.currentRecord.Title, this.currentRecord.Category, this.currentRecord.Header, StringTable.GetString107());
@@ -740,7 +740,7 @@ namespace AdSdk
                 this.interstitialAd = null;
             }
             AdRequest request = new AdRequest();
-            InterstitialAd.Load(this.adConfig.ThirdText, request, new System.Action<InterstitialAd, LoadAdError>(this.HandleLoaded));
+            InterstitialAd.Load(this.adConfig.InterstitialUnitId, request, new System.Action<InterstitialAd, LoadAdError>(this.HandleLoaded));
             this.requestId = SessionUtility.GenerateGuidA();
             this.currentRecord.Author = this.requestId;
             EventReporter.SendSeasonEvent(this.currentRecord.Notes, this.placement, this.requestId, this.currentRecord.Summary, this.currentRecord.Title, this.currentRecord.Category, this.currentRecord.Header, StringTable.GetString10());
@@ -932,7 +932,7 @@ namespace AdSdk
                 this.interstitialAd = null;
             }
             AdRequest request = new AdRequest();
-            InterstitialAd.Load(this.adConfig.ThirdText, request, new System.Action<InterstitialAd, LoadAdError>(this.HandleLoaded));
+            InterstitialAd.Load(this.adConfig.InterstitialUnitId, request, new System.Action<InterstitialAd, LoadAdError>(this.HandleLoaded));
             this.requestId = SessionUtility.GenerateGuidA();
             this.currentRecord.Author = this.requestId;
             EventReporter.SendSeasonEvent(this.currentRecord.Notes, this.placement, this.requestId, this.currentRecord.Summary, this.currentRecord.Title, this.currentRecord.Category, this.currentRecord.Header, StringTable.GetString107());

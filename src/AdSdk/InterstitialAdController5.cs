@@ -82,15 +82,15 @@ public class InterstitialAdController5 : IPaymentSession, IPaymentGateway, IKwai
 	{
 		DebugLogger.LogInfoPortion(StringTable.tc9GzKZf());
 		Clicked?.Invoke();
-		EventReporter.SendVideoEventB(record.Notes, placement, sessionId, AdSourceName, adConfig.ThirdText, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary);
+		EventReporter.SendVideoEventB(record.Notes, placement, sessionId, AdSourceName, adConfig.InterstitialUnitId, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary);
 	}
 
 	public void OnShow()
 	{
 		DebugLogger.LogInfoPortion(StringTable.NCwZg81g());
 		ShowStarted?.Invoke();
-		EventReporter.SendMissionEventB(record.Notes, placement, sessionId, AdSourceName, adConfig.ThirdText, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary, record.Category, StringTable.GetString10());
-		AnalyticsReporter.TrackRevenue(record.Notes, placement, sessionId, AdSourceName, adConfig.ThirdText, record.Amount, record.Summary, record.Category, StringTable.GetString10());
+		EventReporter.SendMissionEventB(record.Notes, placement, sessionId, AdSourceName, adConfig.InterstitialUnitId, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary, record.Category, StringTable.GetString10());
+		AnalyticsReporter.TrackRevenue(record.Notes, placement, sessionId, AdSourceName, adConfig.InterstitialUnitId, record.Amount, record.Summary, record.Category, StringTable.GetString10());
 		NetworkState.RecordAdShown();
 	}
 
@@ -98,7 +98,7 @@ public class InterstitialAdController5 : IPaymentSession, IPaymentGateway, IKwai
 	{
 		return new TextRecord(AdSourceName)
 		{
-			Title = adConfig.ThirdText,
+			Title = adConfig.InterstitialUnitId,
 			Summary = EventReporter.UserKeys.DeviceKey.ToString(),
 			Notes = EventReporter.EventKeys.LabelKey.ToString(),
 			Category = EventReporter.AppKeys.RegionKey
@@ -165,7 +165,7 @@ public class InterstitialAdController5 : IPaymentSession, IPaymentGateway, IKwai
 		retryCount++;
 		double a = Math.Pow(2.0, Math.Min(6, retryCount));
 		IEnumeratorTool.RegisterCoroutine6(RetryLoadAfter((float)a));
-		EventReporter.SendDeckEvent(record.Notes, placement, sessionId, AdSourceName, record.Amount.ToString(CultureInfo.InvariantCulture), string.Format(StringTable.cgp(), code, msg), adConfig.ThirdText, record.Summary, record.Category, StringTable.GetString10());
+		EventReporter.SendDeckEvent(record.Notes, placement, sessionId, AdSourceName, record.Amount.ToString(CultureInfo.InvariantCulture), string.Format(StringTable.cgp(), code, msg), adConfig.InterstitialUnitId, record.Summary, record.Category, StringTable.GetString10());
 	}
 
 	public void OnLoaded(string unitId, string price)
@@ -182,7 +182,7 @@ public class InterstitialAdController5 : IPaymentSession, IPaymentGateway, IKwai
 		LoadSucceeded?.Invoke();
 		retryCount = 0;
 		DebugLogger.LogInfoPortion(string.Format(StringTable.clt(), record.Title, price, record.Amount));
-		EventReporter.SendDetailedEventB(record.Notes, placement, sessionId, AdSourceName, record.Amount.ToString(CultureInfo.InvariantCulture), adConfig.ThirdText, record.Summary, record.Category, StringTable.GetString10());
+		EventReporter.SendDetailedEventB(record.Notes, placement, sessionId, AdSourceName, record.Amount.ToString(CultureInfo.InvariantCulture), adConfig.InterstitialUnitId, record.Summary, record.Category, StringTable.GetString10());
 	}
 
 	public void Configure(DisplayRecord config)
@@ -216,7 +216,7 @@ public class InterstitialAdController5 : IPaymentSession, IPaymentGateway, IKwai
 			DebugLogger.LogInfoPortion(StringTable._0hGcY1g());
 			record = CreateRecord();
 			DebugLogger.LogInfoPortion(StringTable.OqdbVXPY() + AdSourceName + StringTable.AKYaWrN0() + record.Header);
-			interstitialAd = new KwaiInterAd(adConfig.ThirdText, this);
+			interstitialAd = new KwaiInterAd(adConfig.InterstitialUnitId, this);
 			if (DelaySeconds > 0f)
 			{
 				IEnumeratorTool.InvokeAfterDelay2(DelaySeconds, LoadAd);
@@ -243,7 +243,7 @@ public class InterstitialAdController5 : IPaymentSession, IPaymentGateway, IKwai
 	{
 		DebugLogger.LogInfoPortion(string.Format(StringTable.egiBGxzi(), code, msg));
 		ShowFailed?.Invoke();
-		EventReporter.SendDetailedEventC(record.Notes, placement, sessionId, string.Format(StringTable.cgp(), code, msg), AdSourceName, adConfig.ThirdText, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary, record.Category, StringTable.GetString10());
+		EventReporter.SendDetailedEventC(record.Notes, placement, sessionId, string.Format(StringTable.cgp(), code, msg), AdSourceName, adConfig.InterstitialUnitId, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary, record.Category, StringTable.GetString10());
 		Action callback = closeCallback;
 		closeCallback = null;
 		callback?.Invoke();

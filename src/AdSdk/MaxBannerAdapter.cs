@@ -57,11 +57,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			MaxSdk.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.BannerUnitId);
 		}
 		else
 		{
-			MaxSdk.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.BannerUnitId);
 		}
 	}
 	public void LogImpression(Measurement measurement)
@@ -70,8 +70,8 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void ReloadBanner()
 	{
-		MaxSdk.ReloadBanner(adUnitRecord.SecondText);
-		DebugLogger.LogInfoPortion(StringTable.ReloadingText() + adUnitRecord.SecondText);
+		MaxSdk.ReloadBanner(adUnitRecord.BannerUnitId);
+		DebugLogger.LogInfoPortion(StringTable.ReloadingText() + adUnitRecord.BannerUnitId);
 	}
 	public void LogLoadStarted()
 	{
@@ -101,8 +101,8 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void LoadBanner()
 	{
-		MaxSdk.ReloadBanner(adUnitRecord.SecondText);
-		DebugLogger.LogInfoPortion(StringTable.ReloadingText() + adUnitRecord.SecondText);
+		MaxSdk.ReloadBanner(adUnitRecord.BannerUnitId);
+		DebugLogger.LogInfoPortion(StringTable.ReloadingText() + adUnitRecord.BannerUnitId);
 	}
 	public void Attach(DisplayRecord record)
 	{
@@ -125,15 +125,15 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void DestroyBanner()
 	{
-		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.BannerUnitId);
 		this.isLoaded = false;
-		DebugLogger.LogInfoPortion(StringTable.DestroyingText() + adUnitRecord.SecondText);
+		DebugLogger.LogInfoPortion(StringTable.DestroyingText() + adUnitRecord.BannerUnitId);
 	}
 	public void DestroyBannerAd()
 	{
-		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.BannerUnitId);
 		this.isLoaded = false;
-		DebugLogger.LogInfoPortion(StringTable.HidingText() + adUnitRecord.SecondText);
+		DebugLogger.LogInfoPortion(StringTable.HidingText() + adUnitRecord.BannerUnitId);
 	}
 	public string GetToken()
 	{
@@ -141,9 +141,9 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void RemoveBanner()
 	{
-		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.BannerUnitId);
 		this.isLoaded = false;
-		DebugLogger.LogInfoPortion(StringTable.DestroyingText() + adUnitRecord.SecondText);
+		DebugLogger.LogInfoPortion(StringTable.DestroyingText() + adUnitRecord.BannerUnitId);
 	}
 	public void LogRevenueWarning(Measurement measurement)
 	{
@@ -171,11 +171,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			MaxSdk.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.BannerUnitId);
 		}
 		else
 		{
-			MaxSdk.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.BannerUnitId);
 		}
 	}
 	public void Start(DisplayRecord record)
@@ -193,11 +193,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			MaxSdk.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.BannerUnitId);
 		}
 		else
 		{
-			MaxSdk.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.BannerUnitId);
 		}
 	}
 	public void Initialize()
@@ -214,9 +214,9 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void HideBanner()
 	{
-		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.BannerUnitId);
 		this.isLoaded = false;
-		DebugLogger.LogInfoPortion(StringTable.HidingText() + adUnitRecord.SecondText);
+		DebugLogger.LogInfoPortion(StringTable.HidingText() + adUnitRecord.BannerUnitId);
 	}
 	public string GetVersionString()
 	{
@@ -232,9 +232,9 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void RefreshBanner()
 	{
-		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.BannerUnitId);
 		this.isLoaded = false;
-		DebugLogger.LogInfoPortion(StringTable.RefreshingText() + adUnitRecord.SecondText);
+		DebugLogger.LogInfoPortion(StringTable.RefreshingText() + adUnitRecord.BannerUnitId);
 	}
 	public void LogRefresh()
 	{
@@ -244,18 +244,18 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			MaxSdk.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.BannerUnitId);
 		}
 		else
 		{
-			MaxSdk.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.BannerUnitId);
 		}
 	}
 	public void DestroyAndLog()
 	{
-		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.BannerUnitId);
 		this.isLoaded = false;
-		DebugLogger.LogInfoPortion(StringTable.DestroyAndLogText() + adUnitRecord.SecondText);
+		DebugLogger.LogInfoPortion(StringTable.DestroyAndLogText() + adUnitRecord.BannerUnitId);
 	}
 	public double GetOffsetValue()
 	{
@@ -279,9 +279,9 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void DestroyBannerSilent()
 	{
-		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.BannerUnitId);
 		this.isLoaded = false;
-		DebugLogger.LogInfoPortion(StringTable.DestroyingText() + adUnitRecord.SecondText);
+		DebugLogger.LogInfoPortion(StringTable.DestroyingText() + adUnitRecord.BannerUnitId);
 	}
 	public bool IsBannerLoaded()
 	{
@@ -289,9 +289,9 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void DestroyOnHide()
 	{
-		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.BannerUnitId);
 		this.isLoaded = false;
-		DebugLogger.LogInfoPortion(StringTable.DestroyingText() + adUnitRecord.SecondText);
+		DebugLogger.LogInfoPortion(StringTable.DestroyingText() + adUnitRecord.BannerUnitId);
 	}
 	public void LogClose(Measurement measurement)
 	{
@@ -301,11 +301,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			MaxSdk.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.BannerUnitId);
 		}
 		else
 		{
-			MaxSdk.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.BannerUnitId);
 		}
 	}
 	public string GetAdSource()
@@ -318,9 +318,9 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void DestroyBannerEnd()
 	{
-		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.BannerUnitId);
 		this.isLoaded = false;
-		DebugLogger.LogInfoPortion(StringTable.DestroyingText() + adUnitRecord.SecondText);
+		DebugLogger.LogInfoPortion(StringTable.DestroyingText() + adUnitRecord.BannerUnitId);
 	}
 	public void LogBannerNote(Measurement measurement)
 	{
@@ -360,9 +360,9 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void DestroyBannerCleanly()
 	{
-		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.BannerUnitId);
 		this.isLoaded = false;
-		DebugLogger.LogInfoPortion(StringTable.DestroyCleanlyText() + adUnitRecord.SecondText);
+		DebugLogger.LogInfoPortion(StringTable.DestroyCleanlyText() + adUnitRecord.BannerUnitId);
 	}
 	public double GetScoreValue()
 	{
@@ -372,11 +372,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			MaxSdk.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.BannerUnitId);
 		}
 		else
 		{
-			MaxSdk.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.BannerUnitId);
 		}
 	}
 	public double GetAmount()
@@ -399,16 +399,16 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (!this.isCreated)
 		{
-			if (this.adUnitRecord == null || string.IsNullOrEmpty(this.adUnitRecord.SecondText))
+			if (this.adUnitRecord == null || string.IsNullOrEmpty(this.adUnitRecord.BannerUnitId))
 			{
 				DebugLogger.LogErrorText(StringTable.MissingAdUnitText());
 				return;
 			}
-			MaxSdk.CreateBanner(this.adUnitRecord.SecondText, MaxSdkBase.BannerPosition.BottomCenter);
-			MaxSdk.PrepareBanner(this.adUnitRecord.SecondText);
+			MaxSdk.CreateBanner(this.adUnitRecord.BannerUnitId, MaxSdkBase.BannerPosition.BottomCenter);
+			MaxSdk.PrepareBanner(this.adUnitRecord.BannerUnitId);
 			this.bannerToken = SessionUtility.GenerateGuidA();
 		}
-		MaxSdk.ShowBanner(this.adUnitRecord.SecondText);
+		MaxSdk.ShowBanner(this.adUnitRecord.BannerUnitId);
 		DebugLogger.LogInfoPortion(string.Format(StringTable.ShowingFormatText(), position));
 	}
 	public void LogPaidEvent(Measurement measurement)
@@ -445,9 +445,9 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void DestroyBannerFinal()
 	{
-		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.BannerUnitId);
 		this.isLoaded = false;
-		DebugLogger.LogInfoPortion(StringTable.HidingText() + adUnitRecord.SecondText);
+		DebugLogger.LogInfoPortion(StringTable.HidingText() + adUnitRecord.BannerUnitId);
 	}
 	public string GetNetworkName()
 	{
@@ -469,27 +469,27 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			MaxSdk.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.BannerUnitId);
 		}
 		else
 		{
-			MaxSdk.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.BannerUnitId);
 		}
 	}
 	public void ShowBannerAt(MaxSdkBase.BannerPosition position)
 	{
 		if (!this.isCreated)
 		{
-			if (this.adUnitRecord == null || string.IsNullOrEmpty(this.adUnitRecord.SecondText))
+			if (this.adUnitRecord == null || string.IsNullOrEmpty(this.adUnitRecord.BannerUnitId))
 			{
 				DebugLogger.LogErrorText(StringTable.MissingAdUnitText());
 				return;
 			}
-			MaxSdk.CreateBanner(this.adUnitRecord.SecondText, MaxSdkBase.BannerPosition.BottomCenter);
-			MaxSdk.PrepareBanner(this.adUnitRecord.SecondText);
+			MaxSdk.CreateBanner(this.adUnitRecord.BannerUnitId, MaxSdkBase.BannerPosition.BottomCenter);
+			MaxSdk.PrepareBanner(this.adUnitRecord.BannerUnitId);
 			this.bannerToken = SessionUtility.GenerateGuidA();
 		}
-		MaxSdk.ShowBanner(this.adUnitRecord.SecondText);
+		MaxSdk.ShowBanner(this.adUnitRecord.BannerUnitId);
 		DebugLogger.LogInfoPortion(string.Format(StringTable.ShowingFormatText(), position));
 	}
 	public void LogSecondary(Measurement measurement)
@@ -547,16 +547,16 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (!this.isCreated)
 		{
-			if (this.adUnitRecord == null || string.IsNullOrEmpty(this.adUnitRecord.SecondText))
+			if (this.adUnitRecord == null || string.IsNullOrEmpty(this.adUnitRecord.BannerUnitId))
 			{
 				DebugLogger.LogErrorText(StringTable.MissingAdUnitText());
 				return;
 			}
-			MaxSdk.CreateBanner(this.adUnitRecord.SecondText, MaxSdkBase.BannerPosition.BottomCenter);
-			MaxSdk.PrepareBanner(this.adUnitRecord.SecondText);
+			MaxSdk.CreateBanner(this.adUnitRecord.BannerUnitId, MaxSdkBase.BannerPosition.BottomCenter);
+			MaxSdk.PrepareBanner(this.adUnitRecord.BannerUnitId);
 			this.bannerToken = SessionUtility.GenerateGuidA();
 		}
-		MaxSdk.ShowBanner(this.adUnitRecord.SecondText);
+		MaxSdk.ShowBanner(this.adUnitRecord.BannerUnitId);
 		DebugLogger.LogInfoPortion(string.Format(StringTable.ShowingFormatText(), position));
 	}
 	public bool IsAdLoadedNow()
@@ -588,11 +588,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			MaxSdk.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.BannerUnitId);
 		}
 		else
 		{
-			MaxSdk.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.BannerUnitId);
 		}
 	}
 	public string GetAdapterKey()
@@ -607,11 +607,11 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			MaxSdk.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.BannerUnitId);
 		}
 		else
 		{
-			MaxSdk.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.BannerUnitId);
 		}
 	}
 	public void LogRevenueTrace(Measurement measurement)
@@ -626,18 +626,18 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			MaxSdk.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.BannerUnitId);
 		}
 		else
 		{
-			MaxSdk.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.BannerUnitId);
 		}
 	}
 	public void DestroyBannerLater()
 	{
-		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.BannerUnitId);
 		this.isLoaded = false;
-		DebugLogger.LogInfoPortion(StringTable.DestroyAndLogText() + adUnitRecord.SecondText);
+		DebugLogger.LogInfoPortion(StringTable.DestroyAndLogText() + adUnitRecord.BannerUnitId);
 	}
 	public string GetAdapterDescription()
 	{
@@ -653,9 +653,9 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void DestroyBannerSafe()
 	{
-		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.BannerUnitId);
 		this.isLoaded = false;
-		DebugLogger.LogInfoPortion(StringTable.DestroyAndLogText() + adUnitRecord.SecondText);
+		DebugLogger.LogInfoPortion(StringTable.DestroyAndLogText() + adUnitRecord.BannerUnitId);
 	}
 	public double GetDiscount()
 	{
@@ -663,9 +663,9 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void DestroyBannerNow()
 	{
-		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.BannerUnitId);
 		this.isLoaded = false;
-		DebugLogger.LogInfoPortion(StringTable.HidingText() + adUnitRecord.SecondText);
+		DebugLogger.LogInfoPortion(StringTable.HidingText() + adUnitRecord.BannerUnitId);
 	}
 	public void LogPaid(Measurement measurement)
 	{
@@ -673,8 +673,8 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void ReloadBannerNow()
 	{
-		MaxSdk.ReloadBanner(adUnitRecord.SecondText);
-		DebugLogger.LogInfoPortion(StringTable.ReloadingText() + adUnitRecord.SecondText);
+		MaxSdk.ReloadBanner(adUnitRecord.BannerUnitId);
+		DebugLogger.LogInfoPortion(StringTable.ReloadingText() + adUnitRecord.BannerUnitId);
 	}
 	public void LogRevenueInfo(Measurement measurement)
 	{
@@ -703,8 +703,8 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	public void ReloadBannerAgain()
 	{
-		MaxSdk.ReloadBanner(adUnitRecord.SecondText);
-		DebugLogger.LogInfoPortion(StringTable.ReloadingText() + adUnitRecord.SecondText);
+		MaxSdk.ReloadBanner(adUnitRecord.BannerUnitId);
+		DebugLogger.LogInfoPortion(StringTable.ReloadingText() + adUnitRecord.BannerUnitId);
 	}
 	public void LogImpressionRecord(Measurement measurement)
 	{
@@ -753,18 +753,18 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (enabled)
 		{
-			MaxSdk.EnableBanner(adUnitRecord.SecondText);
+			MaxSdk.EnableBanner(adUnitRecord.BannerUnitId);
 		}
 		else
 		{
-			MaxSdk.DisableBanner(adUnitRecord.SecondText);
+			MaxSdk.DisableBanner(adUnitRecord.BannerUnitId);
 		}
 	}
 	public void DestroyBannerQuiet()
 	{
-		MaxSdk.DestroyBanner(adUnitRecord.SecondText);
+		MaxSdk.DestroyBanner(adUnitRecord.BannerUnitId);
 		this.isLoaded = false;
-		DebugLogger.LogInfoPortion(StringTable.DestroyAndLogText() + adUnitRecord.SecondText);
+		DebugLogger.LogInfoPortion(StringTable.DestroyAndLogText() + adUnitRecord.BannerUnitId);
 	}
 	public string GetCampaign()
 	{
@@ -809,16 +809,16 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	{
 		if (!this.isCreated)
 		{
-			if (this.adUnitRecord == null || string.IsNullOrEmpty(this.adUnitRecord.SecondText))
+			if (this.adUnitRecord == null || string.IsNullOrEmpty(this.adUnitRecord.BannerUnitId))
 			{
 				DebugLogger.LogErrorText(StringTable.MissingAdUnitText());
 				return;
 			}
-			MaxSdk.CreateBanner(this.adUnitRecord.SecondText, MaxSdkBase.BannerPosition.BottomCenter);
-			MaxSdk.PrepareBanner(this.adUnitRecord.SecondText);
+			MaxSdk.CreateBanner(this.adUnitRecord.BannerUnitId, MaxSdkBase.BannerPosition.BottomCenter);
+			MaxSdk.PrepareBanner(this.adUnitRecord.BannerUnitId);
 			this.bannerToken = SessionUtility.GenerateGuidA();
 		}
-		MaxSdk.ShowBanner(this.adUnitRecord.SecondText);
+		MaxSdk.ShowBanner(this.adUnitRecord.BannerUnitId);
 		DebugLogger.LogInfoPortion(string.Format(StringTable.ShowingFormatText(), position));
 	}
 }

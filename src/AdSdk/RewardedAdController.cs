@@ -69,7 +69,7 @@ namespace AdSdk
             initialized = true;
             DebugLogger.LogInfoPortion(StringTable.InitializingMessage());
             record = CreateRecord();
-            videoAd = new global::KwaiVideoAd(adConfig.FourthText, this);
+            videoAd = new global::KwaiVideoAd(adConfig.RewardedUnitId, this);
             DebugLogger.LogInfoPortion(StringTable.InitNetworkPrefix() + networkName + StringTable.InitHeaderSeparator() + record.Header);
 
             if (RetryDelay > 0f)
@@ -154,7 +154,7 @@ namespace AdSdk
         {
             return new TextRecord(networkName)
             {
-                Title = adConfig.FourthText,
+                Title = adConfig.RewardedUnitId,
                 Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.ActionKey.ToString(),
                 Category = EventReporter.AppKeys.RegionKey
@@ -183,7 +183,7 @@ namespace AdSdk
                     , requestId
                     , networkName
                     , record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture)
-                    , adConfig.FourthText
+                    , adConfig.RewardedUnitId
                     , record.Summary
                     , record.Category
                     , StringTable.GetString10()
@@ -197,7 +197,7 @@ namespace AdSdk
             retryAttempt++;
             var delay = Math.Pow(2d, Math.Min(6, retryAttempt));
             IEnumeratorTool.RegisterCoroutine6(RetryLoadAfter((float)delay));
-            EventReporter.SendDeckEvent(record.Notes, placement, requestId, networkName, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), string.Format(StringTable.ErrorCodeFormat(), code, msg), adConfig.FourthText, record.Summary, record.Category, StringTable.GetString10());
+            EventReporter.SendDeckEvent(record.Notes, placement, requestId, networkName, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), string.Format(StringTable.ErrorCodeFormat(), code, msg), adConfig.RewardedUnitId, record.Summary, record.Category, StringTable.GetString10());
         }
 
         public void OnShow()
@@ -210,7 +210,7 @@ namespace AdSdk
                             , placement
                             , requestId
                             , networkName
-                            , adConfig.FourthText
+                            , adConfig.RewardedUnitId
                             , record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture)
                             , record.Summary
                             , record.Category
@@ -222,7 +222,7 @@ namespace AdSdk
                             , placement
                             , requestId
                             , networkName
-                            , adConfig.FourthText
+                            , adConfig.RewardedUnitId
                             , record.Amount
                             , record.Summary
                             , record.Category
@@ -244,7 +244,7 @@ namespace AdSdk
                             , requestId
                             , string.Format(StringTable.ErrorCodeFormat(), code, msg)
                             , networkName
-                            , adConfig.FourthText
+                            , adConfig.RewardedUnitId
                             , record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture)
                             , record.Summary
                             , record.Category
@@ -257,7 +257,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(StringTable.ClickedMessage());
 
             Clicked?.Invoke();
-            EventReporter.SendVideoEventB(record.Notes, placement, requestId, networkName, adConfig.FourthText, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), record.Summary);
+            EventReporter.SendVideoEventB(record.Notes, placement, requestId, networkName, adConfig.RewardedUnitId, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture), record.Summary);
         }
 
         public void OnClosed()
@@ -278,7 +278,7 @@ namespace AdSdk
             Rewarded?.Invoke();
             showCallback?.Invoke(true);
             showCallback = null;
-            EventReporter.ObserveEventB(record.Notes, placement, requestId, networkName, adConfig.FourthText, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            EventReporter.ObserveEventB(record.Notes, placement, requestId, networkName, adConfig.RewardedUnitId, record.Amount.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

@@ -55,7 +55,7 @@ namespace AdSdk
             // 打印配置信息
             DebugLogger.LogInfoPortion(StringTable.OqdbVXPY() + AdTypeTag + StringTable.AKYaWrN0() + record.Header);
 
-            interAd = new VosacoInterAd(displayRecord.ThirdText);
+            interAd = new VosacoInterAd(displayRecord.InterstitialUnitId);
 
             #region 添加监听
             RegisterAdListeners();
@@ -83,7 +83,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(StringTable.TFSWeN39());
             record = CreateRecord();
             DebugLogger.LogInfoPortion(StringTable.OqdbVXPY() + AdTypeTag + StringTable.AKYaWrN0() + record.Header);
-            interAd = new VosacoInterAd(displayRecord.ThirdText);
+            interAd = new VosacoInterAd(displayRecord.InterstitialUnitId);
             RegisterAdListeners();
             if (LoadDelay > 0f)
             {
@@ -105,7 +105,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(StringTable.qyD9PF9Q());
             record = CreateRecord();
             DebugLogger.LogInfoPortion(StringTable.biX_p3SG() + AdTypeTag + StringTable.cyi() + record.Header);
-            interAd = new VosacoInterAd(displayRecord.ThirdText);
+            interAd = new VosacoInterAd(displayRecord.InterstitialUnitId);
             RegisterAdListeners();
             if (LoadDelay > 3307f)
             {
@@ -127,7 +127,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(StringTable.qyD9PF9Q());
             record = CreateRecord();
             DebugLogger.LogInfoPortion(StringTable.biX_p3SG() + AdTypeTag + StringTable.cyi() + record.Header);
-            interAd = new VosacoInterAd(displayRecord.ThirdText);
+            interAd = new VosacoInterAd(displayRecord.InterstitialUnitId);
             RegisterAdListeners();
             if (LoadDelay > -8373f)
             {
@@ -149,7 +149,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(StringTable.TFSWeN39());
             record = CreateRecord();
             DebugLogger.LogInfoPortion(StringTable.OqdbVXPY() + AdTypeTag + StringTable.AKYaWrN0() + record.Header);
-            interAd = new VosacoInterAd(displayRecord.ThirdText);
+            interAd = new VosacoInterAd(displayRecord.InterstitialUnitId);
             RegisterAdListeners();
             if (LoadDelay > 5851f)
             {
@@ -171,7 +171,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(StringTable.Q9NBMpaN());
             record = CreateRecord();
             DebugLogger.LogInfoPortion(StringTable.cyo() + AdTypeTag + StringTable.DiLOv90x() + record.Header);
-            interAd = new VosacoInterAd(displayRecord.ThirdText);
+            interAd = new VosacoInterAd(displayRecord.InterstitialUnitId);
             RegisterAdListeners();
             if (LoadDelay > 8341f)
             {
@@ -193,7 +193,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(StringTable.KhCtOx_o());
             record = CreateRecord();
             DebugLogger.LogInfoPortion(StringTable.jqyXYadk() + AdTypeTag + StringTable.akQsZ0mX() + record.Header);
-            interAd = new VosacoInterAd(displayRecord.ThirdText);
+            interAd = new VosacoInterAd(displayRecord.InterstitialUnitId);
             RegisterAdListeners();
             if (LoadDelay > -3040f)
             {
@@ -215,7 +215,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(StringTable.qyD9PF9Q());
             record = CreateRecord();
             DebugLogger.LogInfoPortion(StringTable.biX_p3SG() + AdTypeTag + StringTable.cyi() + record.Header);
-            interAd = new VosacoInterAd(displayRecord.ThirdText);
+            interAd = new VosacoInterAd(displayRecord.InterstitialUnitId);
             RegisterAdListeners();
             if (LoadDelay > -8048f)
             {
@@ -237,7 +237,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(StringTable.qyD9PF9Q());
             record = CreateRecord();
             DebugLogger.LogInfoPortion(StringTable.biX_p3SG() + AdTypeTag + StringTable.cyi() + record.Header);
-            interAd = new VosacoInterAd(displayRecord.ThirdText);
+            interAd = new VosacoInterAd(displayRecord.InterstitialUnitId);
             RegisterAdListeners();
             if (LoadDelay > -7399f)
             {
@@ -268,7 +268,7 @@ namespace AdSdk
             OnRewardGranted?.Invoke();
             retryCount = 0;
             DebugLogger.LogInfoPortion(string.Format(StringTable.jNfUt_bs(), GetReference(), record.Title, record.Amount));
-            EventReporter.SendDetailedEventB(record.Notes, placement, sessionId, AdTypeTag, record.Amount.ToString(CultureInfo.InvariantCulture), displayRecord.ThirdText, record.Summary, record.Category, StringTable.GetString10());
+            EventReporter.SendDetailedEventB(record.Notes, placement, sessionId, AdTypeTag, record.Amount.ToString(CultureInfo.InvariantCulture), displayRecord.InterstitialUnitId, record.Summary, record.Category, StringTable.GetString10());
         }
 
         private void HandleAdLoadFailed()
@@ -276,22 +276,22 @@ namespace AdSdk
             isLoading = false;
             DebugLogger.LogInfoPortion(GetReference() + StringTable.cye() + record.Title);
             OnAdFailed?.Invoke();
-            EventReporter.SendDeckEvent(record.Notes, placement, sessionId, AdTypeTag, record.Amount.ToString(CultureInfo.InvariantCulture), StringTable.GetString10(), displayRecord.ThirdText, record.Summary, record.Category, StringTable.GetString10());
+            EventReporter.SendDeckEvent(record.Notes, placement, sessionId, AdTypeTag, record.Amount.ToString(CultureInfo.InvariantCulture), StringTable.GetString10(), displayRecord.InterstitialUnitId, record.Summary, record.Category, StringTable.GetString10());
         }
 
         private void HandleAdClicked()
         {
             DebugLogger.LogInfoPortion(GetReference() + StringTable.NkIzMSxO());
             OnAdClicked?.Invoke();
-            EventReporter.SendVideoEventB(record.Notes, placement, sessionId, AdTypeTag, displayRecord.ThirdText, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary);
+            EventReporter.SendVideoEventB(record.Notes, placement, sessionId, AdTypeTag, displayRecord.InterstitialUnitId, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary);
         }
 
         private void HandleAdShown()
         {
             DebugLogger.LogInfoPortion(GetReference() + StringTable.YXj5Ronp());
             OnVideoCompleted?.Invoke();
-            EventReporter.SendMissionEventB(record.Notes, placement, sessionId, AdTypeTag, displayRecord.ThirdText, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary, record.Category, StringTable.GetString10());
-            AnalyticsReporter.TrackRevenue(record.Notes, placement, sessionId, AdTypeTag, displayRecord.ThirdText, record.Amount, record.Summary, record.Category, StringTable.GetString10());
+            EventReporter.SendMissionEventB(record.Notes, placement, sessionId, AdTypeTag, displayRecord.InterstitialUnitId, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary, record.Category, StringTable.GetString10());
+            AnalyticsReporter.TrackRevenue(record.Notes, placement, sessionId, AdTypeTag, displayRecord.InterstitialUnitId, record.Amount, record.Summary, record.Category, StringTable.GetString10());
             AdController2.LogVersionInfoFourth();
         }
 
@@ -322,7 +322,7 @@ namespace AdSdk
         {
             DebugLogger.LogInfoPortion(GetReference() + StringTable.cyf());
             OnAdDismissed?.Invoke();
-            EventReporter.SendDetailedEventC(record.Notes, placement, sessionId, StringTable.GetString10(), AdTypeTag, displayRecord.ThirdText, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary, record.Category, StringTable.GetString10());
+            EventReporter.SendDetailedEventC(record.Notes, placement, sessionId, StringTable.GetString10(), AdTypeTag, displayRecord.InterstitialUnitId, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary, record.Category, StringTable.GetString10());
             closeCallback?.Invoke();
             closeCallback = null;
             LoadAd();
@@ -347,7 +347,7 @@ namespace AdSdk
         {
             return new TextRecord(AdTypeTag)
             {
-                Title = displayRecord.ThirdText,
+                Title = displayRecord.InterstitialUnitId,
                 Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.LabelKey.ToString(),
                 Category = EventReporter.AppKeys.RegionKey

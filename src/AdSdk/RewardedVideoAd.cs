@@ -54,7 +54,7 @@ namespace AdSdk
         {
             return new TextRecord(platformName)
             {
-                Title = adConfig.FourthText,
+                Title = adConfig.RewardedUnitId,
                 Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.ActionKey.ToString(),
                 Category = EventReporter.AppKeys.AppKey,
@@ -106,7 +106,7 @@ namespace AdSdk
             ShowFailed?.Invoke();
             showCallback?.Invoke(false);
             showCallback = null;
-            EventReporter.SendDetailedEventC(adInfo.Notes, placement, requestId, string.Format(StringTable.cgp(), code, msg), platformName, adConfig.FourthText, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, bidPrice.ToString(CultureInfo.InvariantCulture));
+            EventReporter.SendDetailedEventC(adInfo.Notes, placement, requestId, string.Format(StringTable.cgp(), code, msg), platformName, adConfig.RewardedUnitId, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, bidPrice.ToString(CultureInfo.InvariantCulture));
         }
 
         public void OnLoadFailed(string unitId, int code, string msg)
@@ -116,7 +116,7 @@ namespace AdSdk
             retryCount++;
             double a = ((15 * retryCount <= 60) ? (15 * retryCount) : 60);
             IEnumeratorTool.RegisterCoroutine6(RetryAfter(Convert.ToSingle(a)));
-            EventReporter.SendDeckEvent(adInfo.Notes, placement, requestId, platformName, adInfo.Amount.ToString(CultureInfo.InvariantCulture), string.Format(StringTable.cgp(), code, msg), adConfig.FourthText, adInfo.Summary, adInfo.Category, bidPrice.ToString(CultureInfo.InvariantCulture));
+            EventReporter.SendDeckEvent(adInfo.Notes, placement, requestId, platformName, adInfo.Amount.ToString(CultureInfo.InvariantCulture), string.Format(StringTable.cgp(), code, msg), adConfig.RewardedUnitId, adInfo.Summary, adInfo.Category, bidPrice.ToString(CultureInfo.InvariantCulture));
         }
 
         public void OnLoaded(string unitId, string price)
@@ -133,7 +133,7 @@ namespace AdSdk
             Loaded?.Invoke();
             retryCount = 0;
             DebugLogger.LogInfoPortion(string.Format(StringTable.cna(), GetReference(), adInfo.Title, price, adInfo.Amount));
-            EventReporter.SendDetailedEventB(adInfo.Notes, placement, requestId, platformName, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adConfig.FourthText, adInfo.Summary, adInfo.Category, bidPrice.ToString(CultureInfo.InvariantCulture));
+            EventReporter.SendDetailedEventB(adInfo.Notes, placement, requestId, platformName, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adConfig.RewardedUnitId, adInfo.Summary, adInfo.Category, bidPrice.ToString(CultureInfo.InvariantCulture));
         }
 
         public void OnReward()
@@ -142,7 +142,7 @@ namespace AdSdk
             Rewarded?.Invoke();
             showCallback?.Invoke(true);
             showCallback = null;
-            EventReporter.ObserveEventB(adInfo.Notes, placement, requestId, platformName, adConfig.FourthText, adInfo.Amount.ToString(CultureInfo.InvariantCulture));
+            EventReporter.ObserveEventB(adInfo.Notes, placement, requestId, platformName, adConfig.RewardedUnitId, adInfo.Amount.ToString(CultureInfo.InvariantCulture));
         }
 
         private IEnumerator RetryAfter(float delaySeconds)
@@ -167,7 +167,7 @@ namespace AdSdk
             initialized = true;
             DebugLogger.LogInfoPortion(GetReference() + StringTable.b2ibYrYr());
             adInfo = CreateRecord();
-            videoAd = new KwaiVideoAd(adConfig.FourthText, this);
+            videoAd = new KwaiVideoAd(adConfig.RewardedUnitId, this);
             DebugLogger.LogInfoPortion(GetReference() + StringTable.G0XquE9J() + platformName + StringTable.AKYaWrN0() + adInfo.Header);
         }
 
@@ -213,8 +213,8 @@ namespace AdSdk
         {
             DebugLogger.LogInfoPortion(GetReference() + StringTable.YXj5Ronp());
             Showing?.Invoke();
-            EventReporter.SendMissionEventB(adInfo.Notes, placement, requestId, platformName, adConfig.FourthText, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, bidPrice.ToString(CultureInfo.InvariantCulture));
-            AnalyticsReporter.TrackRevenue(adInfo.Notes, placement, requestId, platformName, adConfig.FourthText, adInfo.Amount, adInfo.Summary, adInfo.Category, bidPrice.ToString(CultureInfo.InvariantCulture));
+            EventReporter.SendMissionEventB(adInfo.Notes, placement, requestId, platformName, adConfig.RewardedUnitId, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, bidPrice.ToString(CultureInfo.InvariantCulture));
+            AnalyticsReporter.TrackRevenue(adInfo.Notes, placement, requestId, platformName, adConfig.RewardedUnitId, adInfo.Amount, adInfo.Summary, adInfo.Category, bidPrice.ToString(CultureInfo.InvariantCulture));
             NetworkState.RecordAdShown();
         }
 
@@ -222,7 +222,7 @@ namespace AdSdk
         {
             DebugLogger.LogInfoPortion(GetReference() + StringTable.NkIzMSxO());
             Clicked?.Invoke();
-            EventReporter.SendVideoEventB(adInfo.Notes, placement, requestId, platformName, adConfig.FourthText, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary);
+            EventReporter.SendVideoEventB(adInfo.Notes, placement, requestId, platformName, adConfig.RewardedUnitId, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary);
         }
 
         public void OnClosed()

@@ -63,7 +63,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(GetReference() + StringTable.GetInitializeMessage());
 
             adRecord = CreateRecord();
-            rewardAd = new AD.VosacoSDK.VosacoRewardAd(adConfig.FourthText);
+            rewardAd = new AD.VosacoSDK.VosacoRewardAd(adConfig.RewardedUnitId);
             rewardAd.AddLoadedListener(OnAdLoaded);
             rewardAd.AddLoadFailedListener(OnAdLoadFailed);
             rewardAd.AddClickedListener(OnAdClicked);
@@ -198,7 +198,7 @@ namespace AdSdk
         {
             return new TextRecord(networkName)
             {
-                Title = adConfig.FourthText,
+                Title = adConfig.RewardedUnitId,
                 Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.ActionKey.ToString(),
                 Category = EventReporter.AppKeys.RegionKey
@@ -272,7 +272,7 @@ namespace AdSdk
             LoadFailed?.Invoke();
             showCallback?.Invoke(false);
             showCallback = null;
-            EventReporter.SendDetailedEventC(adRecord.Notes, placement, sessionId, StringTable.GetString10(), networkName, adConfig.ThirdText, adRecord.Amount.ToString(CultureInfo.InvariantCulture), adRecord.Summary, adRecord.Category, StringTable.GetString10());
+            EventReporter.SendDetailedEventC(adRecord.Notes, placement, sessionId, StringTable.GetString10(), networkName, adConfig.InterstitialUnitId, adRecord.Amount.ToString(CultureInfo.InvariantCulture), adRecord.Summary, adRecord.Category, StringTable.GetString10());
         }
     }
 }

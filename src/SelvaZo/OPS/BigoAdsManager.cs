@@ -91,7 +91,7 @@ namespace AdSdk {
                         var interstitial = new InterstitialAdController4();
                         interstitial.Configure(new DisplayRecord()
                         {
-                            ThirdText = entry.Key,
+                            InterstitialUnitId = entry.Key,
                             Score = entry.Value
                         });
                         interstitial.Initialize();
@@ -112,7 +112,7 @@ namespace AdSdk {
                         var reward = new BigoRewardedController();
                         reward.Configure(new DisplayRecord()
                         {
-                            FourthText = entry.Key,
+                            RewardedUnitId = entry.Key,
                             Score = entry.Value,
                         });
                         reward.Initialize();
@@ -176,7 +176,7 @@ namespace AdSdk {
                         var interstitial = new InterstitialAdController4();
                         interstitial.Configure(new DisplayRecord()
                         {
-                            ThirdText = entry.Key,
+                            InterstitialUnitId = entry.Key,
                             Score = entry.Value
                         });
                         interstitial.Initialize();
@@ -197,7 +197,7 @@ namespace AdSdk {
                         var reward = new BigoRewardedController();
                         reward.Configure(new DisplayRecord()
                         {
-                            FourthText = entry.Key,
+                            RewardedUnitId = entry.Key,
                             Score = entry.Value,
                         });
                         reward.Initialize();
@@ -303,7 +303,7 @@ namespace AdSdk {
                     var splash = new SplashAd();
                     splash.Configure(new DisplayRecord()
                     {
-                        FirstText = SDKConfig.BigoSplashUnitId
+                        SplashUnitId = SDKConfig.BigoSplashUnitId
                     });
                     splash.Initialize();
 
@@ -320,7 +320,7 @@ namespace AdSdk {
                         var interstitial = new InterstitialAdController() { RetryDelaySeconds = i * 10 };
                         interstitial.Configure(new DisplayRecord()
                         {
-                            ThirdText = unitId
+                            InterstitialUnitId = unitId
                         });
                         interstitial.Initialize();
                         interstitial.Dismissed += () => ForwardStatus(interstitial.GetStatus());
@@ -339,7 +339,7 @@ namespace AdSdk {
                         var reward = new RewardedAdController2() { RetryDelay = i * 10 };
                         reward.Configure(new DisplayRecord()
                         {
-                            FourthText = unitId
+                            RewardedUnitId = unitId
                         });
                         reward.Initialize();
                         reward.OnCompleted += () => ForwardStatus(reward.GetStatus());
@@ -600,7 +600,7 @@ namespace AdSdk {
                     var splash = new SplashAd();
                     splash.Configure(new DisplayRecord()
                     {
-                        FirstText = SDKConfig.BigoSplashUnitId
+                        SplashUnitId = SDKConfig.BigoSplashUnitId
                     });
                     splash.Initialize();
 
@@ -617,7 +617,7 @@ namespace AdSdk {
                         var interstitial = new InterstitialAdController() { RetryDelaySeconds = i * 10 };
                         interstitial.Configure(new DisplayRecord()
                         {
-                            ThirdText = unitId
+                            InterstitialUnitId = unitId
                         });
                         interstitial.Initialize();
                         interstitial.Dismissed += () => ForwardStatus(interstitial.GetStatus());
@@ -636,7 +636,7 @@ namespace AdSdk {
                         var reward = new RewardedAdController2() { RetryDelay = i * 10 };
                         reward.Configure(new DisplayRecord()
                         {
-                            FourthText = unitId
+                            RewardedUnitId = unitId
                         });
                         reward.Initialize();
                         reward.OnCompleted += () => ForwardStatus(reward.GetStatus());
@@ -797,7 +797,7 @@ namespace AdSdk {
                     var splash = new SplashAd();
                     splash.Configure(new DisplayRecord()
                     {
-                        FirstText = SDKConfig.BigoSplashUnitId
+                        SplashUnitId = SDKConfig.BigoSplashUnitId
                     });
                     splash.Initialize();
 
@@ -814,7 +814,7 @@ namespace AdSdk {
                         var interstitial = new InterstitialAdController() { RetryDelaySeconds = i * 10 };
                         interstitial.Configure(new DisplayRecord()
                         {
-                            ThirdText = unitId
+                            InterstitialUnitId = unitId
                         });
                         interstitial.Initialize();
                         interstitial.Dismissed += () => ForwardStatus(interstitial.GetStatus());
@@ -833,7 +833,7 @@ namespace AdSdk {
                         var reward = new RewardedAdController2() { RetryDelay = i * 10 };
                         reward.Configure(new DisplayRecord()
                         {
-                            FourthText = unitId
+                            RewardedUnitId = unitId
                         });
                         reward.Initialize();
                         reward.OnCompleted += () => ForwardStatus(reward.GetStatus());
@@ -1283,7 +1283,7 @@ namespace AdSdk {
                     var splash = new SplashAd();
                     splash.Configure(new DisplayRecord()
                     {
-                        FirstText = SDKConfig.BigoSplashUnitId
+                        SplashUnitId = SDKConfig.BigoSplashUnitId
                     });
                     splash.Initialize();
 
@@ -1300,7 +1300,7 @@ namespace AdSdk {
                         var interstitial = new InterstitialAdController() { RetryDelaySeconds = i * 10 };
                         interstitial.Configure(new DisplayRecord()
                         {
-                            ThirdText = unitId
+                            InterstitialUnitId = unitId
                         });
                         interstitial.Initialize();
                         interstitial.Dismissed += () => ForwardStatus(interstitial.GetStatus());
@@ -1319,7 +1319,7 @@ namespace AdSdk {
                         var reward = new RewardedAdController2() { RetryDelay = i * 10 };
                         reward.Configure(new DisplayRecord()
                         {
-                            FourthText = unitId
+                            RewardedUnitId = unitId
                         });
                         reward.Initialize();
                         reward.OnCompleted += () => ForwardStatus(reward.GetStatus());
@@ -1394,7 +1394,7 @@ namespace AdSdk {
                         var interstitial = new InterstitialAdController4();
                         interstitial.Configure(new DisplayRecord()
                         {
-                            ThirdText = entry.Key,
+                            InterstitialUnitId = entry.Key,
                             Score = entry.Value
                         });
                         interstitial.Initialize();
@@ -1415,7 +1415,7 @@ namespace AdSdk {
                         var reward = new BigoRewardedController();
                         reward.Configure(new DisplayRecord()
                         {
-                            FourthText = entry.Key,
+                            RewardedUnitId = entry.Key,
                             Score = entry.Value,
                         });
                         reward.Initialize();
@@ -1586,7 +1586,7 @@ namespace AdSdk {
                     var splash = new SplashAd();
                     splash.Configure(new DisplayRecord()
                     {
-                        FirstText = SDKConfig.BigoSplashUnitId
+                        SplashUnitId = SDKConfig.BigoSplashUnitId
                     });
                     splash.Initialize();
 
@@ -1603,7 +1603,7 @@ namespace AdSdk {
                         var interstitial = new InterstitialAdController() { RetryDelaySeconds = i * 10 };
                         interstitial.Configure(new DisplayRecord()
                         {
-                            ThirdText = unitId
+                            InterstitialUnitId = unitId
                         });
                         interstitial.Initialize();
                         interstitial.Dismissed += () => ForwardStatus(interstitial.GetStatus());
@@ -1622,7 +1622,7 @@ namespace AdSdk {
                         var reward = new RewardedAdController2() { RetryDelay = i * 10 };
                         reward.Configure(new DisplayRecord()
                         {
-                            FourthText = unitId
+                            RewardedUnitId = unitId
                         });
                         reward.Initialize();
                         reward.OnCompleted += () => ForwardStatus(reward.GetStatus());
@@ -1902,7 +1902,7 @@ namespace AdSdk {
                     var splash = new SplashAd();
                     splash.Configure(new DisplayRecord()
                     {
-                        FirstText = SDKConfig.BigoSplashUnitId
+                        SplashUnitId = SDKConfig.BigoSplashUnitId
                     });
                     splash.Initialize();
 
@@ -1919,7 +1919,7 @@ namespace AdSdk {
                         var interstitial = new InterstitialAdController() { RetryDelaySeconds = i * 10 };
                         interstitial.Configure(new DisplayRecord()
                         {
-                            ThirdText = unitId
+                            InterstitialUnitId = unitId
                         });
                         interstitial.Initialize();
                         interstitial.Dismissed += () => ForwardStatus(interstitial.GetStatus());
@@ -1938,7 +1938,7 @@ namespace AdSdk {
                         var reward = new RewardedAdController2() { RetryDelay = i * 10 };
                         reward.Configure(new DisplayRecord()
                         {
-                            FourthText = unitId
+                            RewardedUnitId = unitId
                         });
                         reward.Initialize();
                         reward.OnCompleted += () => ForwardStatus(reward.GetStatus());

@@ -373,7 +373,7 @@ namespace AdSdk
             {
                 return;
             }
-            DisplayRecord record = new DisplayRecord { ThirdText = InterstitialUnitId, FourthText = RewardedUnitId };
+            DisplayRecord record = new DisplayRecord { InterstitialUnitId = InterstitialUnitId, RewardedUnitId = RewardedUnitId };
             if (!string.IsNullOrEmpty(InterstitialUnitId))
             {
                 RewardedAdController5 rewarded = new RewardedAdController5();

@@ -34,7 +34,7 @@ namespace AdSdk
             retryCount++;
             double delay = 15 * retryCount > 60 ? 60 : 15 * retryCount;
             IEnumeratorTool.RegisterCoroutine6(RetryLoadAfter((float)delay));
-            EventReporter.SendDeckEvent(adInfo.Notes, placement, requestId, networkName, adInfo.Amount.ToString(CultureInfo.InvariantCulture), string.Format(StringTable.cgp(), code, msg), context.ThirdText, adInfo.Summary, adInfo.Category, floorPrice.ToString(CultureInfo.InvariantCulture));
+            EventReporter.SendDeckEvent(adInfo.Notes, placement, requestId, networkName, adInfo.Amount.ToString(CultureInfo.InvariantCulture), string.Format(StringTable.cgp(), code, msg), context.InterstitialUnitId, adInfo.Summary, adInfo.Category, floorPrice.ToString(CultureInfo.InvariantCulture));
         }
 
         public void Close(System.Action callback)
@@ -73,7 +73,7 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(GetReference() + StringTable.LE_YWnoR());
             adInfo = CreateAdInfo();
             DebugLogger.LogInfoPortion(StringTable.OqdbVXPY() + networkName + StringTable.AKYaWrN0() + adInfo.Header);
-            interstitialAd = new KwaiInterAd(context.ThirdText, this);
+            interstitialAd = new KwaiInterAd(context.InterstitialUnitId, this);
         }
 
         public bool IsAvailable()
@@ -124,7 +124,7 @@ namespace AdSdk
         {
             return new TextRecord(networkName)
             {
-                Title = context.ThirdText,
+                Title = context.InterstitialUnitId,
                 Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.LabelKey.ToString(),
                 Category = EventReporter.AppKeys.AppKey,
@@ -136,7 +136,7 @@ namespace AdSdk
         {
             DebugLogger.LogInfoPortion(GetReference() + StringTable.NkIzMSxO());
             Clicked?.Invoke();
-            EventReporter.SendVideoEventB(adInfo.Notes, placement, requestId, networkName, context.ThirdText, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary);
+            EventReporter.SendVideoEventB(adInfo.Notes, placement, requestId, networkName, context.InterstitialUnitId, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary);
         }
 
         public void OnClosed()
@@ -159,8 +159,8 @@ namespace AdSdk
         {
             DebugLogger.LogInfoPortion(GetReference() + StringTable.YXj5Ronp());
             Shown?.Invoke();
-            EventReporter.SendMissionEventB(adInfo.Notes, placement, requestId, networkName, context.ThirdText, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, floorPrice.ToString(CultureInfo.InvariantCulture));
-            AnalyticsReporter.TrackRevenue(adInfo.Notes, placement, requestId, networkName, context.ThirdText, adInfo.Amount, adInfo.Summary, adInfo.Category, floorPrice.ToString(CultureInfo.InvariantCulture));
+            EventReporter.SendMissionEventB(adInfo.Notes, placement, requestId, networkName, context.InterstitialUnitId, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, floorPrice.ToString(CultureInfo.InvariantCulture));
+            AnalyticsReporter.TrackRevenue(adInfo.Notes, placement, requestId, networkName, context.InterstitialUnitId, adInfo.Amount, adInfo.Summary, adInfo.Category, floorPrice.ToString(CultureInfo.InvariantCulture));
             NetworkState.RecordAdShown();
         }
 
@@ -184,7 +184,7 @@ namespace AdSdk
             PriceUpdated?.Invoke();
             retryCount = 0;
             DebugLogger.LogInfoPortion(string.Format(StringTable.cna(), GetReference(), adInfo.Title, price, adInfo.Amount));
-            EventReporter.SendDetailedEventB(adInfo.Notes, placement, requestId, networkName, adInfo.Amount.ToString(CultureInfo.InvariantCulture), context.ThirdText, adInfo.Summary, adInfo.Category, floorPrice.ToString(CultureInfo.InvariantCulture));
+            EventReporter.SendDetailedEventB(adInfo.Notes, placement, requestId, networkName, adInfo.Amount.ToString(CultureInfo.InvariantCulture), context.InterstitialUnitId, adInfo.Summary, adInfo.Category, floorPrice.ToString(CultureInfo.InvariantCulture));
         }
 
         public string GetReference()
@@ -227,7 +227,7 @@ namespace AdSdk
         {
             DebugLogger.LogInfoPortion(string.Format(StringTable.K_b0yGds(), GetReference(), code, msg));
             ShowFailed?.Invoke();
-            EventReporter.SendDetailedEventC(adInfo.Notes, placement, requestId, string.Format(StringTable.cgp(), code, msg), networkName, context.ThirdText, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, floorPrice.ToString(CultureInfo.InvariantCulture));
+            EventReporter.SendDetailedEventC(adInfo.Notes, placement, requestId, string.Format(StringTable.cgp(), code, msg), networkName, context.InterstitialUnitId, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, floorPrice.ToString(CultureInfo.InvariantCulture));
             pendingCallback?.Invoke();
             pendingCallback = null;
         }

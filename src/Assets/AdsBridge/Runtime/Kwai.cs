@@ -178,10 +178,10 @@ namespace AdSdk
         {
             DisplayRecord adUnits = new DisplayRecord()
             {
-                FirstText = SDKConfig.SplashUnitID,
-                SecondText = SDKConfig.BannerUnitId,
-                ThirdText = SDKConfig.InterUnitId,
-                FourthText = SDKConfig.VideoUnitId,
+                SplashUnitId = SDKConfig.SplashUnitID,
+                BannerUnitId = SDKConfig.BannerUnitId,
+                InterstitialUnitId = SDKConfig.InterUnitId,
+                RewardedUnitId = SDKConfig.VideoUnitId,
             };
             AppOpenAdManager appOpenAd = new AppOpenAdManager();
             appOpenAd.Configure(adUnits);

@@ -77,8 +77,8 @@ namespace AdSdk
         {
             DebugLogger.LogInfoPortion(StringTable.RnAgZpjL());
             OnAdShown?.Invoke();
-            EventReporter.SendMissionEventB(record.Notes, placement, sessionId, NetworkName, config.FirstText, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary, record.Category, StringTable.GetString10());
-            AnalyticsReporter.TrackRevenue(record.Notes, placement, sessionId, NetworkName, config.FirstText, record.Amount, record.Summary, record.Category, StringTable.GetString10());
+            EventReporter.SendMissionEventB(record.Notes, placement, sessionId, NetworkName, config.SplashUnitId, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary, record.Category, StringTable.GetString10());
+            AnalyticsReporter.TrackRevenue(record.Notes, placement, sessionId, NetworkName, config.SplashUnitId, record.Amount, record.Summary, record.Category, StringTable.GetString10());
             BigoAdsManager.LogRewardShowCountAlt();
         }
 
@@ -86,7 +86,7 @@ namespace AdSdk
         {
             DebugLogger.LogInfoPortion(StringTable.zj1vRqv6());
             record = CreateRecord();
-            splashAd = new BigoSplashAd(config.FirstText);
+            splashAd = new BigoSplashAd(config.SplashUnitId);
             ((BigoBaseAd<BigoSplashRequest>)splashAd).OnLoad += OnLoaded;
             ((BigoBaseAd<BigoSplashRequest>)splashAd).OnLoadFailed += OnLoadFailedHandler;
             ((BigoBaseAd<BigoSplashRequest>)splashAd).OnAdShowed += OnShowed;
@@ -100,7 +100,7 @@ namespace AdSdk
         {
             return new TextRecord(NetworkName)
             {
-                Title = config?.FirstText,
+                Title = config?.SplashUnitId,
                 Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.CategoryKey.ToString(),
                 Category = EventReporter.AppKeys.RegionKey
@@ -125,7 +125,7 @@ namespace AdSdk
             OnAdLoaded?.Invoke();
             retryAttempt = 0;
             DebugLogger.LogInfoPortion(string.Format(StringTable.yO7f9YRh(), GetReference(), record.Title, record.Amount));
-            EventReporter.SendDetailedEventB(record.Notes, placement, sessionId, NetworkName, record.Amount.ToString(CultureInfo.InvariantCulture), config.FirstText, record.Summary, record.Category, StringTable.GetString10());
+            EventReporter.SendDetailedEventB(record.Notes, placement, sessionId, NetworkName, record.Amount.ToString(CultureInfo.InvariantCulture), config.SplashUnitId, record.Summary, record.Category, StringTable.GetString10());
         }
 
         public TextRecord GetStatus()
@@ -168,7 +168,7 @@ namespace AdSdk
             retryAttempt++;
             double delay = Math.Pow(2.0, Math.Min(6, retryAttempt));
             IEnumeratorTool.RegisterCoroutine6(ReloadAfterDelay((float)delay));
-            EventReporter.SendDeckEvent(record.Notes, placement, sessionId, NetworkName, record.Amount.ToString(CultureInfo.InvariantCulture), string.Format(StringTable.cgp(), a, message), config.FirstText, record.Summary, record.Category, StringTable.GetString10());
+            EventReporter.SendDeckEvent(record.Notes, placement, sessionId, NetworkName, record.Amount.ToString(CultureInfo.InvariantCulture), string.Format(StringTable.cgp(), a, message), config.SplashUnitId, record.Summary, record.Category, StringTable.GetString10());
         }
 
         public string GetReference()
@@ -204,7 +204,7 @@ namespace AdSdk
         {
             DebugLogger.LogInfoPortion(string.Format(StringTable.noObHTrZ(), code, message));
             OnAdShowFailed?.Invoke();
-            EventReporter.SendDetailedEventC(record.Notes, placement, sessionId, string.Format(StringTable.cgp(), code, message), NetworkName, config.FirstText, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary, record.Category, StringTable.GetString10());
+            EventReporter.SendDetailedEventC(record.Notes, placement, sessionId, string.Format(StringTable.cgp(), code, message), NetworkName, config.SplashUnitId, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary, record.Category, StringTable.GetString10());
             closeCallback?.Invoke();
             closeCallback = null;
             LoadAd();
@@ -214,7 +214,7 @@ namespace AdSdk
         {
             DebugLogger.LogInfoPortion(StringTable.s0cO9a9L());
             OnAdClicked?.Invoke();
-            EventReporter.SendVideoEventB(record.Notes, placement, sessionId, NetworkName, config.FirstText, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary);
+            EventReporter.SendVideoEventB(record.Notes, placement, sessionId, NetworkName, config.SplashUnitId, record.Amount.ToString(CultureInfo.InvariantCulture), record.Summary);
         }
 
         public void UnregisterListener(Measurement measurement)

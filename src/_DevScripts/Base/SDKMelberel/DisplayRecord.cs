@@ -6,19 +6,19 @@ namespace AdSdk
     [global::OPS.Obfuscator.Attribute.NotObfuscatedCauseAttribute("Namespace: Because of the global Namespace obfuscation settings.")]
     public class DisplayRecord
     {
-        public string FirstText;
+        public string SplashUnitId;
 
-        public string SecondText;
+        public string BannerUnitId;
 
-        public string ThirdText;
+        public string InterstitialUnitId;
 
-        public string FourthText;
+        public string RewardedUnitId;
 
         public float Score;
 
-        public string Describe() => string.Format(Localization.Strings2.WE5rZTT0(), FirstText, SecondText, ThirdText, FourthText, Score);
-        public string Summarize() => string.Format(Localization.Strings2.WE5rZTT0(), FirstText, SecondText, ThirdText, FourthText, Score);
-        public string ToDisplayText() => string.Format(Localization.Strings2.WE5rZTT0(), FirstText, SecondText, ThirdText, FourthText, Score);
-        public string Render() => string.Format(Localization.Strings2.WE5rZTT0(), FirstText, SecondText, ThirdText, FourthText, Score);
+        public string Describe() => string.Format(Localization.Strings2.WE5rZTT0(), SplashUnitId, BannerUnitId, InterstitialUnitId, RewardedUnitId, Score);
+        public string Summarize() => string.Format(Localization.Strings2.WE5rZTT0(), SplashUnitId, BannerUnitId, InterstitialUnitId, RewardedUnitId, Score);
+        public string ToDisplayText() => string.Format(Localization.Strings2.WE5rZTT0(), SplashUnitId, BannerUnitId, InterstitialUnitId, RewardedUnitId, Score);
+        public string Render() => string.Format(Localization.Strings2.WE5rZTT0(), SplashUnitId, BannerUnitId, InterstitialUnitId, RewardedUnitId, Score);
     }
 }

@@ -48,7 +48,7 @@ namespace AdSdk
                 rewardedAd = null;
             }
             AdRequest request = new AdRequest();   // 创建广告请求
-            RewardedAd.Load(_serverResult.FourthText, request, AdLoadCompleteHandler);
+            RewardedAd.Load(_serverResult.RewardedUnitId, request, AdLoadCompleteHandler);
             
             ///广告日志
             adUUID = SessionUtility.GenerateGuidA();
@@ -112,7 +112,7 @@ namespace AdSdk
                 _LoadFailNum = 0;
 
                 ///广告日志
-                EventReporter.SendDetailedEventB(ExposureData.Notes, _adid, adUUID, AdType, AdMobManager.FormatValueC(ExposureData.Amount), _serverResult.ThirdText, ExposureData.Summary, ExposureData.Category, StringTable.GetString10());
+                EventReporter.SendDetailedEventB(ExposureData.Notes, _adid, adUUID, AdType, AdMobManager.FormatValueC(ExposureData.Amount), _serverResult.InterstitialUnitId, ExposureData.Summary, ExposureData.Category, StringTable.GetString10());
                 EventReporter.SendFloatEventH(ExposureData.Summary, loadStartTime, Time.realtimeSinceStartup, ExposureData.Notes);
                 
             }
@@ -126,7 +126,7 @@ namespace AdSdk
                 DebugLogger.LogInfoPortion(string.Format(StringTable.GetString320(), error));
                 
                 ///广告日志 加载请求以及失败
-                EventReporter.SendDeckEvent(ExposureData.Notes, _adid, adUUID, AdType, AdMobManager.FormatValueC(ExposureData.Amount), string.Format(StringTable.GetString84(), error), _serverResult.FourthText, ExposureData.Summary, ExposureData.Category, StringTable.GetString10());
+                EventReporter.SendDeckEvent(ExposureData.Notes, _adid, adUUID, AdType, AdMobManager.FormatValueC(ExposureData.Amount), string.Format(StringTable.GetString84(), error), _serverResult.RewardedUnitId, ExposureData.Summary, ExposureData.Category, StringTable.GetString10());
             }
         }
 
@@ -226,7 +226,7 @@ namespace AdSdk
         {
             return new TextRecord(AdType)
             {
-                Title = _serverResult?.FourthText,
+                Title = _serverResult?.RewardedUnitId,
                 Summary = EventReporter.UserKeys.DeviceKey.ToString(),
                 Notes = EventReporter.EventKeys.ActionKey.ToString(),
                 Amount = AdMobManager.TimeoutSeconds,
@@ -285,7 +285,7 @@ namespace AdSdk
             OnShowError?.Invoke();
             _a_viewend?.Invoke(false);
             _a_viewend = null;
-                EventReporter.SendDetailedEventC(ExposureData.Notes, _adid, adUUID, string.Format(StringTable.GetString84(), error), AdType, _serverResult.ThirdText, AdMobManager.FormatValueC(ExposureData.Amount), ExposureData.Summary, ExposureData.Category, StringTable.GetString10());
+                EventReporter.SendDetailedEventC(ExposureData.Notes, _adid, adUUID, string.Format(StringTable.GetString84(), error), AdType, _serverResult.InterstitialUnitId, AdMobManager.FormatValueC(ExposureData.Amount), ExposureData.Summary, ExposureData.Category, StringTable.GetString10());
                 // 重新加载广告
                 LoadNewAd();
 
@@ -302,7 +302,7 @@ namespace AdSdk
         {
             DebugLogger.LogInfoPortion(StringTable.GetString259());
             OnClicked?.Invoke();
-            EventReporter.SendVideoEventB(ExposureData.Notes, _adid, adUUID, AdType, _serverResult.ThirdText, AdMobManager.FormatValueC(ExposureData.Amount), ExposureData.Summary);
+            EventReporter.SendVideoEventB(ExposureData.Notes, _adid, adUUID, AdType, _serverResult.InterstitialUnitId, AdMobManager.FormatValueC(ExposureData.Amount), ExposureData.Summary);
         }
 
         private void OnAdPaidEvent(AdValue adValue)   // 打印了广告的一些信息
@@ -310,10 +310,10 @@ namespace AdSdk
             DebugLogger.LogInfoPortion(string.Format(StringTable.GetString297(), adValue.Precision, adValue.CurrencyCode, adValue.Value));
             ExposureData.Amount = AdMobManager.ScaleByMillion(adValue.Value);
             EventReporter.SendMissionEventB(
-                ExposureData.Notes, _adid, adUUID, AdType, _serverResult.ThirdText, AdMobManager.FormatValueC(ExposureData.Amount),
+                ExposureData.Notes, _adid, adUUID, AdType, _serverResult.InterstitialUnitId, AdMobManager.FormatValueC(ExposureData.Amount),
                 ExposureData.Summary, ExposureData.Category, StringTable.GetString10());
             AnalyticsReporter.TrackRevenue(
-                ExposureData.Notes, _adid, adUUID, AdType, _serverResult.ThirdText, ExposureData.Amount,
+                ExposureData.Notes, _adid, adUUID, AdType, _serverResult.InterstitialUnitId, ExposureData.Amount,
                 ExposureData.Summary, ExposureData.Category, StringTable.GetString10());
         }
     }

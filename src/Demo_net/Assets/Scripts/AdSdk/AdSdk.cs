@@ -249,7 +249,7 @@ namespace AdSdk
                         if (!string.IsNullOrEmpty(interUnitId))
                         {
                             DisplayRecord interRecord = new DisplayRecord();
-                            interRecord.ThirdText = interUnitId;
+                            interRecord.InterstitialUnitId = interUnitId;
 
                             InterstitialAdController5 interstitial = new InterstitialAdController5();
                             interstitial.DelaySeconds = i * 10;
@@ -276,7 +276,7 @@ namespace AdSdk
                         if (!string.IsNullOrEmpty(videoUnitId))
                         {
                             DisplayRecord videoRecord = new DisplayRecord();
-                            videoRecord.FourthText = videoUnitId;
+                            videoRecord.RewardedUnitId = videoUnitId;
 
                             RewardedAdController reward = new RewardedAdController();
                             reward.RetryDelay = i * 10;
@@ -319,7 +319,7 @@ namespace AdSdk
                 {
                     foreach (KeyValuePair<string, float> pair in adData.Interstitial)
                     {
-                        DisplayRecord interRecord = new DisplayRecord { ThirdText = pair.Key, Score = pair.Value };
+                        DisplayRecord interRecord = new DisplayRecord { InterstitialUnitId = pair.Key, Score = pair.Value };
 
                         RewardedAdController3 interstitial = new RewardedAdController3();
                         interstitial.Configure(interRecord);
@@ -342,7 +342,7 @@ namespace AdSdk
                 {
                     foreach (KeyValuePair<string, float> pair in adData.Reward)
                     {
-                        DisplayRecord videoRecord = new DisplayRecord { FourthText = pair.Key, Score = pair.Value };
+                        DisplayRecord videoRecord = new DisplayRecord { RewardedUnitId = pair.Key, Score = pair.Value };
 
                         RewardedVideoAd reward = new RewardedVideoAd();
                         reward.Configure(videoRecord);

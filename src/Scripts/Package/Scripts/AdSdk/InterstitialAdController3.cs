@@ -50,13 +50,13 @@ namespace AdSdk
 
         public void LoadAdCore()
         {
-            if (string.IsNullOrEmpty(adUnit.ThirdText))
+            if (string.IsNullOrEmpty(adUnit.InterstitialUnitId))
             {
                 DebugLogger.LogErrorText(StringTable.GetLogPrefix() + GetReference() + StringTable.GetLoadSkippedText());
                 return;
             }
             
-            MaxSdk.LoadInterstitial(adUnit.ThirdText);
+            MaxSdk.LoadInterstitial(adUnit.InterstitialUnitId);
             requestId = SessionUtility.GenerateGuidA();
             adInfo.Author = requestId;
             EventReporter.SendSeasonEvent(adInfo.Notes, placement, requestId, adInfo.Summary, adInfo.Title, adInfo.Category, AdFormat, StringTable.GetString10());
@@ -92,13 +92,13 @@ namespace AdSdk
 
         public bool IsAvailable()
         {
-            if (adUnit == null || string.IsNullOrEmpty(adUnit.ThirdText))
+            if (adUnit == null || string.IsNullOrEmpty(adUnit.InterstitialUnitId))
             {
                 DebugLogger.LogErrorText(GetReference() + StringTable.GetAdUnitMissingText());
                 return false;
             }
             
-            return MaxSdk.IsInterstitialReady(adUnit.ThirdText);
+            return MaxSdk.IsInterstitialReady(adUnit.InterstitialUnitId);
         }
 
         public void ExecuteCommand(string placementName, Action onClosed)
@@ -142,7 +142,7 @@ namespace AdSdk
         {
             return new TextRecord(AdFormat)
             {
-                Title = adUnit.ThirdText,
+                Title = adUnit.InterstitialUnitId,
                 Summary = EventReporter.UserKeys.SessionKey.ToString(),
                 Notes = EventReporter.EventKeys.LabelKey.ToString(),
                 Category = EventReporter.AppKeys.RegionKey
@@ -156,7 +156,7 @@ namespace AdSdk
             retryAttempt++;
             double retryDelay = Math.Pow(2, Math.Min(6, retryAttempt));
             IEnumeratorTool.RegisterCoroutine6(RetryLoadAfterDelay((float)retryDelay));
-            EventReporter.SendDeckEvent(adInfo.Notes, placement, requestId, AdFormat, StringTable.GetLoadFailedStage(), errorInfo.ToString(), adUnit.ThirdText, adInfo.Summary, adInfo.Category, StringTable.GetString10());
+            EventReporter.SendDeckEvent(adInfo.Notes, placement, requestId, AdFormat, StringTable.GetLoadFailedStage(), errorInfo.ToString(), adUnit.InterstitialUnitId, adInfo.Summary, adInfo.Category, StringTable.GetString10());
         }
 
         public void Configure(DisplayRecord record)
@@ -215,7 +215,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.GetLogPrefix() + GetReference() + StringTable.GetShowingText());
-                MaxSdk.ShowInterstitial(adUnit.ThirdText);
+                MaxSdk.ShowInterstitial(adUnit.InterstitialUnitId);
                 return;
             }
             

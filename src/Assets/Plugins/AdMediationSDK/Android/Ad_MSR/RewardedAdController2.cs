@@ -66,7 +66,7 @@ namespace AdSdk
 		{
 			DebugLogger.LogInfoPortion(StringTable.InitializeLogText());
 			adInfo = CreateAdInfo();
-			rewardedAd = new BigoRewardedAd(displayRecord.FourthText);
+			rewardedAd = new BigoRewardedAd(displayRecord.RewardedUnitId);
 			rewardedAd.OnLoad += HandleAdLoaded;
 			rewardedAd.OnLoadFailed += HandleAdLoadFailed;
 			rewardedAd.OnUserEarnedReward += HandleRewardEarned;
@@ -191,7 +191,7 @@ namespace AdSdk
 			OnReady?.Invoke();
 			retryAttempt = 0;
 			DebugLogger.LogInfoPortion(string.Format(StringTable.LoadedLogFormat(), GetReference(), adInfo.Title, adInfo.Amount));
-			EventReporter.SendDetailedEventB(adInfo.Notes, placement, requestId, NetworkName, adInfo.Amount.ToString(CultureInfo.InvariantCulture), displayRecord.FourthText, adInfo.Summary, adInfo.Category, StringTable.GetString10());
+			EventReporter.SendDetailedEventB(adInfo.Notes, placement, requestId, NetworkName, adInfo.Amount.ToString(CultureInfo.InvariantCulture), displayRecord.RewardedUnitId, adInfo.Summary, adInfo.Category, StringTable.GetString10());
 		}
 
 		private void HandleAdLoadFailed(int code, string message)
@@ -201,7 +201,7 @@ namespace AdSdk
 			retryAttempt++;
 			double num = Math.Pow(2.0, Math.Min(6, retryAttempt));
 			IEnumeratorTool.RegisterCoroutine6(ReloadAfterDelay((float)num));
-			EventReporter.SendDeckEvent(adInfo.Notes, placement, requestId, NetworkName, adInfo.Amount.ToString(CultureInfo.InvariantCulture), string.Format(StringTable.ErrorDetailFormat(), code, message), displayRecord.FourthText, adInfo.Summary, adInfo.Category, StringTable.GetString10());
+			EventReporter.SendDeckEvent(adInfo.Notes, placement, requestId, NetworkName, adInfo.Amount.ToString(CultureInfo.InvariantCulture), string.Format(StringTable.ErrorDetailFormat(), code, message), displayRecord.RewardedUnitId, adInfo.Summary, adInfo.Category, StringTable.GetString10());
 		}
 
 		private void HandleRewardEarned()
@@ -210,15 +210,15 @@ namespace AdSdk
 			OnDismissed?.Invoke();
 			showCallback?.Invoke(true);
 			showCallback = null;
-			EventReporter.ObserveEventB(adInfo.Notes, placement, requestId, NetworkName, displayRecord.FourthText, adInfo.Amount.ToString(CultureInfo.InvariantCulture));
+			EventReporter.ObserveEventB(adInfo.Notes, placement, requestId, NetworkName, displayRecord.RewardedUnitId, adInfo.Amount.ToString(CultureInfo.InvariantCulture));
 		}
 
 		private void HandleAdShowed()
 		{
 			DebugLogger.LogInfoPortion(StringTable.ShownLogText());
 			OnShown?.Invoke();
-			EventReporter.SendMissionEventB(adInfo.Notes, placement, requestId, NetworkName, displayRecord.FourthText, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, StringTable.GetString10());
-			AnalyticsReporter.TrackRevenue(adInfo.Notes, placement, requestId, NetworkName, displayRecord.FourthText, adInfo.Amount, adInfo.Summary, adInfo.Category, StringTable.GetString10());
+			EventReporter.SendMissionEventB(adInfo.Notes, placement, requestId, NetworkName, displayRecord.RewardedUnitId, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, StringTable.GetString10());
+			AnalyticsReporter.TrackRevenue(adInfo.Notes, placement, requestId, NetworkName, displayRecord.RewardedUnitId, adInfo.Amount, adInfo.Summary, adInfo.Category, StringTable.GetString10());
 			BigoAdsManager.LogRewardShowCountAlt();
 		}
 
@@ -228,7 +228,7 @@ namespace AdSdk
 			OnError?.Invoke();
 			showCallback?.Invoke(false);
 			showCallback = null;
-			EventReporter.SendDetailedEventC(adInfo.Notes, placement, requestId, string.Format(StringTable.ErrorDetailFormat(), code, message), NetworkName, displayRecord.FourthText, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, StringTable.GetString10());
+			EventReporter.SendDetailedEventC(adInfo.Notes, placement, requestId, string.Format(StringTable.ErrorDetailFormat(), code, message), NetworkName, displayRecord.RewardedUnitId, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary, adInfo.Category, StringTable.GetString10());
 		}
 
 		private void HandleAdDismissed()
@@ -248,7 +248,7 @@ namespace AdSdk
 		{
 			DebugLogger.LogInfoPortion(StringTable.ClickedLogText());
 			OnRewarded?.Invoke();
-			EventReporter.SendVideoEventB(adInfo.Notes, placement, requestId, NetworkName, displayRecord.FourthText, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary);
+			EventReporter.SendVideoEventB(adInfo.Notes, placement, requestId, NetworkName, displayRecord.RewardedUnitId, adInfo.Amount.ToString(CultureInfo.InvariantCulture), adInfo.Summary);
 		}
 
 		private void UpdatePrice()
@@ -275,7 +275,7 @@ namespace AdSdk
 		{
 			return new TextRecord(NetworkName)
 			{
-				Title = displayRecord?.FourthText,
+				Title = displayRecord?.RewardedUnitId,
 				Summary = EventReporter.UserKeys.DeviceKey.ToString(),
 				Notes = EventReporter.EventKeys.ActionKey.ToString(),
 				Category = EventReporter.AppKeys.RegionKey

@@ -62,7 +62,7 @@ namespace AdSdk
 
         private TextRecord CreateRecord()
         {
-            return new TextRecord(AdFormat){Title = config.FourthText,
+            return new TextRecord(AdFormat){Title = config.RewardedUnitId,
             Summary = EventReporter.UserKeys.SessionKey.ToString(),
             Notes = EventReporter.EventKeys.ActionKey.ToString(),
             Category = EventReporter.AppKeys.RegionKey};
@@ -75,7 +75,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.cqg() + GetReference() + StringTable.xhv2sCoZ());
-                MaxSdk.LoadRewardedAd(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.RewardedUnitId);
             }
             else
             {
@@ -128,7 +128,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.cqg() + GetReference() + StringTable.xhv2sCoZ());
-                MaxSdk.LoadRewardedAd(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.RewardedUnitId);
             }
             else
             {
@@ -148,7 +148,7 @@ namespace AdSdk
             {
 
                 DebugLogger.LogInfoPortion(StringTable.aD5yroMh() + GetReference() + StringTable.YFnQiDNi());
-                MaxSdk.LoadRewardedAd(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.RewardedUnitId);
             }
             else
             {
@@ -225,7 +225,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.c5xe1xaZ() + GetReference() + StringTable.lHGjoqgy());
-                MaxSdk.LoadRewardedAd(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.RewardedUnitId);
             }
             else
             {
@@ -270,7 +270,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.kjrBbsi9() + GetReference() + StringTable.EWWLlEhR());
-                MaxSdk.LoadRewardedAd(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.RewardedUnitId);
             }
             else
             {
@@ -289,12 +289,12 @@ namespace AdSdk
 
         public void RequestNewAd()
         {
-            if (string.IsNullOrEmpty(config.FourthText))
+            if (string.IsNullOrEmpty(config.RewardedUnitId))
             {
                 DebugLogger.LogErrorText(StringTable.anWGcK0m() + GetReference() + StringTable.Ln5kvoj6());
                 return;
             }
-            MaxSdk.ShowRewardedAd(config.FourthText);
+            MaxSdk.ShowRewardedAd(config.RewardedUnitId);
             requestId = SessionUtility.GenerateGuidA();
             adRecord.Author = requestId;
             EventReporter.SendSeasonEvent(adRecord.Notes, placement, requestId, 
@@ -312,12 +312,12 @@ namespace AdSdk
 
         public void RequestAdFromCache()
         {
-            if (string.IsNullOrEmpty(config.FourthText))
+            if (string.IsNullOrEmpty(config.RewardedUnitId))
             {
                 DebugLogger.LogErrorText(StringTable.aD5yroMh() + GetReference() + StringTable.cpt());
                 return;
             }
-            MaxSdk.ShowRewardedAd(config.FourthText);
+            MaxSdk.ShowRewardedAd(config.RewardedUnitId);
             requestId = SessionUtility.GenerateGuidA();
             adRecord.Author = requestId;
             EventReporter.SendSeasonEvent(adRecord.Notes, placement, requestId,
@@ -332,7 +332,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.cqg() + GetReference() + StringTable.xhv2sCoZ());
-                MaxSdk.LoadRewardedAd(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.RewardedUnitId);
             }
             else
             {
@@ -346,13 +346,13 @@ namespace AdSdk
 
         public bool IsAvailable()
         {
-            if (config == null || string.IsNullOrEmpty(config.FourthText)) 
+            if (config == null || string.IsNullOrEmpty(config.RewardedUnitId)) 
             {
                 DebugLogger.LogErrorText(StringTable.aD5yroMh() + GetReference() + StringTable.dzwunqX5());
                 return false;
             }
 
-            return MaxSdk.IsRewardedAdReady(config.FourthText);
+            return MaxSdk.IsRewardedAdReady(config.RewardedUnitId);
         }
 
         public void RequestShowChecked(Action<bool> callback)
@@ -362,7 +362,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.c5xe1xaZ() + GetReference() + StringTable.lHGjoqgy());
-                MaxSdk.LoadRewardedAd(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.RewardedUnitId);
             }
             else
             {
@@ -389,7 +389,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.kjrBbsi9() + GetReference() + StringTable.EWWLlEhR());
-                MaxSdk.LoadRewardedAd(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.RewardedUnitId);
             }
             else
             {
@@ -431,12 +431,12 @@ namespace AdSdk
 
         public void LoadAd()
         {
-            if (string.IsNullOrEmpty(config.FourthText))
+            if (string.IsNullOrEmpty(config.RewardedUnitId))
             {
                 DebugLogger.LogErrorText(StringTable.aD5yroMh() + GetReference() + StringTable.cpt());
                 return;
             }
-            MaxSdk.ShowRewardedAd(config.FourthText);
+            MaxSdk.ShowRewardedAd(config.RewardedUnitId);
             requestId = SessionUtility.GenerateGuidA();
             adRecord.Author = requestId;
             EventReporter.SendSeasonEvent(adRecord.Notes, placement, requestId,
@@ -451,7 +451,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.c5xe1xaZ() + GetReference() + StringTable.lHGjoqgy());
-                MaxSdk.LoadRewardedAd(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.RewardedUnitId);
             }
             else
             {
@@ -495,13 +495,13 @@ namespace AdSdk
 
         public bool CanShowAd()
         {
-            if (config == null || string.IsNullOrEmpty(config.FourthText)) 
+            if (config == null || string.IsNullOrEmpty(config.RewardedUnitId)) 
             {
                 DebugLogger.LogErrorText(StringTable.L0wjT5e0() + GetReference() + StringTable.w5Ns24Ri());
                 return false;
             }
 
-            return MaxSdk.IsRewardedAdReady(config.FourthText);
+            return MaxSdk.IsRewardedAdReady(config.RewardedUnitId);
         }
 
         private void HandleRewardReceived(string adUnitId, MaxSdkBase.Reward reward, MaxSdkBase.AdInfo adInfo)
@@ -521,7 +521,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.c5xe1xaZ() + GetReference() + StringTable.lHGjoqgy());
-                MaxSdk.LoadRewardedAd(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.RewardedUnitId);
             }
             else
             {
@@ -540,7 +540,7 @@ namespace AdSdk
             if (IsAvailable())
             {
                 DebugLogger.LogInfoPortion(StringTable.nr7SZ9hz() + GetReference() + StringTable.z_8DHloF());
-                MaxSdk.LoadRewardedAd(config.FourthText);
+                MaxSdk.LoadRewardedAd(config.RewardedUnitId);
             }
             else
             {
@@ -560,7 +560,7 @@ namespace AdSdk
             var retryDelay = Math.Pow(2, Math.Min(6, retryAttempt));
             IEnumeratorTool.RegisterCoroutine6(StartDelayedLoad((float)retryDelay));
             EventReporter.SendDeckEvent(adRecord.Notes, placement, requestId,
-                AdFormat, StringTable.Ppwhh7wJ(), errorInfo.ToString(), config.FourthText, adRecord.Summary,
+                AdFormat, StringTable.Ppwhh7wJ(), errorInfo.ToString(), config.RewardedUnitId, adRecord.Summary,
                 adRecord.Category, StringTable.GetString10());
         }
     }
