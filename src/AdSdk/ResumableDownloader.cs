@@ -204,14 +204,11 @@ namespace AdSdk
                         Close2();
                         yield break;
                     }
-                    if (data != null)
-                    {
-                        int count = data.Length - readOffset;
-                        fileStream.Write(data, readOffset, count);
-                        readOffset += count;   
-                        Offset += count;
-                        Volume = (float)Offset / (float)Timestamp;
-                    }
+                    int count = data.Length - readOffset;
+                    fileStream.Write(data, readOffset, count);
+                    readOffset += count;   
+                    Offset += count;
+                    Volume = (float)Offset / (float)Timestamp;
                 }
                 Volume = 1f;
                 if (this.Options != null)
