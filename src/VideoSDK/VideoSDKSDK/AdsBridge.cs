@@ -373,7 +373,7 @@ namespace AdSdk
             {
                 return;
             }
-            DisplayRecord record = new DisplayRecord { InterstitialUnitId = InterstitialUnitId, RewardedUnitId = RewardedUnitId };
+            DisplayRecord record = new DisplayRecord { InterstitialUnitId = AdController2.InterstitialUnitId, RewardedUnitId = AdController2.RewardedUnitId };
             if (!string.IsNullOrEmpty(InterstitialUnitId))
             {
                 RewardedAdController5 rewarded = new RewardedAdController5();
