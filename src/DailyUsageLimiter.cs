@@ -711,7 +711,9 @@ namespace AdSdk
             {
                 if (_entries.TryGetValue(key, out var entry))
                 {
-                    return entry.Limit == -1;
+                    if (entry.Limit == -1) return false;
+                    ResetIfNewDay(entry);
+                    return entry.UsedCount >= entry.Limit;
                 }
                 return false;
             }
@@ -724,7 +726,9 @@ namespace AdSdk
             {
                 if (_entries.TryGetValue(key, out var entry))
                 {
-                    return entry.Limit == -1;
+                    if (entry.Limit == -1) return false;
+                    ResetIfNewDay(entry);
+                    return entry.UsedCount >= entry.Limit;
                 }
                 return false;
             }
@@ -737,7 +741,9 @@ namespace AdSdk
             {
                 if (_entries.TryGetValue(key, out var entry))
                 {
-                    return entry.Limit == -1;
+                    if (entry.Limit == -1) return false;
+                    ResetIfNewDay(entry);
+                    return entry.UsedCount >= entry.Limit;
                 }
                 return false;
             }
@@ -750,7 +756,9 @@ namespace AdSdk
             {
                 if (_entries.TryGetValue(key, out var entry))
                 {
-                    return entry.Limit == -1;
+                    if (entry.Limit == -1) return false;
+                    ResetIfNewDay(entry);
+                    return entry.UsedCount >= entry.Limit;
                 }
                 return false;
             }

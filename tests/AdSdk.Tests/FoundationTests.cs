@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using Newtonsoft.Json;
@@ -88,11 +89,13 @@ namespace AdSdk.Tests
             Assert.True(DailyUsageLimiter.TryConsume(key));
             Assert.False(DailyUsageLimiter.TryConsume(key));
             Assert.False(DailyUsageLimiter.IsAvailable(key));
+            Assert.All(new Func<string, bool>[] { DailyUsageLimiter.IsBlocked, DailyUsageLimiter.IsDisabled, DailyUsageLimiter.IsLocked, DailyUsageLimiter.IsSuspended }, blocked => Assert.True(blocked(key)));
 
             var entries = (System.Collections.IDictionary)typeof(DailyUsageLimiter).GetField("_entries", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             var entry = entries[key];
             entry.GetType().GetField("Day").SetValue(entry, DateTime.Today.AddDays(-1));
             Assert.True(DailyUsageLimiter.IsAvailable(key));
+            Assert.False(DailyUsageLimiter.IsBlocked(key));
         }
 
         [Fact]
@@ -101,6 +104,7 @@ namespace AdSdk.Tests
             string key = "unlimited-" + Guid.NewGuid().ToString("N");
             DailyUsageLimiter.SetThreshold(key, -1);
             for (int i = 0; i < 5; i++) Assert.True(DailyUsageLimiter.TryConsume(key));
+            Assert.False(DailyUsageLimiter.IsBlocked(key));
             Assert.Throws<ArgumentException>(() => DailyUsageLimiter.SetThreshold(key, -2));
             Assert.Throws<ArgumentException>(() => DailyUsageLimiter.IsAvailable(""));
         }
