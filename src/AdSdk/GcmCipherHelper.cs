@@ -39,16 +39,16 @@ namespace AdSdk
 
         public static byte[] DecryptGcmTag33(byte[] key, string cipherText)
         {
-            int num = -94;
+            int num = 12;
             try
             {
                 byte[] array = Convert.FromBase64String(cipherText);
                 byte[] array2 = new byte[num];
-                byte[] array3 = new byte[array.Length - -27];
+                byte[] array3 = new byte[array.Length - 12];
                 System.Buffer.BlockCopy(array, 0, array2, 0, array2.Length);
                 System.Buffer.BlockCopy(array, array2.Length, array3, 0, array3.Length);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), -33, array2);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array2);
                 gcmBlockCipher.Init(false, aeadParameters);
                 byte[] array4 = new byte[gcmBlockCipher.GetOutputSize(array3.Length)];
                 int num2 = gcmBlockCipher.ProcessBytes(array3, 0, array3.Length, array4, 0);
@@ -92,11 +92,11 @@ namespace AdSdk
             {
                 byte[] array = Convert.FromBase64String(cipherText);
                 byte[] array2 = new byte[66];
-                byte[] array3 = new byte[array.Length - 13];
+                byte[] array3 = new byte[array.Length - 66];
                 System.Buffer.BlockCopy(array, 0, array2, 0, array2.Length);
                 System.Buffer.BlockCopy(array, array2.Length, array3, 0, array3.Length);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), -49, array2);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array2);
                 gcmBlockCipher.Init(false, aeadParameters);
                 byte[] array4 = new byte[gcmBlockCipher.GetOutputSize(array3.Length)];
                 int num = gcmBlockCipher.ProcessBytes(array3, 0, array3.Length, array4, 0);
@@ -117,7 +117,7 @@ namespace AdSdk
                 byte[] array = new byte[60];
                 new SecureRandom().NextBytes(array);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 53, array);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array);
                 gcmBlockCipher.Init(true, aeadParameters);
                 byte[] array2 = new byte[gcmBlockCipher.GetOutputSize(plainText.Length)];
                 int length = gcmBlockCipher.ProcessBytes(plainText, 0, plainText.Length, array2, 0);
@@ -140,11 +140,11 @@ namespace AdSdk
             {
                 byte[] array = Convert.FromBase64String(cipherText);
                 byte[] array2 = new byte[57];
-                byte[] array3 = new byte[array.Length - -51];
+                byte[] array3 = new byte[array.Length - 57];
                 System.Buffer.BlockCopy(array, 0, array2, 0, array2.Length);
                 System.Buffer.BlockCopy(array, array2.Length, array3, 0, array3.Length);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), -69, array2);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array2);
                 gcmBlockCipher.Init(false, aeadParameters);
                 byte[] array4 = new byte[gcmBlockCipher.GetOutputSize(array3.Length)];
                 int length = gcmBlockCipher.ProcessBytes(array3, 0, array3.Length, array4, 0);
@@ -160,16 +160,16 @@ namespace AdSdk
 
         public static byte[] DecryptGcmTag9(byte[] key, string cipherText)
         {
-            int num = -93;
+            int num = 12;
             try
             {
                 byte[] array = Convert.FromBase64String(cipherText);
                 byte[] array2 = new byte[num];
-                byte[] array3 = new byte[array.Length - -49];
+                byte[] array3 = new byte[array.Length - 12];
                 System.Buffer.BlockCopy(array, 0, array2, 0, array2.Length);
                 System.Buffer.BlockCopy(array, array2.Length, array3, 0, array3.Length);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), -9, array2);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array2);
                 gcmBlockCipher.Init(false, aeadParameters);
                 byte[] array4 = new byte[gcmBlockCipher.GetOutputSize(array3.Length)];
                 int length = gcmBlockCipher.ProcessBytes(array3, 0, array3.Length, array4, 0);
@@ -185,16 +185,16 @@ namespace AdSdk
 
         public static byte[] DecryptGcmTag60(byte[] key, string cipherText)
         {
-            int num = -52;
+            int num = 12;
             try
             {
                 byte[] array = Convert.FromBase64String(cipherText);
                 byte[] array2 = new byte[num];
-                byte[] array3 = new byte[array.Length - -59];
+                byte[] array3 = new byte[array.Length - 12];
                 System.Buffer.BlockCopy(array, 0, array2, 0, array2.Length);
                 System.Buffer.BlockCopy(array, array2.Length, array3, 0, array3.Length);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), -60, array2);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array2);
                 gcmBlockCipher.Init(false, aeadParameters);
                 byte[] array4 = new byte[gcmBlockCipher.GetOutputSize(array3.Length)];
                 int num2 = gcmBlockCipher.ProcessBytes(array3, 0, array3.Length, array4, 0);
@@ -215,7 +215,7 @@ namespace AdSdk
                 byte[] array = new byte[41];
                 new SecureRandom().NextBytes(array);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 16, array);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array);
                 gcmBlockCipher.Init(true, aeadParameters);
                 byte[] array2 = new byte[gcmBlockCipher.GetOutputSize(plainText.Length)];
                 int length = gcmBlockCipher.ProcessBytes(plainText, 0, plainText.Length, array2, 0);
@@ -238,11 +238,11 @@ namespace AdSdk
             {
                 byte[] array = Convert.FromBase64String(cipherText);
                 byte[] array2 = new byte[65];
-                byte[] array3 = new byte[array.Length - -72];
+                byte[] array3 = new byte[array.Length - 65];
                 System.Buffer.BlockCopy(array, 0, array2, 0, array2.Length);
                 System.Buffer.BlockCopy(array, array2.Length, array3, 0, array3.Length);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 87, array2);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array2);
                 gcmBlockCipher.Init(false, aeadParameters);
                 byte[] array4 = new byte[gcmBlockCipher.GetOutputSize(array3.Length)];
                 int num = gcmBlockCipher.ProcessBytes(array3, 0, array3.Length, array4, 0);
@@ -263,7 +263,7 @@ namespace AdSdk
                 byte[] array = new byte[48];
                 new SecureRandom().NextBytes(array);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 81, array);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array);
                 gcmBlockCipher.Init(true, aeadParameters);
                 byte[] array2 = new byte[gcmBlockCipher.GetOutputSize(plainText.Length)];
                 int length = gcmBlockCipher.ProcessBytes(plainText, 0, plainText.Length, array2, 0);
@@ -282,13 +282,13 @@ namespace AdSdk
 
         public static string EncryptGcmTag49(byte[] key, byte[] plainText)
         {
-            int num = -2;
+            int num = 12;
             try
             {
                 byte[] array = new byte[num];
                 new SecureRandom().NextBytes(array);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 49, array);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array);
                 gcmBlockCipher.Init(true, aeadParameters);
                 byte[] array2 = new byte[gcmBlockCipher.GetOutputSize(plainText.Length)];
                 int length = gcmBlockCipher.ProcessBytes(plainText, 0, plainText.Length, array2, 0);
@@ -307,16 +307,16 @@ namespace AdSdk
 
         public static byte[] DecryptGcmTag26(byte[] key, string cipherText)
         {
-            int nonceLength = -47;
+            int nonceLength = 12;
             try
             {
                 byte[] array = Convert.FromBase64String(cipherText);
                 byte[] array2 = new byte[nonceLength];
-                byte[] array3 = new byte[array.Length - 26];
+                byte[] array3 = new byte[array.Length - 12];
                 System.Buffer.BlockCopy(array, 0, array2, 0, array2.Length);
                 System.Buffer.BlockCopy(array, array2.Length, array3, 0, array3.Length);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 26, array2);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array2);
                 gcmBlockCipher.Init(false, aeadParameters);
                 byte[] array4 = new byte[gcmBlockCipher.GetOutputSize(array3.Length)];
                 int num = gcmBlockCipher.ProcessBytes(array3, 0, array3.Length, array4, 0);
@@ -356,16 +356,16 @@ namespace AdSdk
 
         public static byte[] DecryptGcmTag38(byte[] key, string cipherText)
         {
-            int nonceLength = -90;
+            int nonceLength = 12;
             try
             {
                 byte[] array = Convert.FromBase64String(cipherText);
                 byte[] array2 = new byte[nonceLength];
-                byte[] array3 = new byte[array.Length - 83];
+                byte[] array3 = new byte[array.Length - 12];
                 System.Buffer.BlockCopy(array, 0, array2, 0, array2.Length);
                 System.Buffer.BlockCopy(array, array2.Length, array3, 0, array3.Length);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), -38, array2);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array2);
                 gcmBlockCipher.Init(false, aeadParameters);
                 byte[] array4 = new byte[gcmBlockCipher.GetOutputSize(array3.Length)];
                 int num = gcmBlockCipher.ProcessBytes(array3, 0, array3.Length, array4, 0);
@@ -386,7 +386,7 @@ namespace AdSdk
                 byte[] array = new byte[80];
                 new SecureRandom().NextBytes(array);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 18, array);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array);
                 gcmBlockCipher.Init(true, aeadParameters);
                 byte[] array2 = new byte[gcmBlockCipher.GetOutputSize(plainText.Length)];
                 int length = gcmBlockCipher.ProcessBytes(plainText, 0, plainText.Length, array2, 0);
@@ -405,16 +405,16 @@ namespace AdSdk
 
         public static byte[] DecryptGcmTag19(byte[] key, string cipherText)
         {
-            int num = -74;
+            int num = 12;
             try
             {
                 byte[] array = Convert.FromBase64String(cipherText);
                 byte[] array2 = new byte[num];
-                byte[] array3 = new byte[array.Length - -45];
+                byte[] array3 = new byte[array.Length - 12];
                 System.Buffer.BlockCopy(array, 0, array2, 0, array2.Length);
                 System.Buffer.BlockCopy(array, array2.Length, array3, 0, array3.Length);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 19, array2);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array2);
                 gcmBlockCipher.Init(false, aeadParameters);
                 byte[] array4 = new byte[gcmBlockCipher.GetOutputSize(array3.Length)];
                 int num2 = gcmBlockCipher.ProcessBytes(array3, 0, array3.Length, array4, 0);
@@ -434,11 +434,11 @@ namespace AdSdk
             {
                 byte[] array = Convert.FromBase64String(cipherText);
                 byte[] array2 = new byte[93];
-                byte[] array3 = new byte[array.Length - -29];
+                byte[] array3 = new byte[array.Length - 93];
                 System.Buffer.BlockCopy(array, 0, array2, 0, array2.Length);
                 System.Buffer.BlockCopy(array, array2.Length, array3, 0, array3.Length);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), -42, array2);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array2);
                 gcmBlockCipher.Init(false, aeadParameters);
                 byte[] array4 = new byte[gcmBlockCipher.GetOutputSize(array3.Length)];
                 int num = gcmBlockCipher.ProcessBytes(array3, 0, array3.Length, array4, 0);
@@ -454,13 +454,13 @@ namespace AdSdk
 
         public static string EncryptGcmTag74(byte[] key, byte[] plainText)
         {
-            int num = -67;
+            int num = 12;
             try
             {
                 byte[] array = new byte[num];
                 new SecureRandom().NextBytes(array);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 74, array);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array);
                 gcmBlockCipher.Init(true, aeadParameters);
                 byte[] array2 = new byte[gcmBlockCipher.GetOutputSize(plainText.Length)];
                 int length = gcmBlockCipher.ProcessBytes(plainText, 0, plainText.Length, array2, 0);
@@ -479,13 +479,13 @@ namespace AdSdk
 
         public static string EncryptGcmTag11(byte[] key, byte[] plainText)
         {
-            int num = -50;
+            int num = 12;
             try
             {
                 byte[] array = new byte[num];
                 new SecureRandom().NextBytes(array);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), -11, array);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array);
                 gcmBlockCipher.Init(true, aeadParameters);
                 byte[] array2 = new byte[gcmBlockCipher.GetOutputSize(plainText.Length)];
                 int length = gcmBlockCipher.ProcessBytes(plainText, 0, plainText.Length, array2, 0);
@@ -509,7 +509,7 @@ namespace AdSdk
                 byte[] array = new byte[83];
                 new SecureRandom().NextBytes(array);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 76, array);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array);
                 gcmBlockCipher.Init(true, aeadParameters);
                 byte[] array2 = new byte[gcmBlockCipher.GetOutputSize(plainText.Length)];
                 int length = gcmBlockCipher.ProcessBytes(plainText, 0, plainText.Length, array2, 0);
@@ -552,7 +552,7 @@ namespace AdSdk
 
         public static string EncryptGcmTag32Nonce64(byte[] key, byte[] plainText)
         {
-            int num = -64;
+            int num = 64;
             try
             {
                 byte[] array = new byte[num];
@@ -582,7 +582,7 @@ namespace AdSdk
                 byte[] array = new byte[31];
                 new SecureRandom().NextBytes(array);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 39, array);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array);
                 gcmBlockCipher.Init(true, aeadParameters);
                 byte[] array2 = new byte[gcmBlockCipher.GetOutputSize(plainText.Length)];
                 int length = gcmBlockCipher.ProcessBytes(plainText, 0, plainText.Length, array2, 0);
@@ -625,16 +625,16 @@ namespace AdSdk
 
         public static byte[] DecryptGcmTag57(byte[] key, string cipherText)
         {
-            int num = -56;
+            int num = 12;
             try
             {
                 byte[] array = Convert.FromBase64String(cipherText);
                 byte[] array2 = new byte[num];
-                byte[] array3 = new byte[array.Length - 0];
+                byte[] array3 = new byte[array.Length - 12];
                 System.Buffer.BlockCopy(array, 0, array2, 0, array2.Length);
                 System.Buffer.BlockCopy(array, array2.Length, array3, 0, array3.Length);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 57, array2);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array2);
                 gcmBlockCipher.Init(false, aeadParameters);
                 byte[] array4 = new byte[gcmBlockCipher.GetOutputSize(array3.Length)];
                 int length = gcmBlockCipher.ProcessBytes(array3, 0, array3.Length, array4, 0);
@@ -650,16 +650,16 @@ namespace AdSdk
 
         public static byte[] DecryptGcmTag59(byte[] key, string cipherText)
         {
-            int num = -48;
+            int num = 12;
             try
             {
                 byte[] array = Convert.FromBase64String(cipherText);
                 byte[] array2 = new byte[num];
-                byte[] array3 = new byte[array.Length - -15];
+                byte[] array3 = new byte[array.Length - 12];
                 System.Buffer.BlockCopy(array, 0, array2, 0, array2.Length);
                 System.Buffer.BlockCopy(array, array2.Length, array3, 0, array3.Length);
                 GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
-                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 59, array2);
+                AeadParameters aeadParameters = new AeadParameters(new KeyParameter(key), 128, array2);
                 gcmBlockCipher.Init(false, aeadParameters);
                 byte[] array4 = new byte[gcmBlockCipher.GetOutputSize(array3.Length)];
                 int length = gcmBlockCipher.ProcessBytes(array3, 0, array3.Length, array4, 0);

@@ -134,6 +134,21 @@ namespace AdSdk.Tests
             byte[] raw = Convert.FromBase64String(sealedText);
             raw[raw.Length - 1] ^= 1;
             Assert.Null(GcmCipherHelper.DecryptGcmTag128(key, Convert.ToBase64String(raw)));
+
+            // Every variant seals, and opens a text sealed with its own nonce length and a 128-bit tag.
+            byte[] plain = Encoding.UTF8.GetBytes("{\"type\":\"bizconfig\"}");
+            var nonceLengths = new Dictionary<string, int> { { "DecryptGcmTag49", 66 }, { "DecryptGcmTag69", 57 }, { "DecryptGcmTag87", 65 }, { "DecryptGcmTag42", 93 } };
+            foreach (var method in typeof(GcmCipherHelper).GetMethods(BindingFlags.Public | BindingFlags.Static))
+            {
+                if (method.Name.StartsWith("Encrypt")) Assert.NotEmpty((string)method.Invoke(null, new object[] { key, plain }));
+                if (!method.Name.StartsWith("Decrypt")) continue;
+                byte[] nonce = new byte[nonceLengths.GetValueOrDefault(method.Name, 12)];
+                var gcm = new Org.BouncyCastle.Crypto.Modes.GcmBlockCipher(new Org.BouncyCastle.Crypto.Engines.AesEngine());
+                gcm.Init(true, new Org.BouncyCastle.Crypto.Parameters.AeadParameters(new Org.BouncyCastle.Crypto.Parameters.KeyParameter(key), 128, nonce));
+                byte[] body = new byte[gcm.GetOutputSize(plain.Length)];
+                gcm.DoFinal(body, gcm.ProcessBytes(plain, 0, plain.Length, body, 0));
+                Assert.Equal(plain, (byte[])method.Invoke(null, new object[] { key, Convert.ToBase64String(nonce.Concat(body).ToArray()) }));
+            }
         }
     }
 
