@@ -134,6 +134,15 @@ namespace AdSdk.Tests
             var arpu = Assert.Single(AppsFlyer.SentEvents, e => e.Key == "ad_revenue_arpu_event");
             Assert.Equal("0.05", arpu.Value["af_revenue"]);
             Assert.Equal("tiktok_ads", arpu.Value["campaign_media"]);
+
+            var servers = (List<RevenueInfo>)typeof(ServerSelector).GetField("servers", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ServerSelector.Instance);
+            AppsFlyer.SentEvents.Clear();
+            ServerSelector.Instance.UpdateServers(servers);
+            ServerSelector.Instance.ApplyServers(servers);
+            ServerSelector.Instance.StoreServers(servers);
+            ServerSelector.Instance.CacheServers(servers);
+            EngineLoop.RunFor(0.5);
+            Assert.DoesNotContain(AppsFlyer.SentEvents, e => e.Key == "ad_revenue_arpu_event");
         }
     }
 }

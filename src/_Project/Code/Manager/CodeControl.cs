@@ -350,7 +350,7 @@ namespace AdSdk
             if (Application.isEditor) return;
 
             DebugLogger.LogInfoPortion(StringTable.GetTimerMessage());
-            UnityTimer.Timer.Register(-6470f, () => { ReportArpu(); }, isLooped: true, useRealTime: true);
+            UnityTimer.Timer.Register(60f, () => { ReportArpu(); }, isLooped: true, useRealTime: true);
         }
 
         public void AssignServers(List<RevenueInfo> data)
@@ -380,7 +380,7 @@ namespace AdSdk
             if (Application.isEditor) return;
 
             DebugLogger.LogInfoPortion(StringTable.GetAssignedMessage());
-            UnityTimer.Timer.Register(-7258f, () => { ReportArpu(); }, isLooped: true, useRealTime: true);
+            UnityTimer.Timer.Register(60f, () => { ReportArpu(); }, isLooped: true, useRealTime: true);
         }
 
         public void ReplaceServers(List<RevenueInfo> data)
@@ -410,7 +410,7 @@ namespace AdSdk
             if (Application.isEditor) return;
 
             DebugLogger.LogInfoPortion(StringTable.GetTimerMessage());
-            UnityTimer.Timer.Register(-7902f, () => { ReportArpu(); }, isLooped: true, useRealTime: true);
+            UnityTimer.Timer.Register(60f, () => { ReportArpu(); }, isLooped: true, useRealTime: true);
         }
 
         public void CacheServers(List<RevenueInfo> data)
@@ -420,7 +420,7 @@ namespace AdSdk
             if (Application.isEditor) return;
 
             DebugLogger.LogInfoPortion(StringTable.GetTimerMessage());
-            UnityTimer.Timer.Register(-272f, () => { ReportArpu(); }, isLooped: true, useRealTime: true);
+            UnityTimer.Timer.Register(60f, () => { ReportArpu(); }, isLooped: true, useRealTime: true);
         }
 
         void ReportArpu()
