@@ -151,6 +151,13 @@ namespace AdSdk.Tests
             sdk.ShowRewardVideo("chest", r => reward = r, () => { });
             Assert.True(hidden);
             Assert.Equal(false, reward);
+
+            var admobRewarded = new RewardedAdController4();
+            admobRewarded.Configure(new DisplayRecord { RewardedUnitId = "" });
+            admobRewarded.Initialize();
+            AppsFlyer.SentEvents.Clear();
+            admobRewarded.ProcessPayment("shop", r => reward = r, null);
+            Assert.Equal("shop", Assert.Single(AppsFlyer.SentEvents, e => e.Key == "ad_show_failed").Value["scene"]);
         }
     }
 }

@@ -157,6 +157,7 @@ namespace AdSdk
         /// <param name="onClosed"></param>
         public void ProcessPayment(string placement, Action<bool> onFinished, Action onClosed)
         {
+            this._adid = placement;
             this._a_viewend = onFinished;
             this._a_viewclose = onClosed;
             if (IsAvailable())
