@@ -404,7 +404,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 				DebugLogger.LogErrorText(StringTable.MissingAdUnitText());
 				return;
 			}
-			MaxSdk.CreateBanner(this.adUnitRecord.BannerUnitId, MaxSdkBase.BannerPosition.BottomCenter);
+			MaxSdk.CreateBanner(this.adUnitRecord.BannerUnitId, position);
 			MaxSdk.PrepareBanner(this.adUnitRecord.BannerUnitId);
 			this.bannerToken = SessionUtility.GenerateGuidA();
 		}
@@ -485,7 +485,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 				DebugLogger.LogErrorText(StringTable.MissingAdUnitText());
 				return;
 			}
-			MaxSdk.CreateBanner(this.adUnitRecord.BannerUnitId, MaxSdkBase.BannerPosition.BottomCenter);
+			MaxSdk.CreateBanner(this.adUnitRecord.BannerUnitId, position);
 			MaxSdk.PrepareBanner(this.adUnitRecord.BannerUnitId);
 			this.bannerToken = SessionUtility.GenerateGuidA();
 		}
@@ -552,7 +552,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 				DebugLogger.LogErrorText(StringTable.MissingAdUnitText());
 				return;
 			}
-			MaxSdk.CreateBanner(this.adUnitRecord.BannerUnitId, MaxSdkBase.BannerPosition.BottomCenter);
+			MaxSdk.CreateBanner(this.adUnitRecord.BannerUnitId, position);
 			MaxSdk.PrepareBanner(this.adUnitRecord.BannerUnitId);
 			this.bannerToken = SessionUtility.GenerateGuidA();
 		}
@@ -581,7 +581,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	private void OnBannerClicked(string adUnitId, MaxSdkBase.AdInfo adInfo)
 	{
-		this.Expanded?.Invoke();
+		this.Clicked?.Invoke();
 		DebugLogger.LogInfoPortion(StringTable.ClickedPrefixText() + adUnitId + StringTable.InfoSeparatorText() + adInfo);
 	}
 	public void SetBannerShown(bool enabled)
@@ -698,7 +698,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 	}
 	private void OnBannerExpanded(string adUnitId, MaxSdkBase.AdInfo adInfo)
 	{
-		this.Clicked?.Invoke();
+		this.Expanded?.Invoke();
 		DebugLogger.LogInfoPortion(StringTable.ExpandedPrefixText() + adUnitId + StringTable.InfoSeparatorText() + adInfo);
 	}
 	public void ReloadBannerAgain()
@@ -814,7 +814,7 @@ public class MaxBannerAdapter:IPaymentNotifier, IPaymentGateway
 				DebugLogger.LogErrorText(StringTable.MissingAdUnitText());
 				return;
 			}
-			MaxSdk.CreateBanner(this.adUnitRecord.BannerUnitId, MaxSdkBase.BannerPosition.BottomCenter);
+			MaxSdk.CreateBanner(this.adUnitRecord.BannerUnitId, position);
 			MaxSdk.PrepareBanner(this.adUnitRecord.BannerUnitId);
 			this.bannerToken = SessionUtility.GenerateGuidA();
 		}
